@@ -1,0 +1,11 @@
+namespace CyviRix
+{
+    public class AmwinsDefaults
+    {
+        /// <summary>
+        /// Public fields, not properties.
+        /// </summary>
+        public bool OptOutOfAutomaticQuoting;
+        public string AmwinsQuotingOpting;
+    }
+}

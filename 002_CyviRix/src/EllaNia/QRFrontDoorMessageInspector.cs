@@ -1,0 +1,69 @@
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+
+namespace CyviRix.EllaNia
+{
+    /// <summary>
+    /// Endpoint behavior whose only job is to register the client inspector. The binding, dispatch
+    /// and validation hooks are left empty, so it has no effect on the service side.
+    /// </summary>
+    public class QRFrontDoorMessageInspectorBehavior : IEndpointBehavior
+    {
+        #region IEndpointBehavior Members
+        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
+        {
+        }
+
+        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
+        {
+            clientRuntime.MessageInspectors.Add(new QRFrontDoorClientMessageInspector());
+        }
+
+        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
+        {
+        }
+
+        public void Validate(ServiceEndpoint endpoint)
+        {
+        }
+        #endregion IEndpointBehavior Members
+    }
+
+    public class QRFrontDoorClientMessageInspector : IClientMessageInspector
+    {
+        public void AfterReceiveReply(ref Message reply, object correlationState)
+        {
+        }
+
+        /// <summary>
+        /// Runs before every outgoing call. An HTTP property already on the message is reused so
+        /// that headers set elsewhere survive. Otherwise a new one is attached, because WCF sends
+        /// HTTP headers only from that property.
+        /// </summary>
+        public object BeforeSendRequest(ref Message request, IClientChannel channel)
+        {
+            HttpRequestMessageProperty messageProperties;
+
+            if (request.Properties.ContainsKey(HttpRequestMessageProperty.Name))
+                messageProperties = (HttpRequestMessageProperty)request.Properties[HttpRequestMessageProperty.Name];
+            else
+            {
+                messageProperties = new HttpRequestMessageProperty();
+
+                request.Properties.Add(HttpRequestMessageProperty.Name, messageProperties);
+            }
+
+            // GetCustomAttribute returns null when the assembly has no GuidAttribute, and reading
+            // Value then throws, which fails the request.
+            messageProperties.Headers["Assembly_Id"] = Assembly.GetExecutingAssembly().GetCustomAttribute<GuidAttribute>().Value;
+            messageProperties.Headers["Authorization"] = "YOUR_FRONTDOOR_API_KEY";
+
+            // No correlation state is needed because AfterReceiveReply does nothing.
+            return null;
+        }
+    }
+}
