@@ -2,8 +2,6 @@ namespace CyviRix
 {
     using System;
     using System.Linq;
-    using CefSharp;
-    using CefSharp.WinForms;
     using CyviRix.Automation;
     using OpenQA.Selenium;
 

@@ -1,12 +1,4 @@
 using CyviRix.Automation;
-using CyviRix.CabrilloObjects.CabrilloCarrierSettings;
-using CyviRix.CabrilloObjects.CabrilloHO3OR61;
-using CyviRix.CabrilloObjects.CabrilloHO3OR62;
-using CyviRix.CabrilloObjects.CabrilloHO4OR52;
-using CyviRix.CabrilloObjects.CabrilloHO4OR61;
-using CyviRix.CabrilloObjects.CabrilloHO4OR62;
-using CyviRix.CabrilloObjects.CabrilloHO6OR61;
-using CyviRix.CabrilloObjects.CabrilloHO6OR62;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -4,7 +4,6 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static CyviRix.DetailApplicantInfo;
 
 namespace CyviRix
 {

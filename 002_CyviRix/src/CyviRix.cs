@@ -2,11 +2,8 @@ using PrinoNo.ACORD;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json;
 using CyviRix;
-using CyviRix.QRProperty;
-using BelmeRo;
 using RestSharp;
 using RestSharp.Serialization.Json;
-using RTEndUserLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,16 +13,6 @@ using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Web;
 using System.Xml.Linq;
-using static BelmeRo.Module1;
-using static BelmeRo.SharedVariables;
-using static BelmeRo.SharedVariables.IndustryCodeInfo;
-using static BelmeRo.SharedVariables.Member;
-using static BelmeRo.SharedVariables.PropertyInfo;
-using static BelmeRo.SharedVariables.ProspectLoginInfo;
-using static BelmeRo.SharedVariables.UnderwritingAnswers;
-using static BelmeRo.SharedVariables.VehicleInfo;
-using static BelmeRo.SharedVariables.VehModAttributes;
-using static BelmeRo.SharedVariables.WebMapPointInfo;
 
 namespace CyviRix
 {

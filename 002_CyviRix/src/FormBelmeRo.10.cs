@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using System.Net.Mail;
 using System.Windows.Automation;
 
-using MouseAPILibrary;
 using System.Management;
 using System.Text.Json;
 using CyviRix.EllaNia;

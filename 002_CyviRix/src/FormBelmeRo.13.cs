@@ -1,7 +1,3 @@
-using DorvaVel.Services;
-using DorvaVel.Services.Validation;
-using DorvaVel.ViewModels;
-using DorvaVel.Models.Domain;
 using RestSharp;
 using System;
 using System.ComponentModel;
@@ -14,11 +10,7 @@ using System.Windows.Forms;
 using static DorvaVel.Services.Helper.QrClass;
 using Newtonsoft.Json;
 using CyviRix.EllaNia;
-using DorvaVel.Services.DorvaVelService;
-using DorvaVel.RatingEngine.Service.Ore;
-using DorvaVel.Services.Helper;
 using static CyviRix.QRPricing.RateRequest;
-using CyviRix.SolidRock;
 
 namespace CyviRix
 {

@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
-using CyviRix.Actions;
 using CyviRix.Automation;
 using CyviRix.Properties;
-using CyviRix.Queries;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using PrinoNo.Ticketing;
 using System.Diagnostics;
-using Formtype = MyExtensions.ControlExtension.Formtype;
-using FormSubFolder = BelmeRo.QRGlobals.FormSubFolder;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Interfaces;

@@ -6,12 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
-using Gma.UserActivityMonitor;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Events;
-using Service;
-using AutoService;
 using System.Data.SqlClient;
 using static CyviRix.EllaNia.QRFrontDoorClient;
 

@@ -1,11 +1,6 @@
-	using ClientLibrary;
 	using Newtonsoft.Json;
 	using OpenQA.Selenium;
 	using OpenQA.Selenium.Chrome;
-	using QRAutomation;
-	using QRAutomation.Forms;
-	using QRAutomation.Global;
-	using CyviRix.Forms;
 	using RestSharp;
 	using System;
 	using System.Collections.Generic;
@@ -13,7 +8,6 @@
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
-	using xPort.Ds2xl;
 
 	namespace CyviRix
 	{

@@ -14,8 +14,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Xml;
 using DataTable = System.Data.DataTable;
-using CyviRixLib;
-using PriceRush = CyviRix.QRPriceRush.PriceRush;
 
 namespace CyviRix
 {

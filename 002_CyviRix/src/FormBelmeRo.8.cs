@@ -1,14 +1,7 @@
-using CefSharp;
-using CefSharp.DevTools;
-using CefSharp.WinForms;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using Ds2xl.Images;
-using ForceLogin;
-using HtmlAgilityPack;
 using Microsoft.Win32;
-using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
@@ -18,7 +11,6 @@ using OpenQA.Selenium.Firefox;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.Enums;
 using CyviRix.Properties;
 using CyviRix.EllaNia;
 using SeleniumExtras.WaitHelpers;
@@ -36,14 +28,10 @@ using System.ServiceModel.Dispatcher;
 using System.Web;
 using System.Web.Services;
 using System.Windows.Forms;
-using Telerik.WinControls.UI;
-using updatequotes;
-using VM.xPort.ExcelClient;
 using WebDriverManager;
 using WebDriverManager.DriverConfigs;
 using WebDriverManager.DriverConfigs.Impl;
 using WebDriverManager.Helpers;
-using WebKitControl;
 using static CyviRix.Constants;
 
 namespace CyviRix

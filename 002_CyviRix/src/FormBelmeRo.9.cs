@@ -1,12 +1,6 @@
 using AngleSharp.Html.Parser;
-using CefSharp;
-using CefSharp.WinForms;
-using MouseAPILibrary;
 using Newtonsoft.Json;
-using CyviRix.AQueryAuto;
-using CyviRix.QRSupport;
 using CyviRix.EllaNia;
-using CyviRix.QRRepository;
 using RestSharp;
 using RestSharp.Authenticators;
 using RestSharp.Extensions;
@@ -20,12 +14,6 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using CyviRix.Encompass;
-using CyviRix.GeminiAPI;
-using CyviRix.ChatGPTAPI;
-using CefSharp.JavascriptBinding;
-using CyviRix.BelmeRo.Common;
-using CyviRix.CustomExtensions;
 
 namespace CyviRix
 {

@@ -1,4 +1,3 @@
-using BelmeRo;
 using System;
 using System.Linq;
 using System.Text;

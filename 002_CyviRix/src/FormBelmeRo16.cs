@@ -1,4 +1,3 @@
-using CyviRix.Classes;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

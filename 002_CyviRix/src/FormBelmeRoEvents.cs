@@ -17,7 +17,6 @@ using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Windows.Forms;
 using Files = System.IO.File;
-using Image = VM.xPort.Ds2xl.Image;
 using Point = System.Drawing.Point;
 
 namespace CyviRix

@@ -5,9 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CyviRix.EllaNia;
-using CyviRix.Data;
 using Newtonsoft.Json;
-using static CyviRix.Enums;
 using System.Drawing;
 
 namespace CyviRix

@@ -7,13 +7,9 @@ using System.ServiceModel.Channels;
 using System.Text;
 using System.Windows.Forms;
 using CyviRix.EllaNia;
-using CyviRix.QuoteRateSvc;
 using CyviRix.Excel;
-using CW = CommonClasses.CommonFunctions;
 using SS = System.Text.StringBuilder;
 using Carrier = CommonClasses.Carrier;
-using BelmeRo;
-using Common;
 using AngleSharp.Common;
 
 namespace CyviRix

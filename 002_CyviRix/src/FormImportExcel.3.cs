@@ -1,10 +1,8 @@
-using CefSharp;
 using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
-using VM.xPort.Ds2xl;
 
 namespace CyviRix
 {

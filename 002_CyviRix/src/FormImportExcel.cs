@@ -1,7 +1,5 @@
-using CefSharp;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
-using CyviRix.Dialer;
 using CyviRix.Excel;
 using System;
 using System.ComponentModel;
@@ -11,8 +9,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Automation;
 using System.Windows.Forms;
-using VM.xPort.DS2XL;
-using CyviRix.Templates;
 
 namespace CyviRix
 {

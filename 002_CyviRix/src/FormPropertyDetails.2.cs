@@ -11,7 +11,6 @@ namespace CyviRix {
     using System.Threading;
     using System.Windows.Forms;
     using static CyviRix.EllaNia.QRFrontDoorClient;
-    using Cookie = CefSharp.Cookie;
 
     public partial class FormPropertyDetails : Form {
 

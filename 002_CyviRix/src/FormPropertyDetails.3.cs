@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static CyviRix.FormFieldAssignment;
-using static CyviRix.LogErrors;
 
 namespace CyviRix
 {

@@ -1,4 +1,3 @@
-using CyviRix.Helpers;
 using CyviRix.EllaNia;
 using System;
 using System.Drawing;

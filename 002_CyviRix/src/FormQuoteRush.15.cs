@@ -1,4 +1,3 @@
-using CefSharp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,12 +15,9 @@ using System.Runtime.CompilerServices;
 using CyviRix;
 using static System.Windows.Forms.AxHost;
 using System.Data.Common;
-using AutoClubGroupModels;
 using System.Xml.Schema;
-using SeleniumExtras.WaitHelpers;
 using System.Security.Cryptography;
 using System.Data.SqlTypes;
-using QuoteRush.Services;
 using System.Text.Json;
 using Newtonsoft.Json;
 using OpenQA.Selenium.Chrome;
@@ -29,7 +25,6 @@ using OpenQA.Selenium;
 using Newtonsoft.Json.Linq;
 using System.Reflection.Emit;
 using System.Windows;
-using CefSharp.DevTools.Runtime;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace CyviRix

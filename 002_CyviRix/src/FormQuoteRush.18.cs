@@ -1,7 +1,5 @@
 #region Using Directives
 
-using CefSharp;
-using CefSharp.WinForms;
 using Microsoft.CSharp;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -11,9 +9,7 @@ using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.CefSharpFormWebClient;
 using RestSharp;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Data;
 using System.Diagnostics;

@@ -7,14 +7,8 @@ using System.Management;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using QuoteRush.Properties;
-using QuoteRush;
 using static CyviRix.SalesForceBuildTest.rfReturnResult.@object;
-using VM.xPort.Ds2xl;
-using CyviRix.SalesForceBuildTest;
 using DocumentFormat.OpenXml;
-using SeleniumExtras.WaitHelpers;
-using CyviRix.QuoteApp.CAMbLight;
 
 namespace CyviRix
 {

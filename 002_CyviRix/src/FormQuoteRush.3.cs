@@ -1,5 +1,3 @@
-using CefSharp;
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
@@ -13,7 +11,6 @@ using System.Text;
 using System.Windows.Automation;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static CyviRix.UlendSession;
 
 namespace CyviRix
 {

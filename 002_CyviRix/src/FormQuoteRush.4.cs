@@ -1,5 +1,4 @@
 using AngleSharp;
-using CefSharp;
 using CyviRix;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using DocumentFormat.OpenXml.Drawing.Spreadsheet;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
-using CyviRix.Exchange;
 using CyviRix.EllaNia;
-using CyviRix.EllaNia.Models;
 using RestSharp;
 using RestSharp.Deserializers;
 using SeleniumExtras.WaitHelpers;
@@ -18,16 +16,11 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using VM.xPort.Ds2xl;
 using App = System.Windows.Forms.Application;
-using HorizontalAlignment = DocumentFormat.OpenXml.Drawing.Spreadsheet.HorizontalAlignment;
 using ListBox = System.Windows.Forms.ListBox;
 using MessageBox = System.Windows.Forms.MessageBox;
 using TextBox = System.Windows.Forms.TextBox;
 using Timer = System.Threading.Timer;
-using UaiWeb;
-using UIAutomationClient;
-using OpenQA.Selenium.DevTools.V138.Browser;
 using OpenQA.Selenium.Chrome;
 using System.Diagnostics;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using People;
-using QuoteRush;
 
 namespace CyviRix
 {

@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using System.Text;
 using System.Drawing;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
 
 namespace CyviRix
 {

@@ -1,6 +1,3 @@
-using QuoteOptions;
-using QuickQuote.CommonObjects;
-using QuickQuote.CommonMethods;
 
 namespace CyviRix {
     /// <summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 using System.Windows.Forms;
-using BelmeRo.Common;
 using Microsoft.Win32;
 
 namespace CyviRix

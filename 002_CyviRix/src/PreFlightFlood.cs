@@ -1,10 +1,8 @@
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static QuoteRush.LogFile;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 

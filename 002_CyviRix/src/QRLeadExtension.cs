@@ -1,12 +1,7 @@
 using System;
-using CodeEngine.Framework.QueryBuilder;
-using CodeEngine.Framework.QueryBuilder.Enums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Omu.ValueInjecter;
-using Omu.ValueInjecter.Injections;
 using Newtonsoft.Json.Serialization;
-using CyviRix.Extensions;
 using PrinoNo.ACORD;
 
 namespace CyviRix

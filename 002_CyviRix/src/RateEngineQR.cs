@@ -1,11 +1,7 @@
 using DocumentFormat.OpenXml.Drawing;
-using GeneratedAmtrust;
 using Newtonsoft.Json;
-using NRG;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using QR.DataAccess;
-using BelmeRo;
 using RestSharp;
 using System.ComponentModel.Design;
 using System.Data.SqlClient;
@@ -17,8 +13,6 @@ using System.Security.Policy;
 using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
 
 namespace CyviRix
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using QuoteRush.Data;
-using CyviRix.Repository;
 using CyviRix.Automation;
 using System.Xml.XPath;
 using RestSharp;

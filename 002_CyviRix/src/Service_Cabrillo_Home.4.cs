@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using AngleSharp.Text;
-using CefSharp;
-using CefSharp.DevTools.DOM;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using CyviRix.Automation;

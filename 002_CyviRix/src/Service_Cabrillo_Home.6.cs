@@ -1,5 +1,4 @@
 using System;
-using BelmeRo.Model;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;

@@ -1,4 +1,3 @@
-using AdjusterAutomation;
 using CyviRix.Automation;
 using CyviRix.Centauri.BriteCore;
 using CyviRix.EllaNia;
@@ -9,9 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static QRSamples.Sample;
-using static BelmeRo.BelmeRo2;
-using static BelmeRo.BelmeRoWeb.WebService;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace CyviRix

@@ -1,5 +1,4 @@
 using CyviRix.EllaNia;
-using CyviRix.Reporting;
 using System;
 using System.IO;
 using System.Xml.Linq;

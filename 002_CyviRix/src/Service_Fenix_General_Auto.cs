@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using CyviRix.Common.Struct;
 using RestSharp;
 
 namespace CyviRix

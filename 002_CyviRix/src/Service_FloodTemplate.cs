@@ -1,6 +1,5 @@
 using RestSharp;
 using System;
-using VM.MouseAPILibrary;
 
 namespace CyviRix
 {

@@ -1,5 +1,3 @@
-using CefSharp;
-using BelmeRo;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -7,7 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using System.IO;
 using System.Windows.Forms;
-using AQQuoteRequestLib;
 using CyviRix;
 using System.Diagnostics;
 

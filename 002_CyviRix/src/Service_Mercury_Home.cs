@@ -11,7 +11,6 @@ using RestSharp;
 using System.Data.Common;
 using System.Xml.Linq;
 using Newtonsoft.Json;
-using BelmeRo_WPF;
 using System.Web;
 
 namespace CyviRix

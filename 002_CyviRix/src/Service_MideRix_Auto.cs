@@ -10,7 +10,6 @@ using RestSharp;
 using RestSharp.Authenticators;
 using RestSharp.Deserializers;
 using System.Web;
-using BelmeRo;
 using CyviRix.Automation;
 using System.Xml.Serialization;
 using System.Collections;

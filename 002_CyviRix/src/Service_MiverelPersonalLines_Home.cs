@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static CyviRix.EllaNia.LoginToolBox;
 
 namespace CyviRix
 {

@@ -12,7 +12,6 @@ namespace CyviRix
     using CyviRix.EllaNia;
     using RestSharp;
     using Newtonsoft.Json;
-    using Official_Lead_2020;
 
     class Service_NationalGeneral_OpenFloodQuote
     {

@@ -5,9 +5,7 @@ namespace CyviRix
     using System.Linq;
     using Automation;
     using Newtonsoft.Json;
-    using PatriotSelect;
     using Properties;
-    using QRFrontDoor;
     using RestSharp;
     using IRestResponse = RestSharp.IRestResponse;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CyviRix.Common;
 using CyviRix.EllaNia;
 using RestSharp;
 using System.IO;
@@ -10,15 +9,12 @@ using Newtonsoft.Json.Linq;
 
 using C = CyviRix.Common.mdlCommon;
 using CF = CyviRix.Common.mdlCommonFunctions;
-using CAW = CyviRix.Common.ToolCommonFunctions;
-using CEG = CyviRix.Common.ErrorGathering;
 using CLI = CyviRix.Common.ClientLog;
 using System.Runtime.Serialization.Json;
 using CyviRix.Automation;
 using System.Net;
 using System.IO.Compression;
 using System.Web.UI;
-using CyviRix.PeoplesTrust;
 
 namespace CyviRix
 {

@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
-using QRBrain.Strings;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using CyviRix.QuabeTo;
-using BelmeRo;
 using RestSharp;
 using RestSharp.Authenticators;
 using System;
@@ -12,7 +10,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Security.Policy;
-using WebServices;
 using Driver = CyviRix.QuabeTo.Driver;
 
 namespace CyviRix

@@ -2,12 +2,9 @@ using System;
 using System.Xml.Linq;
 using System.IO;
 using System.Net.Http;
-using CefSharp;
-using CefSharp.WinForms;
 using RestSharp;
 using Newtonsoft.Json;
 using CyviRix.Automation;
-using CefSharp.DevTools.Network;
 
 namespace CyviRix
 {

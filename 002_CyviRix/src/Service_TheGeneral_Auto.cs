@@ -9,7 +9,6 @@ using System.Security.Policy;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BelmeRo.Properties;
 using CyviRix.Automation;
 using RestSharp;
 using RestSharp.Authenticators;

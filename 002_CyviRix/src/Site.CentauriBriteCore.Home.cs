@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
-using BelmeRo;
-using CefSharp.DevTools.Network;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
@@ -12,11 +10,7 @@ using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using RestSharp;
-using SeleniumExtras.WaitHelpers;
 using ToolTip = System.Windows.Forms.ToolTip;
-using static CyviRix.Automation.AutomationFunctions;
-using static CyviRix.Common;
-using static CyviRix.ContentRangeExtension;
 
 namespace CyviRix
 {

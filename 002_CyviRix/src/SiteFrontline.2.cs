@@ -7,8 +7,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Web;
 using System.Data.OleDb;
-using Ds2;
-using Automation;
 using CyviRix.Automation;
 using Microsoft.Win32;
 using RestSharp;
@@ -17,8 +15,6 @@ using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Chrome;
-using CefSharp;
-using CefSharp.WinForms;
 using System.Linq.Expressions;
 using System.Text.Json.Nodes;
 

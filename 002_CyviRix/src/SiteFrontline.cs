@@ -6,7 +6,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Extensions;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
 using static System.Linq.Enumerable;
 using static CyviRix.QRGlobals;
 

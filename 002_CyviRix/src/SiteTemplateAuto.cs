@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CyviRix.Automation;
-using CyviRix.Data;
 
 namespace CyviRix
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VM.Core;
 using CyviRix.Automation;
 
 namespace CyviRix

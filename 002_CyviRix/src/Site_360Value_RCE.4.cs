@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TechSupportLib;
 
 namespace CyviRix
 {

@@ -6,7 +6,6 @@ using OpenQA.Selenium;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Windows;
-using static CyviRix.QRMain;
 using CyviRix.Automation;
 
 namespace CyviRix

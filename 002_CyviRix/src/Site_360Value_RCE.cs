@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using CyviRix.Automation;
-using CyviRix.HelperClasses;
 using CyviRix.EllaNia;
 using OpenQA.Selenium.Support.UI;
 using SeleniumExtras.WaitHelpers;
-using CyviRix.GeneralHelperClasses;
 using OpenQA.Selenium;
 
 namespace CyviRix

@@ -8,8 +8,6 @@ using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
-using static CyviRix.Automation.WebAutomation;
 using static System.Net.Mime.MediaTypeNames;
 using static System.Web.HttpUtility;
 using CF = CyviRix.Automation.Utilities.CommonFunctions;

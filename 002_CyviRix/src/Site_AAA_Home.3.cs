@@ -2,7 +2,6 @@ using CyviRix.Automation;
 using CyviRix.EllaNia;
 using System;
 using System.Windows.Forms;
-using static CyviRix.CommonFunctions;
 using static CyviRix.QRGlobals;
 
 namespace CyviRix

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using Lines = CyviRix.Resource;
-using TB = QuoteRush.Browser;
-using CF = QuoteRush.Common; using Common_QuoteRush;
+using CF = QuoteRush.Common;
 
 namespace CyviRix
 {

@@ -6,7 +6,6 @@ using CyviRix;
 using CyviRix.Automation;
 using AngleSharp.Text;
 using OpenQA.Selenium.Interactions;
-using SeleniumExtras.WaitHelpers;
 using OpenQA.Selenium;
 using CyviRix.EllaNia;
 

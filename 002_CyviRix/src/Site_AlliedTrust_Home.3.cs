@@ -1,5 +1,4 @@
 using AngleSharp.Common;
-using CefSharp;
 using DocumentFormat.OpenXml.EMMA;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
@@ -19,7 +18,6 @@ using System.Security.Cryptography;
 using System.Security.Policy;
 using System.Web;
 using System.Windows.Forms;
-using UIAutomation2Library;
 using Cookie = OpenQA.Selenium.Cookie;
 using Keys = OpenQA.Selenium.Keys;
 

@@ -1,6 +1,5 @@
 using AngleSharp.Html;
 using CyviRix.Automation;
-using CyviRix.DataFiles;
 using System;
 using System.Windows.Forms;
 

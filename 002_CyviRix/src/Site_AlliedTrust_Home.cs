@@ -1,4 +1,3 @@
-using CefSharp;
 using DocumentFormat.OpenXml.Office2013.Excel;
 using OpenQA.Selenium;
 using CyviRix;
@@ -14,7 +13,6 @@ using System.Runtime.Serialization.Json;
 using System.Web.Services.Description;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
-using static Automation.QuoteBrowser;
 using static CyviRix.Automation.WebSiteCarrier;
 using static System.Net.WebRequestMethods;
 

@@ -5,15 +5,11 @@ using System.Text.Json;
 using System.Net.Http; 
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using CefSharp;
-using CefSharp.WinForms;
 using AngleSharp.Html.Parser;
 using Newtonsoft.Json;
 using RestSharp;
 using CyviRix.Automation;
 using static CyviRix.QRGlobals;
-using CyviRix.Other;
-using CyviRix.Entities;
 
 
 namespace CyviRix

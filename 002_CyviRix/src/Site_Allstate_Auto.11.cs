@@ -3,21 +3,11 @@ using static CyviRix.Automation;
 using System;
 using OpenQA.Selenium;
 using System.Linq;
-using static QRProcess.Helpers;
 using OpenQA.Selenium.Support.UI;
-using static CyviRix.AuxilliaryFunctions;
-using static QRProcess.DataPacket;
 using AngleSharp.Text;
-using BelmeRo;
-using VMSnoXML.Qrater;
 using System.ServiceModel;
 using Newtonsoft.Json.Linq;
-using VMSnoXML.Qrater.Allstate;
-using static CyviRix.Quoter;
-using VMSnoXML.Qrater.Main;
-using CefSharp.DevTools.IndexedDB;
 using System.IO.Compression;
-using QuoteXpress;
 using System.Net.Http;
 
 namespace CyviRix

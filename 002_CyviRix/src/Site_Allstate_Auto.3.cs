@@ -2,7 +2,6 @@ using CyviRix.Automation;
 using System;
 using System.Windows.Forms;
 using System.IO;
-using QR_Training_Console;
 
 namespace CyviRix
 {

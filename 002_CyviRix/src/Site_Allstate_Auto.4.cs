@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AngleSharp;
 
-using Selenium.Extensions;
 
 namespace CyviRix
 {

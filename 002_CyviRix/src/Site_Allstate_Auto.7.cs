@@ -15,9 +15,7 @@ using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Data.OleDb;
 using System.Collections;
-using VM.xPort.ExcelClient;
 using System.Text.Json;
-using VM.xPort.Ds2xl;
 
 namespace CyviRix
 {

@@ -12,7 +12,6 @@ using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.CarrierExceptions;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using VM.xPort.Ds2xl;
 using RestSharp;
 using static System.Windows.Forms.LinkLabel;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using System.Linq;
-using CefSharp;
 using AngleSharp.Html.Dom;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;

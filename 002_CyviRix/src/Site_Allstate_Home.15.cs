@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using static CyviRix.General_Functions.WindowsScreenFunctions;
 
 namespace CyviRix
 {

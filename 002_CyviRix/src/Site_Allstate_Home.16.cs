@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using RestSharp;
 using System.Linq;
-using QuoteRush.API;
 
 namespace CyviRix
 {

@@ -1,4 +1,3 @@
-using CefSharp.DevTools.Browser;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using QRCaptcha;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using QRMain;
 
 namespace CyviRix
 {

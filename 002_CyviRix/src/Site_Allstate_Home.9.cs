@@ -1,12 +1,9 @@
 using AngleSharp;
-using CefSharp;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Forms;
-using CyviRix.QRCoreLibrary;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using ConstructorObjects;
 
 namespace CyviRix
 {

@@ -6,8 +6,6 @@ using CyviRix.EllaNia;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using static CyviRix.Backup;
-using static CyviRix.EllaNia.AgencyUserExtensions;
 using CyviRix.MFA;
 
 namespace CyviRix

@@ -7,10 +7,6 @@ namespace CyviRix
 #pragma warning disable IDE0029
 #pragma warning disable IDE0300 // Collection initialization can be simplified
 
-    using CefSharp;
-    using CefSharp.WinForms;
-    using CefSharp.DevTools.Accessibility;
-    using CefSharp.DevTools.Security;
     using System;
     using System.Linq;
     using System.Net.Http;
@@ -28,23 +24,12 @@ namespace CyviRix
     using System.Windows.Forms;
 
     using CyviRix;
-    using CyviRix.QRService;
     using CyviRix.EllaNia;
-    using CyviRix.IAWebService;
-    using CyviRix.IAWebService2;
-    using CyviRix.VRProperty;
-    using CyviRix.DocumentManager;
-    using CyviRix.DS2XL;
-    using CyviRix.Console;
 
     using RestSharp;
     using Newtonsoft.Json;
-    using WinAuto;
-    using WebOPAuto;
-    using WinAutoLib;
     using WebDriverManager;
 
-    using ATTEXCEL;
 
     public sealed partial class Site_AmericanIntegrity_Home : Automation.WebSitePropertyCarrier
     {

@@ -14,19 +14,11 @@ using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
 using AngleSharp.Dom;
 using AngleSharp;
-using CefSharp;
-using CefSharp.WinForms;
 using DocumentFormat.OpenXml.Packaging;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using BelmeRo;
 using CyviRix.Automation;
-using CyviRix.Carriers;
-using BelmeRo.Properties;
 using RestSharp;
-using SeleniumExtras.WaitHelpers;
-using WimpsData;
-using WimpsLib;
 using Cookie = System.Net.Cookie;
 
 namespace CyviRix

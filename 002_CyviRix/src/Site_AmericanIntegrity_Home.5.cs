@@ -1,13 +1,7 @@
-using CyviRix.CustomerInfo;
 using CyviRix.Excel;
 using System.Windows.Forms;
 using System;
 using CyviRix.Automation;
-using CefSharp;
-using CyviRix.DataAccessLayer;
-using CyviRix.DataAccessLayer.DataSets;
-using CyviRix.Deprecated;
-using SeleniumExtras.WaitHelpers;
 using System.Net.NetworkInformation;
 using System.Windows.Automation;
 

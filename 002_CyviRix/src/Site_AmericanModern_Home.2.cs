@@ -1,6 +1,5 @@
 using CyviRix;
 using CyviRix.Automation;
-using ScrapFactory.Common;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using QuoteRush;
 
 namespace CyviRix
 {

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using CyviRix.Interfaces;
 using CyviRix.Automation;
 using OpenQA.Selenium;
 using RestSharp;

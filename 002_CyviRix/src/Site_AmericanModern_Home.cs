@@ -4,11 +4,7 @@ using System.Timers;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using CyviRix.StackTrace;
-using QuoteRush.AgencyManagement;
 using CyviRix.EllaNia;
-using CyviRix.Individuals;
-using CyviRix.Mail;
 
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
@@ -20,10 +16,6 @@ using OpenQA.Selenium.Internal;
 using AngleSharp.Common;
 using RestSharp;
 using CF = CyviRix.CommonFunctions;
-using CD360 = CyviRix.CoverageDetails360;
-using OEL = CyviRix.OleLibrary;
-using SF = CyviRix.SeleniumFunctions;
-using Extensions = CyviRix.Web.Extensions;
 
 
 namespace CyviRix

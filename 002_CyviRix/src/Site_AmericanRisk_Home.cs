@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using QRCommon;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using RestSharp;
@@ -12,8 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using UIAutomationClient;
-using VM.xPort.Ds2xl;
 
 namespace CyviRix
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using OpenQA.Selenium;
-using QuoteRush;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using QuoteRush.Controllers.BasePolicy;
 
 namespace CyviRix
 {

@@ -7,11 +7,9 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
-using VM.xPort.ExcelClient;
 using RestSharp;
 using System.Reflection.Emit;
 using System.Runtime.Remoting;
-using SeleniumExtras.WaitHelpers;
 
 namespace CyviRix
 {

@@ -1,12 +1,7 @@
-using Errors;
-using HomeQuote;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.Automation.PageClasses;
-using CyviRix.WebDriverAutomation;
 using RestSharp;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Drawing.Imaging;
 using System.Linq;

@@ -1,5 +1,3 @@
-using QuoteRush;
-using QROut;
 using System;
 using System.Collections.Generic;
 using System.Linq;

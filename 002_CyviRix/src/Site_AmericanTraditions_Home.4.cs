@@ -1,7 +1,6 @@
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.StateHelpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,3 @@
-using QRBob.Classes;
-using QRBob.Extentions;
-using QRBob.CyviRixDropDowns;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
@@ -15,7 +12,6 @@ using System.Web.Services.Description;
 using System.Windows.Automation;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using VM.xPort.Ds2xl;
 
 namespace CyviRix
 {

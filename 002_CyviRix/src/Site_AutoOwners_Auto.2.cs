@@ -1,4 +1,3 @@
-using CefSharp;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;

@@ -2,7 +2,6 @@ using AngleSharp.Html.Parser;
 using DocumentFormat.OpenXml.Office.Word;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Messaging.Events;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

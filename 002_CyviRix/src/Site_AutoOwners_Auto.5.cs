@@ -1,4 +1,3 @@
-using ImageGlobal;
 
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
@@ -6,7 +5,6 @@ using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 
-using BelmeRo_RestAPI.V2.Models;
 
 using RestSharp;
 
@@ -16,18 +14,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using static Automation.Crapper;
-using static ImageGlobal.ImageClass;
-using static ImageGlobal.MouseOps;
 
-using Core = UIAutomationClient.IUIAutomationElement;
-using F = compareLib.ControlFinder;
 using IWebElement = OpenQA.Selenium.IWebElement;
-using QRThreads = QRProcess.QRThreads;
 using static CyviRix.QRGlobals;
-using static CyviRix.Automation.SearchName;
-using static CyviRix.Automation.InfoBox;
-using static CyviRix.Automation.WebSiteManagement;
 
 namespace CyviRix
 {

@@ -6,11 +6,8 @@ using OpenQA.Selenium;
 using CyviRix.Automation;
 using OpenQA.Selenium.Support.UI;
 using WebDriverManager;
-using MouseAPI;
-using VM.xPort.Ds2xl;
 using System.Collections.ObjectModel;
 using Object = System.Object;
-using CyviRix.Vehicles;
 
 namespace CyviRix
 {

@@ -5,7 +5,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.Directory;
 using System.Windows.Forms;
 using CyviRix.Automation;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.XmlData;
 using AutomateChrome = CyviRix.Automation.AutomateChrome;
 using CyviRix.MFA;
 

@@ -11,16 +11,11 @@ using System.Windows.Forms;
 namespace CyviRix
 {
     using Automation;
-    using MouseAPILibrary;
     using OpenQA.Selenium;
     using OpenQA.Selenium.Chrome;
  	using OpenQA.Selenium.Support.UI;
 	using System.Data.SqlTypes;
     using System.Windows.Forms;
-    using VMSService;
-    using static DataExScraper;
-    using static CyviRix.IeTab.DataScrape;
-    using QRFrontDoor;
 	using CyviRix.MFA;
 
 	public sealed class Site_AutoOwners_Home : WebSitePropertyCarrier

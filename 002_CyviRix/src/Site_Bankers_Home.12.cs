@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using CefSharp.WinForms;
 using System.Windows.Forms;
 using CyviRix.Automation;
 

@@ -1,9 +1,7 @@
 using System  ;
 using System.Linq ;
 using System.Collections.Generic  ;
-using static CyviRix.Automation.StaticUserMethods  ;
 using CyviRix.Automation  ;
-using CyviRix.Automation.WebSiteMethods ;
 namespace CyviRix
 {
 	public sealed partial class Site_Bankers_Home : WebSitePropertyCarrier

@@ -7,11 +7,9 @@ using System.Web;
 using System.Windows.Forms;
 using RestSharp;
 using CyviRix.Automation;
-using static QRSite.DownloadFile;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using Ex = System.Exception;
-using static CyviRix.REI.DS2XL;
 
 namespace CyviRix
 {

@@ -1,4 +1,3 @@
-using CefSharp;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using System;

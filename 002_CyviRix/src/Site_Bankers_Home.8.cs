@@ -12,7 +12,6 @@ using OpenQA.Selenium.Support.UI;
 using CyviRix;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using ExpectedConditions = SeleniumExtras.WaitHelpers.ExpectedConditions;
 
 namespace CyviRix
 {

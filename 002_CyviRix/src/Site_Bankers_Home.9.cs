@@ -10,7 +10,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Newtonsoft.Json;
 using CyviRix;
-using QRCore;
 
 namespace CyviRix
 {

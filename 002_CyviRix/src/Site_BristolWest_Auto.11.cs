@@ -3,7 +3,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.QRHopper;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

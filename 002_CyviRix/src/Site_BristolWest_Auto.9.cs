@@ -1,22 +1,14 @@
-using CefSharp;
-using HtmlAgilityPack;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
-using OpenQA.Selenium.Support.UI.ExpectedConditionsExpansion;
 using CyviRix.Automation;
-using CyviRix.Enum;
 using SeleniumExtras.WaitHelpers;
-using SHDocVw;
 using System;
 using System.Collections.Generic;
 using System.IO;
 
 using System.Linq;
 using System.Windows.Forms;
-using VM.xPort.Client;
-using VM.xPort.Entity.General.Rate;
-using VM.xPort.Entity.PersonalLines.Auto;
 
 namespace CyviRix
 {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using CyviRix;
 using CyviRix.Automation;
 using OpenQA.Selenium.Remote;
-using BelmeRo;
-using KeyboardLib;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 

@@ -7,8 +7,6 @@ using System.Web;
 
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.Quoting.Profiles.Companies.CabrilloMutual;
-using SeleniumExtras.WaitHelpers;
 using OpenQA.Selenium;
 using WebDriverManager.DriverConfigs.Impl;
 

@@ -9,8 +9,6 @@ namespace CyviRix
 	using System.Net.Http.Headers;
 
 	using Automation;
-	using QRFrontDoor;
-	using QRMapper;
 	using System.Text.Json;
 	using DocumentFormat.OpenXml.Office.CustomXsn;
 

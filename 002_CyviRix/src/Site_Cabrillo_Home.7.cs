@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using static QuoteRush.CommonFunctions;
 using CyviRix.Automation;
 
 namespace CyviRix

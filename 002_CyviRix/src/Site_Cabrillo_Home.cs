@@ -12,7 +12,6 @@ using OpenQA.Selenium.Support.UI;
 using SeleniumExtras.WaitHelpers;
 using System.Collections.ObjectModel;
 using CyviRix.EllaNia;
-using Tools;
 using static Tools.AU3;
 using static Tools.Dados;
 

@@ -1,7 +1,6 @@
 using OpenQA.Selenium;
 using System;
 using System.Linq;
-using VM.Common;
 
 using CyviRix.Automation;
 using CyviRix.EllaNia;

@@ -1,4 +1,3 @@
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;

@@ -1,7 +1,5 @@
 using CyviRix.Automation;
 using CyviRix.Excel;
-using CyviRix.Framework;
-using BelmeRo;
 using System.Net.Http;
 using System.Windows.Forms;
 

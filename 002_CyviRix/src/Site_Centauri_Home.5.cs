@@ -2,9 +2,6 @@ using System;
 using CyviRix.Automation;
 using System.Linq;
 using System.Collections.Generic;
-using CyviRix.DataAccessLayer.NSBEntity;
-using CyviRix.SharedDto.ViewModels;
-using SeleniumExtras.WaitHelpers;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
@@ -13,8 +10,6 @@ using System.Drawing.Imaging;
 using OpenQA.Selenium.Chrome;
 using System.Data.SqlClient;
 using CyviRix.EllaNia;
-using CyviRix.Automation.Models.Common;
-using CyviRix.SharedDto.ViewModels.Quote;
 using System.Xml.XPath;
 
 namespace CyviRix

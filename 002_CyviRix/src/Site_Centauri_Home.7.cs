@@ -3,13 +3,10 @@ using System.Linq;
 using System.Windows.Forms;
 using CyviRix.Automation;
 using OpenQA.Selenium;
-using CyviRix.Interfaces;
 using OpenQA.Selenium.Support.UI;
 using static CyviRix.DataCollection.Enumeration;
-using CyviRix.DataCollection;
 using OpenQA.Selenium.Interactions;
 using System.Net.NetworkInformation;
-using CyviRix.Automation.Core;
 using OpenQA.Selenium.DevTools;
 
 namespace CyviRix

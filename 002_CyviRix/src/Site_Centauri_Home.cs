@@ -7,9 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using async = CyviRix.AsyncFunctions;
 using static CyviRix.AsyncFunctions;
-using CefSharp;
 #endregion
 
 namespace CyviRix

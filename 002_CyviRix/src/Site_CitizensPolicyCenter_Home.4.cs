@@ -7,7 +7,6 @@ using static CyviRix.QRGlobals;
 namespace CyviRix
 {
     using AngleSharp.Common;
-    using CyviRix.QRZeroRatedPolicy;
     public sealed partial class Site_CitizensPolicyCenter_Home : WebSitePropertyCarrier, IDisposable
     {
         /// <summary>

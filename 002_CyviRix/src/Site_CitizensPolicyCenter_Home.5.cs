@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using CyviRix.Automation;
-using CyviRix.Node.Common;
 using CyviRix.EllaNia;
 
 namespace CyviRix

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QRFrontDoor;
-using static QRFrontDoor.Automation;
-using static QRFrontDoor.Quote;
-using static QRFrontDoor.SERVICES;
 
 namespace CyviRix
 {

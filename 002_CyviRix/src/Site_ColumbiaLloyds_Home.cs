@@ -8,7 +8,6 @@ namespace CyviRix
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using OpenQA.Selenium;
-    using OutOfTheBox;
     using CyviRix.Automation;
     using CyviRix.EllaNia;
 

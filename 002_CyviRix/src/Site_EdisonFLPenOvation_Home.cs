@@ -14,8 +14,6 @@ using System.Diagnostics;
 using System.Net.Http;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using BelmeRo;
-using MouseAPILibrary;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.Extensions;
 

@@ -1,12 +1,9 @@
-using CefSharp;
 using CyviRix.Automation;
 using RestSharp;
 using System;
 using System.Linq;
 using static CyviRix.Logging;
-using static CyviRix.InsuranceQuotingCommonFunctions;
 using System.Security.Policy;
-using CQ;
 using OpenQA.Selenium;
 
 namespace CyviRix

@@ -1,10 +1,7 @@
-using Excel;
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Linq;
 using CyviRix.Automation;
 using System.IO;
 using RestSharp;
-using Quote;
 
 namespace CyviRix
 {

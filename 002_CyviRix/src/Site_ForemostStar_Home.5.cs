@@ -1,6 +1,4 @@
 using System;
-using CefSharp;
-using BelmeRo;
 using CyviRix.Automation;
 
 namespace CyviRix

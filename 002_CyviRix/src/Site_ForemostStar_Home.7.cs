@@ -7,7 +7,6 @@ namespace CyviRix
     using OpenQA.Selenium.Support.Extensions;
     using OpenQA.Selenium.Support.UI;
     using CyviRix.Automation;
-    using SeleniumExtras.WaitHelpers;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -15,7 +14,6 @@ namespace CyviRix
     using System.Runtime;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using static CyviRix.ClientMergeData;
     using static CyviRix.QRGlobals;
 
     public sealed class Site_ForemostStar_Home : WebSitePropertyCarrier, IDisposable

@@ -1,4 +1,3 @@
-using CefSharp.WinForms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Events;
 using OpenQA.Selenium.Support.UI;

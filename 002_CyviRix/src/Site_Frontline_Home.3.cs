@@ -9,13 +9,11 @@ using System.Windows.Forms;
 
 using System.Windows.Automation;
 using AngleSharp;
-using MouseAPILibrary;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using RestSharp;
-using QuoteRush;
 
 
 namespace CyviRix

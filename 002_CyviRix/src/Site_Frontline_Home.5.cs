@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Net.Http;
 using RestSharp;
-using CyviRix.Interfaces;
 using CyviRix.Automation;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;

@@ -6,7 +6,6 @@ using OpenQA.Selenium;
 using static CyviRix.Helper.mod_String;
 using static CyviRix.Helper.mod_Message;
 using CyviRix.EllaNia;
-using CyviRix.Helper;
 using static CyviRix.Helper.mod_Integer;
 
 namespace CyviRix

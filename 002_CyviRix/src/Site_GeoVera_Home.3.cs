@@ -1,7 +1,6 @@
 using System;
 
 using OpenQA.Selenium;
-using QuoteRush.Properties;
 using System.Management;
 using System.Windows.Forms;
 using CyviRix.Automation;

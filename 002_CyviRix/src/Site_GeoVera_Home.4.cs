@@ -1,9 +1,6 @@
 using System;
 using System.Management;
 using System.Runtime.CompilerServices;
-using CefSharp;
-using CefSharp.WinForms;
-using SeleniumExtras.WaitHelpers;
 
 namespace CyviRix
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.RateSpin;
 using static CyviRix.Quiet;
 using static CyviRix.KeyboardSend;
 using static CyviRix.EllaNia.QRFrontDoorClient;

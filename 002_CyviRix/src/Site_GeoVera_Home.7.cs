@@ -5,7 +5,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;
 using System.Linq;
-using SeleniumExtras.WaitHelpers;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 

@@ -4,7 +4,6 @@ namespace CyviRix
     using System.Linq;
     using System.Windows.Forms;
     using System.Collections.Generic;
-    using VM.xPort.ExcelClient;
     using OpenQA.Selenium;
     using OpenQA.Selenium.Interactions;
     using OpenQA.Selenium.Support.UI;

@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using QRCommon.ThreadSafe;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using QRFormLibrary;
 using RestSharp;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using OpenQA.Selenium.DevTools;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Controls;
 using CyviRix.MFA;
 using CyviRix.EllaNia;
 

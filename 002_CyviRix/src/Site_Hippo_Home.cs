@@ -1,7 +1,6 @@
 namespace CyviRix
 {
     using AngleSharp;
-    using MouseAPILibrary;
     using Newtonsoft.Json;
     using OpenQA.Selenium;
     using OpenQA.Selenium.Support.UI;
@@ -19,7 +18,6 @@ namespace CyviRix
     using System.Text;
     using System.Web.Services.Protocols;
     using System.Windows.Forms;
-    using VM.xPort.CommunitySoftware;
 
     public sealed class Site_Hippo_Home : WebSitePropertyCarrier, IDisposable
     {

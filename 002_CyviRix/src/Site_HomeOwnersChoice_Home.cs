@@ -1,6 +1,4 @@
-using CefSharp.DevTools.Overlay;
 using DocumentFormat.OpenXml.Bibliography;
-using MouseAPILibrary;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Internal;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Utilities.Logging;
 
 // Implementation of Interface for cosite HOC
 

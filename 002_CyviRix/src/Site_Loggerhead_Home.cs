@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using OpenQA.Selenium;
-using VM.Common;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 

@@ -1,7 +1,4 @@
 #nullable enable
-using CefSharp.DevTools.Page;
-using CefSharp.WinForms;
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
@@ -13,12 +10,10 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using System.Runtime.Remoting.Contexts;
-using static CyviRix.WebSiteMercuryInsurance_Home;
 using System.Text.RegularExpressions;
 using System.Security.Policy;
 using System.Web;
 using AngleSharp.Common;
-using CyviRix.Agencies;
 
 
 namespace CyviRix

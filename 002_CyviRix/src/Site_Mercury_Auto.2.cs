@@ -1,24 +1,15 @@
 using AngleSharp.Html.Dom;
 using AngleSharp.Text;
-using CefSharp;
-using CefSharp.WinForms;
-using Ceridian.WebServices;
 using DocumentFormat.OpenXml.EMMA;
 using DocumentFormat.OpenXml.Wordprocessing;
-using Mercury.Services;
-using MouseAPILibrary;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Controls;
 using CyviRix.EllaNia;
-using CyviRix.QRMapper;
 using RestSharp;
-using SeleniumExtras.WaitHelpers;
-using SimpleHTTPServer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,13 +32,9 @@ using System.Web.UI.WebControls;
 using System.Windows;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static RestSharp.Extensions.MonoHttp.HttpUtility;
 using static System.Net.Mime.MediaTypeNames;
-using static VM.xPort.QRInvoiceVmDbContext;
-using static VM.xPort.Renewals;
 using Cookie = OpenQA.Selenium.Cookie;
 using DataTable = System.Data.DataTable;
-using MouseEvent = VM.xPort.VMMouse.MouseEvent;
 using Timer = System.Threading.Timer;
 
 namespace CyviRix

@@ -6,11 +6,8 @@ using System.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
-using OpenQA.Selenium.Support.PageObjects;
 using CyviRix.Automation;
 using System.IO.Compression;
-using CyviRix.Utility;
-using DravoTro.Utility;
 
 namespace CyviRix {
 	public sealed partial class Site_Mercury_Auto : WebSiteAutoCarrier {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using QRAPI;
-using QREFT;
 using static CyviRix.Automation.WebCarrierGlobals;
 using static QRAPI.Message;
 using DocumentFormat.OpenXml;

@@ -7,7 +7,6 @@ using OpenQA.Selenium.Support.UI;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using System.Web;
-using VM.Function;
 using CyviRix.Automation;
 
 namespace CyviRix

@@ -1,7 +1,5 @@
 using System;
 using OpenQA.Selenium;
-using BelmeRo;
-using BelmeRo.WebSites;
 using System.Collections.Generic;
 using CyviRix.Automation;
 using System.Linq;

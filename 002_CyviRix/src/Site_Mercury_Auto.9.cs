@@ -1,20 +1,14 @@
 using CyviRix.Automation;
-using QuoteRush;
 using RestSharp;
 using System;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
-using CyviRix.Universal;
 using OpenQA.Selenium;
-using static CyviRix.MercuryAuto;
 using System.Data.SqlTypes;
-using SeleniumExtras.WaitHelpers;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Interactions;
-using static QuoteRush.GeneralControls;
-using static QuoteRush.ormsApp;
 
 namespace CyviRix
 {

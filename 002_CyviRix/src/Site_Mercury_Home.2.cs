@@ -1,6 +1,5 @@
 #region NAMESPACES
 
-using CefSharp.WinForms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using CyviRix.Automation;
@@ -18,7 +17,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using static CyviRix.Globals;
 
 #endregion
 

@@ -7,12 +7,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Linq;
 using Microsoft.Win32;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
 using Newtonsoft.Json;
 using System.Net.Mail;
-using CefSharp;
-using CyviRix.ExtensionMethods;
 
 namespace CyviRix
 {

@@ -1,26 +1,16 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using QQ;
-using BelmeRo;
 using CyviRix.EllaNia;
-using BelmeRo.Properties;
 using RestSharp;
 using RestSharp.Authenticators;
-using Selenium_Ext;
-using Selenium_Ext.ExtensionMethods;
-using Selenium_Ext.WaitExtensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static QQ.Messager;
-using static QQ.WindowsAPI;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using SeleniumExtras.WaitHelpers;
-using CefSharp.DevTools.Cast;
 
 namespace CyviRix
 {

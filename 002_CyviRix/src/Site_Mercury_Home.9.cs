@@ -6,30 +6,14 @@ namespace CyviRix
 	using System.Windows.Forms;
 	using System.Xml.Serialization;
 	using Automation;
-	using CefSharp;
-	using CyviRix.BelmeRo;
 	using CyviRix.EllaNia;
-	using CefSharp.DevTools;
-	using CefSharp.DevTools.Network;
 	using System.Web.Services.Description;
-	using CefSharp.DevTools.Debugger;
 	using System.Data.SqlClient;
 	using System.Security.Cryptography;
-	using CefSharp.DevTools.Analytics;
-	using CefSharp.DevTools.Input;
-	using static CyviRix.EllaNia.CarrierLibrary;
 	using System.Data.Common;
 	using System.Management.Instrumentation;
-	using CyviRix.Automation.API;
 	using System.Text.Json;
-	using Automation.Accelerated.Experience.Support;
-	using Automation.Accelerated.API.Compiled;
-	using Automation.Accelerated.Experience.Support.MercuryLive2021;
-	using VM.ExcelClient;
-	using VM.xPort.ExcelClient;
-	using VM.xPort.ExcelClient.Extensions;
 	using Text = DocumentFormat.OpenXml.Wordprocessing.Text;
-	using Automation.Accelerated.Experience.Support.MercuryLive2021.Objects;
 
 	public sealed partial class Site_Mercury_Home : WebSitePropertyCarrier
 	{

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Automation.CarrierBrowsers;
 
 namespace CyviRix
 {

@@ -4,17 +4,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq.Expressions;
 using OpenQA.Selenium;
-using VM.xPort.Ds2xl;
 using System.Data;
 using System.Data.OleDb;
 using System.Collections.ObjectModel;
-using MouseAPILibrary;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using CyviRix.EllaNia;
 using System.Linq;
 using CyviRix.Automation;
-using static CyviRix.QRAutomationIG;
 
 namespace CyviRix
 {

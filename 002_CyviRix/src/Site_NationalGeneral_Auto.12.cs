@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BelmeRo.Properties;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using CyviRix;
@@ -12,7 +11,6 @@ using CyviRix.Automation;
 using System.Collections.ObjectModel;
 using System.IO;
 using OpenQA.Selenium.Support.Extensions;
-using CyviRix.Auto_NatlGeneral.Tablets;
 
 namespace CyviRix
 {

@@ -1,8 +1,6 @@
 using AngleSharp.Html.Dom;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using DocumentFormat.OpenXml.Vml;
-using MouseAPILibrary;
-using MouseAPILibrary.Properties;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using OpenQA.Selenium;
-using MiscFunctions;
 namespace CyviRix
 {
     public sealed partial class Site_NationalGeneral_Auto : Automation.WebSiteAutoCarrier

@@ -1,7 +1,5 @@
 #region Using directives
 
-using CefSharp.DevTools.Debugger;
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Firefox;
 using OpenQA.Selenium.Support.UI;
@@ -13,11 +11,8 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Automation;
-using VMS.TPI;
-using static CyviRix.Qs;
 using Point = System.Drawing.Point;
 using Application = System.Windows.Forms.Application;
-using QQ = CyviRix.QrViewData;
 using CyviRix.Automation;
 #endregion
 

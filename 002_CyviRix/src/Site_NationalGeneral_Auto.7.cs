@@ -1,12 +1,9 @@
-using AutoWrap.Automation;
-using CefSharp.WinForms;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using OpenQA.Selenium;
 
-using PolicyEntities.XPortEnums;
 
 using CyviRix.Automation;
 

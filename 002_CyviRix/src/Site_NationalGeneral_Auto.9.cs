@@ -8,7 +8,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CyviRix.Automation;
-using CyviRix.Automation.Desktop_Windows;
 using System.Runtime.CompilerServices;
 using static CyviRix.CF;
 

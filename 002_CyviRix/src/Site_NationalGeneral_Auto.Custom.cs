@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using TMS;
 using CyviRix.Automation;
 using System.Windows.Forms;
-using BelmeRo;
 using OpenQA.Selenium;
 using System.Net.NetworkInformation;
 

@@ -1,7 +1,6 @@
 using CyviRix.EllaNia;
 using CyviRix.Automation;
 using System.Collections.Generic;
-using static SeleniumHelper;
 using System;
 using System.Linq;
 

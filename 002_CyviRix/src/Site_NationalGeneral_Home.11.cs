@@ -8,7 +8,6 @@ using OpenQA.Selenium.Support.UI;
 using System.Text.Json.Serialization;
 using System.Runtime.CompilerServices;
 using System.Security;
-using BelmeRo.Database.Entities.Enums;
 using System.Security.Policy;
 using Microsoft.Win32;
 using OpenQA.Selenium.Support.Extensions;

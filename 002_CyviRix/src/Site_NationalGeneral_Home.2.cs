@@ -18,10 +18,7 @@ using Newtonsoft.Json.Schema;
 using RestSharp;
 
 using CyviRix.Automation;
-using CyviRix.QRData;
-using CyviRix.Flume;
 using System.Windows.Forms;
-using CyviRix.Forms;
 using CyviRix.EllaNia;
 #endregion
 

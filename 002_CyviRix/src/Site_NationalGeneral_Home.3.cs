@@ -1,8 +1,5 @@
-using CefSharp;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
-using BelmeRo;
-using BelmeRo.Properties;
 using RestSharp;
 using RestSharp.Deserializers;
 using System;
@@ -11,7 +8,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
 using static CyviRix.Automation;
-using static BelmeRo.QRScripts;
 
 
 namespace CyviRix

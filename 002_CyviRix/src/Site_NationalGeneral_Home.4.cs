@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CyviRix.Automation;
 using System.Windows.Forms;
-using VM.xPort.Ds2xl;
 using Microsoft.CSharp;
 using System.Xml.Serialization;
 using System.Linq;

@@ -1,7 +1,4 @@
-using CyviRix.Forms;
 using CyviRix.Automation;
-using QRCommon.Utilities;
-using QRCommon.Models;
 using System;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;

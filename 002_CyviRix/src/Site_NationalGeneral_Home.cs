@@ -1,10 +1,7 @@
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Commercial;
 using CyviRix.MFA;
 using CyviRix.EllaNia;
-using CyviRix.Utilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +10,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
-using Yoda;
 
 namespace CyviRix
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BelmeRo;
 using System.Windows.Forms;
 using CyviRix.Automation;
 namespace CyviRix

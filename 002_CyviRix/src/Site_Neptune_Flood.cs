@@ -1,7 +1,6 @@
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.EllaNia.Carrier.REST;
 using RestSharp;
 using RestSharp.Authenticators;
 using SeleniumExtras.WaitHelpers;

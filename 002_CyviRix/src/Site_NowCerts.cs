@@ -1,5 +1,4 @@
 using CyviRix.Automation;
-using CyviRix.EllaNia.Carrier.REST;
 using System;
 
 namespace CyviRix

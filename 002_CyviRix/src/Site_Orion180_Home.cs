@@ -1,6 +1,5 @@
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.EllaNia.Carrier.REST;
 using System;
 using System.Configuration;
 using System.Net.Http;

@@ -1,16 +1,9 @@
 using System;
 using System.Collections.Generic;
-using BelmeRo.Common.Core.Implementation.DataAccess;
-using BelmeRo.DataAccess.Interfaces.DataContract;
-using VM.xPort.ExcelClient;
-using ExcelClient;
 using System.Net.Http;
-using CefSharp;
-using CefSharp.WinForms;
 using CyviRix.Automation;
 using System.IO.Compression;
 using RestSharp;
-using BelmeRo.Common.Core.Implementation.Objects;
 
 namespace CyviRix
 {

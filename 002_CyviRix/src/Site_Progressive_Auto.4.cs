@@ -3,11 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using CyviRix.Automation;
-using CyviRix.Shared;
-using CyviRix.Shared.VehicleDatabase;
-using CyviRix.QuoteSearch;
 using CyviRix.EllaNia;
-using CyviRix.Extensions;
 
 namespace CyviRix
 {

@@ -6,15 +6,11 @@ using System.Linq;
 using System.Web.UI;
 using System.Windows.Forms;
 using AngleSharp;
-using AquaLibrary;
-using FormMask;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
-using VM.Web.WebUtilities;
 
 namespace CyviRix
 {

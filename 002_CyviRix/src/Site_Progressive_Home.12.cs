@@ -9,7 +9,6 @@ using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json.Linq;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json.Converters;
-using QuoteRush;
 
 namespace CyviRix
 {

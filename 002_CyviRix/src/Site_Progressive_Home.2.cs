@@ -6,7 +6,6 @@ using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.MFA;
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
 using Keys = OpenQA.Selenium.Keys;
 
 namespace CyviRix

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Automation;
-using CyviRix.TrustedForm;
 
 namespace CyviRix
 {

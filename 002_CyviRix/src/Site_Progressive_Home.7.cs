@@ -1,6 +1,4 @@
-using CefSharp.WinForms;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using MouseAPI.Automation.Mouse;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
@@ -8,8 +6,6 @@ using OpenQA.Selenium.Support.UI;
 using CyviRix;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.QRPlugins;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

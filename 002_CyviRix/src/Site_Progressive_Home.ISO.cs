@@ -2,9 +2,7 @@ using System;
 using OpenQA.Selenium;
 using System.Windows.Forms;
 
-using CyviRix.Global_Files;
 using RestSharp;
-using vmCommercialQuoteW;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using CyviRix;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using CyviRix.Automation;
-using CyviRix.Automation.CarrierBrowsers;
 using CyviRix.EllaNia;
-using BelmeRo;
 
 namespace CyviRix
 {

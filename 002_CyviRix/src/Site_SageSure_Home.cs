@@ -4,10 +4,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using static CyviRix.QRUndocumentedSettings;
-using CyviRix.Static_Classes;
 using static CyviRix.EllaNia;
-using static CyviRix.Site_AmTrust;
 
 namespace CyviRix
 {

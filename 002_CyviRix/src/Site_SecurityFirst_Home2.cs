@@ -1,5 +1,4 @@
 using OpenQA.Selenium.Support.UI;
-using QRCommon;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using SeleniumExtras.WaitHelpers;

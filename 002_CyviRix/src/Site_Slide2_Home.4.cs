@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VM.xPort.Ds2xl;
 using static CyviRix.QRGlobals;
-using static CyviRix.MasterProperties;
 using System.Text.RegularExpressions;
 using CyviRix.Automation;
 using System.Data;
-using static CyviRix.Automation.Browser;
 using System.Management;
 using OpenQA.Selenium;
 using static CyviRix.EllaNia;

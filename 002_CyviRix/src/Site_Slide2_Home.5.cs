@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using CyviRix.Automation;
-using CyviRix.Data;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium;
 using SeleniumExtras.WaitHelpers;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
-using SeleniumExtras.WaitHelpers;
-using CyviRix.Calculate;
 using CyviRix.EllaNia;
 using CyviRix.Automation;
 using System.Windows;

@@ -12,9 +12,7 @@ using System.Runtime.InteropServices;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Firefox;
 using OpenQA.Selenium.Chrome;
-using OpenQA.Selenium.DevTools.V130.Fetch;
 using OpenQA.Selenium.Support.UI;
-using VM.xPort.Ds2xl;
 using CyviRix.Automation;
 
 namespace CyviRix

@@ -1,6 +1,5 @@
 using AngleSharp.Dom;
 using DocumentFormat.OpenXml.Wordprocessing;
-using MouseAPILibrary;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;

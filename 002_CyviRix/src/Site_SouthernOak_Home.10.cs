@@ -15,11 +15,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using CyviRix;
 using CyviRix.Automation;
-using CefSharp.WinForms;
-using CefSharp;
 using static CyviRix.QRUsers;
 using static CyviRix.EllaNia;
-using CyviRix.QRXMLWebService;
 using System.Security.Policy;
 
 namespace CyviRix

@@ -6,7 +6,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.Extensions;
-using MouseAPILibrary;
 using DocumentFormat.OpenXml.Drawing;
 
 namespace CyviRix

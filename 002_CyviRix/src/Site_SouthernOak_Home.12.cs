@@ -1,6 +1,5 @@
 using System;
 using static CyviRix.QRGlobals;
-using static CyviRix.CommonFunctions;
 
 namespace CyviRix
 {

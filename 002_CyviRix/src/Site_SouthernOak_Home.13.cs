@@ -4,14 +4,8 @@ using System.Collections.Generic;
 
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
-using Control = CyviRix.EllaNia.Control;
 
-using static CyviRix.QuoteWindows;
-using static CyviRix.Automation.CreateQuote;
-using static CyviRix.Automation.Gadgets;
-using static CyviRix.BelmeRo;
 using System.Windows.Forms;
-using static CyviRix.QuoteWindows.WebSiteManager;
 
 namespace CyviRix
 {

@@ -1,5 +1,4 @@
 using AngleSharp.Html.Parser;
-using CefSharp.Enums;
 using DocumentFormat.OpenXml.Bibliography;
 using DocumentFormat.OpenXml.Office2013.Word;
 using CyviRix.Automation;
@@ -10,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using static CyviRix.QRData.ZipCodeTable;
 
 namespace CyviRix
 {

@@ -12,14 +12,11 @@ using System.Windows.Automation;
 
 using System.Linq;
 
-using utilities.XGH;
 
 
 
 
-using SD;
 
-using VM.xPort.Ds2xl;
 
 using DocumentFormat.OpenXml.Bibliography;
 

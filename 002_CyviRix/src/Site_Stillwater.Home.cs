@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using MG = CyviRix.Globals;
 using CyviRix.Automation;
 using CyviRix;
 using CyviRix.EllaNia;

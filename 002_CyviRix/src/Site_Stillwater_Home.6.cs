@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using System.IO;
 using System.Runtime.InteropServices;
-using BelmeRo;
 using System.Data.SqlClient;
 using OpenQA.Selenium.Internal;
 using Keys = OpenQA.Selenium.Keys;
@@ -18,8 +17,6 @@ using RestSharp;
 using System.Security.Cryptography.X509Certificates;
 using DataTable = System.Data.DataTable;
 using CyviRix.Automation;
-using QRVaultWrapper;
-using CyviRix.QRProperty;
 using CyviRix.EllaNia;
 using System.Web.Services.Description;
 

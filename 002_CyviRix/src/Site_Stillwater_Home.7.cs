@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Classes;
 using RestSharp;
 using System;
 using System.Diagnostics;

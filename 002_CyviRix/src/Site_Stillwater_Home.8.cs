@@ -1,11 +1,7 @@
-using CefSharp;
-using CefSharp.WinForms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix;
 using CyviRix.Automation;
-using CyviRix.Data;
-using CyviRix.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

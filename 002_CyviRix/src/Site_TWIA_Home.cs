@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using CyviRix.Automation.MicrosoftAPISubset;
 using CyviRix.EllaNia;
 
 namespace CyviRix

@@ -12,7 +12,6 @@ namespace CyviRix
     using System.Windows.Forms;
     using System.Xml.Serialization;
     using WC = System.Web.HttpUtility;
-    using VM.xPort.Ds2xl;
     using System.Runtime.InteropServices;
     using OpenQA.Selenium;
     using OpenQA.Selenium.Chrome;
@@ -21,12 +20,10 @@ namespace CyviRix
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Newtonsoft.Json.Serialization;
-    using BelmeRo;
     using CyviRix.Automation;
     using System.Reflection.Emit;
     using static CyviRix.QRGlobals.qrEnums;
     using CyviRix.EllaNia;
-    using CyviRix.Helpers;
     using System.Security.Cryptography;
     using TCs = System.Threading.Tasks.TaskCreationOptions;
     using CF = BelmeRo.CommonFunctions;

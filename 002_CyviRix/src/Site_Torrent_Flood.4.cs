@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using CefSharp;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using WebDriverManager.Helpers;

@@ -1,4 +1,3 @@
-using MouseAPILibrary;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -8,11 +7,8 @@ using CyviRix.Automation;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
-using FormsLibrary;
 using AngleSharp.Text;
 using SeleniumExtras.WaitHelpers;
-using static CyviRix.Automation.Document;
-using static CyviRix.CompareAddress;
 using System.CodeDom;
 
 namespace CyviRix

@@ -1,4 +1,3 @@
-using CefSharp;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;

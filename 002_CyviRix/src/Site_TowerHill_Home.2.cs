@@ -9,9 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RestSharp;
 using System.Web;
-using BelmeRo;
 using System.Xml.Linq;
-using SeleniumExtras.WaitHelpers;
 using AngleSharp.Common;
 
 namespace CyviRix

@@ -1,11 +1,7 @@
-using LC;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using System;
 using System.Linq;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
-using VM.xPort.Output;
 
 
 namespace CyviRix

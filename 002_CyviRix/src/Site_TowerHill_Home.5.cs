@@ -1,15 +1,11 @@
-using CefSharp;
-using CefSharp.DevTools.DOM;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Wordprocessing;
-using MouseAPILibrary;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using CyviRix.Utilities;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -22,16 +18,7 @@ using System.Security.Policy;
 using System.ServiceModel.Channels;
 using System.Text.Json;
 using System.Xml.Schema;
-using UIAutomationClient;
-using UIAutomationHelper;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
-using static CyviRix.Automation.DynamicASIDelegates;
 using static System.Collections.Specialized.BitVector32;
-using static VM.Automation.GenericDynamic;
-using static VM.Automation.GenericDynamicDelegates;
-using static VM.xPort.Ds2xl.Ds2xlXlsExport;
-using VM.Automation;
 
 namespace CyviRix
 {

@@ -1,9 +1,6 @@
-using CefSharp;
 using DocumentFormat.OpenXml.Drawing;
-using MouseAPILibrary;
 using Newtonsoft.Json;
 using CyviRix.Automation;
-using CyviRix.QRDS2XL.reqInsurerDt;
 using CyviRix.EllaNia;
 using System;
 using System.Linq;

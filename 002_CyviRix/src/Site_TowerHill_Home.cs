@@ -5,12 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WebDriverManager.Helpers;
-using static CyviRix.Functions;
-using static CyviRix.Automation.AutomateIE;
 using static CyviRix.Automation.AutomateChrome;
-using static CyviRix.Automation.AutomateFirefox;
-using static CyviRix.Automation.AutomateEdgeChromium;
-using static CyviRix.RestSharpClient;
 using Newtonsoft.Json;
 
 namespace CyviRix

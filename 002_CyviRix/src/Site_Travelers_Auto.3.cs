@@ -1,6 +1,5 @@
 using System;
 using CyviRix.Automation;
-using GlobalHelpersNS;
 
 /// *** THIS IS A THIRDPARTY AUTODYNAMIC SITE **** ///
 /// DYNAMIC SITES REQUIRE ONLY ONE (1) SITE FUNCTION PER SITE.

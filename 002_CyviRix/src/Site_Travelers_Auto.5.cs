@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text.Json;
 using System.Text.RegularExpressions;
-using CefSharp;
-using CefSharp.WinForms;
-using BelmeRo;
 using CyviRix.Automation;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;
-using SeleniumExtras.WaitHelpers;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -1,9 +1,7 @@
-using Ds2.IE;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using CyviRix.Automation;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Linq;
 using System.Net.Http;

@@ -1,6 +1,5 @@
 namespace CyviRix
 {
-    using MiscFunctions;
 
     public sealed partial class Site_Travelers_Auto : CyviRix.Automation.WebSiteAutoCarrier
     {   

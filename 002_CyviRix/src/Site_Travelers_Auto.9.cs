@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using CyviRix.EllaNia;
-using CyviRix.Site_Travelers;
 using OpenQA.Selenium;
 using AngleSharp.Html;
 using static CyviRix.EllaNia.FDEnums;

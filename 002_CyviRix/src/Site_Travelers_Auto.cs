@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Global;
-using CyviRix.Global.Custom.CarrierFunctions;
 using CyviRix.EllaNia;
 
 namespace CyviRix

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
-using MouseAPILibrary;
-using CyviRix.Automation.Methods.WebDriverDynamicExtensions;
 using CyviRix.Properties;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;

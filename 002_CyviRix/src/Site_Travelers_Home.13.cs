@@ -6,7 +6,6 @@ using OpenQA.Selenium.Support.UI;
 using CyviRix;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using SeleniumExtras.WaitHelpers;
 
 namespace CyviRix
 {

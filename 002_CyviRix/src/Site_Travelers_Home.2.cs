@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SAL;
-using AutomationQR;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,3 @@
-using Selenium_Universal_Functions;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

@@ -1,12 +1,8 @@
-using QRCode;
 using RestSharp;
 using System;
 using System.Security.Policy;
-using DorriRaUtils;
-using QRMessage;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
-using PridaVex.Common.Results;
 using CyviRix.Automation;
 
 

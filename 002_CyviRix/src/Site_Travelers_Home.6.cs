@@ -9,9 +9,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using QuoteRush;
-using SeleniumExtras.WaitHelpers;
-using static CyviRix.Unit;
 
 namespace CyviRix
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Global;
 using CyviRix.EllaNia;
 using Newtonsoft.Json;
 using System.Web.UI;

@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Common.Globals;
-using CyviRix.Services;
 
 namespace CyviRix
 {

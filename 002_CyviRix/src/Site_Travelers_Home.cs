@@ -5,15 +5,11 @@ using System.Diagnostics.Eventing.Reader;
 using System.Linq;
 using System.Windows.Forms;
 using AngleSharp.Io;
-using CefSharp.DevTools.Profiler;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using QuoteRushClassic.Shared.Interfaces.Models;
-using QuoteRushWeb.Globals;
-using SelectHTMLmsds = HTMLMSDS.Selects;
 
 namespace CyviRix
 {

@@ -1,26 +1,12 @@
-using CefSharp.WinForms;
 using DocumentFormat.OpenXml.Wordprocessing;
-using DSXL;
-using ExcelDataReader;
-using HtmlAgilityPack;
-using Microsoft.Test.AudioTools;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.Carriers.Bankers;
-using CyviRix.Carriers.Bankers_Private_Flood;
-using CyviRix.Carriers.Progressive;
-using CyviRix.Carriers.Travelers;
-using CyviRix.Carriers.Unique.Services;
-using CyviRix.Utilities;
-using Selenium_Website_Functions__C_;
 using System;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Web;
 using System.Windows.Forms;
-using static CyviRix.Carriers.Unique.GetAddressInformationResponse;
-using UtilitiesLibrary;
 
 namespace CyviRix
 {

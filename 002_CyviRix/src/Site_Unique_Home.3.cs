@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MouseAPILibrary;
 using System.Net.Mail;
 using System.Security;
 using System.ComponentModel.Design;

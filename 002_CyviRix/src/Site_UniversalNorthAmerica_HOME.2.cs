@@ -1,17 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using CyviRix.Automation;
-using QRExce;
-using QuoteInfoGlobalsDLL;
-using BelmeRo;
-using QuoteSecureLib;
-using QRFormFillExceFileMasters;
-using QARDLL;
 using OpenQA.Selenium;
 using System.Windows.Forms;
-using static QRMiscellaneousLib.GlobalsPage;
-using QRExceWrapLib;
-using BelmeRo.Excel;
 using CyviRix.Excel;
 using System.Linq;
 

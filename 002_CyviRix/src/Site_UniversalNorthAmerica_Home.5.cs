@@ -4,7 +4,6 @@ using OpenQA.Selenium;
 using CyviRix.Automation;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using CyviRix.Home.Support;
 using System.Xml.XPath;
 using QRFrontDoor = CyviRix.EllaNia;
 

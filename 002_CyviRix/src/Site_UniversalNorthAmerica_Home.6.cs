@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using QuoteRestClientLibrary;
 #pragma warning disable CS1591
 
 namespace CyviRix

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using MouseAPI;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Events;
 using OpenQA.Selenium.Support.UI;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using OpenQA.Selenium;
-using QRCoreDynamic;
 using CyviRix.Automation;
 using Logging = QRGlobals.Logging;
 

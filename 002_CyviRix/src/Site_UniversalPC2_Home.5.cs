@@ -21,11 +21,8 @@ using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
-using Automation;
 using CyviRix.Automation;
 using QR = CyviRix.EllaNia;
-using RCEObj;
-using CarrierAddressChecker;
 using Newtonsoft.Json;
 using Selenium = OpenQA.Selenium;
 

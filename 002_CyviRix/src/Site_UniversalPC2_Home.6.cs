@@ -4,14 +4,9 @@ using System.Linq;
 using System.Xml.Serialization;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium;
-using SeleniumExtras.WaitHelpers;
 using CyviRix.EllaNia;
-using CyviRix.QRDDriver;
 using CyviRix.Automation;
-using CyviRix.Extensions;
-using VM.xPort.Ds2xl;
 using OpenQA.Selenium.Interactions;
-using CyviRix.API;
 using Newtonsoft.Json;
 using System.Net.Http;
 

@@ -7,7 +7,6 @@ using System.ServiceModel;
 using System.Web.Services.Protocols;
 
 using CyviRix.Automation;
-using QuoteProperties;
 using CyviRix;
 
 

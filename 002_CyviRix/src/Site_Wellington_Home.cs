@@ -11,10 +11,8 @@ namespace CyviRix
 	using OpenQA.Selenium.Support.Extensions;
 	using CyviRix.Automation;
 	using CyviRix.EllaNia;
-	using BelmeRo;
 	using System.Linq.Expressions;
 	using System.Runtime.InteropServices;
-	using CyviRix.Carriers;
 
 	/// <summary>
 	/// Drives the Wellington home and dwelling-fire portal page by page. ScanForPage identifies the

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CefSharp;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using BrowserType = CyviRix.Automation.BrowserType;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using OpenQA.Selenium;
 using RestSharp;
-using CefSharp;
 using OpenQA.Selenium.Support.UI;
 using System.Collections.ObjectModel;
 using System.Diagnostics;

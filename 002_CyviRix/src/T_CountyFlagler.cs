@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using CefSharp.WinForms;
 using CyviRix.Automation;
 using Logging = VM.Basic.Logging;
-using FB = VM.Basic.FormattingBasic;
-using VMF = VM.Basic.FormattingBasic.Common;
-using VMG = VM.Basic.Globals.Common;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 
 using System.Dynamic;
 using System.Net.Http;
-using VM.Basic;
 using System.Linq;
 
 namespace CyviRix

@@ -11,7 +11,6 @@ using CyviRix.Automation;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
 using System.Text.RegularExpressions;
-using static CyviRix.Automation.AutomateBrowser;
 using OpenQA.Selenium.Interactions;
 using System.Web.UI.WebControls;
 using System.Management;

@@ -5,12 +5,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CyviRix.Automation;
-using static CyviRix.Builders.CountyAP;
 using System.ComponentModel.Design;
-using VM2;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
-using static CyviRix.CF;
 using System.Security.AccessControl;
 using System.Windows.Forms;
 

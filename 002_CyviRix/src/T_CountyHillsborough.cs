@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CefSharp.Internals;
 using OpenQA.Selenium;
 using System.Collections.ObjectModel;
 using CyviRix.Automation;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using CyviRix.Streamlining;
 
 namespace CyviRix
 {

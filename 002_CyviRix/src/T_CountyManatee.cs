@@ -9,7 +9,6 @@ using System.Net.Mail;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using SeleniumExtras.WaitHelpers;
 using System.Text.RegularExpressions;
 
 namespace CyviRix

@@ -9,7 +9,6 @@ using CyviRix.Automation;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix;
-using CyviRix.WebsiteAutomation;
 
 namespace CyviRix
 {

@@ -2,7 +2,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using CyviRix.Web;
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;

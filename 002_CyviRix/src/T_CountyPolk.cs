@@ -18,9 +18,7 @@ using static System.Net.WebRequestMethods;
 using File = System.IO.File;
 using System.Collections.ObjectModel;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using CefSharp.DevTools.Debugger;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using CefSharp.DevTools.DOM;
 
 namespace CyviRix
 {

@@ -1,6 +1,4 @@
 using System;
-using VM.xPort.Excel;
-using CyviRix.Service;
 using Newtonsoft.Json;
 
 namespace CyviRix

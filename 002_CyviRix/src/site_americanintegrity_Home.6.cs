@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CyviRix.Automation;
-using CyviRix.Objects;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using OpenQA.Selenium;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Automation;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;

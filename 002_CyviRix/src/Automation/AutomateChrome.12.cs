@@ -1,13 +1,9 @@
 namespace CyviRix.Automation
 {
-    using CefSharp;
     using OpenQA.Selenium;
-    using OpenQA.Selenium.DevTools.V83.DOM;
     using OpenQA.Selenium.Interactions;
     using OpenQA.Selenium.Support.Extensions;
     using OpenQA.Selenium.Support.UI;
-    using OpenQA.Selenium.Wpf;
-    using BelmeRo;
     using SeleniumExtras.WaitHelpers;
     using System;
     using System.Collections.Generic;
@@ -16,9 +12,6 @@ namespace CyviRix.Automation
     using System.Linq;
     using System.Net.Http;
     using System.Text;
-    using VM.Windows;
-    using VM.Windows.Api;
-    using static CyviRix.Automation.AutomateWindow;
     using static System.Net.WebRequestMethods;
 
     public partial class AutomateChrome : IAutomateBrowser, IAutomateSelenium

@@ -9,9 +9,7 @@ using OpenQA.Selenium.Support.UI;
 using SeleniumExtras.WaitHelpers;
 using System.Web.Services;
 using CyviRix;
-using CyviRix.Domain;
 using RestSharp;
-using OpenQA.Selenium.Support.PageObjects;
 
 namespace CyviRix.Automation {
     public partial class AutomateChrome : IAutomateBrowser, IAutomateSelenium {

@@ -8,9 +8,7 @@ using OpenQA.Selenium;
 
 
 
-using TMQR2SQLite;
 using System.Data.OleDb;
-using CyviRix.PopulateTables;
 using OpenQA.Selenium.Support.Extensions;
 using CyviRix.Automation;
 

@@ -11,10 +11,8 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using SeleniumExtras.WaitHelpers;
-using static CyviRix.Enumerations;
 using WebDriver = OpenQA.Selenium.WebDriver;
 using System.Diagnostics;
-using WindowsAPI.windows_api;
 using Timeout = System.Threading.Timeout;
 
 namespace CyviRix.Automation

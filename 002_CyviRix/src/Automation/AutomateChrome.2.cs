@@ -3,22 +3,16 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using static QuoteRush.AutomateBrowsers;
 using WebDriverManager;
 using WebDriverManager.DriverConfigs.Impl;
-using static QuoteRush.QuoteRush.Functions;
 using RestSharp;
 
-using QuoteRush.Library;
 using OpenQA.Selenium.Interactions;
-using static QuoteRush.Automation;
 using OpenQA.Selenium.Support.Extensions;
 using Action = System.Action;
 using OpenQA.Selenium.Chrome;
-using static QuoteRush.QuoteRush.Logging;
 using AngleSharp.Dom;
 using AngleSharp.Text;
-using OpenQA.Selenium.Support.PageObjects;
 using Microsoft.CSharp.RuntimeBinder;
 
 namespace CyviRix.Automation

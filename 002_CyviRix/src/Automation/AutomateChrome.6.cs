@@ -1,7 +1,5 @@
 namespace CyviRix.Automation
 {
-    using MouseOperations = BelmeRo._AutomateBrowser.MouseOperations;
-    using BelmeRo;
     using System;
     using System.Linq;
 

@@ -6,7 +6,6 @@ using AngleSharp.Text;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Support.Extensions;
-using SeleniumExtras.WaitHelpers;
 using WebDriverManager.DriverConfigs.Impl;
 
 namespace CyviRix.Automation

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
-using Actions = GlobalLoop.Actions;
 using System.Collections.ObjectModel;
 using WebDriverManager.DriverConfigs.Impl;
 using WebDriverManager;

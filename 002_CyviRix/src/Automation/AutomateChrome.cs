@@ -7,14 +7,12 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Support.Events;
-using iTS.Training.AutoDialer;
 using OpenQA.Selenium.Support.UI;
 using System.Linq;
 using System.Collections.Concurrent;
 using AngleSharp.Text;
 using System.Linq.Expressions;
 using Keys = OpenQA.Selenium.Keys;
-using savFiles;
 using Point = System.Drawing.Point;
 
 namespace CyviRix.Automation

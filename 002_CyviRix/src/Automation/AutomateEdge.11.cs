@@ -1,9 +1,5 @@
 using OpenQA.Selenium;
-using QRConfiguration;
-using CyviRix.DOG;
 using CyviRix.Properties;
-using QRLibrary;
-using QRUploader;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -15,14 +11,11 @@ using System.Linq;
 using System.Management;
 using System.Net;
 using System.Text;
-using VM.Telnet.Scripting;
 using Cookie = OpenQA.Selenium.Cookie;
 using Keys = OpenQA.Selenium.Keys;
-using Orientation = OpenQA.Selenium.Orientation;
 using ScreenOrientation = OpenQA.Selenium.ScreenOrientation;
 using Point = System.Drawing.Point;
 using RestSharp;
-using QRConfiguration.Scripter;
 using SeleniumExtras.WaitHelpers;
 
 namespace CyviRix.Automation

@@ -1,9 +1,6 @@
-using CefSharp.DevTools.DOM;
-using CefSharp.DevTools.Network;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using CyviRix.Automation;
-using SeleniumExtras.WaitHelpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -6,9 +6,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Interactions;
-using OpenQA.Selenium.Support.PageObjects;
 using OpenQA.Selenium.Support.UI;
-using SeleniumExtras.WaitHelpers;
 using Actions = OpenQA.Selenium.Interactions.Actions;
 
 namespace CyviRix.Automation

@@ -4,7 +4,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Extensions;
 using OpenQA.Selenium.Support.UI;
 
-using SeleniumExtras.WaitHelpers;
 
 using System;
 using System.Collections.ObjectModel;

@@ -1,4 +1,3 @@
-using static CyviRix.Enumerations;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,5 @@
 using System;
 using AngleSharp.Text;
-using static CyviRix.Enumerations;
 using System.IO;
 
 namespace CyviRix.Automation

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static CyviRix.Enumerations;
 using System.IO;
 using CyviRix.EllaNia;
 

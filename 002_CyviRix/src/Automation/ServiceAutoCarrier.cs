@@ -1,9 +1,6 @@
-using MouseAPILibrary;
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.Automation.Carriers.American_Family;
-using CyviRix.Data.Distribution;
 using CyviRix.EllaNia;
 using SystemTextJsonElement = System.Text.Json.JsonElement;
 using System;
@@ -20,17 +17,10 @@ using System.Security.Policy;
 using System.Text.Json;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using BelmeRo;
 using OpenQA.Selenium.Interactions;
-using CefSharp;
-using CefSharp.WinForms;
-using CefSharp.Enums;
-using CefSharp.DevTools.Runtime;
-using OpenQA.Selenium.DevTools.V112.Runtime;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Text.Json.Serialization;
 using System.ServiceModel.Channels;
-using static BelmeRo.VanillaReportsV2;
 using DocumentFormat.OpenXml.Wordprocessing;
 using System.Web.UI.WebControls;
 #pragma warning disable CS0169

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using I = VM.xPort.Ds2xl.Import;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.IO;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using CyviRix.CommonFunctions;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using VM.xPort.Ds2xl;
-using SeleniumExtras.WaitHelpers;
 using Newtonsoft.Json;
 
 namespace CyviRix.Automation

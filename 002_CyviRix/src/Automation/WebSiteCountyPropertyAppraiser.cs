@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using CyviRix.CommonFunctions;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
-using VM.xPort.Ds2xl;
 
 
 namespace CyviRix.Automation

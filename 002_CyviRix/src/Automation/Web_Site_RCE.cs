@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CyviRix.EllaNia;
 using System.Collections.Generic;
 using static CyviRix.Automation.RCE;
-using static CyviRix.Automation.AutomateBrowser;
 using System.Diagnostics;
 using System.Timers;
 

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using System.Web;
-using CyviRix.SendGrid;
 
 namespace CyviRix.FloridaFamily
 {

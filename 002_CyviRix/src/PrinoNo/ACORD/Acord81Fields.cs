@@ -1,4 +1,3 @@
-using PrinoNo.Models;
 using Newtonsoft.Json;
 
 namespace PrinoNo.ACORD {
