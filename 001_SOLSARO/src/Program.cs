@@ -129,6 +129,7 @@ namespace SOLSARO
             string programFilesX86 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
 
             string downloadUrl = "";
+            string updateServer = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] ?? "https://updates.vendor.example";
 
             // Report download progress on the console
             void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs ax)
@@ -146,14 +147,14 @@ namespace SOLSARO
                 if (string.IsNullOrWhiteSpace(input))
                 {
                     Console.WriteLine("No input provided. Using the latest version.");
-                    downloadUrl = "https://updates.vendor.example/latest/base/qrsetup.exe";
+                    downloadUrl = updateServer + "/latest/base/qrsetup.exe";
                     versionPassed = "Install";
                 }
                 else
                 {
                     // Clean and re-add the "QR" prefix with proper concatenation
                     string cleanedInput = Regex.Replace(input, @"\D", ""); // Remove non-numeric characters
-                    downloadUrl = "https://updates.vendor.example/updates/qr" + cleanedInput + "/qrsetup.exe";
+                    downloadUrl = updateServer + "/updates/qr" + cleanedInput + "/qrsetup.exe";
                     versionPassed = "QR" + cleanedInput;
                     Console.WriteLine("Version Entered: " + versionPassed);
                 }
@@ -162,7 +163,7 @@ namespace SOLSARO
             {
                 // Clean and re-add the "QR" prefix for command-line arguments
                 string cleanedArg = Regex.Replace(args[0], @"\D", ""); // Remove non-numeric characters
-                downloadUrl = "https://updates.vendor.example/updates/qr" + cleanedArg + "/qrsetup.exe";
+                downloadUrl = updateServer + "/updates/qr" + cleanedArg + "/qrsetup.exe";
                 versionPassed = "QR" + cleanedArg;
                 Console.WriteLine("Version Passed: " + versionPassed);
             }
@@ -180,6 +181,7 @@ namespace SOLSARO
             {
                 try
                 {
+                    bool downloadFinished = false;
                     using (WebClient client = new WebClient())
                     {
                         Console.WriteLine("Downloading Update File To: " + setupFilePath);
@@ -206,6 +208,7 @@ namespace SOLSARO
                                     Console.WriteLine("\nDownload completed successfully.");
                                     downloadSuccessful = true;
                                 }
+                                downloadFinished = true;
                             };
 
                             // Start the asynchronous download
@@ -245,6 +248,7 @@ namespace SOLSARO
                                         Console.WriteLine("\nDownload completed successfully.");
                                         downloadSuccessful = true;
                                     }
+                                    downloadFinished = true;
                                 };
 
                                 // Start the asynchronous download
@@ -261,7 +265,7 @@ namespace SOLSARO
                         }
 
 
-                        while (!downloadSuccessful && maxWaitSeconds >= 0)
+                        while (!downloadSuccessful && !downloadFinished && maxWaitSeconds >= 0)
                         {
                             Thread.Sleep(1000); // Check every second
                             maxWaitSeconds--;
