@@ -16,7 +16,7 @@ using System.Xml.Linq;
 
 namespace CyviRix
 {
-    public static class QRLeadExtension
+    public static partial class QRLeadExtension
     {
         private static AcordFields GetAcord303Fields(QRLead lead)
         {

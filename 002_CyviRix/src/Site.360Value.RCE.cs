@@ -15,7 +15,7 @@ namespace CyviRix
     /// Maps the quoted home features to the estimator's option codes and visible labels, and fills
     /// its form fields.
     /// </summary>
-    class Site_360Value_RCE : WebSiteRCE
+    partial class Site_360Value_RCE : WebSiteRCE
     {
         /// <summary>
         /// Blocks while the page's blocking popup is present, matching its id by regular

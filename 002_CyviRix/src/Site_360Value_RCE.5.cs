@@ -12,20 +12,6 @@ namespace CyviRix
 {
     partial class Site_360Value_RCE : WebSiteRCE
     {
-        private string rcePorchType;
-        private string rcePorchSqFeet;
-        private string rcePorchPercentCovered;
-        private string rcePorchPercentEnclosed;
-        private string rceDeckType;
-        private string rceDeckSqFeet;
-        private string rcePatioType;
-        private string rcePatioSqFeet;
-        private string rceBalconyType;
-        private string rceBalconySqFeet;
-        private List<string> porchList;
-        private List<string> deckList;
-        private List<string> patioList;
-        private List<string> balconyList;
         /// <summary>
         /// Waits on the details page until the user submits, moves on to the next site or cancels;
         /// in hands-free mode it returns at once. Always returns an empty string.

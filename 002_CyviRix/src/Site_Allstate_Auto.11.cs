@@ -1,5 +1,5 @@
 using AngleSharp.Common;
-using static CyviRix.Automation;
+using CyviRix.Automation;
 using System;
 using OpenQA.Selenium;
 using System.Linq;
@@ -12,7 +12,7 @@ using System.Net.Http;
 
 namespace CyviRix
 {
-    public sealed class Site_Allstate_Auto : WebSiteAutoCarrier
+    public sealed partial class Site_Allstate_Auto : WebSiteAutoCarrier
     {
         #region TRIPLE I FUNCTIONS
         #region PUBLIC FUNCTIONS

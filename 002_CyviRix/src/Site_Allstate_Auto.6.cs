@@ -12,19 +12,8 @@ using CyviRix.Automation;
 
 namespace CyviRix
 {
-    public sealed class Site_Allstate_Auto : WebSiteAutoCarrier
+    public sealed partial class Site_Allstate_Auto : WebSiteAutoCarrier
     {
-        // Carrier specific variables
-        string yearsAtCurrentAddress;
-        string residenceType;
-        string residenceOwn;
-        bool runCredit;
-        string effectiveDate;
-        bool AdvisorProAutoPageVisited;
-        Driver insuredDriver;
-        List<Driver> updatedDriversList;
-        List<Auto> siteAutosList;
-
         /************************************************************************************************
         * 
         * AdvisorProAuto Pages

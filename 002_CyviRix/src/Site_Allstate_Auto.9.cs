@@ -16,11 +16,8 @@ namespace CyviRix
     /// Class for carrier website quoting engine
     /// </summary>
     /// <seealso cref="WebSiteAutoCarrier" />
-    public sealed class Site_Allstate_Auto : WebSiteAutoCarrier
+    public sealed partial class Site_Allstate_Auto : WebSiteAutoCarrier
     {
-        private bool AdvisorProTerritoryPromptVisited = false;
-        private List<Auto> siteAutosList;
-
         #region Auto Methods
 
         /// <summary>

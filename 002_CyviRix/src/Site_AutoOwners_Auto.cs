@@ -12,7 +12,7 @@ using CyviRix.MFA;
 namespace CyviRix
 {
 
-    public sealed class Site_AutoOwners_Auto : WebSiteAutoCarrier
+    public sealed partial class Site_AutoOwners_Auto : WebSiteAutoCarrier
     {
 
         #region "Attributes"

@@ -18,14 +18,8 @@ namespace CyviRix
     /// waits for the site to accept the page or reject it. The fields hold the values already
     /// converted to this site's option text.
     /// </summary>
-    public sealed class Site_Bankers_Home : WebSitePropertyCarrier
+    public sealed partial class Site_Bankers_Home : WebSitePropertyCarrier
     {
-        string formType, roofShape, construction, stories, kitchen, bathCount, excludeWind, roofMaterial, foundationType, qualityGrade,
-            openCoveredPorch, swimmingPoolType, buildingType, occupancy, occupancyUse, unitsFirewall, creditScore, attachedGarageSize, 
-            screenedPool, monthsOccupiedPerYear, attachedCoveredPorch, waterHeaterYear, floor;
-        int yearBuilt;
-        bool propertyVisited, windExcluded;
-
         /// <summary>
         /// Returns "NoPage" when a text entry or click reports the page gone, otherwise "". Callers
         /// must not read "" as success; check valid, which is cleared when a zero quote is

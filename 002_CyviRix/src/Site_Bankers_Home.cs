@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace CyviRix
 {
-	public sealed class Site_Bankers_Home: CyviRix.Automation.WebSitePropertyCarrier
+	public sealed partial class Site_Bankers_Home: CyviRix.Automation.WebSitePropertyCarrier
 	{
         private bool TemplateVisited;
         private bool siteMaxed;

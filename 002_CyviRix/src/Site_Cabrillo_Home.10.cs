@@ -9,7 +9,7 @@ namespace CyviRix
     /// are held as strings ("true"/"false", "NC", "EXC", digit-only amounts), and warnings for the
     /// agent are appended to pqMessages.
     /// </summary>
-    public sealed class Site_Cabrillo_Home : WebSitePropertyCarrier
+    public sealed partial class Site_Cabrillo_Home : WebSitePropertyCarrier
     {
         /// <summary>
         /// Step order matters. The state flags and form type must be set before any state-specific

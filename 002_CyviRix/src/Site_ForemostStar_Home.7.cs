@@ -16,24 +16,8 @@ namespace CyviRix
     using System.Windows.Forms;
     using static CyviRix.QRGlobals;
 
-    public sealed class Site_ForemostStar_Home : WebSitePropertyCarrier, IDisposable
+    public sealed partial class Site_ForemostStar_Home : WebSitePropertyCarrier, IDisposable
     {
-        bool ApplicantALVisited;
-        string declinedInsurance;
-        string activeTab;
-        string currentlyInsured;
-        string anyLosses;
-        string entityType;
-        string secondaryApplicant;
-        string secondaryApplicantAFamilyMember;
-        string phoneNumber;
-        string fieldId;
-        string currentCarrier;
-        string currentCarrierOther;
-        bool HO6 = false;
-        string payInFull;
-        string smoker;
-
         string Applicant()
         {
             infoBox.Update(browser.SafehWnd(), "Applicant Information", LogFileName, false);

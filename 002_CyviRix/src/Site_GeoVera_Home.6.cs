@@ -12,7 +12,7 @@ using static CyviRix.QuoteRush;
 
 namespace CyviRix
 {
-    public sealed class Site_GeoVera_Home : CyviRix.Automation.WebSitePropertyCarrier
+    public sealed partial class Site_GeoVera_Home : CyviRix.Automation.WebSitePropertyCarrier
     {
         #region Site_HOME
 

@@ -17,10 +17,8 @@ namespace CyviRix
     /// fixed label for known inputs and a fallback otherwise, so a new answer value lands silently
     /// on the fallback rather than failing.
     /// </summary>
-    public sealed class Site_Mercury_Auto : WebSiteAutoCarrier
+    public sealed partial class Site_Mercury_Auto : WebSiteAutoCarrier
     {
-        private string state;
-
         /// <summary>
         /// Maps the PIP answer to a limit label. "25000" maps to "$10,000", the highest limit
         /// offered here, and any unlisted value gives an empty string.

@@ -11,7 +11,7 @@ namespace CyviRix
     /// rating pages from the submitted applicant and property data. Carrier-specific checks can
     /// stop a quote here.
     /// </summary>
-    public sealed class Site_NationalGeneral_Home : WebSitePropertyCarrier
+    public sealed partial class Site_NationalGeneral_Home : WebSitePropertyCarrier
     {
         /// <summary>
         /// Returns false only after CreateZeroQuote has recorded why the quote cannot go on. Any

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
-using static CyviRix.Automation;
+using CyviRix.Automation;
 
 
 namespace CyviRix

@@ -10,34 +10,8 @@ namespace CyviRix
 	/// Homeowners quote driver for this carrier. This part fills the home features page and then
 	/// waits for the page to be left.
 	/// </summary>
-	public sealed class Site_NationalGeneral_Home : WebSitePropertyCarrier
+	public sealed partial class Site_NationalGeneral_Home : WebSitePropertyCarrier
 	{
-		//Filter Variables
-		bool garageOrCarport = false;
-		string plumbingType = null;
-		string poolType = null;
-		string burglarAlarm = null;
-		string fireAlarm = null;
-		string sprinklers = null;
-		string primaryHeatingType = null;
-		string garage = null;
-
-		//IFRM
-		bool InterviewFeaturesPageVisited = false;
-		bool poolAsBool = false;
-		bool divingBoardAsBool = false;
-		bool slide = false;
-		bool poolFence = false;
-		string garageCapacity = null;
-		string undergroundFuelTank = null;
-		bool heatingUpdated = false;
-		string heatingUpdateType = null;
-		bool plumbingUpdated = false;
-		string plumbingUpdateType = null;
-		bool electricalUpdated = false;
-		string electricalUpdateType = null;
-		bool smokeDetector = false;
-
 		/// <summary>
 		/// Returns an empty string once the features page is gone or quoting is cancelled or
 		/// skipped. Returns a non-empty status if the browser stopped responding while a field was

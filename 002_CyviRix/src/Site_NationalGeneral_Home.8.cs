@@ -13,18 +13,8 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public sealed class Site_NationalGeneral_Home : CyviRix.Automation.WebSitePropertyCarrier
+    public sealed partial class Site_NationalGeneral_Home : CyviRix.Automation.WebSitePropertyCarrier
     {
-        string quoteType;
-        bool personalPropertyReplacementCost;
-        public bool InterviewResultsPageVisited;
-        string interviewPolicyId;
-
-        public override string CarrierName
-        {
-            get { return "National General"; }
-        }
-
         string InterviewResultsPage()
         {
             infoBox.Update(browser.SafehWnd(), "Interview Results Page", LogFileName, false);

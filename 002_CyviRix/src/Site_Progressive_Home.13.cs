@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
 using OpenQA.Selenium;
 using System;
-using static CyviRix.Automation;
+using CyviRix.Automation;
 
 namespace CyviRix
 {

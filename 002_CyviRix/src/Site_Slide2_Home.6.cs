@@ -9,7 +9,7 @@ using System.Windows;
 
 namespace CyviRix
 {
-    public sealed class Site_Slide2_Home : WebSitePropertyCarrier, IDisposable
+    public sealed partial class Site_Slide2_Home : WebSitePropertyCarrier, IDisposable
     {
         /// <summary>
         /// Builds every quote field from the lead. Returns false only when a condo quote asks for

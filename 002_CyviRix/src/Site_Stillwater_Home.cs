@@ -6,7 +6,7 @@ using static CyviRix.Automation.WebSitePropertyCarrier;
 
 namespace CyviRix
 {
-    public sealed class Site_Stillwater_Home : WebSitePropertyCarrier, IDisposable
+    public sealed partial class Site_Stillwater_Home : WebSitePropertyCarrier, IDisposable
     {
         #region QR Mapped Variables
 

@@ -9,23 +9,8 @@ using System.Text.Json;
 
 namespace CyviRix
 {
-    public sealed class Site_TowerHill_Home : WebSitePropertyCarrier
+    public sealed partial class Site_TowerHill_Home : WebSitePropertyCarrier
     {
-        private FormBelmeRo qr;
-        private bool quotingFlood;
-
-        private bool HO6;
-        private bool MHO;
-        private string coverageA;
-        private string coverageB;
-        private string coverageC;
-        private bool closed;
-        private string coverageBPct;
-        private string allOtherPerils;
-        private string hurricaneDeductible;
-        private bool requote;
-        private FloodQuote FQ;
-
         private bool CheckForError(out string errorMsg, int maxWait = 3)
         {
             errorMsg = "";

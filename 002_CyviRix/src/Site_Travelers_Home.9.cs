@@ -9,21 +9,6 @@ namespace CyviRix
 {
     public sealed partial class Site_Travelers_Home : WebSitePropertyCarrier, IDisposable
     {
-        string construction;
-        string coverageA;
-        string coverageB;
-        string coverageC;
-        string coverageD;
-        string additionalLawOrdinance;
-        string waterBackupAmount;
-        string lossAssessment;
-        bool enhancedHomePackage;
-        bool PremiumVisited = false;
-        string formType;
-        string package;
-        bool EndorsementsVisited = false;
-        string controlId;
-
         /// <summary>
         /// Handles the outage page. Hands-free runs record a zero quote with the site's message,
         /// mark the run invalid and close the browser. Attended runs wait for the user. The return

@@ -12,12 +12,8 @@ using System.Net.Http;
 
 namespace CyviRix
 {
-    public sealed class Site_UniversalPC2_Home : WebSitePropertyCarrier
+    public sealed partial class Site_UniversalPC2_Home : WebSitePropertyCarrier
     {
-        private List<string> claimDate;
-        private List<string> claimType;
-        private List<string> claimAmount;
-
         #region Common
 
         #region Common_RoofDeckAttachment

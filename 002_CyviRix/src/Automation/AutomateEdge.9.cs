@@ -5,8 +5,6 @@ using System.Linq;
 namespace CyviRix.Automation {
 
     public partial class AutomateEdge : IAutomateBrowser, IAutomateSelenium {
-        public IWebDriver _driver;
-
         /// <summary>
         /// Returns the text of the matching div, "" when none match, "NoPage" when the browser
         /// session is gone and "Failed" for any other error. Callers must tell these sentinels
