@@ -215,10 +215,6 @@ namespace CyviRix
                 });
             }
         }
-        /// <summary>
-        /// Set for the duration of LoadLead and cleared in its finally block.
-        /// </summary>
-        public bool LoadingLead { get; set; } = false;
 
         // Disable Name Upper Case
         private void mnuDisableNameAllUppercase_Click(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 using AngleSharp.Common;
 using PrinoNo.ACORD;
-using CF = BelmeRo.QRClasses.CommonFunctions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -413,7 +413,7 @@ namespace CyviRix
             this.txtNotes = new System.Windows.Forms.TextBox();
             this.pnlUpdate = new System.Windows.Forms.Panel();
             this.label153 = new System.Windows.Forms.Label();
-            this.btnUpdateBelmeRo = new System.Windows.Forms.Button();
+            this.btnUpdateQuoteRush = new System.Windows.Forms.Button();
             this.pnlBrowserVersion = new System.Windows.Forms.Panel();
             this.lblRunAsAdmin = new System.Windows.Forms.Label();
             this.lblAdmin = new System.Windows.Forms.Label();

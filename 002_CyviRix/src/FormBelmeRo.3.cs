@@ -30,7 +30,6 @@ using CyviRix.Main.SystemMsgs;
 using CyviRix.SeleniumDriver;
 using CyviRix.Remote_Quote_Service.AliceRC;
 using Newtonsoft.Json;
-using BelmeRo.App_Code.QRFrontDoor;
 using CyviRix.Remote_Quote_Service.CarrierIntegration;
 using CyviRix.Main.AMS360_NACHANA_Integration;
 using static CyviRix.Classes.JobTracker;
@@ -1592,7 +1591,7 @@ namespace CyviRix
             if (Security.IsUserAdministrator())
                 lblAdmin.Visible = true;
 
-            lblRunAsAdmin.Visible = CyviRix.CF.ProgramRunningAsAdmin();
+            lblRunAsAdmin.Visible = CyviRix.CommonFunctions.ProgramRunningAsAdmin();
 
             SetExclusions();
 

@@ -13,8 +13,6 @@
 	{
 		public partial class FormBelmeRo : Form
 		{
-			private string noQuotingText;
-
 			/// <summary>
 			/// Hard failures show a message and return false. Soft warnings ask Yes/No, and only No
 			/// returns false. The order sets which problem the agent sees first.

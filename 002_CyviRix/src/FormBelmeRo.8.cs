@@ -39,34 +39,6 @@ namespace CyviRix
     public partial class FormBelmeRo : Form
     {
         #region StateAutoEextensions
-        public System.Windows.Forms.TextBox txtQRStatus;
-        public CheckedListBox clbAvailablePropertyCarriers;
-        private ListBox lstSelectedSites;
-        private CheckBox chkPauseBetweenQuotes;
-        internal ComboBox cboFloodDeductible;
-        internal ComboBox cboMapPanelSuffix;
-        internal System.Windows.Forms.TextBox txtCommunityDesc;
-        internal System.Windows.Forms.TextBox txtCommunityNumber;
-        internal System.Windows.Forms.TextBox txtMapPanel;
-        private ComboBox cboDiagram;
-        private System.Windows.Forms.TextBox txtPhotographDate;
-        private System.Windows.Forms.TextBox txtElevationCertDate;
-        private ComboBox cboFloodPolicyType;
-        internal ComboBox cboWaitingPeriod;
-        private ComboBox cboPriorFloodLoss;
-        internal ComboBox cboFloodZoneFlood;
-        public System.Windows.Forms.CheckBox chkHaveFloodElevationCert;
-        internal ComboBox cboFloodElevationDifference;
-        internal System.Windows.Forms.ComboBox cboFloodCarrierType;
-        internal System.Windows.Forms.ComboBox cboFloodCarrier;
-        internal System.Windows.Forms.TextBox txtFloodExpirationDate;
-        internal System.Windows.Forms.TextBox txtFloodContentsCoverage;
-        internal System.Windows.Forms.TextBox txtFloodBuildingCoverage;
-        private System.Windows.Forms.CheckBox chkHomeCBRAZone;
-        internal System.Windows.Forms.TextBox txtFloodPriorPolicyId;
-        internal System.Windows.Forms.CheckBox chkFloodCBRAZone;
-        internal System.Windows.Forms.CheckBox chkFloodGrandfathering;
-        internal System.Windows.Forms.CheckBox chkFloodNonParticipatingCommunity;
 
         /// <summary>
         /// Loads saved flood data into the flood controls. Text values are copied as stored.

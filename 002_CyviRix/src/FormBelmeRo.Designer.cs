@@ -7,67 +7,6 @@ namespace CyviRix
 {
     public partial class FormBelmeRo : Form
     {
-        public TextBox txtNameFirst;
-        public TextBox txtNameMiddle;
-        public TextBox txtNameLast;
-        public TextBox txtDateOfBirth;
-        public ComboBox cboMaritalStatus;
-        public ComboBox cboEducationLevel;
-        public ComboBox cboOccupation;
-        public CheckBox chkMilitaryDiscount;
-        public TextBox txtPhoneNumber;
-        public TextBox txtPhoneNumberAlt;
-        public TextBox txtPhoneCell;
-        public TextBox txtEmailAddress;
-        public TextBox txtMailingAddress;
-        public TextBox txtMailingAddress2;
-        public TextBox txtMailingCity;
-        public ComboBox cboMailingState;
-        public TextBox txtMailingZip;
-        public ComboBox cboEntityType;
-        public TextBox txtCoApplicantNameFirst;
-        public TextBox txtCoApplicantNameMiddle;
-        public TextBox txtCoApplicantNameLast;
-        public TextBox txtCoApplicantDateOfBirth;
-        public ComboBox cboCoApplicantMaritalStatus;
-        public ComboBox cboCoApplicantEducation;
-        public ComboBox cboCoApplicantOccupation;
-        public CheckBox chkCoApplicantMilitaryDiscount;
-        public TextBox txtAgencyIQLeadId;
-        public TextBox txtAgencyIQClientId;
-        public TextBox txtAgencyIQPropertyId;
-        public TextBox txtAgencyIQAutoPolicyId;
-        public TextBox txtEntityName;
-        public CheckBox chkMailingInternational;
-        public TextBox txtMailingProvince;
-        private ComboBox cboStatus;
-        internal ComboBox cboCreditPermission;
-        internal ComboBox cboAssumedCreditScore;
-        public ComboBox cboCoApplicantGender;
-        public ComboBox cboGender;
-        private ComboBox cboAssigned;
-        private ComboBox cboSource;
-        public ComboBox cboIndustry;
-        public ComboBox cboCoApplicantIndustry;
-        internal ComboBox cboCoApplicantRelationship;
-        internal TextBox txtOverviewNotes;
-        public ComboBox cboNamePrefix;
-        public ComboBox cboNameSuffix;
-        public ComboBox cboCoApplicantNamePrefix;
-        public ComboBox cboCoApplicantNameSuffix;
-        internal ComboBox cboMailingCounty;
-        internal TextBox txtNotes;
-        public ComboBox cboMailingCountry;
-        public TextBox txtCoApplicantPhoneNumber;
-        public TextBox txtCoApplicantEmailAddress;
-        internal CheckBox chkLob_Auto;
-        internal CheckBox chkLob_Flood;
-        internal CheckBox chkLob_Home;
-        private DataGridViewTextBoxColumn NameFirst;
-        private DataGridViewTextBoxColumn NameMiddle;
-        private DataGridViewTextBoxColumn NameLast;
-        private DataGridViewTextBoxColumn DateOfBirth;
-
         /// <summary>
         /// Compiles all of the data in the form object and exports it as a client object (BelmeRo library object).
         /// </summary>

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CyviRix.EllaNia;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 
 
 namespace CyviRix

@@ -784,7 +784,7 @@ namespace CyviRix
         private Panel pnlNotesAndSystem;
         private Panel pnlUpdate;
         private Label label153;
-        private Button btnUpdateBelmeRo;
+        private Button btnUpdateQuoteRush;
         private Panel pnlBrowserVersion;
         private Label lblWinVer;
         private GroupBox gbxOverviewNotes;

@@ -9,7 +9,7 @@ using CyviRix.Automation;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         private void btnAutoStartHandsFree_Click(object sender, EventArgs e)
         {

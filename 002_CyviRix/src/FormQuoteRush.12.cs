@@ -31,7 +31,7 @@ using File = System.IO.File;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
 
         /// <summary>

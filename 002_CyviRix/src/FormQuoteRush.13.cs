@@ -15,7 +15,7 @@ using static CyviRix.Dwelling_Fire.Service_Dwelling_Fire_Home;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         private void centauriBriteCoreAPIToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -54,7 +54,7 @@ using System.Web.UI;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         private void InitializeComponentPart2()
         {

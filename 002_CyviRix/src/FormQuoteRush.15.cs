@@ -29,7 +29,7 @@ using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Carrier-test menu entries start hidden and must be shown elsewhere. Quote grids block

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : System.Windows.Forms.Form
+    public partial class FormBelmeRo : System.Windows.Forms.Form
     {
         /// <summary>
         /// The flow panel lays out children in Add order, so reordering the Add calls moves fields

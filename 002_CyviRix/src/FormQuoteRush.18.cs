@@ -39,7 +39,7 @@ using DataTable = System.Data.DataTable;
 
 namespace CyviRix
 {
-	public partial class FormQuoteRush : Form
+	public partial class FormBelmeRo : Form
 	{
 		/// <summary>
 		/// Lays out the underwriting panels and the Predictor and Run Quotes tabs. Predictor

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         void InitializeComponentPart6()
         {

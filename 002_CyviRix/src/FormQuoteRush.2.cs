@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Runs the checks in order and stops at the first hard failure, returning false so the
@@ -30,7 +30,7 @@ namespace CyviRix
             // Tries one login. If the user is still missing afterwards, the quote stops without a
             // further message.
             if (QRGlobals.User is null)
-            { QuoteRushLogin(false); if (QRGlobals.User is null) return (false); }
+            { BelmeRoLogin(false); if (QRGlobals.User is null) return (false); }
             if (string.IsNullOrEmpty(txtNameFirst.Text) || string.IsNullOrEmpty(txtNameLast.Text))
             { MessageBox.Show(this, "A Client First and Last Name is Required. If Entity is not an individual add First and Last Name for future lookup.", "Missing Information", MessageBoxButtons.OK, MessageBoxIcon.Warning); return false; }
 
@@ -384,7 +384,7 @@ namespace CyviRix
             if (QRGlobals.agency != null && QRGlobals.agency.AgencyServices.Any(x => x.Name == "NoQuoting")) { MessageBox.Show(this, noQuotingText, "Unauthorized Quoting"); return false; }
             if (QRGlobals.agency is null) return false;
             if (QRGlobals.User is null)
-            { QuoteRushLogin(false); if (QRGlobals.User is null) return (false); }
+            { BelmeRoLogin(false); if (QRGlobals.User is null) return (false); }
             if (string.IsNullOrEmpty(txtNameFirst.Text) || string.IsNullOrEmpty(txtNameLast.Text))
             { MessageBox.Show(this, "A Client First and Last Name is Required. If Entity is not an individual add First and Last Name for future lookup.", "Missing Information", MessageBoxButtons.OK, MessageBoxIcon.Warning); return false; }
             ProcessMailingAddress();

@@ -12,7 +12,7 @@ using DocumentFormat.OpenXml;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         private void InitializeComponentPart12()
         {

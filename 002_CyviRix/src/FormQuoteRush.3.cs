@@ -14,7 +14,7 @@ using System.Xml.Serialization;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Copies the property section of the screen into the shared QRGlobals.ho and returns that

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Copies a saved home record into the form, then marks the required fields for checking.

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Returns true to quote Torrent flood on the website and false to use the API. The agency

@@ -5,18 +5,8 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-   public partial class FormQuoteRush : Form
+   public partial class FormBelmeRo : Form
    {
-      /// <summary>
-      /// Set to "Quote Complete" at the end of the Heritage run, whichever path was taken.
-      /// </summary>
-      public TextBox txtQRStatus;
-      /// <summary>
-      /// This is the browser used by most website carriers. Pacific Specialty, Patriot Select,
-      /// Security First, Texas Fair Plan and VYRD pass Chrome instead.
-      /// </summary>
-      internal Automation.BrowserType browserType;
-
          private void executeGuard()
          {
             // The carrier is built outside the try, so a constructor failure is not logged here

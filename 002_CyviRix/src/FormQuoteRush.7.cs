@@ -26,7 +26,7 @@ using System.Diagnostics;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         #region Run Sites Auto
         /// <summary>

@@ -28,7 +28,7 @@ using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace CyviRix
 {
-	public partial class FormQuoteRush : Form
+	public partial class FormBelmeRo : Form
 	{
 		/// <summary>
 		/// Fills the replacement-cost fields from the agency defaults. The combo boxes use

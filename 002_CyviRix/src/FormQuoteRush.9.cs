@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Checks run in a fixed order and the first one that fails stops the quote: the NoQuoting

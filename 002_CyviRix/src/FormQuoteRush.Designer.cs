@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace CyviRix
 {
-    partial class FormQuoteRush
+    partial class FormBelmeRo
     {
         private void lnkLabelFloodCompletedQuotes_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {

@@ -8,7 +8,7 @@ using CyviRix.EllaNia;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace CyviRix
         /// Keeps exactly one earlier session. The previous-session copy is overwritten, and the log
         /// from two sessions back is lost.
         /// </summary>
-        private void CreateNewQuoteRushLogFile()
+        private void CreateNewBelmeRoLogFile()
         {
             string quoteRushLogFile = Path.Combine(QRGlobals.LoggingFolder, "QuoteRush.log");
 

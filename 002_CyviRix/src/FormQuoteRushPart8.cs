@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace CyviRix
 {
-    public partial class FormQuoteRush : Form
+    public partial class FormBelmeRo : Form
     {
         /// <summary>
         /// Sections are added bottom-up because Top-docked controls stack in reverse order.

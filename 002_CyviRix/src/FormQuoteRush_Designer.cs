@@ -1,6 +1,6 @@
 namespace CyviRix
 {
-    partial class FormQuoteRush
+    partial class FormBelmeRo
     {
         /// <summary>
         /// Lays out wind-mitigation and update-year panels; every referenced control must already

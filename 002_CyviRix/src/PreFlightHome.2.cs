@@ -5,7 +5,7 @@ namespace CyviRix
 {
     internal static partial class PreFlightHome
     {
-        public static Boolean IsCoAppDateOfBirthValid(CyviRix.FormQuoteRush QR, String Carrier)
+        public static Boolean IsCoAppDateOfBirthValid(CyviRix.FormBelmeRo QR, String Carrier)
         {
             // The check runs only when a co-applicant first name is present. Without a first name,
             // a blank date of birth passes.
@@ -40,7 +40,7 @@ namespace CyviRix
             return true;
         }
 
-        public static Boolean IsCoApplicantPhoneNumberValid(CyviRix.FormQuoteRush QR, String Carrier)
+        public static Boolean IsCoApplicantPhoneNumberValid(CyviRix.FormBelmeRo QR, String Carrier)
         {
             // Ten or more digits pass, and formatting characters are ignored. "(555) 123-4567"
             // gives 10 digits and passes without a prompt.
@@ -65,7 +65,7 @@ namespace CyviRix
             return true;
         }
 
-        public static Boolean IsCoApplicantEmailAddressValid(CyviRix.FormQuoteRush QR, String Carrier)
+        public static Boolean IsCoApplicantEmailAddressValid(CyviRix.FormBelmeRo QR, String Carrier)
         {
             // GetValidEMail returning empty is treated as invalid, and that includes a blank
             // field.
@@ -87,7 +87,7 @@ namespace CyviRix
             return true;
         }
 
-        public static Boolean IsCoApplicantRelationshipValid(CyviRix.FormQuoteRush QR, String Carrier)
+        public static Boolean IsCoApplicantRelationshipValid(CyviRix.FormBelmeRo QR, String Carrier)
         {
             if (String.IsNullOrEmpty(QR.cboCoApplicantRelationship.Text))
             {
@@ -110,7 +110,7 @@ namespace CyviRix
             return true;
         }
 
-        public static Boolean IsCoApplicantMaritalStatusValid(CyviRix.FormQuoteRush QR, String Carrier)
+        public static Boolean IsCoApplicantMaritalStatusValid(CyviRix.FormBelmeRo QR, String Carrier)
         {
             if (String.IsNullOrEmpty(QR.cboCoApplicantMaritalStatus.Text))
             {
