@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Diagnostics;
 using System.IO;
+using CyviRix.EllaNia;
 
 namespace CyviRix
 {

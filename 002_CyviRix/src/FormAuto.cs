@@ -424,7 +424,7 @@ namespace CyviRix
                 {
                     // v is the vehicle's age in whole years as computed by
                     // CF.GetYearsDifferenceFromYear.
-                    int v = CyviRix.CF.GetYearsDifferenceFromYear(cboAutoYear.Text);
+                    int v = CyviRix.CommonFunctions.GetYearsDifferenceFromYear(cboAutoYear.Text);
                     int o = -1;
 
                     // o is the least vehicle age each ownership choice needs. Choices shorter than

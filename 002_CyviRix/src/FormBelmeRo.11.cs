@@ -44,7 +44,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
-using BelmeRo;
 using BelmeRo.Services;
 using static System.Windows.Forms.Design.AxImporter;
 using Button = System.Windows.Forms.Button;
@@ -192,7 +191,7 @@ namespace CyviRix
                     if (RunFrontlineUsingSite(ho)) { return false; }
                     else break;
                 case "Heritage":
-                    List<CarrierDefault> carrierDefaults = QRFrontDoorClient.GetCarrierDefaults(CF.GetQuotingAgencyUserId());
+                    List<CarrierDefault> carrierDefaults = QRFrontDoorClient.GetCarrierDefaults(CF.GetQuotingAgencyUserId(), "a0fec4df-33b1-11ea-b9f6-000d3a7ae61a");
                     var useNewGuidewireAPI = Service_Heritage_Guidewire_Home.UseNewGuidewireAPI(QRGlobals.ho?.State, carrierDefaults);
 
                     // When the new Guidewire API applies, Heritage stays on the web service

@@ -546,7 +546,7 @@ namespace CyviRix
 						QRId = QRGlobals.agency.QRId,
 						Agency_Id = QRGlobals.agency.Agency_Id,
 						QuotingState = ((submission.FormType == FormType.Auto) ? autoPolicy.GarageState : ho.State),
-						LineOfBusiness = ((submission.FormType == FormType.Auto) ? QRFrontDoor.LineOfBusiness.Auto : QRFrontDoor.LineOfBusiness.HO)
+						LineOfBusiness = ((submission.FormType == FormType.Auto) ? QRFrontDoor.LineOfBusiness.Auto : QRFrontDoor.LineOfBusiness.Home)
 					};
 					QRFrontDoorClient.AddQuoteTimeout(quoteTimeout);
 				}

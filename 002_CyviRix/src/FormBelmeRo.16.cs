@@ -696,7 +696,7 @@ namespace CyviRix
                         }
                         else
                         {
-                            QRGlobals.ho.underwriting = new CyviRix.EllaNia.Underwriting();
+                            QRGlobals.ho.underwriting = new CyviRix.Underwriting();
                             QRGlobals.ho.underwriting.Id = 0;
 
                         }
@@ -913,7 +913,7 @@ namespace CyviRix
             PopulateFormWithPropertyInfo(QRGlobals.ho);
             // A file import carries no underwriting, so a blank object replaces whatever was
             // there.
-            QRGlobals.ho.underwriting = new CyviRix.EllaNia.Underwriting();
+            QRGlobals.ho.underwriting = new CyviRix.Underwriting();
             PopulateFormWithUnderwritingInfo(QRGlobals.ho.underwriting);
                 PopulateFormWithAutoPolicyInfo(QRGlobals.autoPolicy);
 

@@ -38,7 +38,6 @@ using Application = System.Windows.Forms.Application;
 using WebDriverManager.Helpers;
 
 using SendKeys = System.Windows.Forms.SendKeys;
-using Message = CyviRix.EllaNia.Message;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;

@@ -13,7 +13,6 @@ using CefSharp;
 using System.Net;
 using System.Diagnostics.Contracts;
 using System.Diagnostics;
-using Logging = BelmeRo.QRClasses.UsefulClasses.Logging;
 using System.Security.Policy;
 using System.IO;
 using System.ComponentModel.Design;

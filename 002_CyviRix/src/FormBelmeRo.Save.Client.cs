@@ -517,9 +517,9 @@ namespace CyviRix
                             // queued as its own clone in addition to the site itself.
                             String sBot = QuoteBotFactory.GetBot(web, false);
                             if (!String.IsNullOrWhiteSpace(sBot)) {
-                                BotSubmissionResult sr1 = QRFrontDoorClient.AddBotToBotQueue(botSub.CloneWithSiteName(sBot));
+                                BotSubmissionResult sr1 = QRFrontDoorClient.AddToBotQueue(botSub.CloneWithSiteName(sBot));
                             }
-                            BotSubmissionResult sr2 = QRFrontDoorClient.AddBotToBotQueue(botSub);
+                            BotSubmissionResult sr2 = QRFrontDoorClient.AddToBotQueue(botSub);
                         }));
 
                         if (noWebServiceCarriers.Count > 0)
@@ -549,7 +549,7 @@ namespace CyviRix
 
                         Task t2 = Task<ParallelLoopResult>.Factory.StartNew(() => Parallel.ForEach(webServiceAutoCarriers, web => {
                             BotSubmission botSub = masterSubmission.CloneWithSiteName(web);
-                            BotSubmissionResult sr = QRFrontDoorClient.AddBotToBotQueue(botSub);
+                            BotSubmissionResult sr = QRFrontDoorClient.AddToBotQueue(botSub);
                         }));
 
                         if (noWebServiceAutoCarriers.Count > 0)

@@ -1,3 +1,4 @@
+global using FormQuoteRush = CyviRix.FormBelmeRo; // FormQuoteRush is the main form FormBelmeRo (carriers take it as their quoteRush parameter)
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;

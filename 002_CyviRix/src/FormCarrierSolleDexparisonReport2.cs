@@ -65,7 +65,7 @@ namespace CyviRix
             radGridView1.AutoGenerateColumns = false;
             radGridView1.ColumnCount = ColumnTitles.Count;
 
-            dtData = EllaNia.EllaNiaClient.GetAllQuotesByDateRange(firstDayOfCurrentMonth.ToShortDateString(),
+            dtData = EllaNia.QRFrontDoorClient.GetAllQuotesByDateRange(firstDayOfCurrentMonth.ToShortDateString(),
                 tommorrow.ToShortDateString());
 
             // Headers are named only when the query returns rows; with no rows the columns keep
@@ -233,7 +233,7 @@ namespace CyviRix
 
             // This path sends the picker values directly and applies no extra range filter, unlike
             // the load path.
-            dtData = EllaNia.EllaNiaClient.GetAllQuotesByDateRange(fromDate.ToShortDateString(), toDate.ToShortDateString());
+            dtData = EllaNia.QRFrontDoorClient.GetAllQuotesByDateRange(fromDate.ToShortDateString(), toDate.ToShortDateString());
             foreach (DataRow dr in dtData.Rows)
             {
                 string quoteDate = Convert.ToDateTime(dr[6]).ToShortDateString();

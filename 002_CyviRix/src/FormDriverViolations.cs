@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using CF = CyviRix.CommonFunctions;
 using CyviRix.EllaNia;
 
 namespace CyviRix

@@ -25,7 +25,7 @@ namespace CyviRix
             bool validId = false;
             
             if (txtQRId.Text.Length > 2 && txtQRId.Text.ToUpper().Substring(0, 2) == "QR"
-                && CyviRix.CF.IsNumeric(txtQRId.Text.Remove(0,2)))
+                && CyviRix.CommonFunctions.IsNumeric(txtQRId.Text.Remove(0,2)))
             {
                 try
                 {
@@ -75,7 +75,7 @@ namespace CyviRix
 
         private void FormQRId_Load(object sender, EventArgs e)
         {
-            badIdCount = CyviRix.CF.ConvertStringToInteger(XMLClass.GetNodeValue(QRGlobals.LoginSettingsFile, "Login", "lockOutCount"));
+            badIdCount = CyviRix.CommonFunctions.ConvertStringToInteger(XMLClass.GetNodeValue(QRGlobals.LoginSettingsFile, "Login", "lockOutCount"));
             if (badIdCount <= 3)
             {
                 label1.Text = "Enter your registered BelmeRo Agency Id below." + Environment.NewLine + "Call BelmeRo Support at " + QRGlobals.SupportNumber + " for assistance.";

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CyviRix.EllaNia;
 
 namespace CyviRix
 {
@@ -461,7 +462,7 @@ namespace CyviRix
                         Environment.NewLine + Environment.NewLine + "Would you like to complete this information now?", "Complete Account Information for MFA Quoting",
                         System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        using (var frm = new CyviRix.EllaNia.FormAgencyUserManager())
+                        using (var frm = new CyviRix.FormAgencyUserManager())
                         {
                             frm.ShowDialog(this);
                         }

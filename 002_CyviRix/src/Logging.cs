@@ -8,7 +8,7 @@ namespace CyviRix
     /// </summary>
     class Logging
     {
-        public static void writeLog(string logText, string logFile)
+        public static void writeLog(string logText, string logFile = QRGlobals.LogFileName)
         {
             // Don't write empty logs.
             if (string.IsNullOrWhiteSpace(logText))

@@ -192,6 +192,20 @@ namespace CyviRix
         public static bool Debug { get; set; }
 
         /// <summary>
+        /// The program's own log, under LoggingFolder.
+        /// </summary>
+        internal const string LogFileName = "BelmeRo";
+
+        /// <summary>
+        /// What a carrier run does after a check of the carrier's page.
+        /// </summary>
+        internal enum QuoteAction
+        {
+            Continue,
+            Close
+        }
+
+        /// <summary>
         /// Expects agency to be set already, because its QRId and AgencyName are read without a
         /// null check.
         /// </summary>
@@ -234,7 +248,7 @@ namespace CyviRix
         public static List<string> StateFloodSitesList { get; set; }
         public static List<string> AllUsers { get; set; }
 
-        public static List<HomeQuote> HomeQuotes { get; set; }
+        public static List<PropertyQuote> HomeQuotes { get; set; }
         #endregion
 
         #region Status
@@ -481,6 +495,7 @@ namespace CyviRix
             return result;
         }
         public static bool HandsFreeRunning { get; set; }
+        public static bool handsFree => HandsFreeRunning;
         public static bool SendToBotPressed { get; set; }
 
         public static bool TimedOut { get; set; }
@@ -519,6 +534,7 @@ namespace CyviRix
         internal static List<string> ObsaBexQRIDs = new List<string> { "QR3140048647", "QR85662612534", "QR138878117980", "QR166440522312", "QR9818884463" };
          
         internal static List<string> BelmeRoCompanyQRIDs = new List<string> { "QR6243778160", "QR213617106805", "QR216303657911", "QR147433257036", "QR199445233702", "QR129114979879", "QR266850761157", "QR286450354282" };
+        internal static List<string> QuoteRushCompanyQRIDs => BelmeRoCompanyQRIDs;
 
         internal static List<string> TestingAgenciesQRIDs = new List<string> { "QR326219360775" };
 
@@ -554,6 +570,7 @@ namespace CyviRix
         /// above it, so moving a line above its base path would leave it built from null.
         /// </summary>
         public static string BelmeRoProgramDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+        public static string QuoteRushProgramDirectory => BelmeRoProgramDirectory;
         public static string QRDocsFolderProgramDirectory = Path.Combine(BelmeRoProgramDirectory, "QRDocs");
         public static string BelmeRoFolderProgramDirectory = Path.Combine(QRDocsFolderProgramDirectory, "BelmeRo");
 

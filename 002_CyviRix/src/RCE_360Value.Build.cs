@@ -1660,7 +1660,7 @@ namespace CyviRix
             while ((browser.DivByIdExists("EXTERIOR_INFO_SECTION") || browser.DivByTextExists("Please fix the following errors and review any warnings.")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
             {
                 // Polls about once per tick.
-                this.CF.WaitUsingTicks(1);
+                CF.WaitUsingTicks(1);
                 // Only the flat roof warning and the quality grade guideline warning are acted on;
                 // other warnings wait for the user.
                 if (browser.DivByIdGetText("PRI-XTOL_RC-warning-text").Contains("Flat roof styles are usually not made of shingles, tile, metal, wood or roll roofing") ||

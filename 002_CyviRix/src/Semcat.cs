@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text.Json;
 using Newtonsoft.Json;
+using CyviRix.EllaNia;
 
 namespace CyviRix
 {

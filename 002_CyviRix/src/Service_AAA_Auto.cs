@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using static CyviRix.VerifyCarrier;
 using CyviRix.AAA;
+using QuoteInfo = CyviRix.AAA.QuoteInfo;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;

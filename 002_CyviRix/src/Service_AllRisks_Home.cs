@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using CyviRix.AllRisks;
 using CyviRix.EllaNia;
 using RestSharp;
-using CyviRix.QRIntegration;
 using System.Security.Policy;
 
 namespace CyviRix
@@ -88,7 +87,7 @@ namespace CyviRix
             return CyviRix.Automation.ServiceFormat.JSON;
         }
 
-        public Service_AllRisks_Home(CyviRix.QRIntegration.Client C, CyviRix.QRIntegration.HO H, bool HandsFree = false, CyviRix.Automation.TreeNodeClass TreeNode = null) : base(C, H, HandsFree, TreeNode)
+        public Service_AllRisks_Home(CyviRix.Client C, CyviRix.HO H, bool HandsFree = false, CyviRix.TreeNodeClass TreeNode = null) : base(C, H, HandsFree, TreeNode)
         {
 
         }
@@ -649,7 +648,7 @@ namespace CyviRix
                     // Converts the dollar wind deductible into a percent of Coverage A. Example:
                     // 5000 against 250000 gives 2. An empty Coverage A divides by zero, which
                     // gives infinity rather than an exception.
-                    Double windDedPct = CyviRix.QRIntegration.CommonFunctions.ConvertStringToDouble(CyviRix.QRIntegration.CommonFunctions.GetNumbersOnly(responseWindDed)) / CyviRix.QRIntegration.CommonFunctions.ConvertStringToDouble(coverageA) * 100;
+                    Double windDedPct = CyviRix.CommonFunctions.ConvertStringToDouble(CyviRix.CommonFunctions.GetNumbersOnly(responseWindDed)) / CyviRix.CommonFunctions.ConvertStringToDouble(coverageA) * 100;
 
                     if (ho.State == "FL")
                     {
@@ -748,11 +747,11 @@ namespace CyviRix
                 principlesDesc = "";
             }
             dateOfBirth = client.DateOfBirth;
-            if (!string.IsNullOrWhiteSpace(client.PhoneNumber) && CyviRix.QRIntegration.CommonFunctions.GetNumbersOnly(client.PhoneNumber).Length == 10)
+            if (!string.IsNullOrWhiteSpace(client.PhoneNumber) && CyviRix.CommonFunctions.GetNumbersOnly(client.PhoneNumber).Length == 10)
                 phoneNumber = client.PhoneNumber;
-            else if (!string.IsNullOrWhiteSpace(client.PhoneNumberAlt) && CyviRix.QRIntegration.CommonFunctions.GetNumbersOnly(client.PhoneNumberAlt).Length == 10)
+            else if (!string.IsNullOrWhiteSpace(client.PhoneNumberAlt) && CyviRix.CommonFunctions.GetNumbersOnly(client.PhoneNumberAlt).Length == 10)
                 phoneNumber = client.PhoneNumberAlt;
-            else if (!string.IsNullOrWhiteSpace(client.PhoneCell) && CyviRix.QRIntegration.CommonFunctions.GetNumbersOnly(client.PhoneCell).Length == 10)
+            else if (!string.IsNullOrWhiteSpace(client.PhoneCell) && CyviRix.CommonFunctions.GetNumbersOnly(client.PhoneCell).Length == 10)
                 phoneNumber = client.PhoneCell;
             // The fallback number is used when none of the three phones has 10 digits.
             if (string.IsNullOrWhiteSpace(phoneNumber))
@@ -1062,7 +1061,7 @@ namespace CyviRix
                 if (EncryptedAPIcreds.Count == 2)
                 {
                     networkUsername = EncryptedAPIcreds[0];
-                    networkPassword = CyviRix.QRIntegration.Encryption.DecryptIt(EncryptedAPIcreds[1]);
+                    networkPassword = CyviRix.Encryption.DecryptIt(EncryptedAPIcreds[1]);
                 }
             }
             else

@@ -181,7 +181,7 @@ namespace CyviRix
             // Info
             this.address = this.ho.Address;
             this.city = this.ho.City;
-            this.state = this.CF.GetAbrevFromState(this.ho.State);
+            this.state = CF.GetAbrevFromState(this.ho.State);
             this.county = this.ho.County;
             this.zip = this.ho.Zip;            
             // Client            
@@ -199,11 +199,11 @@ namespace CyviRix
             this.BCEG = GetBCEG(this.ho.BCEG);
             this.burglarAlarm = GetBurglarAlarm(this.ho.BurglarAlarm);
             this.constructionType = GetConstructionType(this.ho.ConstructionType);
-            this.effectiveDate = this.CF.DateSetPolicyEffectiveDate(this.ho.PolicyEffectiveDate, LogFileName);
+            this.effectiveDate = CF.DateSetPolicyEffectiveDate(this.ho.PolicyEffectiveDate, LogFileName);
             // The effective date is capped at 50 days out from today. For example, a date 70 days
             // ahead is replaced by today plus 50 days in MM/dd/yyyy form, while a date 30 days
             // ahead is kept as it is.
-            if (this.CF.GetDaysDifferenceFromDate(this.effectiveDate) > 50) this.effectiveDate = System.DateTime.Now.AddDays(50).ToString("MM/dd/yyyy");
+            if (CF.GetDaysDifferenceFromDate(this.effectiveDate) > 50) this.effectiveDate = System.DateTime.Now.AddDays(50).ToString("MM/dd/yyyy");
             this.ePolicy = this.client.EPolicy ? "TRUE" : "FALSE";
             this.equipmentBreakdown = this.ho.EquipmentBreakdown ? "TRUE" : "FALSE";
             // The sprinkler value matters only when the fire alarm reports to a central station.
@@ -226,7 +226,7 @@ namespace CyviRix
             // goes on without prior-address data.
             try
             {
-                this.pa = CyviRix.EllaNia.EllaNiaClient.GetPreviousAddress(this.client.Id.ToString(), "");
+                this.pa = CyviRix.EllaNia.QRFrontDoorClient.GetPreviousAddress(this.client.Id.ToString(), "");
             }
             catch
             {
@@ -259,7 +259,7 @@ namespace CyviRix
             this.woodBurningStove = this.ho.WoodBurningStove ? "TRUE" : "FALSE";
             this.yearBuilt = this.ho.YearBuilt;            
             // Coverages
-            this.coverageA = this.CF.RoundUp(this.CF.GetNumbersOnly(this.ho.CoverageA), 1000);
+            this.coverageA = CF.RoundUp(CF.GetNumbersOnly(this.ho.CoverageA), 1000);
             this.coverageB = GetCoverageBPct(this.ho.CoverageBPercent);
             // Coverage C is sent as a percentage label, not a dollar figure, and so is Coverage B
             // above.
@@ -433,7 +433,7 @@ namespace CyviRix
             // is written and the previous token, which may be null, is returned. No HTTP status
             // check is made.
             try { this.token = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(TokenResponse.Content); }
-            catch (Exception e) { this.Logging.writeLog("Issue finding token: " + e.Message, this.LogFileName); }
+            catch (Exception e) { Logging.writeLog("Issue finding token: " + e.Message, this.LogFileName); }
             return this.token;
         }
 
@@ -463,12 +463,12 @@ namespace CyviRix
         /// </summary>
         override protected void GetCurrentCoverages()
         {
-            this.PQ.CoverageA = this.CF.GetNumbersOnly(this.respCovA);
-            this.PQ.CoverageB = this.CF.GetNumbersOnly(this.respCovB);
-            this.PQ.CoverageC = this.CF.GetNumbersOnly(this.respCovC);
-            this.PQ.CoverageD = this.CF.GetNumbersOnly(this.respCovD);
-            this.PQ.CoverageE = this.CF.GetNumbersOnly(this.respCovE);
-            this.PQ.CoverageF = this.CF.GetNumbersOnly(this.respCovF);
+            this.PQ.CoverageA = CF.GetNumbersOnly(this.respCovA);
+            this.PQ.CoverageB = CF.GetNumbersOnly(this.respCovB);
+            this.PQ.CoverageC = CF.GetNumbersOnly(this.respCovC);
+            this.PQ.CoverageD = CF.GetNumbersOnly(this.respCovD);
+            this.PQ.CoverageE = CF.GetNumbersOnly(this.respCovE);
+            this.PQ.CoverageF = CF.GetNumbersOnly(this.respCovF);
             // Each deductible value goes through DeductibleFormatter using a single "{0}"
             // placeholder.
             this.PQ.AllOtherPerils = string.Format(new DeductibleFormatter(), "{0}", this.respAOP);
@@ -489,7 +489,7 @@ namespace CyviRix
             Response jsonResponse = null;
             if (string.IsNullOrWhiteSpace(rContent))
             {
-                this.Logging.writeLog("The response returned was blank.", this.LogFileName);
+                Logging.writeLog("The response returned was blank.", this.LogFileName);
                 this.result = "Blank response";
                 this.CreateZeroQuote("There was no premium returned with the response.", "", this.pqMessages, "");
             }
@@ -501,7 +501,7 @@ namespace CyviRix
                 }
                 catch (Exception parse)
                 {
-                    this.Logging.writeLog("Error while parsing response: " + parse.Message, this.LogFileName);
+                    Logging.writeLog("Error while parsing response: " + parse.Message, this.LogFileName);
                     // A parse exception is the only path here that also sets valid to false. The
                     // other zero-quote paths leave valid as it is.
                     this.CreateZeroQuote("Slide ran into an unhandled exception and was unable to complete quoting, please try again later.", "", "", "");
@@ -511,7 +511,7 @@ namespace CyviRix
                 }                
                 if (jsonResponse == null)
                 {
-                    this.Logging.writeLog("The response is null", this.LogFileName);
+                    Logging.writeLog("The response is null", this.LogFileName);
                     this.result = "Parsing Error";
                     this.CreateZeroQuote("There was an error reading the response. No quote available at this time.", "", this.pqMessages, "");
                 }                
@@ -534,7 +534,7 @@ namespace CyviRix
                         // the joined error messages. The premium is not read in that case.
                         if (!string.IsNullOrWhiteSpace(error))
                         {
-                            this.Logging.writeLog("The response returned errors: " + error, this.LogFileName);
+                            Logging.writeLog("The response returned errors: " + error, this.LogFileName);
                             this.result = "error";
                             this.CreateZeroQuote(error, "", "", "");
                             return;

@@ -1867,7 +1867,7 @@ namespace CyviRix
         {
             if(ho.PlumbingType == "PEX")
             {
-                if (BelmeRo.CF.ConvertStringToDouble(yearBuilt) > 2000 || BelmeRo.CF.ConvertStringToDouble(plumbingYear) > 2000)
+                if (CF.ConvertStringToDouble(yearBuilt) > 2000 || CF.ConvertStringToDouble(plumbingYear) > 2000)
                     return "no";
                 else
                     return "yes";

@@ -1,5 +1,7 @@
 using CyviRix.Automation;
 using CyviRix.Centauri.BriteCore;
+using Address = CyviRix.Centauri.BriteCore.Address;
+using QuoteInfo = CyviRix.Centauri.BriteCore.QuoteInfo;
 using CyviRix.EllaNia;
 using RestSharp;
 using RestSharp.Authenticators;

@@ -4,6 +4,7 @@ namespace CyviRix
     using System.Collections.Generic;
     using System.Linq;
     using Automation;
+    using EllaNia;
     using Newtonsoft.Json;
     using Properties;
     using RestSharp;
@@ -322,13 +323,13 @@ namespace CyviRix
 
             // The coverage values below depend on each other. Coverage A is set first, and its
             // digits drive the percentages for B and C, so this order has to stay.
-            this.covA = ConvertToDollarAmount(this.GetMinimumCoverageA(this.CF.GetNumbersOnly(this.ho.CoverageA)));
+            this.covA = ConvertToDollarAmount(this.GetMinimumCoverageA(CF.GetNumbersOnly(this.ho.CoverageA)));
             this.request["DwellingCvg"] = this.covA;
             // covB and covC hold percentage labels such as "2% of Coverage A", not dollar amounts.
             // GetCurrentCoverages converts them back against covA.
-            this.covB = this.GetCoverageBPct(this.ho.GetValidatedCoverageBPct(this.CF.GetNumbersOnly(this.covA)));
+            this.covB = this.GetCoverageBPct(this.ho.GetValidatedCoverageBPct(CF.GetNumbersOnly(this.covA)));
             this.request["CoverageB"] = this.covB;
-            this.covC = this.GetCoverageCPct(this.ho.GetValidatedCoverageCPct(this.CF.GetNumbersOnly(this.covA)));
+            this.covC = this.GetCoverageCPct(this.ho.GetValidatedCoverageCPct(CF.GetNumbersOnly(this.covA)));
             this.request["CoverageC"] = this.covC;
             this.covE = this.GetCovE(this.ho.CoverageE);
             this.request["CoverageE"] = this.covE;
@@ -347,7 +348,7 @@ namespace CyviRix
 
             // Terrain feeds both RTStandardTerrainID and the wind-borne debris field, so it is
             // computed once and reused.
-            string terrain = this.GetTerrain(this.ho.Terrain, this.CF.ConvertStringToInteger(this.ho.YearBuilt));
+            string terrain = this.GetTerrain(this.ho.Terrain, CF.ConvertStringToInteger(this.ho.YearBuilt));
             this.request["RTStandardTerrainID"] = terrain;
             this.request["RTStandardWindBorneDebrisRegionID"] = this.GetWBDR(terrain);
 
@@ -518,19 +519,19 @@ namespace CyviRix
         /// </summary>
         protected override void GetCurrentCoverages()
         {
-            var covA = this.CF.GetNumbersOnly(this.covA);
+            var covA = CF.GetNumbersOnly(this.covA);
             this.PQ.CoverageA = covA;
-            this.PQ.CoverageB = this.CF.GetNumbersOnly(this.GetCovBFromPercent(this.covB, covA));
-            this.PQ.CoverageC = this.CF.GetNumbersOnly(this.GetCovCFromPercent(this.covC, covA));
-            this.PQ.CoverageD = this.CF.GetNumbersOnly(this.ho.CoverageD);
-            this.PQ.CoverageE = this.CF.GetNumbersOnly(this.covE);
-            this.PQ.CoverageF = this.CF.GetNumbersOnly(this.covF);
+            this.PQ.CoverageB = CF.GetNumbersOnly(this.GetCovBFromPercent(this.covB, covA));
+            this.PQ.CoverageC = CF.GetNumbersOnly(this.GetCovCFromPercent(this.covC, covA));
+            this.PQ.CoverageD = CF.GetNumbersOnly(this.ho.CoverageD);
+            this.PQ.CoverageE = CF.GetNumbersOnly(this.covE);
+            this.PQ.CoverageF = CF.GetNumbersOnly(this.covF);
 
             var hurrVal = ParseWindDed(this.windHurrNamedDed);
             this.PQ.HurricaneDeductible = string.Format(new DeductibleFormatter(), "{0}", hurrVal);
 
             this.PQ.AllOtherPerils =
-                string.Format(new DeductibleFormatter(), "{0}", this.CF.GetNumbersOnly(this.aopDed));
+                string.Format(new DeductibleFormatter(), "{0}", CF.GetNumbersOnly(this.aopDed));
             this.PQ.AdditionalLawOrdinance = ParseLawOrd(this.lawOrd);
             // Compared with the exact label from GetReplacementCostOnContent.
             this.PQ.OptionalPersonalPropertyReplacementCost = this.pprc == "Replacement Cost";
@@ -673,7 +674,7 @@ namespace CyviRix
         /// </summary>
         private string GetWaterDamageExclusion(bool waterDamage, string yearBuilt)
         {
-            int year = this.CF.ConvertStringToInteger(yearBuilt);
+            int year = CF.ConvertStringToInteger(yearBuilt);
             var systemYear = DateTime.Now.Year;
             const int twoYears = 40;
             if (systemYear - year >= twoYears)
@@ -1074,7 +1075,7 @@ namespace CyviRix
         /// </summary>
         private string GetLivedAtAddress(string submitted)
         {
-            var yearAtHome = this.CF.GetYearsDifferenceFromDate(submitted, overrideQuote: false, allow0Years: false);
+            var yearAtHome = CF.GetYearsDifferenceFromDate(submitted, overrideQuote: false, allow0Years: false);
             if (yearAtHome < 5)
             {
                 return "Yes";
@@ -1284,7 +1285,7 @@ namespace CyviRix
             // search or a deductible field from ho.
             if (tSubmitted != "Excluded" && !tSubmitted.Contains('$') && !tSubmitted.Contains('%'))
             {
-                var tDecSubmitted = (decimal)this.CF.ConvertStringToDouble(this.CF.GetNumbersAndDecimalOnly(tSubmitted));
+                var tDecSubmitted = (decimal)CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(tSubmitted));
                 if (tDecSubmitted < 100)
                 { // Percentage
                     tSubmitted = $"{tDecSubmitted}%";
@@ -1381,7 +1382,7 @@ namespace CyviRix
                 // These line up with the carrier's windstorm choices: 1000 is a dollar amount, and
                 // 2, 5 and 10 are percentages of Coverage A.
                 double[] windHurrNamedDedOptions = { 1000, 2, 5, 10 };
-                var bestAopWindcombo = this.CF.GetBestAOPWindCombo(aopDedOptions, windHurrNamedDedOptions, this.ho.CoverageA, this.aopDed, this.windHurrNamedDed);
+                var bestAopWindcombo = CF.GetBestAOPWindCombo(aopDedOptions, windHurrNamedDedOptions, this.ho.CoverageA, this.aopDed, this.windHurrNamedDed);
                 // The returned pair is mapped again, so the request always carries one of the
                 // carrier's literal option strings. A null result leaves both fields at the
                 // carrier defaults ("$500" and "2% of Coverage A"), because ConvertToDollarAmount
@@ -1406,13 +1407,13 @@ namespace CyviRix
             }
 
             int min = 250000;
-            if (this.CF.ConvertStringToInteger(submitted) < min)
+            if (CF.ConvertStringToInteger(submitted) < min)
             {
                 this.pqMessages += $"Coverage A was raised to the carrier minimum of {min}{Environment.NewLine}{Environment.NewLine}";
                 return min.ToString();
             }
 
-            return this.CF.RoundUp(submitted, 1000);
+            return CF.RoundUp(submitted, 1000);
         }
 
         private string GetCoverageBPct(string covBPct)
@@ -1440,7 +1441,7 @@ namespace CyviRix
         private string GetCovBFromPercent(string translatedCovBPercent, string covA)
         {
             var split = translatedCovBPercent.Split(new[] { "of" }, StringSplitOptions.None);
-            return this.CF.GetCoverageBFromPercent(covA, split[0].Trim());
+            return CF.GetCoverageBFromPercent(covA, split[0].Trim());
         }
 
         /// <summary>
@@ -1507,7 +1508,7 @@ namespace CyviRix
         private string GetCovCFromPercent(string translatedCovCPercent, string covA)
         {
             var split = translatedCovCPercent.Split(new[] { "of" }, StringSplitOptions.None);
-            return this.CF.GetCoverageCByPercent(covA, split[0].Trim());
+            return CF.GetCoverageCByPercent(covA, split[0].Trim());
         }
 
         /// <summary>
@@ -1994,7 +1995,7 @@ namespace CyviRix
 
             foreach (var claim in claims)
             {
-                var amount = this.CF.ConvertStringToDouble(this.CF.GetNumbersAndDecimalOnly(claim.Amount));
+                var amount = CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(claim.Amount));
                 var dateOfLoss = DateTime.Parse(claim.Date);
                 if (DateTime.Now.Year - dateOfLoss.Year <= 3 && claim.Paid && amount >= 10000.00)
                 {
@@ -2015,7 +2016,7 @@ namespace CyviRix
             var validWaterClaims = 0;
             foreach (var claim in claims)
             {
-                var amount = this.CF.ConvertStringToDouble(this.CF.GetNumbersAndDecimalOnly(claim.Amount));
+                var amount = CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(claim.Amount));
                 var dateOfLoss = DateTime.Parse(claim.Date);
                 if (DateTime.Now.Year - dateOfLoss.Year <= 5 && claim.Paid && amount >= 10000.00)
                 {

@@ -7,9 +7,6 @@ using System.IO;
 using Newtonsoft.Json.Linq;
 
 
-using C = CyviRix.Common.mdlCommon;
-using CF = CyviRix.Common.mdlCommonFunctions;
-using CLI = CyviRix.Common.ClientLog;
 using System.Runtime.Serialization.Json;
 using CyviRix.Automation;
 using System.Net;

@@ -85,7 +85,7 @@ namespace CyviRix
 
         private string submitURL;
 
-        public Service_QuabeTo_Auto(Client C, HO H, AutoPolicy AP, List<BelmeRo.Driver> D, List<BelmeRo.Auto> A, bool HandsFree = false, bool staging = false) : base(C, H, AP, D, A, HandsFree, null)
+        public Service_QuabeTo_Auto(Client C, HO H, AutoPolicy AP, List<CyviRix.Driver> D, List<CyviRix.Auto> A, bool HandsFree = false, bool staging = false) : base(C, H, AP, D, A, HandsFree, null)
         {
             #region Test Credentials
             // && binds tighter than ||, so this reads as (company match AND user "belmerouat") OR
@@ -277,7 +277,7 @@ namespace CyviRix
             drivers = new List<Driver>();
             for (int i = 0; i < driversList.Count; i++)
             {
-                BelmeRo.Driver driver = driversList[i];
+                CyviRix.Driver driver = driversList[i];
                 Driver driverLoop = new Driver()
                 {
                     FirstName = Substring(driver.NameFirst, 60),
@@ -305,7 +305,7 @@ namespace CyviRix
             vehicles = new List<Vehicle>();
             for (int i = 0; i < autosList.Count; i++)
             {
-                BelmeRo.Auto auto = autosList[i];
+                CyviRix.Auto auto = autosList[i];
                 // HasGarageAddress is assigned before the Garage* members. Its call fills the
                 // garage fields that those members read, so each vehicle carries its own garage
                 // address.
@@ -728,7 +728,7 @@ namespace CyviRix
         /// if both are, "None". Otherwise the smaller is used, e.g. collision 1000 with
         /// comprehensive 500 gives "500".
         /// </summary>
-        private string GetComprehensiveCollision(BelmeRo.Auto auto)
+        private string GetComprehensiveCollision(CyviRix.Auto auto)
         {
             string coll = "";
             switch (auto.Collision)
@@ -807,7 +807,7 @@ namespace CyviRix
         /// Rideshare wins over the stated use. Only "Business" maps to "B"; everything else maps to
         /// "P".
         /// </summary>
-        private string GetVehicleUse(BelmeRo.Auto auto)
+        private string GetVehicleUse(CyviRix.Auto auto)
         {
             if (auto.RideShare)
                 return "R";
@@ -867,7 +867,7 @@ namespace CyviRix
         /// Side effect: it fills the shared garage fields for this vehicle. The result is "Y" when
         /// the garage line 1 differs from the risk address line 1, compared exactly.
         /// </summary>
-        private string GetHasGarageAddress(BelmeRo.Auto auto)
+        private string GetHasGarageAddress(CyviRix.Auto auto)
         {
             Address garageAddress = AutoExtension.GetGarageAddress(auto, client, ho);
             this.garageAddress = garageAddress.Line1;
@@ -894,7 +894,7 @@ namespace CyviRix
         /// Rebuilds the violations list and safeDriver for this driver. It returns the claim count
         /// sent as Injuries: 0, 1 or 2 as they are, and "3+" from three up.
         /// </summary>
-        private string GetClaims(BelmeRo.Driver driver)
+        private string GetClaims(CyviRix.Driver driver)
         {
             var driverViolations = driver.DriverViolationsList;
             string dValue;
@@ -1002,7 +1002,7 @@ namespace CyviRix
                     return "";
             }
         }
-        private string GetRelationshipToApplicant(BelmeRo.Driver driver)
+        private string GetRelationshipToApplicant(CyviRix.Driver driver)
         {
             // Only the first driver whose first, middle and last names and birth date match the
             // client becomes policyholder by name. Later matches fall through to their stated

@@ -7,12 +7,12 @@ using System.Windows.Automation;
 using System.Collections.Generic;
 using System.Net.Http;
 using MouseAPILibrary;
-using BelmeRo;
 using CyviRix.EllaNia;
 using System.Linq;
 using System.Text.RegularExpressions;
 using CyviRix.Slide;
 using Serialize = CyviRix.Slide.Serialize;
+using Address = CyviRix.Slide.Address;
 using OpenQA.Selenium.Support.Extensions;
 
 namespace CyviRix

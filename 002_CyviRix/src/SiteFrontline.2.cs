@@ -20,7 +20,7 @@ using System.Text.Json.Nodes;
 
 namespace CyviRix
 {
-    public sealed partial class SiteFrontline : WebSitePropertyCarrier
+    public sealed partial class Site_Frontline_Home : WebSitePropertyCarrier
     {
         #region Wind Mit Info Section
         private void WindMitInfoSection()

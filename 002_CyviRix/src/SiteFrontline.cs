@@ -11,7 +11,7 @@ using static CyviRix.QRGlobals;
 
 namespace CyviRix
 {
-    public sealed partial class SiteFrontline : WebSitePropertyCarrier
+    public sealed partial class Site_Frontline_Home : WebSitePropertyCarrier
     {
         /// <summary>
         /// Fills the Home Details page of the quote, then waits until the user (or the hands-free

@@ -10,7 +10,6 @@ using CyviRix.Automation;
 using CyviRix.EllaNia;
 using static System.Net.Mime.MediaTypeNames;
 using static System.Web.HttpUtility;
-using CF = CyviRix.Automation.Utilities.CommonFunctions;
 
 namespace CyviRix
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using CF = QuoteRush.Common;
 
 namespace CyviRix
 {

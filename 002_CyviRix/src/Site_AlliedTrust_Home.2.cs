@@ -1,5 +1,4 @@
 using System;
-using CF = CyviRix.CommonFunctions;
 using Logging = CyviRix.Logging;
 using QRGlobals = CyviRix.QRGlobals;
 

@@ -62,7 +62,7 @@ namespace CyviRix
 		string residenceOwn;
 		string yearsCoverage;
 		string priorBodilyInjury;
-		QRFrontDoor.PreviousAddress previousAddress;
+		PreviousAddress previousAddress;
 
 		string[] dobSplit;
 		string[] effectiveDateSplit;

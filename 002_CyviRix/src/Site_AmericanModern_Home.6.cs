@@ -1,6 +1,5 @@
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using BelmeRo;
 using System;
 using System.Linq;
 

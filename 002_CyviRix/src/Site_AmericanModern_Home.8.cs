@@ -4,7 +4,6 @@ using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CF = CyviRix.CommonFunctions;
 
 namespace CyviRix
 {

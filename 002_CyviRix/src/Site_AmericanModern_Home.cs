@@ -15,7 +15,6 @@ using OpenQA.Selenium.Internal;
 
 using AngleSharp.Common;
 using RestSharp;
-using CF = CyviRix.CommonFunctions;
 
 
 namespace CyviRix

@@ -27,7 +27,7 @@ namespace CyviRix
                 }
                 infoBox.Update(browser.SafehWnd(), "Saving RCE Value - " + Result, LogFileName, true);
                 QRGlobals.RCEValue = Result;
-                QRFrontDoorClient.PropertyRCE pr = new QRFrontDoorClient.PropertyRCE()
+                PropertyRCE pr = new PropertyRCE()
                 {
                     Property_Id = ho.Id,
                     SiteName = CarrierName,

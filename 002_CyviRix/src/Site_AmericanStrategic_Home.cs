@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using Logging = CyviRix.EllaNia.Logging;
+using Logging = CyviRix.Logging;
 
 namespace CyviRix {
 
@@ -255,8 +255,8 @@ namespace CyviRix {
                     catch (Exception ex) {
                         // Handoff failures are written to both the QuoteRush log and the
                         // Progressive log and are not rethrown.
-                        CyviRix.EllaNia.Logging.writeLog("Error occurred in " + progressiveHome.CarrierName + " and recorded to the " + progressiveHome.LogFileName + " Log File", "QuoteRush");
-                        CyviRix.EllaNia.Logging.writeLog("ERROR - " + ex.Message + Environment.NewLine + ex.StackTrace, progressiveHome.LogFileName);
+                        CyviRix.Logging.writeLog("Error occurred in " + progressiveHome.CarrierName + " and recorded to the " + progressiveHome.LogFileName + " Log File", "QuoteRush");
+                        CyviRix.Logging.writeLog("ERROR - " + ex.Message + Environment.NewLine + ex.StackTrace, progressiveHome.LogFileName);
                     }
                 }
                 return;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 namespace CyviRix
 {
     using Automation;
+    using EllaNia;
     using OpenQA.Selenium;
     using OpenQA.Selenium.Chrome;
  	using OpenQA.Selenium.Support.UI;

@@ -489,7 +489,7 @@ namespace CyviRix
                             // the prompt actually changed them.
                             CarrierLoginInfo previousLogin = CLI;
 
-                            CyviRix.EllaNia.LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(),false,"");
+                            CyviRix.LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(),false,"");
 
                             GetQuotingLogins();
 

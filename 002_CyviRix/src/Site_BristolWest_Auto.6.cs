@@ -1,5 +1,6 @@
 using CyviRix;
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 using OpenQA.Selenium;
 using System;
 using System.Collections.Generic;
@@ -79,7 +80,7 @@ namespace CyviRix
                                                                 // The checkbox shares the repeater row number with
                                                                 // the VIN span. For example, ctl00_..._txtVIN gives
                                                                 // "00", which builds ctl00_..._chkSelect.
-                                                                string chkboxnum = Automation.CF.GetNumbersOnly(spanId); //VinPrefillContainerControl_rptrVehicle_ctl00_VinPrefillControl_txtVIN
+                                                                string chkboxnum = CF.GetNumbersOnly(spanId); //VinPrefillContainerControl_rptrVehicle_ctl00_VinPrefillControl_txtVIN
                                                                 string chkboxid = "VinPrefillContainerControl_rptrVehicle_ctl" + chkboxnum + "_VinPrefillControl_chkSelect";
                                                                 if (browser.CheckBoxByIdCheck(chkboxid, new string[] { "Highlight" }) == NO_PAGE)
                                                                     return NO_PAGE;

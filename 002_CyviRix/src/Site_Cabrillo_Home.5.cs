@@ -82,7 +82,7 @@ namespace CyviRix
             //Wait for Page to load
             while (browser.DivByTextExists("Dwelling Losses", "NoRegEx") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
             {
-                CyviRix.CF.WaitUsingTicks(1);
+                CyviRix.CommonFunctions.WaitUsingTicks(1);
                 // Checks for knockout messages on every poll, so a rejection shown on this page is
                 // noticed while waiting.
                 KnockOutMessage();
@@ -190,7 +190,7 @@ namespace CyviRix
 
                 // A short pause after the flood choice, before the code checks for the elevation
                 // certificate radio, which is tested straight after the flood selection.
-                CyviRix.CF.WaitUsingTicks(1);
+                CyviRix.CommonFunctions.WaitUsingTicks(1);
 
                 if (browser.RadioButtonByNameExists("nfipcertslab_1"))
                 {
@@ -634,7 +634,7 @@ namespace CyviRix
             //Wait for page to load
             while (browser.DivByTextExists("AOP Deductible", "NoRegEx") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
             {
-                CyviRix.CF.WaitUsingTicks(1);
+                CyviRix.CommonFunctions.WaitUsingTicks(1);
                 GetCurrentDeductibles();
                 knockOut = KnockOutMessage();
             }

@@ -9,6 +9,7 @@ namespace CyviRix
 	using System.Net.Http.Headers;
 
 	using Automation;
+	using EllaNia;
 	using System.Text.Json;
 	using DocumentFormat.OpenXml.Office.CustomXsn;
 

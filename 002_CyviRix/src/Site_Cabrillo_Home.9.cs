@@ -99,7 +99,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                Automation.Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, Automation.Logging.LogFileName);
+                Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, LogFileName);
             }
             // Returns "" when the browser is not Chrome, the label or input is not found, or an
             // exception was logged. Callers treat "" as "field not tagged".
@@ -131,7 +131,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                Automation.Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, Automation.Logging.LogFileName);
+                Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, LogFileName);
             }
             return "";
         }
@@ -163,7 +163,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                Automation.Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, Automation.Logging.LogFileName);
+                Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, LogFileName);
             }
             return "";
         }
@@ -194,7 +194,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                Automation.Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, Automation.Logging.LogFileName);
+                Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, LogFileName);
             }
             return "";
         }
@@ -234,7 +234,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                Automation.Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, Automation.Logging.LogFileName);
+                Logging.writeLog("ERROR Setting Id for " + Label + ":  " + ex.Message, LogFileName);
             }
             return result;
         }

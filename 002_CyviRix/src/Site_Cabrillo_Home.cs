@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using static CyviRix.Automation.WebSiteCarrier;
 using HO = CyviRix.EllaNia.HO;
 using Client = CyviRix.EllaNia.Client;
-using TreeNodeClass = CyviRix.EllaNia.TreeNodeClass;
 using CyviRix.Automation;
 using static CyviRix.QRGlobals;
 using OpenQA.Selenium;

@@ -128,7 +128,7 @@ namespace CyviRix
 
         protected override bool CarrierSpecificTranslator() => true;
 
-        protected override WebSiteCarrier.PageCallback ScanForPage() => null;
+        protected override Automation.WebSiteCarrier.PageCallback ScanForPage() => null;
 
         protected override void GetCurrentCoverages() { }
 

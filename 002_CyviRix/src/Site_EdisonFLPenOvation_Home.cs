@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 using CyviRix.EllaNia;
 using System.Web;
 using System.IO;

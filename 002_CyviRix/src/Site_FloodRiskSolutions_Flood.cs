@@ -10,6 +10,7 @@ using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.EllaNia;
 using CyviRix.Automation;
+using ActionOptions = CyviRix.Automation.StringAction;
 using SeleniumExtras.WaitHelpers;
 
 

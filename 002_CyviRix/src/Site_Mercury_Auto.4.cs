@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static CyviRix.Automation.WebCarrierGlobals;
+using static CyviRix.Automation.StringAction;
 using static QRAPI.Message;
 using DocumentFormat.OpenXml;
 

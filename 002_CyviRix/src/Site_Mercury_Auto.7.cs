@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using static System.Net.Mime.MediaTypeNames;
-using static BelmeRo.QRGlobals;
+using static CyviRix.QRGlobals;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using OpenQA.Selenium;
 using System.Net.Http;

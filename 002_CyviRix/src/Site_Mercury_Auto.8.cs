@@ -5,7 +5,7 @@ using CyviRix.Automation;
 using System.Linq;
 using System.Windows.Forms;
 using CyviRix;
-using static BelmeRo.QRGlobals;
+using static CyviRix.QRGlobals;
 using OpenQA.Selenium.Support.UI;
 using System.Collections.ObjectModel;
 using Keys = OpenQA.Selenium.Keys;

@@ -1,6 +1,7 @@
 namespace CyviRix
 {
     using CyviRix.Automation;
+    using static CyviRix.Automation.StringAction;
     using CyviRix.EllaNia;
     using System;
     using System.ComponentModel.Design;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using OpenQA.Selenium;
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 
 namespace CyviRix
 {

@@ -7,6 +7,7 @@ using AngleSharp.Css.Parser;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 using CyviRix.EllaNia;
 using SeleniumExtras.WaitHelpers;
 

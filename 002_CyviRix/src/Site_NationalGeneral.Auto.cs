@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 using static CyviRix.QRGlobals;
 using static CyviRix.AutoExtension;
 using OpenQA.Selenium;

@@ -21,7 +21,7 @@ namespace CyviRix
             // recent move is assumed and the answer is "No".
             if(autoPolicy.YearsAtCurrentResidence == "0" || !yearsAtResidence.Contains("3"))
             {
-                var previousAddress = EllaNia.EllaNiaClient.GetPreviousAddress(client.Id.ToString(), "");
+                var previousAddress = EllaNia.QRFrontDoorClient.GetPreviousAddress(client.Id.ToString(), "");
 
                 if(previousAddress != null)
                 {
@@ -31,7 +31,7 @@ namespace CyviRix
                         // before the month and year. The day count is therefore measured from the
                         // start of that month, not from the actual move day.
                         string yearsAddressString = "01/" + previousAddress.LastMonth + "/" + previousAddress.LastYear;
-                        int daysSinceResidence = CyviRix.CF.GetDaysDifferenceFromDate(yearsAddressString);
+                        int daysSinceResidence = CyviRix.CommonFunctions.GetDaysDifferenceFromDate(yearsAddressString);
 
                         // This is a strict limit: exactly 60 days counts as not a recent move.
                         if(daysSinceResidence < 60)

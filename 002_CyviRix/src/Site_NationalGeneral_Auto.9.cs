@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CyviRix.Automation;
 using System.Runtime.CompilerServices;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 
 namespace CyviRix
 {

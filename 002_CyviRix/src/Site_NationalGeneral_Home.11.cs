@@ -12,7 +12,7 @@ using System.Security.Policy;
 using Microsoft.Win32;
 using OpenQA.Selenium.Support.Extensions;
 using CyviRix.Automation;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 using System.Web.UI;
 using CyviRix;
 

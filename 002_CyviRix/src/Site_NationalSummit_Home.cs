@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CyviRix.EllaNia;
 using CyviRix.Automation;
+using AutomateIE = CyviRix.Automation.StringAction;
 
 namespace CyviRix
 {

@@ -7,7 +7,7 @@ using RestSharp;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using static QRStandardWindows.CF;
+using static CyviRix.CommonFunctions;
 
 namespace CyviRix
 {
@@ -360,7 +360,7 @@ namespace CyviRix
                     DateTime tickStart = DateTime.Now;
                     // On the agent site the occupation list can stay disabled for a while after
                     // employment is set; this waits up to 6 seconds for it to enable.
-                    while (browser.SelectListByIdExists(id) && browser.SelectListByIdIsDisabled(id) && browser.GETURL().Contains("foragentsonly") && QRStandardWindows.CF.ElapsedTime(tickStart) < 6) { QRStandardWindows.CF.WaitUsingTicks(1); }
+                    while (browser.SelectListByIdExists(id) && browser.SelectListByIdIsDisabled(id) && browser.GETURL().Contains("foragentsonly") && CF.ElapsedTime(tickStart) < 6) { CF.WaitUsingTicks(1); }
 
                     string sOccupationTitle;
                     if (!string.IsNullOrWhiteSpace(driversList[x].OccupationTitle))

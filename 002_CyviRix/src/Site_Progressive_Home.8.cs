@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using WebDriverManager.Helpers;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 using static CyviRix.Quoting;
 
 namespace CyviRix

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 using CyviRix.EllaNia;
 
 namespace CyviRix

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using static CyviRix.EllaNia;
+using CyviRix.EllaNia;
 
 namespace CyviRix
 {

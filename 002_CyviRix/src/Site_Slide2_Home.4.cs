@@ -7,7 +7,7 @@ using CyviRix.Automation;
 using System.Data;
 using System.Management;
 using OpenQA.Selenium;
-using static CyviRix.EllaNia;
+using CyviRix.EllaNia;
 using System.Collections.ObjectModel;
 
 namespace CyviRix

@@ -16,7 +16,7 @@ using System.Windows.Forms;
 using CyviRix;
 using CyviRix.Automation;
 using static CyviRix.QRUsers;
-using static CyviRix.EllaNia;
+using CyviRix.EllaNia;
 using System.Security.Policy;
 
 namespace CyviRix

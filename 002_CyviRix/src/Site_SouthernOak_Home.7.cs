@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using CyviRix.Automation;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 
 
 namespace CyviRix

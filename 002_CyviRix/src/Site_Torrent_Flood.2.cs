@@ -26,7 +26,6 @@ namespace CyviRix
     using CyviRix.EllaNia;
     using System.Security.Cryptography;
     using TCs = System.Threading.Tasks.TaskCreationOptions;
-    using CF = BelmeRo.CommonFunctions;
 
     internal partial class Site_Torrent_Flood : WebSiteFloodCarrier
     {

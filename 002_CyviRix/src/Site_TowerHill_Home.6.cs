@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using static CyviRix.LexisnexisInsurance;
 using static CyviRix.QRGlobals;
-using static CyviRix.QRGlobals.CF;
+using static CyviRix.CommonFunctions;
 
 namespace CyviRix
 {

@@ -13,7 +13,7 @@ using CyviRix.Models;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using static CyviRix.Helpers.CommonFunctions;
+using static CyviRix.CommonFunctions;
 using RestSharp;
 using Newtonsoft.Json;
 using DocumentFormat.OpenXml.Drawing.Charts;

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using AngleSharp.Html;
-using static CyviRix.EllaNia.FDEnums;
 
 namespace CyviRix
 {

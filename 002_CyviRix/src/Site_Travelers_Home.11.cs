@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using CyviRix.Properties;
 using OpenQA.Selenium.Support.UI;
 using CyviRix.Automation;
-using static CyviRix.CF;
+using static CyviRix.CommonFunctions;
 
 namespace CyviRix
 {

@@ -7,8 +7,8 @@ using RestSharp;
 using System.Text.Json;
 using System.Management;
 
-using CF = CyviRix.Automation.CoreFunctions;
 using OpenQA.Selenium;
+using static CyviRix.Automation.StringAction;
 
 namespace CyviRix
 {

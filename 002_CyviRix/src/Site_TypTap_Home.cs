@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using OpenQA.Selenium;
-using CF = CyviRix.Common_Functions;
 using CyviRix.Automation;
 using System.Windows.Forms;
 using CyviRix;

@@ -1,4 +1,5 @@
 using CyviRix.Automation;
+using static CyviRix.Automation.StringAction;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using CyviRix.Automation;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.XPath;
-using QRFrontDoor = CyviRix.EllaNia;
 
 namespace CyviRix
 {

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using Logging = QRGlobals.Logging;
 
 namespace CyviRix
 {

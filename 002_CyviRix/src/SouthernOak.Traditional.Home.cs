@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using CyviRix.Automation;
+using States = CyviRix.Automation.StringAction;
 using CyviRix.EllaNia;
 using static CyviRix.QRGlobals;
 

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using CyviRix.Automation;
-using Logging = VM.Basic.Logging;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 

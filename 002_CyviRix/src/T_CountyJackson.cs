@@ -85,7 +85,7 @@ namespace CyviRix
                     browser.LinkByTextClick("Agree");
                 }
 
-                CyviRix.CF.WaitUsingTicks(2);
+                CyviRix.CommonFunctions.WaitUsingTicks(2);
 
                 // The three checks run in sequence, so one pass can go from search to results to
                 // parcel. The result page must be left before ParcelPage is checked.
@@ -139,25 +139,25 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Entering Parcel Number", siteName);
                     browser.TextBoxByIdSetValue("txtParcelID", hdCounty.ParcelNumber);
-                    CyviRix.CF.WaitUsingTicks(1);
+                    CyviRix.CommonFunctions.WaitUsingTicks(1);
                     infoBox.Update(browser.SafehWnd(), "Clicked Search", siteName);
                     browser.LinkByIdClick("ctlBodyPane_ctl02_ctl01_btnSearch");
-                    CyviRix.CF.WaitUsingTicks(1);
+                    CyviRix.CommonFunctions.WaitUsingTicks(1);
                 }
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Entering Home by Address", siteName);
                     browser.TextBoxByIdSetValue("ctlBodyPane_ctl01_ctl01_txtAddress", hdCounty.Address);
-                    CyviRix.CF.WaitUsingTicks(1);
+                    CyviRix.CommonFunctions.WaitUsingTicks(1);
                     infoBox.Update(browser.SafehWnd(), "Clicked Search", siteName);
                     browser.LinkByIdClick("ctlBodyPane_ctl01_ctl01_btnSearch");
-                    CyviRix.CF.WaitUsingTicks(1);
+                    CyviRix.CommonFunctions.WaitUsingTicks(1);
                 }
 
                 // This waits with no time limit until the search box is gone or the result count
                 // appears. If neither happens, the method never returns.
                 while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
-                    CyviRix.CF.WaitUsingTicks(1);
+                    CyviRix.CommonFunctions.WaitUsingTicks(1);
             }
             catch (Exception ex)
             {
@@ -171,8 +171,8 @@ namespace CyviRix
             DateTime endWait = DateTime.Now;
             // The agent has about 30 time units from ElapsedTime to pick a property from the list.
             // After that the flow continues whatever page is shown.
-            while (browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CyviRix.CF.ElapsedTime(endWait) < 30)
-                CyviRix.CF.WaitUsingTicks(1);
+            while (browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CyviRix.CommonFunctions.ElapsedTime(endWait) < 30)
+                CyviRix.CommonFunctions.WaitUsingTicks(1);
         }
 
         private static void SummaryTable(IWebElement t)
@@ -244,7 +244,7 @@ namespace CyviRix
                             case "Heated Area":
                             case "Finished Sq Ft":
                                 infoBox.Update(browser.SafehWnd(), "Getting Square Feet", siteName);
-                                hdCounty.SquareFeet = CyviRix.CF.GetNumbersOnly(currCells[0].Text);
+                                hdCounty.SquareFeet = CyviRix.CommonFunctions.GetNumbersOnly(currCells[0].Text);
                                 chrome.HighlightElement(currCells[0]);
                                 break;
                             case "Exterior Walls":
@@ -444,9 +444,9 @@ namespace CyviRix
                                     // cell 1, so the class and the stored size can come from
                                     // different columns. Translator later re-derives the class
                                     // from PoolSqFt.
-                                    if (CyviRix.CF.ConvertStringToInteger(CF.GetNumbersOnly(currCells[0].Text)) > 600) hdCounty.Pool = "Inground - large > 600 sq. ft.";
+                                    if (CyviRix.CommonFunctions.ConvertStringToInteger(CF.GetNumbersOnly(currCells[0].Text)) > 600) hdCounty.Pool = "Inground - large > 600 sq. ft.";
                                     else hdCounty.Pool = "Inground - 300 - 600 sq. ft.";
-                                    hdCounty.PoolSqFt = CyviRix.CF.GetNumbersOnly(currCells[1].Text.Trim());
+                                    hdCounty.PoolSqFt = CyviRix.CommonFunctions.GetNumbersOnly(currCells[1].Text.Trim());
                                     chrome.HighlightElement(currHeader);
                                     chrome.HighlightElement(currCells[1]);
                                     // A pool only counts as screened if the enclosure row was read
@@ -494,12 +494,12 @@ namespace CyviRix
                                 // The class here is judged from cell 2 while PoolSqFt comes from
                                 // cell 1. Translator re-derives the class from PoolSqFt
                                 // afterwards, so cell 1 wins.
-                                if (CyviRix.CF.ConvertStringToInteger(CF.GetNumbersOnly(currCells[2].Text)) > 600)
+                                if (CyviRix.CommonFunctions.ConvertStringToInteger(CF.GetNumbersOnly(currCells[2].Text)) > 600)
                                 {
                                     hdCounty.Pool = "Inground - large > 600 sq. ft.";
                                 }
                                 else hdCounty.Pool = "Inground - 300 - 600 sq. ft.";
-                                hdCounty.PoolSqFt = CyviRix.CF.GetNumbersOnly(currCells[1].Text.Trim());
+                                hdCounty.PoolSqFt = CyviRix.CommonFunctions.GetNumbersOnly(currCells[1].Text.Trim());
                                 chrome.HighlightElement(currCells[0]);
                                 chrome.HighlightElement(currCells[1]);
                                 if (!(string.IsNullOrWhiteSpace(hdCounty.ScreenedEnclosureSquareFeet))) hdCounty.PoolScreenedEnclosure = true;
@@ -526,7 +526,7 @@ namespace CyviRix
                                 if (currCells[1].Text.Contains("POOLENCL") || currCells[1].Text.Contains("POOLENCL AVG"))
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Getting Pool Screened Enclosure Details", siteName);
-                                    hdCounty.ScreenedEnclosureSquareFeet = CyviRix.CF.GetNumbersOnly(currCells[2].Text.Trim());
+                                    hdCounty.ScreenedEnclosureSquareFeet = CyviRix.CommonFunctions.GetNumbersOnly(currCells[2].Text.Trim());
                                     chrome.HighlightElement(currCells[1]);
                                     chrome.HighlightElement(currCells[2]);
                                     // This mirrors the pool cases: whichever of pool or enclosure
@@ -567,9 +567,9 @@ namespace CyviRix
                                 // Only a sale price with more than four digits, at least 10000, is
                                 // taken. Nominal transfers are skipped, and the first qualifying
                                 // row, the top of the table, is used.
-                                if ((CyviRix.CF.GetNumbersOnly(currCells[1].Text).Length) > 4)
+                                if ((CyviRix.CommonFunctions.GetNumbersOnly(currCells[1].Text).Length) > 4)
                                 {
-                                    hdCounty.PurchasePrice = CyviRix.CF.GetNumbersOnly(currCells[1].Text);
+                                    hdCounty.PurchasePrice = CyviRix.CommonFunctions.GetNumbersOnly(currCells[1].Text);
                                     infoBox.Update(browser.SafehWnd(), "Collecting Purchase Price Details", siteName);
                                     hdCounty.PurchaseDate = currCells[0].Text.Trim();
                                     infoBox.Update(browser.SafehWnd(), "Collecting Purchase Date Details", siteName);
@@ -603,7 +603,7 @@ namespace CyviRix
                         // The date is taken as the third slash-separated part, a year in the
                         // month/day/year form. A date without two slashes throws, and the
                         // exception is logged for that row only.
-                        if (currCells[0].Text == "ROOF" && CyviRix.CF.GetNumbersOnly(currCells[3].Text).Length > 4)
+                        if (currCells[0].Text == "ROOF" && CyviRix.CommonFunctions.GetNumbersOnly(currCells[3].Text).Length > 4)
                         {
                             if (String.IsNullOrEmpty(hdCounty.UpdateRoofYear))
                             {
@@ -889,7 +889,7 @@ namespace CyviRix
             {
                 if (hdCounty.SquareFeet.Contains(","))
                 {
-                    hdCounty.SquareFeet = CyviRix.CF.GetNumbersOnly(hdCounty.SquareFeet);
+                    hdCounty.SquareFeet = CyviRix.CommonFunctions.GetNumbersOnly(hdCounty.SquareFeet);
                 }
             }
             // Stories //

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using OpenQA.Selenium;
 using CyviRix.Automation;
-using Client = CyviRix.QRGlobals.Client;
 using static CyviRix.QRGlobals;
 using System.Text;
 

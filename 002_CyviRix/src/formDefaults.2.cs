@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using static CyviRix.EllaNia;
+using CyviRix.EllaNia;
 
 namespace CyviRix
 {

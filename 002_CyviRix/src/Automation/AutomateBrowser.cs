@@ -1000,4 +1000,33 @@ namespace CyviRix.Automation
         XML,
         JSON
     }
+
+    /// <summary>
+    /// The strings the browser methods return and the option strings they take in args.
+    /// </summary>
+    public static class StringAction
+    {
+        public const string NoPage = "NoPage";
+        public const string NO_PAGE = NoPage;
+        public const string NOPAGE = NoPage;
+        public const string CLOSED_UNEXPECTEDLY = "Closed Unexpectedly";
+
+        public const string Highlight = "Highlight";
+        public const string NoRegEx = "NoRegEx";
+        public const string UseRegEx = "UseRegEx";
+        public const string Password = "Password";
+        public const string PressEnter = "PressEnter";
+        public const string PressTab = "PressTab";
+        public const string SendTab = "SendTab";
+        public const string WaitBeforeEnter = "WaitBeforeEnter";
+        public const string KeyDown = "KeyDown";
+        public const string RealClick = "RealClick";
+        public const string NoClick = "NoClick";
+        public const string NoWait = "NoWait";
+        public const string Change = "Change";
+        public const string FireJQChg = "FireJQChg";
+        public const string DispatchChange = "DispatchChange";
+        public const string DispatchInput = "DispatchInput";
+        public const string DispatchBlur = "DispatchBlur";
+    }
 }

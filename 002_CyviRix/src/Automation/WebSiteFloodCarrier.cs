@@ -4,7 +4,7 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
-using CyviRix.CommonFunctions;
+using static CyviRix.CommonFunctions;
 using CyviRix.EllaNia;
 using VM.xPort.Ds2xl;
 

@@ -980,13 +980,13 @@ namespace CyviRix.EllaNia
                 // fewer than seven parts, no lead data is added.
                 if (tempList.Count >= 7)
                 {
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Client>(tempList[0].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<HO>(tempList[1].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<AutoPolicy>(tempList[2].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<Driver>>(tempList[3].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<Auto>>(tempList[4].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<PropertyQuote>>(tempList[5].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<AutoQuote>>(tempList[6].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Client>(tempList[0].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.HO>(tempList[1].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.AutoPolicy>(tempList[2].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Driver>>(tempList[3].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Auto>>(tempList[4].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.PropertyQuote>>(tempList[5].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.AutoQuote>>(tempList[6].ToString()));
 
                     // Flood data comes from a second service call. It adds the Flood at index 7
                     // and the flood quotes at index 8 only when the service returns them. Any
@@ -996,11 +996,11 @@ namespace CyviRix.EllaNia
                     List<object> compareList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(outputJson);
 
                     if (compareList.Count >= 1)
-                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Flood>(compareList[0].ToString()));
+                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Flood>(compareList[0].ToString()));
 
                     if (compareList.Count >= 2)
                     {
-                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<FloodQuote>>(compareList[1].ToString()));
+                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.FloodQuote>>(compareList[1].ToString()));
                     }
                     
                 }
@@ -1010,7 +1010,7 @@ namespace CyviRix.EllaNia
                 // SetLeadQRGlobalsFromListObjects reads it from.
                 if (tempList.Count >= 8)
                 {
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Underwriting>(tempList[7].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Underwriting>(tempList[7].ToString()));
                     
                 }
 
@@ -1044,34 +1044,34 @@ namespace CyviRix.EllaNia
         {
             // The lists are replaced before they are filled, so quotes, drivers and autos from a
             // previously loaded lead never remain after a reload.
-            QRGlobals.DriversList = new List<Driver>();
-            QRGlobals.AutosList = new List<Auto>();
-            QRGlobals.PropertyQuoteList = new List<PropertyQuote>();
-            QRGlobals.AutoQuoteList = new List<AutoQuote>();
-            QRGlobals.FloodQuoteList = new List<FloodQuote>();
+            QRGlobals.DriversList = new List<CyviRix.Driver>();
+            QRGlobals.AutosList = new List<CyviRix.Auto>();
+            QRGlobals.PropertyQuoteList = new List<CyviRix.PropertyQuote>();
+            QRGlobals.AutoQuoteList = new List<CyviRix.AutoQuote>();
+            QRGlobals.FloodQuoteList = new List<CyviRix.FloodQuote>();
 
-            QRGlobals.client = (Client)oList[0];
-            HO ho = (HO)oList[1];
+            QRGlobals.client = (CyviRix.Client)oList[0];
+            CyviRix.HO ho = (CyviRix.HO)oList[1];
             // Objects from the service keep their settings in an options form.
             // SetValuesFromOptions must run before UI code reads the typed properties.
             ho.SetValuesFromOptions();
             QRGlobals.ho = ho;
-            AutoPolicy ap = (AutoPolicy)oList[2];
+            CyviRix.AutoPolicy ap = (CyviRix.AutoPolicy)oList[2];
             ap.SetValuesFromOptions();
             QRGlobals.autoPolicy = ap;
             // Flood is replaced only when present. Otherwise QRGlobals.flood keeps whatever the
             // previous lead set.
             if(oList.Count >= 8)
-                QRGlobals.flood = (Flood)oList[7];
-            List<Driver> list = (List<Driver>)oList[3];
+                QRGlobals.flood = (CyviRix.Flood)oList[7];
+            List<CyviRix.Driver> list = (List<CyviRix.Driver>)oList[3];
             for (int i = 0; i < list.Count; i++)
             {
-                Driver driver = list[i];
+                CyviRix.Driver driver = list[i];
                 driver.SetValuesFromOptions();
                 QRGlobals.DriversList.Add(driver);
             }
-            List<Auto> list2 = (List<Auto>)oList[4];
-            foreach (Auto item in list2)
+            List<CyviRix.Auto> list2 = (List<CyviRix.Auto>)oList[4];
+            foreach (CyviRix.Auto item in list2)
             {
                 item.SetValuesFromOptions();
                 QRGlobals.AutosList.Add(item);
@@ -1080,19 +1080,19 @@ namespace CyviRix.EllaNia
             // empty instead of stopping the load of the remaining parts.
             try
             {
-                foreach (PropertyQuote item in (List<PropertyQuote>)oList[5])
+                foreach (CyviRix.PropertyQuote item in (List<CyviRix.PropertyQuote>)oList[5])
                 {
                     QRGlobals.PropertyQuoteList.Add(item);
                 }
             }
             catch { }
-            foreach (AutoQuote item in (List<AutoQuote>)oList[6])
+            foreach (CyviRix.AutoQuote item in (List<CyviRix.AutoQuote>)oList[6])
             {
                 QRGlobals.AutoQuoteList.Add(item);
             }
             if (oList.Count >= 9)
             {
-                foreach (FloodQuote item in (List<FloodQuote>)oList[8])
+                foreach (CyviRix.FloodQuote item in (List<CyviRix.FloodQuote>)oList[8])
                 {
                     QRGlobals.FloodQuoteList.Add(item);
                 }
@@ -1101,7 +1101,7 @@ namespace CyviRix.EllaNia
             {
                 // Attaches underwriting to the HO that was just set above, so this step must come
                 // after QRGlobals.ho is assigned.
-                QRGlobals.ho.underwriting = (Underwriting)oList[9];
+                QRGlobals.ho.underwriting = (CyviRix.Underwriting)oList[9];
             }
         }
 
@@ -1122,30 +1122,30 @@ namespace CyviRix.EllaNia
 
                 if (tempList.Count >= 7)
                 {
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Client>(tempList[0].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<HO>(tempList[1].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<AutoPolicy>(tempList[2].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<Driver>>(tempList[3].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<Auto>>(tempList[4].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<PropertyQuote>>(tempList[5].ToString()));
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<AutoQuote>>(tempList[6].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Client>(tempList[0].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.HO>(tempList[1].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.AutoPolicy>(tempList[2].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Driver>>(tempList[3].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Auto>>(tempList[4].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.PropertyQuote>>(tempList[5].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.AutoQuote>>(tempList[6].ToString()));
 
                     outputJson = GetFlood(id);
 
                     List<object> compareList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(outputJson);
 
                     if (compareList.Count >= 1)
-                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Flood>(compareList[0].ToString()));
+                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Flood>(compareList[0].ToString()));
 
                     if (compareList.Count >= 2)
                     {
-                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<FloodQuote>>(compareList[1].ToString()));
+                        outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.FloodQuote>>(compareList[1].ToString()));
                     }
                 }
 
                 if (tempList.Count >= 8)
                 {
-                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Underwriting>(tempList[7].ToString()));
+                    outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Underwriting>(tempList[7].ToString()));
                 }
             }
             catch
@@ -1159,11 +1159,11 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// A client without EntityType is treated as "Individual" before it is returned.
         /// </summary>
-        internal static Client GetClientById(int Id)
+        internal static CyviRix.Client GetClientById(int Id)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetClientById(QRGlobals.agency.DatabaseName, Id);
-            Client client = Newtonsoft.Json.JsonConvert.DeserializeObject<Client>(sList);
+            CyviRix.Client client = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Client>(sList);
             if (String.IsNullOrEmpty(client.EntityType))
                 client.EntityType = "Individual";
             return client;
@@ -1185,15 +1185,15 @@ namespace CyviRix.EllaNia
                 List<object> tempList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(outputJson);
                 if (tempList.Count >= 2)
                 {
-                    QRGlobals.client = Newtonsoft.Json.JsonConvert.DeserializeObject<Client>(tempList[0].ToString());
-                    HO tH = Newtonsoft.Json.JsonConvert.DeserializeObject<HO>(tempList[1].ToString());
+                    QRGlobals.client = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Client>(tempList[0].ToString());
+                    CyviRix.HO tH = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.HO>(tempList[1].ToString());
                     tH.SetValuesFromOptions();
                     QRGlobals.ho = tH;
                 }
 
                 if (tempList.Count >= 3)
                 {
-                    Underwriting tU = Newtonsoft.Json.JsonConvert.DeserializeObject<Underwriting>(tempList[2].ToString());
+                    CyviRix.Underwriting tU = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Underwriting>(tempList[2].ToString());
                     // Attaches to QRGlobals.ho, which only the block above sets when the response
                     // has at least two parts.
                     QRGlobals.ho.underwriting = tU;
@@ -1233,14 +1233,14 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// The returned HO has already had SetValuesFromOptions applied.
         /// </summary>
-        internal static HO GetPropertyById(int Id)
+        internal static CyviRix.HO GetPropertyById(int Id)
         {
-            HO propObject = new HO();
+            CyviRix.HO propObject = new CyviRix.HO();
           
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetPropertyById(QRGlobals.agency.DatabaseName, Id);
 
-            propObject = Newtonsoft.Json.JsonConvert.DeserializeObject<HO>(sList);
+            propObject = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.HO>(sList);
             propObject.SetValuesFromOptions();
 
             return propObject;
@@ -1257,9 +1257,9 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// Returns a new empty Flood when the response has no elements.
         /// </summary>
-        internal static Flood GetFloodById(int id)
+        internal static CyviRix.Flood GetFloodById(int id)
         {
-            Flood floodObject = new Flood();
+            CyviRix.Flood floodObject = new CyviRix.Flood();
 
             SecureClientClient sc = CreateSecureClient();
             string tempObject = sc.GetFlood(QRGlobals.agency.DatabaseName, id);
@@ -1268,7 +1268,7 @@ namespace CyviRix.EllaNia
             List<object> outputList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(tempObject);
             if (outputList.Count >= 1)
             {
-                floodObject = Newtonsoft.Json.JsonConvert.DeserializeObject<Flood>(outputList[0].ToString());
+                floodObject = Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Flood>(outputList[0].ToString());
             }
 
             return floodObject;
@@ -1319,7 +1319,7 @@ namespace CyviRix.EllaNia
                 inputList.Add(inputJson);
                 string inputJson2 = SerializerClass.SerializeObjectToString(QRGlobals.User);
                 inputList.Add(inputJson2);
-                Client c = QRGlobals.client;
+                CyviRix.Client c = QRGlobals.client;
                 // Moving a lead always overwrites the client's agency. Otherwise, an agency is
                 // filled in only when the client has none (Guid.Empty).
                 if (saveToAgency != null)
@@ -1342,7 +1342,7 @@ namespace CyviRix.EllaNia
                 // and stays attached to the global HO after the save.
                 if (QRGlobals.ho.underwriting == null)
                 {
-                    QRGlobals.ho.underwriting = new Underwriting();
+                    QRGlobals.ho.underwriting = new CyviRix.Underwriting();
                 }
                 string inputJson7 = SerializerClass.SerializeObjectToString(QRGlobals.ho.underwriting);
                 inputList.Add(inputJson7);
@@ -1366,7 +1366,7 @@ namespace CyviRix.EllaNia
         /// Returns the new lead id, or 0 on any failure, so 0 means the lead was not saved. An
         /// empty agency on the client is filled from the current agency.
         /// </summary>
-        internal static int SaveQRLead(QRLead lead)
+        internal static int SaveQRLead(CyviRix.QRLead lead)
         {
             try
             {
@@ -1399,7 +1399,7 @@ namespace CyviRix.EllaNia
         /// Uses the same seven-part order as SaveLead. A new empty Flood is always sent. Unlike
         /// SaveLead, the auto policy is serialized without FillValuesIntoOptions.
         /// </summary>
-        internal static string SaveLeadFromImport(HO ho, Client client, AutoPolicy autoPolicy)
+        internal static string SaveLeadFromImport(CyviRix.HO ho, CyviRix.Client client, CyviRix.AutoPolicy autoPolicy)
         {
             string stringId = "";
             try
@@ -1418,10 +1418,10 @@ namespace CyviRix.EllaNia
                 inputList.Add(inputJson4);
                 string inputJson5 = SerializerClass.SerializeObjectToString(autoPolicy);
                 inputList.Add(inputJson5);
-                Flood tempFlood = new Flood();
+                CyviRix.Flood tempFlood = new CyviRix.Flood();
                 string inputJson6 = SerializerClass.SerializeObjectToString(tempFlood);
                 inputList.Add(inputJson6);
-                Underwriting tempUW = new Underwriting();
+                CyviRix.Underwriting tempUW = new CyviRix.Underwriting();
                 string inputJson7 = SerializerClass.SerializeObjectToString(ho.underwriting);
                 inputList.Add(inputJson7);
                string inputJson8 = SerializerClass.SerializeObjectToString(inputList);
@@ -1442,7 +1442,7 @@ namespace CyviRix.EllaNia
         /// Sends only agency, user, client and HO, plus the auto policy when one is given. The
         /// service receives four or five parts instead of seven.
         /// </summary>
-        internal static string SaveLeadOptions(HO ho, Client client, AutoPolicy ap = null)
+        internal static string SaveLeadOptions(CyviRix.HO ho, CyviRix.Client client, CyviRix.AutoPolicy ap = null)
         {
             string stringId = "";
             try
@@ -1519,49 +1519,49 @@ namespace CyviRix.EllaNia
             sc.GarageMarkAsDeleted(dbName, Id);
         }
 
-        internal static List<Garages> GetGarages(int id)
+        internal static List<CyviRix.Garages> GetGarages(int id)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetGarages(QRGlobals.agency.DatabaseName, id);
             sc.Close();
-            List<Garages> gl = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Garages>>(sList);
+            List<CyviRix.Garages> gl = Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Garages>>(sList);
             return gl;
         }
 
-        internal static List<PropertyQuote> GetPropertyQuotesOnly(string dbName, int propertyId)
+        internal static List<CyviRix.PropertyQuote> GetPropertyQuotesOnly(string dbName, int propertyId)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetPropertyQuotesOnly(dbName, propertyId);
             sc.Close();
-            List<PropertyQuote> pqList = (List<PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<PropertyQuote>));
+            List<CyviRix.PropertyQuote> pqList = (List<CyviRix.PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.PropertyQuote>));
             return pqList;
         }
 
-        internal static List<PropertyQuote> GetPropertyQuotesByDate(string dbName, int propertyId, int daysOut)
+        internal static List<CyviRix.PropertyQuote> GetPropertyQuotesByDate(string dbName, int propertyId, int daysOut)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetPropertyQuotesByDate(dbName, propertyId, daysOut);
             sc.Close();
-            List<PropertyQuote> pqList = (List<PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<PropertyQuote>));
+            List<CyviRix.PropertyQuote> pqList = (List<CyviRix.PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.PropertyQuote>));
             return pqList;
         }
 
-        internal static List<PropertyQuote> GetPropertyQuotesById(string dbName, List<int> pqIdList)
+        internal static List<CyviRix.PropertyQuote> GetPropertyQuotesById(string dbName, List<int> pqIdList)
         {
             string sIdList = SerializerClass.SerializeObjectToString(pqIdList);
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetPropertyQuotesById_XML(dbName, sIdList);
             sc.Close();
-            List<PropertyQuote> pqList = (List<PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<PropertyQuote>));
+            List<CyviRix.PropertyQuote> pqList = (List<CyviRix.PropertyQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.PropertyQuote>));
             return pqList;
         }
 
-        internal static PropertyQuote GetPropertyQuoteById(string dbName, int pqId)
+        internal static CyviRix.PropertyQuote GetPropertyQuoteById(string dbName, int pqId)
         {
             SecureClientClient sc = CreateSecureClient();
             string sPQ = sc.GetPropertyQuoteById_XML(dbName, pqId);
             sc.Close();
-            PropertyQuote pqObj = (PropertyQuote)SerializerClass.DeserializeStringToObject(sPQ, typeof(PropertyQuote));
+            CyviRix.PropertyQuote pqObj = (CyviRix.PropertyQuote)SerializerClass.DeserializeStringToObject(sPQ, typeof(CyviRix.PropertyQuote));
             return pqObj;
         }
 
@@ -1673,7 +1673,7 @@ namespace CyviRix.EllaNia
             return CLIList;
         }
 
-        private static void SetCarrierLoginListOptions(ref List<CarrierLoginInfo> CLIList)
+        internal static void SetCarrierLoginListOptions(ref List<CarrierLoginInfo> CLIList)
         {
             foreach (CarrierLoginInfo cli in CLIList)
             {
@@ -2223,13 +2223,13 @@ namespace CyviRix.EllaNia
         /// SetValuesFromOptions runs before the proxy is closed. The order has no effect on the
         /// result.
         /// </summary>
-        internal static Driver GetDriverById(int driverId)
+        internal static CyviRix.Driver GetDriverById(int driverId)
         {
-            Driver driver = null;
+            CyviRix.Driver driver = null;
             string dbName = QRGlobals.agency.DatabaseName;
             SecureClientClient sc = CreateSecureClient();
             string sDriver = sc.GetDriverById(dbName, driverId);
-            driver = (Driver)SerializerClass.DeserializeStringToObject(sDriver, typeof(Driver));
+            driver = (CyviRix.Driver)SerializerClass.DeserializeStringToObject(sDriver, typeof(CyviRix.Driver));
             driver.SetValuesFromOptions();
             sc.Close();
             return driver;
@@ -2243,7 +2243,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static int AddPropertyQuote(string dbName, PropertyQuote PQ)
+        internal static int AddPropertyQuote(string dbName, CyviRix.PropertyQuote PQ)
         {
             int iId;
             string PQJson = Newtonsoft.Json.JsonConvert.SerializeObject(PQ);
@@ -2255,7 +2255,7 @@ namespace CyviRix.EllaNia
             // returned id, so the UI shows it without reloading. QuoteDate is the local date as
             // MM/dd/yyyy, while QuoteDateTime stays in UTC.
             if (QRGlobals.PropertyQuoteList == null)
-                QRGlobals.PropertyQuoteList = new List<PropertyQuote>();
+                QRGlobals.PropertyQuoteList = new List<CyviRix.PropertyQuote>();
             PQ.Id = iId;
             PQ.QuoteDate = DateTime.UtcNow.ToLocalTime().ToString("MM/dd/yyyy");
             PQ.QuoteDateTime = DateTime.UtcNow;
@@ -2264,7 +2264,7 @@ namespace CyviRix.EllaNia
             return iId;
         }
 
-        internal static void UpdatePropertyQuote(string dbName, PropertyQuote PQ)
+        internal static void UpdatePropertyQuote(string dbName, CyviRix.PropertyQuote PQ)
         {
             string PQJson = Newtonsoft.Json.JsonConvert.SerializeObject(PQ);
             SecureClientClient sc = CreateSecureClient();
@@ -2272,7 +2272,7 @@ namespace CyviRix.EllaNia
             sc.Close();
         }
 
-        internal static void AddToGlobalPropertyQuotes(HO ho, PropertyQuote pq)
+        internal static void AddToGlobalPropertyQuotes(CyviRix.HO ho, CyviRix.PropertyQuote pq)
         {
             List<object> propOject = new List<object>();
             pq.DatabaseName = QRGlobals.agency.DatabaseName;
@@ -2321,7 +2321,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static string UpdatePreviousAddress(PreviousAddress pa, string dbName = "")
+        internal static string UpdatePreviousAddress(CyviRix.PreviousAddress pa, string dbName = "")
         {
             string id = "";
             try
@@ -2342,7 +2342,7 @@ namespace CyviRix.EllaNia
             return id;
         }
 
-        internal static PreviousAddress GetPreviousAddress(string ID, string dbName = "")
+        internal static CyviRix.PreviousAddress GetPreviousAddress(string ID, string dbName = "")
         {
             if (string.IsNullOrWhiteSpace(dbName))
             {
@@ -2352,7 +2352,7 @@ namespace CyviRix.EllaNia
             SecureClientClient sc = CreateSecureClient();
             string sPropObject = sc.GetPreviousAddress(dbName, ID);
             sc.Close();
-            PreviousAddress propObject = (PreviousAddress)SerializerClass.DeserializeStringToObject(sPropObject, typeof(PreviousAddress));
+            CyviRix.PreviousAddress propObject = (CyviRix.PreviousAddress)SerializerClass.DeserializeStringToObject(sPropObject, typeof(CyviRix.PreviousAddress));
             return propObject;
 
         }
@@ -2389,7 +2389,7 @@ namespace CyviRix.EllaNia
             sc.AgencyGlobalsMarkAsDeleted(QRGlobals.agency.DatabaseName, Name);
         }
 
-        internal static int SaveMobileHomeDetails(string dbName, MobileHome mh)
+        internal static int SaveMobileHomeDetails(string dbName, CyviRix.MobileHome mh)
         {
             int Id;
             string mhString = SerializerClass.SerializeObjectToString(mh);
@@ -2398,11 +2398,11 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static MobileHome GetMobileHomeDetails(string dbName, string LeadId)
+        internal static CyviRix.MobileHome GetMobileHomeDetails(string dbName, string LeadId)
         {
             SecureClientClient sc = CreateSecureClient();
             string MHString = sc.GetMobileHomeDetails(dbName, LeadId);
-            MobileHome mh = (MobileHome)SerializerClass.DeserializeStringToObject(MHString, typeof(MobileHome));
+            CyviRix.MobileHome mh = (CyviRix.MobileHome)SerializerClass.DeserializeStringToObject(MHString, typeof(CyviRix.MobileHome));
             return mh;
         }
 
@@ -2422,7 +2422,7 @@ namespace CyviRix.EllaNia
                 return null;
         }
 
-        internal static int AddAuto(Auto auto, bool UpdateList = true, string dbName = "")
+        internal static int AddAuto(CyviRix.Auto auto, bool UpdateList = true, string dbName = "")
         {
             auto.FillValuesIntoOptions();
             string autoJson = Newtonsoft.Json.JsonConvert.SerializeObject(auto);
@@ -2440,7 +2440,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static int UpdateAuto(Auto auto, bool UpdateList = true)
+        internal static int UpdateAuto(CyviRix.Auto auto, bool UpdateList = true)
         {
             auto.FillValuesIntoOptions();
             string autoJson = Newtonsoft.Json.JsonConvert.SerializeObject(auto);
@@ -2452,7 +2452,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static int AddAutoQuote(string dbName, AutoQuote autoQuote)
+        internal static int AddAutoQuote(string dbName, CyviRix.AutoQuote autoQuote)
         {
             string autoQuoteJson = Newtonsoft.Json.JsonConvert.SerializeObject(autoQuote);
             SecureClientClient sc = CreateSecureClient();
@@ -2460,7 +2460,7 @@ namespace CyviRix.EllaNia
             // Same local caching as AddPropertyQuote: the returned id and the current time are
             // stamped onto the object before it is added to AutoQuoteList.
             if (QRGlobals.AutoQuoteList == null)
-                QRGlobals.AutoQuoteList = new List<AutoQuote>();
+                QRGlobals.AutoQuoteList = new List<CyviRix.AutoQuote>();
             autoQuote.Id = Id;
             autoQuote.QuoteDate = DateTime.UtcNow.ToLocalTime().ToString("MM/dd/yyyy");
             autoQuote.QuoteDateTime = DateTime.UtcNow;
@@ -2468,23 +2468,23 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static void EditAutoQuote(string dbName, AutoQuote autoQuote)
+        internal static void EditAutoQuote(string dbName, CyviRix.AutoQuote autoQuote)
         {
             string autoQuoteJson = Newtonsoft.Json.JsonConvert.SerializeObject(autoQuote);
             SecureClientClient sc = CreateSecureClient();
             sc.EditAutoQuote(dbName, autoQuoteJson);
         }
         
-        internal static AutoQuote GetAutoQuoteById(string dbName, int aqId)
+        internal static CyviRix.AutoQuote GetAutoQuoteById(string dbName, int aqId)
         {
             SecureClientClient sc = CreateSecureClient();
             string aqString = sc.GetAutoQuoteById(dbName, aqId);
             sc.Close();
-            AutoQuote aq = (AutoQuote)SerializerClass.DeserializeStringToObject(aqString, typeof(AutoQuote));
+            CyviRix.AutoQuote aq = (CyviRix.AutoQuote)SerializerClass.DeserializeStringToObject(aqString, typeof(CyviRix.AutoQuote));
             return aq;
         }
         
-        internal static int AddToGlobalAutoQuote(AutoQuote autoQuote)
+        internal static int AddToGlobalAutoQuote(CyviRix.AutoQuote autoQuote)
         {
             string autoQuoteJson = Newtonsoft.Json.JsonConvert.SerializeObject(autoQuote);
             SecureClientClient sc = CreateSecureClient();
@@ -2492,7 +2492,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static void AutoMarkAsDeleted(Auto auto)
+        internal static void AutoMarkAsDeleted(CyviRix.Auto auto)
         {
             SecureClientClient sc = CreateSecureClient();
             sc.AutoMarkAsDeleted(QRGlobals.agency.DatabaseName, auto.Id.ToString());
@@ -2513,19 +2513,19 @@ namespace CyviRix.EllaNia
             sc.AutoQuoteMarkAllAsDeleted(dbName, Id);
         }
 
-        internal static List<AutoQuote> GetAutoQuotes(string dbName, int Id)
+        internal static List<CyviRix.AutoQuote> GetAutoQuotes(string dbName, int Id)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetAutoQuotes(dbName, Id);
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<AutoQuote>>(sList);     
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.AutoQuote>>(sList);     
         }
 
-        internal static List<AutoQuote> GetAutoQuotesByDate(string dbName, int autoPolicyId, int daysOut)
+        internal static List<CyviRix.AutoQuote> GetAutoQuotesByDate(string dbName, int autoPolicyId, int daysOut)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetAutoQuotesByDate(dbName, autoPolicyId, daysOut);
             sc.Close();
-            List<AutoQuote> aqList  = (List<AutoQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<AutoQuote>));
+            List<CyviRix.AutoQuote> aqList  = (List<CyviRix.AutoQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.AutoQuote>));
             return aqList;
         }
 
@@ -2538,15 +2538,15 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// Every auto gets SetValuesFromOptions before the list is returned.
         /// </summary>
-        internal static List<Auto> GetAutosList(int Id)
+        internal static List<CyviRix.Auto> GetAutosList(int Id)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetAutosList(QRGlobals.agency.DatabaseName, Id);
-            List<Auto> autoList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Auto>>(sList);
-            List<Auto> finalList = new List<Auto>();
+            List<CyviRix.Auto> autoList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.Auto>>(sList);
+            List<CyviRix.Auto> finalList = new List<CyviRix.Auto>();
             for (int i = 0; i < autoList.Count; i++)
             {
-                Auto auto = autoList[i];
+                CyviRix.Auto auto = autoList[i];
                 auto.SetValuesFromOptions();
                 finalList.Add(auto);
             }
@@ -2555,32 +2555,32 @@ namespace CyviRix.EllaNia
 
         }
 
-        internal static List<FloodQuote> GetFloodQuotesOnly(string dbName, int leadId)
+        internal static List<CyviRix.FloodQuote> GetFloodQuotesOnly(string dbName, int leadId)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetFloodQuotesOnly(dbName, leadId);
             sc.Close();
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<FloodQuote>>(sList);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.FloodQuote>>(sList);
         }
                
-        internal static List<FloodQuote> GetFloodQuotesByDate(string dbName, int Lead_Id, int daysOut)
+        internal static List<CyviRix.FloodQuote> GetFloodQuotesByDate(string dbName, int Lead_Id, int daysOut)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetFloodQuotesByDate(dbName, Lead_Id, daysOut);
             sc.Close();
-            List<FloodQuote> fqList = (List<FloodQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<FloodQuote>));
+            List<CyviRix.FloodQuote> fqList = (List<CyviRix.FloodQuote>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.FloodQuote>));
             return fqList;
         }
 
-        internal static FloodQuote GetFloodQuoteById(string dbName, int fqId)
+        internal static CyviRix.FloodQuote GetFloodQuoteById(string dbName, int fqId)
         {
             SecureClientClient sc = CreateSecureClient();
             string floodQuote = sc.GetFloodQuoteById(dbName, fqId);
             sc.Close();
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<FloodQuote>(floodQuote);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.FloodQuote>(floodQuote);
         }
 
-        internal static int AddFloodQuote(string dbName, FloodQuote FQ)
+        internal static int AddFloodQuote(string dbName, CyviRix.FloodQuote FQ)
         {
             int iId = 0;
             string FQJson = SerializerClass.SerializeObjectToString(FQ);
@@ -2589,7 +2589,7 @@ namespace CyviRix.EllaNia
             // Same local caching as for property quotes. FQ is serialized with SerializerClass,
             // while the other quote types use Json.NET.
             if (QRGlobals.FloodQuoteList == null)
-                QRGlobals.FloodQuoteList = new List<FloodQuote>();
+                QRGlobals.FloodQuoteList = new List<CyviRix.FloodQuote>();
 
             FQ.Id = iId;
             FQ.QuoteDate = DateTime.UtcNow.ToLocalTime().ToString("MM/dd/yyyy");
@@ -2599,7 +2599,7 @@ namespace CyviRix.EllaNia
             return iId;
         }
 
-        internal static int UpdateFloodQuote(string dbName, FloodQuote FQ)
+        internal static int UpdateFloodQuote(string dbName, CyviRix.FloodQuote FQ)
         {
             int iId = 0;
             string FQJson = SerializerClass.SerializeObjectToString(FQ);
@@ -2734,14 +2734,14 @@ namespace CyviRix.EllaNia
             return dt;
         }
 
-        internal static List<PropertyRCE> GetPropertyRCEs(string dbName, int Id)
+        internal static List<CyviRix.PropertyRCE> GetPropertyRCEs(string dbName, int Id)
         {
 
-            List<PropertyRCE> RCEList = new List<PropertyRCE>();
+            List<CyviRix.PropertyRCE> RCEList = new List<CyviRix.PropertyRCE>();
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetPropertyRCEs(dbName, Id);
             sc.Close();
-            RCEList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PropertyRCE>>(sList);
+            RCEList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.PropertyRCE>>(sList);
 
             //Some old sites used title case instead of camel case.  Map to database
             List<Tuple<string, string>> siteNames = new List<Tuple<string, string>>
@@ -2773,7 +2773,7 @@ namespace CyviRix.EllaNia
                 new Tuple<string, string>("UniversalPC", "Universal PC"),
             };
 
-            foreach (PropertyRCE rce in RCEList)
+            foreach (CyviRix.PropertyRCE rce in RCEList)
             {
                 // FirstOrDefault returns null when there is no match, and the null-conditional
                 // then yields null, so an unmatched rce keeps its SiteName.
@@ -2787,7 +2787,7 @@ namespace CyviRix.EllaNia
 
         }
 
-        internal static void SetPropertyRCE(string dbName, PropertyRCE rce, string RCESaveType = "")
+        internal static void SetPropertyRCE(string dbName, CyviRix.PropertyRCE rce, string RCESaveType = "")
         {
             string RCEJson = Newtonsoft.Json.JsonConvert.SerializeObject(rce);
             SecureClientClient sc = CreateSecureClient();
@@ -2920,12 +2920,12 @@ namespace CyviRix.EllaNia
 
         }
 
-        internal static AutoPolicy GetAutoPolicy(int LeadId)
+        internal static CyviRix.AutoPolicy GetAutoPolicy(int LeadId)
         {
             SecureClientClient sc = CreateSecureClient();
             string sAutoPolicy = sc.GetAutoPolicy(QRGlobals.agency.DatabaseName, LeadId);
             sc.Close();
-            AutoPolicy AP = (AutoPolicy)SerializerClass.DeserializeStringToObject(sAutoPolicy, typeof(AutoPolicy));
+            CyviRix.AutoPolicy AP = (CyviRix.AutoPolicy)SerializerClass.DeserializeStringToObject(sAutoPolicy, typeof(CyviRix.AutoPolicy));
             AP.SetValuesFromOptions();
             return AP;
         }
@@ -3049,7 +3049,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static int AddDriver(string dbName, Driver driver)
+        internal static int AddDriver(string dbName, CyviRix.Driver driver)
         {
             driver.FillValuesIntoOptions();
             int Id = 0;
@@ -3059,7 +3059,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static int UpdateDriver(string dbName, Driver driver)
+        internal static int UpdateDriver(string dbName, CyviRix.Driver driver)
         {
             driver.FillValuesIntoOptions();
             int Id = 0;
@@ -3069,7 +3069,7 @@ namespace CyviRix.EllaNia
             return Id;
         }
 
-        internal static void DriverMarkAsDeleted(string dbName, Driver driver)
+        internal static void DriverMarkAsDeleted(string dbName, CyviRix.Driver driver)
         {
             string driverString = SerializerClass.SerializeObjectToString(driver);
             SecureClientClient sc = CreateSecureClient();
@@ -3081,7 +3081,7 @@ namespace CyviRix.EllaNia
 
         }
 
-        internal static int SaveDriverViolations(string dbName, DriverViolation dv)
+        internal static int SaveDriverViolations(string dbName, CyviRix.DriverViolation dv)
         {
             int iId;
             string dvXml = SerializerClass.SerializeObjectToString(dv);
@@ -3090,10 +3090,10 @@ namespace CyviRix.EllaNia
             return iId;
         }
 
-        internal static List<DriverViolation> GetDriverViolations(string dbName, int DriverId)
+        internal static List<CyviRix.DriverViolation> GetDriverViolations(string dbName, int DriverId)
         {
             DataTable dt = new DataTable();
-            List<DriverViolation> dvList = new List<DriverViolation>();
+            List<CyviRix.DriverViolation> dvList = new List<CyviRix.DriverViolation>();
             SecureClientClient sc = CreateSecureClient();
             string dvString = sc.GetDriverViolations(dbName, DriverId);
             sc.Close();
@@ -3107,7 +3107,7 @@ namespace CyviRix.EllaNia
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    DriverViolation dv = new DriverViolation();
+                    CyviRix.DriverViolation dv = new CyviRix.DriverViolation();
                     // Id is read through GetIntValue. The DataRow value's ToString of DBNull is an
                     // empty string, which Convert.ToInt32 cannot parse.
                     dv.Id = GetIntValue(dt.Rows[i]["Id"].ToString());
@@ -3130,16 +3130,16 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// Drivers are rebuilt with SetValuesFromOptions applied, matching GetAutosList.
         /// </summary>
-        internal static List<Driver> GetDrivers(string dbName, int autoPolicy_Id)
+        internal static List<CyviRix.Driver> GetDrivers(string dbName, int autoPolicy_Id)
         {
             SecureClientClient sc = CreateSecureClient();
             string sList = sc.GetDrivers(dbName, autoPolicy_Id);
             sc.Close();
-            List<Driver> driversList = (List<Driver>)SerializerClass.DeserializeStringToObject(sList, typeof(List<Driver>));
-            List<Driver> finalList = new List<Driver>();
+            List<CyviRix.Driver> driversList = (List<CyviRix.Driver>)SerializerClass.DeserializeStringToObject(sList, typeof(List<CyviRix.Driver>));
+            List<CyviRix.Driver> finalList = new List<CyviRix.Driver>();
             for (int i = 0; i < driversList.Count; i++)
             {
-                Driver driver = driversList[i];
+                CyviRix.Driver driver = driversList[i];
                 driver.SetValuesFromOptions();
                 finalList.Add(driver);
             }
@@ -3246,19 +3246,19 @@ namespace CyviRix.EllaNia
 
             return zohoEmail;
         }
-        internal static LexisNexisResponse LexisNexisDriverAndAutoLookUp(LexisNexisRequest request)
+        internal static CyviRix.LexisNexisResponse LexisNexisDriverAndAutoLookUp(CyviRix.LexisNexisRequest request)
         {
             using (SecureClientClient client = CreateSecureClient())
             {
-                return Newtonsoft.Json.JsonConvert.DeserializeObject<LexisNexisResponse>(client.LexisNexisDriverAndAutoLookUp(Newtonsoft.Json.JsonConvert.SerializeObject(request)));
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.LexisNexisResponse>(client.LexisNexisDriverAndAutoLookUp(Newtonsoft.Json.JsonConvert.SerializeObject(request)));
             }
         }
 
-        internal static LexisNexisResponse GetLastLexisNexisDriverAndAutoLookup(LexisNexisRequest request)
+        internal static CyviRix.LexisNexisResponse GetLastLexisNexisDriverAndAutoLookup(CyviRix.LexisNexisRequest request)
         {
             using (SecureClientClient client = CreateSecureClient())
             {
-                return Newtonsoft.Json.JsonConvert.DeserializeObject<LexisNexisResponse>(client.GetLastLexisNexisDriverAndAutoLookup(Newtonsoft.Json.JsonConvert.SerializeObject(request)));
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.LexisNexisResponse>(client.GetLastLexisNexisDriverAndAutoLookup(Newtonsoft.Json.JsonConvert.SerializeObject(request)));
             }
         }
         /// <returns>In JSON format a forms best quote by premium quoted within the quote window.</returns>
@@ -3269,30 +3269,30 @@ namespace CyviRix.EllaNia
                 return client.GetBestPremium(QRGlobals.agency.QRId, leadId, lineOfBusiness, timeSpan);
             }
         }
-        internal static PropertyQuote GetBestPropertyQuote(int leadId, TimeSpan timeSpan)
+        internal static CyviRix.PropertyQuote GetBestPropertyQuote(int leadId, TimeSpan timeSpan)
         {
             using (SecureClientClient client = CreateSecureClient())
             {
-                return Newtonsoft.Json.JsonConvert.DeserializeObject<PropertyQuote>(client.GetBestPropertyQuote(QRGlobals.agency.QRId, leadId, timeSpan));
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.PropertyQuote>(client.GetBestPropertyQuote(QRGlobals.agency.QRId, leadId, timeSpan));
             }
         }
 
-        internal static AutoQuote GetBestAutoQuote(int leadId, TimeSpan timeSpan)
+        internal static CyviRix.AutoQuote GetBestAutoQuote(int leadId, TimeSpan timeSpan)
         {
             using (SecureClientClient client = CreateSecureClient())
             {
-                return Newtonsoft.Json.JsonConvert.DeserializeObject<AutoQuote>(client.GetBestAutoQuote(QRGlobals.agency.QRId, leadId, timeSpan));
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.AutoQuote>(client.GetBestAutoQuote(QRGlobals.agency.QRId, leadId, timeSpan));
             }
         }
 
         /// <summary>
         /// Returns the best flood quote found within the window. A null response gives null.
         /// </summary>
-        internal static FloodQuote GetBestFloodQuote(int leadId, TimeSpan timeSpan)
+        internal static CyviRix.FloodQuote GetBestFloodQuote(int leadId, TimeSpan timeSpan)
         {
             using (SecureClientClient client = CreateSecureClient())
             {
-                return Newtonsoft.Json.JsonConvert.DeserializeObject<FloodQuote>(client.GetBestFloodQuote(QRGlobals.agency.QRId, leadId, timeSpan));
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.FloodQuote>(client.GetBestFloodQuote(QRGlobals.agency.QRId, leadId, timeSpan));
             }
         }
 

@@ -1104,7 +1104,7 @@ namespace CyviRix.EllaNia
             if (String.IsNullOrWhiteSpace(webFormDefault.DefaultValue)) return;
             // Defaults configured for property sections are handled by ApplyPropertyDefaults, not
             // here.
-            if (webFormDefault.Field.Section != QRFormSection.ClientInformation &&
+            if (webFormDefault.Field.Section != QRFormSection.ApplicantInformation &&
                 webFormDefault.Field.Section != QRFormSection.CoApplicantInformation &&
                 webFormDefault.Field.Section != QRFormSection.ContactInformation) return;
 
