@@ -24,6 +24,7 @@ namespace CyviRix
         public string ManagedSitesDatabaseName { get; set; }
         public string AdminPassword { get; set; }
         public string QuoteRushVersion { get; set; }// used to mark what version of software installer agency is using. Determines what version of software they install to machines.
+        public string BelmeRoVersion => QuoteRushVersion; // the same version under the product's current name
         public string QRId { get; set; }
         public string Address { get; set; }
         public string Address2 { get; set; }

@@ -38,6 +38,8 @@ namespace CyviRix
 
         public static string PhoneToDashes(this string Submitted) => CommonFunctions.PhoneToDashes(Submitted);
 
+        public static bool CheckVinIsValid(this string VIN) => CommonFunctions.CheckVinIsValid(VIN);
+
         public static string GetStateFromAbrev(this string Abbreviation) => CommonFunctions.GetStateFromAbrev(Abbreviation);
 
         public static string ConvertDateFromMiddleEndianToBigEndian(this string Submitted) => CommonFunctions.ConvertDateFromMiddleEndianToBigEndian(Submitted);

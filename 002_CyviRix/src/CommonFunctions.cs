@@ -719,6 +719,22 @@ namespace CyviRix
         }
 
         /// <summary>
+        /// True for a full 17-character VIN of digits and letters other than I, O and Q whose check
+        /// digit (position 9) is right (see CreateVINWithCheckSum).
+        /// </summary>
+        public static bool CheckVinIsValid(string VIN)
+        {
+            if (string.IsNullOrWhiteSpace(VIN) || VIN.Trim().Length != 17)
+                return false;
+
+            string vin = VIN.Trim().ToUpper();
+            if (vin.Any(c => !char.IsLetterOrDigit(c) || c == 'I' || c == 'O' || c == 'Q'))
+                return false;
+
+            return CreateVINWithCheckSum(vin) == vin;
+        }
+
+        /// <summary>
         /// Today's market value of a vehicle from its cost new: 15% a year off the declining
         /// value for each model year of age, in whole dollars. "" when the cost new is not known.
         /// </summary>

@@ -198,7 +198,7 @@ namespace CyviRix
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="control"></param>
-        public static void AddMouseWheelHandle<T>(Control control)
+        public static void AddMouseWheelHandle<T>(this Control control)
         {
             try
             {
@@ -263,7 +263,7 @@ namespace CyviRix
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="control"></param>
-        public static void AddFeatureUsageEvent<T>(Control control)
+        public static void AddFeatureUsageEvent<T>(this Control control)
         {
             try
             {

@@ -1,35 +1,4 @@
-using CefSharp.DevTools.Network;
-using Livefloor;
-using CyviRix.Logger;
 using CyviRix.EllaNia;
-using CyviRix.Sites;
-using Shared;
-using Shared.Carriers.All_Risks;
-using Shared.Carriers.American_Integrity;
-using Shared.Carriers.American_Traditions;
-using Shared.Carriers.Amwins;
-using Shared.Carriers.Annex;
-using Shared.Carriers.Cabrillo;
-using Shared.Carriers.Centauri;
-using Shared.Carriers.Edison;
-using Shared.Carriers.Florida_Family;
-using Shared.Carriers.Florida_Peninsula;
-using Shared.Carriers.Frontline;
-using Shared.Carriers.Heritage;
-using Shared.Carriers.Homeowners___Associations__Condo__Apartment;
-using Shared.Carriers.MGU;
-using Shared.Carriers.Monarch;
-using Shared.Carriers.Olympus;
-using Shared.Carriers.Orion180;
-using Shared.Carriers.Ovation;
-using Shared.Carriers.Progressive;
-using Shared.Carriers.Safeco;
-using Shared.Carriers.Security_First;
-using Shared.Carriers.Southern_Oak;
-using Shared.Carriers.Tower_Hill;
-using Shared.Carriers.Universal_PC;
-using Shared.DataFunctions;
-using Shared.MPIAPI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,7 +13,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
-using BelmeRo.Services;
 using static System.Windows.Forms.Design.AxImporter;
 using Button = System.Windows.Forms.Button;
 using ComboBox = System.Windows.Forms.ComboBox;
@@ -768,7 +736,7 @@ namespace CyviRix
         {
             // The lead is saved before the RCE form opens.
             SaveClientMain();
-            List<AgencySites> sites = QRFrontDoorClient.GetAgencySitesByType_V2(QRGlobals.agency.Agency_Id.ToString(), "HO");
+            List<string> sites = QRFrontDoorClient.GetAgencySitesByType_V2(QRGlobals.agency.Agency_Id.ToString(), "HO");
             FormRCE2 f = new FormRCE2(sites, this);
             f.Visible = true;
             // The form is shown modeless, and this loop pumps messages until it is hidden, so it

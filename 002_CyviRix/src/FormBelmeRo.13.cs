@@ -7,10 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using static DorvaVel.Services.Helper.QrClass;
 using Newtonsoft.Json;
 using CyviRix.EllaNia;
-using static CyviRix.QRPricing.RateRequest;
 
 namespace CyviRix
 {
@@ -29,7 +27,7 @@ namespace CyviRix
             // Only "Mailing" and "Property" fill in an address. Any other value leaves Address
             // null, and the Line1 check below then reports a missing address.
             if (mailingOrProperty == "Mailing")
-                req.Address = new Address
+                req.Address = new QRFrontDoor.Address
                 {
                     Line1 = txtMailingAddress.Text,
                     Line2 = txtMailingAddress2.Text.Replace("#", ""),
@@ -38,7 +36,7 @@ namespace CyviRix
                     Zip = txtMailingZip.Text
                 };
             else if (mailingOrProperty == "Property")
-                req.Address = new Address
+                req.Address = new QRFrontDoor.Address
                 {
                     Line1 = txtPropertyAddress.Text,
                     Line2 = txtPropertyAddress2.Text.Replace("#", ""),

@@ -1,4 +1,3 @@
-using CyviRix.CarrierInteractivity;
 using CyviRix.EllaNia;
 using System;
 using System.Collections.Generic;

@@ -18,19 +18,13 @@ using RestSharp;
 using Newtonsoft.Json;
 
 
-using CefSharp.WinForms;
-using CefSharp;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Interactions;
 using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.Extensions;
 using System.Windows.Automation;
-using CyviRix.Automation.Carriers.AmericanStrategic;
-using CyviRix.Automation.Common;
 using OpenQA.Selenium.Support.UI;
 
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
 
 using Application = System.Windows.Forms.Application;
 
@@ -42,8 +36,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
 using CyviRix.EllaNia;
-using CyviRix.Automation.Common.Http;
-using CyviRix.Automation.Carriers.RCESites;
 using SeleniumExtras.WaitHelpers;
 using static SeleniumExtras.WaitHelpers.ExpectedConditions;
 #pragma warning disable CS0168
@@ -286,7 +278,7 @@ namespace CyviRix
                 {
                     if (MessageBox.Show(this, "Submission to BOT cancelled." + Environment.NewLine + "Would you like to save the lead instead?", "Select Line of Business", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
-                        _ = SaveClientMain();
+                        SaveClientMain();
                     }
                     return;
                 }
@@ -324,7 +316,7 @@ namespace CyviRix
                                 {
                                     if (MessageBox.Show(this, "Send to BOT canceled." + Environment.NewLine + "Would you like to save the lead instead?", "Missing Information", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                     {
-                                        _ = SaveClientMain();
+                                        SaveClientMain();
                                     }
                                 }
                                 return;
@@ -349,7 +341,7 @@ namespace CyviRix
                                 {
                                     if (MessageBox.Show(this, "Send to BOT canceled." + Environment.NewLine + "Would you like to save the lead instead?", "Missing Information", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                     {
-                                        _ = SaveClientMain();
+                                        SaveClientMain();
                                     }
                                 }
                                 return;
@@ -367,7 +359,7 @@ namespace CyviRix
                     remoteQuoteLOB.AddRange(availableLOB);
 
                     // Save the lead and send it to BOT
-                    _ = SaveClientMain(remoteQuoteLOB.ToArray());
+                    SaveClientMain(remoteQuoteLOB.ToArray());
                 }
                 finally
                 {
@@ -381,7 +373,7 @@ namespace CyviRix
             }
             catch (Exception ex)
             {
-                _ = Logging.writeLog(ex.Message, "BelmeRo");
+                Logging.writeLog(ex.Message, "BelmeRo");
             }
             finally
             {

@@ -1,20 +1,9 @@
-using CefSharp;
-using CefSharp.WinForms;
 using PrinoNo;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
-using CyviRix.Classes;
-using CyviRix.Helpers;
-using CyviRix.Network.UDP;
 using CyviRix.EllaNia;
-using CyviRix.QuoteBuilders;
 using CyviRix.StatusChange;
-using BelmeRo.Classes.Network;
-using BelmeRo.Helper;
-using BelmeRo.ObsaBex.Carriers;
-using BelmeRo.PageObjects;
 using CyviRix.Properties;
-using BelmeRo.xPort;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -30,9 +19,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Windows.Forms;
-using VM.xPort.Ds2xl;
 
-using xPort = BelmeRo.xPort;
 using System.Management;
 
 namespace CyviRix
@@ -408,8 +395,8 @@ namespace CyviRix
             {
                 string result = PostJson.PostToPrinoNo(post, uri);
 
-                Classes.Logging.writeLog($"Lead {QRGlobals.client.Id} - {QRGlobals.client.NameFirst} {QRGlobals.client.NameLast} posted to Zoho (PrinoNo)", "ExportToZohoPrinoNo");
-                Classes.Logging.writeLog($"Post to Zoho (PrinoNo) Response: " + result, "ExportToZohoPrinoNo");
+                Logging.writeLog($"Lead {QRGlobals.client.Id} - {QRGlobals.client.NameFirst} {QRGlobals.client.NameLast} posted to Zoho (PrinoNo)", "ExportToZohoPrinoNo");
+                Logging.writeLog($"Post to Zoho (PrinoNo) Response: " + result, "ExportToZohoPrinoNo");
 
                 MessageBox.Show(this, result, "ZOHO Export", MessageBoxButtons.OK);
 

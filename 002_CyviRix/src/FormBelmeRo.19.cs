@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using CyviRix.EllaNia;
 using System.Threading.Tasks;
-using CefSharp;
 using System.Net;
 using System.Diagnostics.Contracts;
 using System.Diagnostics;
@@ -17,7 +16,6 @@ using System.Security.Policy;
 using System.IO;
 using System.ComponentModel.Design;
 using System.Runtime.Remoting.Messaging;
-using CefSharp.DevTools.DOM;
 using DocumentFormat.OpenXml.Office.CustomXsn;
 
 namespace CyviRix

@@ -731,7 +731,7 @@ namespace CyviRix
             this.mnuHelpSupportToolsOpenLogsFolder.Name = "mnuHelpSupportToolsOpenLogsFolder";
             this.mnuHelpSupportToolsOpenLogsFolder.Size = new System.Drawing.Size(253, 22);
             this.mnuHelpSupportToolsOpenLogsFolder.Text = "Open Logs Folder";
-            this.mnuHelpSupportToolsOpenLogsFolder.Click += new System.EventHandler(mnuHelpSupportToolsOpenLogsFolder_Click);
+            this.mnuHelpSupportToolsOpenLogsFolder.Click += new System.EventHandler(mnuHelpOpenLogsFolder_Click);
             // 
             // mnuHelpSupportToolsOpenXMLFileFolder
             // 

@@ -194,7 +194,7 @@ namespace CyviRix
         {
             // The site object is disposed by using even when StartQuote throws. Site runs raise no
             // tray notification.
-            using (Site_ASI_Flood site = new Site_ASI_Flood(this, client, ho, flood, handsfree: true, browserType: browserType))
+            using (Site_ASI_Flood site = new Site_ASI_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType))
             {
                 try
                 {
@@ -216,7 +216,7 @@ namespace CyviRix
             bool runVip = RunFloodRiskSolutionsUsingSite();
             if (runVip)
             {
-                using (Site_FloodRiskSolutions_Flood site = new Site_FloodRiskSolutions_Flood(this, client, ho, flood, handsfree: true, browserType: browserType))
+                using (Site_FloodRiskSolutions_Flood site = new Site_FloodRiskSolutions_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType))
                 {
                     try
                     {
@@ -239,7 +239,7 @@ namespace CyviRix
 
       private string HandsFreeFloodPro(Client client, HO ho, Flood flood)
       {
-          using (Site_FloodPro_Flood site = new Site_FloodPro_Flood(this, client, ho, flood, handsfree: true, browserType: browserType))
+          using (Site_FloodPro_Flood site = new Site_FloodPro_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType))
           {
               try
               {
@@ -294,7 +294,7 @@ namespace CyviRix
         private string HandsFreeTowerHillFlood(Client client, HO ho, Flood flood)
         {
             // Tower Hill flood is driven through the home site class, with no policy info.
-            using (Site_TowerHill_Home site = new Site_TowerHill_Home(this, client, ho, flood, handsfree: true, policyInfo: null, browserType: browserType))
+            using (Site_TowerHill_Home site = new Site_TowerHill_Home(this, client, ho, flood, HandsFree: true, TreeNode: null, BrowserType: browserType))
             {
                 try
                 {
@@ -313,7 +313,7 @@ namespace CyviRix
 
         private string HandsFreeTypTapFlood(Client client, HO ho, Flood flood)
         {
-            using (Site_TypTap_Flood site = new Site_TypTap_Flood(this, client, ho, flood, handsfree: true, browserType: browserType))
+            using (Site_TypTap_Flood site = new Site_TypTap_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType))
             {
                 try
                 {
@@ -338,7 +338,7 @@ namespace CyviRix
 
             if (runVip)
             {
-                using (Site_Mirabex_Flood site = new Site_Mirabex_Flood(this, client, ho, flood, handsfree: true, browserType: browserType))
+                using (Site_Mirabex_Flood site = new Site_Mirabex_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType))
                 {
                     try
                     {
@@ -353,7 +353,7 @@ namespace CyviRix
             }
             else
             {
-                var service = new Service_Mirabex_Flood(client, ho, flood, handsFree: true, false, false, carrier);
+                var service = new Service_Mirabex_Flood(client, ho, flood, HandsFree: true, false, false, carrier);
                 try
                 {
                     string premium = service.StartQuote();
@@ -377,7 +377,7 @@ namespace CyviRix
 
             if (runVip)
             {
-                using (var site = new Site_Torrent_Flood(this, client, ho, flood, handsfree: true, browserType: browserType, carrier))
+                using (var site = new Site_Torrent_Flood(this, client, ho, flood, HandsFree: true, BrowserType: browserType, carrier))
                 {
                     try
                     {

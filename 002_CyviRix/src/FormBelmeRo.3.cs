@@ -7,7 +7,6 @@ using PrinoNo.Ticketing;
 using System.Diagnostics;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Interfaces;
 using System.Management;
 using System.Drawing;
 using System.Data;
@@ -17,47 +16,11 @@ using System.Timers;
 using System.Web;
 using System.Xml.Linq;
 using Microsoft.Win32;
-using CefSharp;
-using CefSharp.WinForms;
-using CyviRix.Form_Event_Actions;
 using CyviRix.Automation;
-using BelmeRo.App_Code;
-using CyviRix.ToDelete.SOAP_Objects;
-using CyviRix.MS_Access_Services;
-using static CyviRix.MS_Access_Services.AccessOperations;
-using CyviRix.RemoteQuoteDataService;
-using CyviRix.Main.SystemMsgs;
-using CyviRix.SeleniumDriver;
-using CyviRix.Remote_Quote_Service.AliceRC;
 using Newtonsoft.Json;
-using CyviRix.Remote_Quote_Service.CarrierIntegration;
-using CyviRix.Main.AMS360_NACHANA_Integration;
-using static CyviRix.Classes.JobTracker;
-using ExtSoftware.Extensions;
-using ExtSoftware.Extensions.Collections;
-using ExtSoftware.Utilities;
 using CyviRix;
-using CyviRix.ToDelete.Core_Objects;
-using MyExtensions;
 using CyviRix.EllaNia;
-using CyviRix.Main.ARTools;
-using PrinoNo.GeneralForms;
-using CyviRix.Services.WebScraping;
-using CyviRix.ToDelete.Access3;
-using CyviRix.ToDelete.Underwriting;
-using CyviRix.Main.DataMasterForms;
-using CyviRix.ToDelete.Leads;
-using CyviRix.Main.EZLynx_Integration;
-using CyviRix.Adapters;
-using CyviRix.Main_Start_Up.DynamicStyles;
-using CyviRix.Main.Applied_Integration;
-using CyviRix.Main.Hawksoft_Integration;
-using CyviRix.Main.QRCloud_Integration;
 using System.ComponentModel;
-using PrinoNo.Headless;
-using VM.xPort.DS2;
-using VM.xPort.ExcelClient;
-using VM.xPort.DS2.Model;
 
 namespace CyviRix
 {
@@ -1588,7 +1551,7 @@ namespace CyviRix
                 cboLeadType.SelectedItem = "";
             }
 
-            if (Security.IsUserAdministrator())
+            if (RegistryEditor.LocalMachine.IsUserAdministrator())
                 lblAdmin.Visible = true;
 
             lblRunAsAdmin.Visible = CyviRix.CommonFunctions.ProgramRunningAsAdmin();

@@ -32,7 +32,6 @@ using WebDriverManager;
 using WebDriverManager.DriverConfigs;
 using WebDriverManager.DriverConfigs.Impl;
 using WebDriverManager.Helpers;
-using static CyviRix.Constants;
 
 namespace CyviRix
 {
@@ -183,7 +182,7 @@ namespace CyviRix
             // This agency is always offered Amwins, ahead of the agency and user settings below.
             if (QRGlobals.agency.AgencyName.Contains("We Insure")) return true;
             // check if the agency has the site disabled
-            var site = new Service_Amwins_Home();
+            var site = new Service_Amwins_Home(null, null, false, null, false, true);
             var cds = QRFrontDoorClient.GetCarrierDefaults(CF.GetQuotingAgencyUserId(), site.Carrier_Id.ToString());
             var globals = QRFrontDoorClient.GetAgencyGlobals("Amwins");
             if(globals != null && globals.Value != null)

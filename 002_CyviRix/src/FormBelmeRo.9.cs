@@ -167,8 +167,8 @@ namespace CyviRix
                 PopulateFormWithClientInfo(QRGlobals.client);
                 PopulateFormWithPropertyInfo(QRGlobals.ho);
                 PopulateFormWithUnderwritingInfo(QRGlobals.ho?.underwriting);
-                PopulateRCEResults();
-                // Guarantees a non-null list from here on, whatever PopulateRCEResults left.
+                FillRCEData();
+                // Guarantees a non-null list from here on, whatever FillRCEData left.
                 if (QRGlobals.PropertyRCEList == null)
                     QRGlobals.PropertyRCEList = new List<PropertyRCE>();
                 PopulatePropertyQuotes("");

@@ -1,8 +1,4 @@
-using CefSharp.DevTools.Debugger;
-using CefSharp.DevTools.DOM;
 using Newtonsoft.Json;
-using CyviRix.Calculations;
-using CyviRix.CarrierClasses;
 using CyviRix.EllaNia;
 using RestSharp;
 using System;

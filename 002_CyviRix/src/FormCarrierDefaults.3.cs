@@ -40,7 +40,7 @@ namespace CyviRix
                 { cboAmericanIntegrityPackage.Name, "AmericanIntegrityPackage" },
                 { cboAmericanIntegrityDP3Package.Name, "AmericanIntegrityDP3Package" },
                 { cboAmericanIntegrityRenterHO4.Name, "AmericanIntegrityRenterHO4" },
-                { chkAmericanIntegrityPreferCreditsInQuoteRush.Name, "AmericanIntegrityPreferCreditsInQuoteRush" },
+                { chkAmericanIntegrityPreferCreditsInBelmeRo.Name, "AmericanIntegrityPreferCreditsInBelmeRo" },
                 { chkAmericanIntegrityNoDP3Requote.Name, "AmericanIntegrityNoDP3Requote" },
                 { chkAmericanIntegrityNoDP1Requote.Name, "AmericanIntegrityNoDP1Requote" },
                 { chkAmericanIntegrityUseWebSite.Name, "AmericanIntegrityUseWebSite" },
@@ -307,7 +307,7 @@ namespace CyviRix
                 defaultCarrierIds.Add(cboAmericanIntegrityPackage.Name, refAmericanIntegrity.Carrier_Id);
                 defaultCarrierIds.Add(cboAmericanIntegrityDP3Package.Name, refAmericanIntegrity.Carrier_Id);
                 defaultCarrierIds.Add(cboAmericanIntegrityRenterHO4.Name, refAmericanIntegrity.Carrier_Id);
-                defaultCarrierIds.Add(chkAmericanIntegrityPreferCreditsInQuoteRush.Name, refAmericanIntegrity.Carrier_Id);
+                defaultCarrierIds.Add(chkAmericanIntegrityPreferCreditsInBelmeRo.Name, refAmericanIntegrity.Carrier_Id);
                 defaultCarrierIds.Add(chkAmericanIntegrityNoDP3Requote.Name, refAmericanIntegrity.Carrier_Id);
                 defaultCarrierIds.Add(chkAmericanIntegrityNoDP1Requote.Name, refAmericanIntegrity.Carrier_Id);
                 defaultCarrierIds.Add(chkAmericanIntegrityUseWebSite.Name, refAmericanIntegrity.Carrier_Id);

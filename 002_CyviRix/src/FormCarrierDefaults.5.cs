@@ -49,8 +49,8 @@ namespace CyviRix
             this.chkAmericanIntegrityNoDP1Requote = new System.Windows.Forms.CheckBox();
             this.chkAmericanIntegrityNoDP3Requote = new System.Windows.Forms.CheckBox();
             this.chkAmericanIntegrityUseWebSite = new System.Windows.Forms.CheckBox();
-            this.lblAmericanIntegrityPreferCreditsInQuoteRushMsg = new System.Windows.Forms.Label();
-            this.chkAmericanIntegrityPreferCreditsInQuoteRush = new System.Windows.Forms.CheckBox();
+            this.lblAmericanIntegrityPreferCreditsInBelmeRoMsg = new System.Windows.Forms.Label();
+            this.chkAmericanIntegrityPreferCreditsInBelmeRo = new System.Windows.Forms.CheckBox();
             this.lblAmericanIntegrityPackageMsg = new System.Windows.Forms.Label();
             this.cboAmericanIntegrityDP3Package = new System.Windows.Forms.ComboBox();
             this.lblAmericanIntegrityDP3Package = new System.Windows.Forms.Label();

@@ -53,8 +53,8 @@ namespace CyviRix
             formInitialized = true;
             SetToolTips();
             this.ValidateFieldAndAllChildrenAsOptional();
-            txtNameFirst.ValidateField();
-            txtNameLast.ValidateField();
+            txtNameFirst.ValidateField(false);
+            txtNameLast.ValidateField(false);
             CF.FixDate(txtDateOfBirth);
 
             // This holds the same object passed to the constructor. SaveDriver reads its Id to

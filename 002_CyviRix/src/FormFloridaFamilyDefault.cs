@@ -51,7 +51,7 @@ namespace CyviRix
                     ModifiedBy = QRGlobals.User.EmailAddress,
                     Notes = ""
                 };
-                var x = QRFrontDoorClient.UpdateAgencyGlobals(agencyGlobals);
+                QRFrontDoorClient.UpdateAgencyGlobals(agencyGlobals);
                 MessageBox.Show("Florida Family Options Saved", "Options Updated");
             }
             catch (Exception ee)

@@ -58,9 +58,8 @@ namespace CyviRix
                     ModifiedBy = QRGlobals.User.EmailAddress,
                     Notes = ""
                 };
-                // The return value is never used; only an exception counts as failure, and it
-                // skips the success message.
-                var x = QRFrontDoorClient.UpdateAgencyGlobals(agencyGlobals);
+                // Only an exception counts as failure, and it skips the success message.
+                QRFrontDoorClient.UpdateAgencyGlobals(agencyGlobals);
                 MessageBox.Show("GeoVera Options Saved", "Options Updated");
             }
             catch (Exception ee)

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using CyviRix.EllaNia;
 using CyviRix.Excel;
 using SS = System.Text.StringBuilder;
-using Carrier = CommonClasses.Carrier;
 using AngleSharp.Common;
 
 namespace CyviRix

@@ -4,9 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static CyviRix.McHelpers;
-using static CyviRix.clsCommon2;
-using static CyviRix.clsCommon;
 using RestSharp;
 using System.Linq;
 

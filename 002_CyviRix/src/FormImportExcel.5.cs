@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.IO;
-using VM.xPort.ExcelClient;
 
 namespace CyviRix
 {

@@ -1,7 +1,6 @@
 namespace CyviRix {
     using AngleSharp;
     using AngleSharp.Html.Parser;
-    using CefSharp;
     using DocumentFormat.OpenXml.VariantTypes;
     using CyviRix.Automation;
     using System;

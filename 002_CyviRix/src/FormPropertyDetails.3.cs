@@ -8,6 +8,18 @@ namespace CyviRix
 {
     public partial class FormPropertyDetails : Form
     {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
         /// <summary>
         /// Builds every control and wires its handlers; panels suspend layout until all children
         /// are added.
@@ -2634,5 +2646,185 @@ namespace CyviRix
             this.flowLayoutPanel1.PerformLayout();
             this.ResumeLayout(false);
         }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlWallHeight;
+        private System.Windows.Forms.ComboBox cboWallHeight;
+        private System.Windows.Forms.CheckBox chkWallHeight;
+        private System.Windows.Forms.Panel pnlPool;
+        private System.Windows.Forms.CheckBox chkPool;
+        private System.Windows.Forms.ComboBox cboPool;
+        private System.Windows.Forms.Panel pnlSubdivision;
+        private System.Windows.Forms.TextBox txtSubdivision;
+        private System.Windows.Forms.CheckBox chkSubdivision;
+        private System.Windows.Forms.GroupBox gbFlooring;
+        private System.Windows.Forms.Panel pnlCarpet;
+        private System.Windows.Forms.Label lblCarpet;
+        private System.Windows.Forms.TextBox txtFlooringCarpet;
+        private System.Windows.Forms.Panel pnlFlooringTotal;
+        private System.Windows.Forms.CheckBox chkFlooring;
+        private System.Windows.Forms.TextBox txtFlooringTotal;
+        private System.Windows.Forms.Panel pnlTerrazzo;
+        private System.Windows.Forms.Label lblTerrazo;
+        private System.Windows.Forms.TextBox txtFlooringTerrazzo;
+        private System.Windows.Forms.Panel pnlLaminate;
+        private System.Windows.Forms.Label lblLaminate;
+        private System.Windows.Forms.TextBox txtFlooringLaminate;
+        private System.Windows.Forms.Panel pnlMarble;
+        private System.Windows.Forms.Label lblMarble;
+        private System.Windows.Forms.TextBox txtFlooringMarble;
+        private System.Windows.Forms.Panel pnlVinyl;
+        private System.Windows.Forms.Label lblVinyl;
+        private System.Windows.Forms.TextBox txtFlooringVinyl;
+        private System.Windows.Forms.Panel pnlTile;
+        private System.Windows.Forms.Label lblTile;
+        private System.Windows.Forms.TextBox txtFlooringTile;
+        private System.Windows.Forms.Panel pnlHardwood;
+        private System.Windows.Forms.Label lblHardwood;
+        private System.Windows.Forms.TextBox txtFlooringHardwood;
+        private System.Windows.Forms.Panel pnlSQFT;
+        private System.Windows.Forms.CheckBox chkSquareFeet;
+        private System.Windows.Forms.TextBox txtSquareFeet;
+        private System.Windows.Forms.GroupBox gbPorchesDecksPatio;
+        private System.Windows.Forms.CheckBox chkPorchDeckPatio;
+        private System.Windows.Forms.ListBox lstPorchDeckPatio;
+        private System.Windows.Forms.Panel pnlPorchDeckPatioType;
+        private System.Windows.Forms.Label lblPorchDeckPatioType;
+        private System.Windows.Forms.ComboBox cboPorchDeckPatio;
+        private System.Windows.Forms.Panel pnlAddRemovePorchDeckPatio;
+        private System.Windows.Forms.Button btnAddPorchDeckPatio;
+        private System.Windows.Forms.Button btnPorchDeckPatioRemove;
+        private System.Windows.Forms.Panel pnlPorchDeckPatioSQFT;
+        private System.Windows.Forms.Label lblPorchDeckPatioSQFT;
+        private System.Windows.Forms.TextBox txtPorchDeckPatioSQFT;
+        private System.Windows.Forms.Panel pnlFamilies;
+        private System.Windows.Forms.CheckBox chkFamilies;
+        private System.Windows.Forms.ComboBox cboFamilies;
+        private System.Windows.Forms.Panel pnlStories;
+        private System.Windows.Forms.CheckBox chkStories;
+        private System.Windows.Forms.ComboBox cboStories;
+        private System.Windows.Forms.Panel pnlFullBaths;
+        private System.Windows.Forms.CheckBox chkFullBaths;
+        private System.Windows.Forms.Label lblFullBaths;
+        private System.Windows.Forms.ComboBox cboBathType1;
+        private System.Windows.Forms.Label lblFullBathCount;
+        private System.Windows.Forms.ComboBox cboBathCount1;
+        private System.Windows.Forms.Panel pnlHalfBaths;
+        private System.Windows.Forms.CheckBox chkHalfBaths;
+        private System.Windows.Forms.ComboBox cboBathCount2;
+        private System.Windows.Forms.Label lblHalfBaths;
+        private System.Windows.Forms.ComboBox cboBathType2;
+        private System.Windows.Forms.Label lblHalfBathCount;
+        private System.Windows.Forms.Panel pnlCentralHeatAndAir;
+        private System.Windows.Forms.CheckBox chkCentralHeatAndAir;
+        private System.Windows.Forms.ComboBox cboCentralHeatAndAir;
+        private System.Windows.Forms.Panel pnlRoofShape;
+        private System.Windows.Forms.PictureBox pbRoofShape;
+        private System.Windows.Forms.CheckBox chkRoofShape;
+        private System.Windows.Forms.ComboBox cboRoofShape;
+        private System.Windows.Forms.Panel pnlRoofMaterial;
+        private System.Windows.Forms.CheckBox chkRoofMaterial;
+        private System.Windows.Forms.ComboBox cboRoofMaterial;
+        private System.Windows.Forms.Panel pnlWallType;
+        private System.Windows.Forms.CheckBox chkConstructionType;
+        private System.Windows.Forms.ComboBox cboConstructionType;
+        private System.Windows.Forms.Panel pnlWallConstruction;
+        private System.Windows.Forms.CheckBox chkConstruction;
+        private System.Windows.Forms.ComboBox cboConstruction;
+        private System.Windows.Forms.Panel pnlStructureType;
+        private System.Windows.Forms.CheckBox chkStructureType;
+        private System.Windows.Forms.ComboBox cboStructureType;
+        private System.Windows.Forms.Panel pnlYearBuilt;
+        private System.Windows.Forms.CheckBox chkYearBuilt;
+        private System.Windows.Forms.TextBox txtYearBuilt;
+        private System.Windows.Forms.Panel pnlFireplaces;
+        private System.Windows.Forms.CheckBox chkFireplace;
+        private System.Windows.Forms.ComboBox cboFireplaces;
+        private System.Windows.Forms.Panel pnlScreenedEnclosure;
+        private System.Windows.Forms.TextBox txtScreenedEnclosureSquareFeet;
+        private System.Windows.Forms.CheckBox chkPoolScreenedEnclosure;
+        private System.Windows.Forms.CheckBox chkScreenedEnclosureSquareFeet;
+        private System.Windows.Forms.Panel pnlHotTub;
+        private System.Windows.Forms.CheckBox chkJacuzzi;
+        private System.Windows.Forms.CheckBox chkHotTub;
+        private System.Windows.Forms.Panel pnlQualityGrade;
+        private System.Windows.Forms.CheckBox chkQualityGrade;
+        private System.Windows.Forms.ComboBox cboQualityGrade;
+        private System.Windows.Forms.Panel pnlFoundationShape;
+        private System.Windows.Forms.CheckBox chkFoundationShape;
+        private System.Windows.Forms.ComboBox cboFoundationShape;
+        private System.Windows.Forms.Panel pnlFoundation;
+        private System.Windows.Forms.CheckBox chkFoundation;
+        private System.Windows.Forms.ComboBox cboFoundation;
+        private System.Windows.Forms.GroupBox gbActionButtons;
+        private System.Windows.Forms.FlowLayoutPanel flpActionButtons;
+        private System.Windows.Forms.Button btnCounty;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.TextBox txtParcelNumber;
+        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.Panel pnlMessage;
+        private System.Windows.Forms.Label lblMessage;
+        private System.Windows.Forms.Panel pnlPermits;
+        private System.Windows.Forms.RichTextBox rtbPermits;
+        private System.Windows.Forms.Button btnPermitLookup;
+        private System.Windows.Forms.Button btnViewHomeRoof;
+        private System.Windows.Forms.Button btnGoogleMaps;
+        private System.Windows.Forms.Button btnZillow;
+        private System.Windows.Forms.Button btnRealtorDotCom;
+        private System.Windows.Forms.Button btnImport;
+        private System.Windows.Forms.Panel pnlPurhcaseDate;
+        private System.Windows.Forms.CheckBox chkPurchaseDate;
+        private System.Windows.Forms.TextBox txtPropertyPurchaseDate;
+        private System.Windows.Forms.Panel pnlPurchasePrice;
+        private System.Windows.Forms.CheckBox chkPurchasePrice;
+        private System.Windows.Forms.TextBox txtPurchasePrice;
+        private System.Windows.Forms.GroupBox gbGarages;
+        private System.Windows.Forms.CheckBox chkGarages;
+        private System.Windows.Forms.ListBox lstGarages;
+        private System.Windows.Forms.Panel pnlGarageType;
+        private System.Windows.Forms.Label lblGarageType;
+        private System.Windows.Forms.ComboBox cboGarageType;
+        private System.Windows.Forms.Panel pnlAddRemoveGarage;
+        private System.Windows.Forms.Button btnAddGarage;
+        private System.Windows.Forms.Button btnRemoveGarage;
+        private System.Windows.Forms.Panel pnlGarageSqFT;
+        private System.Windows.Forms.ComboBox cboGarageCapacity;
+        private System.Windows.Forms.Label lblGarageCapacityNew;
+        private System.Windows.Forms.TextBox txtGarageSQFT;
+        private System.Windows.Forms.Panel pnlRoofYear;
+        private System.Windows.Forms.CheckBox chkRoofYear;
+        private System.Windows.Forms.TextBox txtRoofYear;
+        private System.Windows.Forms.FlowLayoutPanel flpInfo;
+        private System.Windows.Forms.Panel pnlFloodZone;
+        private System.Windows.Forms.CheckBox chkFloodZone;
+        private System.Windows.Forms.ComboBox cboFloodZone;
+        private System.Windows.Forms.Panel pnlMasonryConstruction;
+        private System.Windows.Forms.CheckBox chkMasonryConstruction;
+        private System.Windows.Forms.ComboBox cboMasonryConstruction;
+        private System.Windows.Forms.Panel pnlFrameConstruction;
+        private System.Windows.Forms.CheckBox chkFrameConstruction;
+        private System.Windows.Forms.ComboBox cboFrameConstruction;
+        private System.Windows.Forms.Panel pnlElectricalYear;
+        private System.Windows.Forms.TextBox txtElectricalYear;
+        private System.Windows.Forms.CheckBox chkElectricalYear;
+        private System.Windows.Forms.Panel pnlHeatingYear;
+        private System.Windows.Forms.TextBox txtHeatingYear;
+        private System.Windows.Forms.CheckBox chkHeatingYear;
+        private System.Windows.Forms.Panel pnlPlumbingYear;
+        private System.Windows.Forms.TextBox txtPlumbingYear;
+        private System.Windows.Forms.CheckBox chkPlumbingYear;
+        private System.Windows.Forms.Panel pnlWaterHeaterYear;
+        private System.Windows.Forms.TextBox txtWaterHeaterYear;
+        private System.Windows.Forms.CheckBox chkWaterHeaterYear;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.CheckBox chkFloodCommunity;
+        private System.Windows.Forms.TextBox txtFloodCommunity;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.CheckBox chkCobraZone;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.GroupBox gbxExternalLinks;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
     }
 }

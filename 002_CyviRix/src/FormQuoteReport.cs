@@ -738,4 +738,19 @@ namespace CyviRix
             System.Diagnostics.Process.Start("https://www.surveymonkey.com/r/7WWKZLB");
         }
     }
+
+    /// <summary>
+    /// One summary row: a grouping key and its count.
+    /// </summary>
+    internal class ad<TKey, TTotal>
+    {
+        public ad(TKey key, TTotal total)
+        {
+            Key = key;
+            Total = total;
+        }
+
+        public TKey Key { get; }
+        public TTotal Total { get; }
+    }
 }

@@ -7,11 +7,9 @@ using System.Linq;
 using System.Media;
 using System.Windows.Forms;
 using PrinoNo.ACORD;
-using PrinoNo.ACORD.Surcharges;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
-using static CyviRix.Dwelling_Fire.Service_Dwelling_Fire_Home;
 
 namespace CyviRix
 {
@@ -194,7 +192,7 @@ namespace CyviRix
                     // the first '-'. For example, "1234 - Smith" gives 1234.
                     string[] split = daString.Split('-');
                     int clientId = Convert.ToInt32(split[0].Trim());
-                    WebLead wl = CyviRix.EllaNia.QRFrontDoorClient.GetWebLeadById(clientId);
+                    CyviRix.EllaNia.WebLead wl = CyviRix.EllaNia.QRFrontDoorClient.GetWebLeadById(clientId);
                     lblPeakFormType.Text = "Form Type: " + wl.FormType;
                     lblPeakName.Text = ("Name: " + wl.NameFirst + " " + wl.NameLast).Trim();
                     lblPeakAddress.Text = "Property Address: " + wl.Address;
@@ -259,7 +257,7 @@ namespace CyviRix
                 string useAgency = QRGlobals.agency.DatabaseName;
                 // The agency setting is looked up by the key "<policyType> - Carrier List" for
                 // this agency's database.
-                Client_SF_CS.ClientService.AgencyGlobals ag =CyviRix.EllaNia.QRFrontDoorClient.GetAgencyGlobals(policyType + " - Carrier List", useAgency);
+                AgencyGlobals ag =CyviRix.EllaNia.QRFrontDoorClient.GetAgencyGlobals(policyType + " - Carrier List", useAgency);
                 if (ag != null)
                 {
                     carriers = ag.Value;
@@ -320,7 +318,7 @@ namespace CyviRix
                     // QuoteBotCarrierListPrompt is True.
                     if (!RemoteQuote || !XMLClass.GetBooleanNodeValue(QRGlobals.OptionsFile, "Options/QuoteBotCarrierListPrompt"))
                     {
-                        using (var f = new FormDialog(0,0,"Hide",chkDisplayText:"Don't display this message again"))
+                        using (var f = new FormDialog(0,0,"Hide",ChkBox:"Don't display this message again"))
                         {
                             f.Text = "Carrier List not found.";
                             f.txtmessage.Text = $"Carrier List not found for policy type {policyType}.";
@@ -364,7 +362,7 @@ namespace CyviRix
             string carriers = "";
             bool useAgencyList = false;
 
-            Client_SF_CS.ClientService.AgencyGlobals ag =
+            AgencyGlobals ag =
                 CyviRix.EllaNia.QRFrontDoorClient.GetAgencyGlobals("Auto - Carrier List", "");
             if (ag != null)
             {
@@ -423,7 +421,7 @@ namespace CyviRix
                 // QuoteBotCarrierListPrompt is True.
                 if (!RemoteQuote || !XMLClass.GetBooleanNodeValue(QRGlobals.OptionsFile, "Options/QuoteBotCarrierListPrompt"))
                 {
-                    using (var f = new FormDialog(0, 0, "Hide", chkDisplayText: "Don't display this message again"))
+                    using (var f = new FormDialog(0, 0, "Hide", ChkBox: "Don't display this message again"))
                     {
                         f.Text = "Carrier List not found.";
                         f.txtmessage.Text = $"Carrier List not found for policy type {"Auto"}.";

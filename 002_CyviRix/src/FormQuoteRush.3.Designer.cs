@@ -7,7 +7,6 @@ using System.Management;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using OpenQA.Selenium;
-using static CyviRix.SalesForceBuildTest.rfReturnResult.@object;
 using DocumentFormat.OpenXml;
 
 namespace CyviRix

@@ -228,7 +228,7 @@ namespace CyviRix
         private void mnuCarrierTestNatGenBeyondFloodAPI_Click(object sender, EventArgs e)
         {
             SaveClient();
-            var ng = new Automation.Service_NationalGeneral_Flood();
+            var ng = new Service_NationalGeneral_Flood();
             ng.Start(this, QRGlobals.client, QRGlobals.ho, QRGlobals.flood);
         }
 

@@ -142,13 +142,13 @@ namespace CyviRix
 
                 // A known model is typed first, so the page compares it against this machine's CPU
                 // typed next; "NoPage" means the browser page is gone and the rest is skipped.
-                if (AC.TextBoxByIdTypeUsingKeyboard("autocomplete", "Intel Core i3-2100 @ 3.10GHz") == "NoPage")
+                if (AC.TextBoxByIdTypeUsingKeyboard("autocomplete", "Intel Core i3-2100 @ 3.10GHz", .01) == "NoPage")
                     return;
 
                 // Pauses let the autocomplete list appear before the next input.
                 CF.WaitUsingTicks(3);
 
-                if (AC.TextBoxByIdTypeUsingKeyboard("autocomplete", cpuModal) == "NoPage")
+                if (AC.TextBoxByIdTypeUsingKeyboard("autocomplete", cpuModal, .01) == "NoPage")
                     return;
 
                 CF.WaitUsingTicks(3);

@@ -34,10 +34,20 @@ namespace CyviRix
         }
         /// <summary>
         /// Yellow marks that user input is needed. Control.Update() has a different signature, so
-        /// this is an overload and does not hide it.
+        /// this is an overload and does not hide it. False when the box could not be shown.
         /// </summary>
-        public void Update(IntPtr IntPtr, string NewInfoText, string LogFile, bool UserInputNeeded = false)
+        public bool Update(IntPtr IntPtr, string NewInfoText, string logFileName = QRGlobals.LogFileName, bool UserInputNeeded = false, bool showXClose = true, bool addExtraNewLine = true,
+            bool allowClickThrough = false, bool isInformational = false, bool pauseBefore = false, bool stopUpdate = false, bool updateHist = false, bool ControlBoxes = false)
         {
+            // A prompt the user must answer (pause first, stop, let clicks reach the site, close
+            // box) is shown as needing input.
+            if (pauseBefore)
+                CF.WaitUsingTicks(1);
+            UserInputNeeded = UserInputNeeded || isInformational || stopUpdate || allowClickThrough || pauseBefore || ControlBoxes;
+            // showXClose false takes the close box away (while the site is set up); ControlBoxes
+            // always shows it.
+            if (this.ControlBox != (showXClose || ControlBoxes))
+                this.ControlBox = showXClose || ControlBoxes;
             if (UserInputNeeded)
                 BackColor = Color.Yellow;
             else
@@ -46,13 +56,13 @@ namespace CyviRix
             // If logging or showing the form throws, the label keeps its old text and position.
             try
             {
-                Logging.writeLog(NewInfoText, LogFile);
-                this.TopMost = true;
+                Logging.writeLog(NewInfoText, logFileName);
+                this.TopMost = !allowClickThrough;
                 this.Visible = true;
             }
             catch
             {
-                return;
+                return false;
             }
 
             // With a zero handle the box goes to screen position 0,0.
@@ -71,6 +81,10 @@ namespace CyviRix
                     top = rct.Top;
                 }
                 lblInfo.ForeColor = System.Drawing.Color.Black;
+                // With updateHist the earlier text stays above the new line, a blank line between
+                // them unless addExtraNewLine is false.
+                if (updateHist && !string.IsNullOrEmpty(lblInfo.Text) && lblInfo.Text != "...")
+                    NewInfoText = lblInfo.Text + Environment.NewLine + (addExtraNewLine ? Environment.NewLine : "") + NewInfoText;
                 lblInfo.Text = NewInfoText;
                 this.Refresh();
                 this.Left = left;
@@ -81,6 +95,7 @@ namespace CyviRix
             }
 
             CF.WaitUsingTicks(0.1);      // needed to get the color change and location to work
+            return true;
         }
 
         /// <summary>
@@ -259,6 +274,76 @@ namespace CyviRix
                     fpq2.AddPropertyQuoteToMainForm += new EventHandler<AddPropertyQuoteArgs>(mainForm.AddPropertyQuoteEventHandler);
                     fpq2.StartPosition = FormStartPosition.CenterScreen;
                     fpq2.ShowDialog();
+                }
+            }
+            catch
+            { }
+        }
+    }
+
+    public class FormSiteInfoAuto : FormSiteInfo
+    {
+        /// <summary>
+        /// Add and Cancel Quote appear only when neither hands-free mode nor the quote bot is
+        /// running.
+        /// </summary>
+        public FormSiteInfoAuto(FormQuoteRush MainForm = null, string SiteName = null)
+        {
+            mainForm = MainForm;
+            siteName = SiteName;
+            btnAdd.Text = "Add Quote";
+            if (!QRGlobals.HandsFreeRunning && !QRGlobals.QuoteBotRunning)
+            {
+                CF.EnableAndShowControl(btnAdd);
+                CF.EnableAndShowControl(btnCancelQuote);
+            }
+
+            if (!string.IsNullOrEmpty(siteName))
+                Text = "Site Info - " + siteName;
+        }
+
+        protected override void BtnAdd_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (FormQuoteAuto fqa = new FormQuoteAuto(mainForm) { StartPosition = FormStartPosition.CenterScreen })
+                {
+                    fqa.ShowDialog();
+                }
+            }
+            catch
+            { }
+        }
+    }
+
+    public class FormSiteInfoFlood : FormSiteInfo
+    {
+        /// <summary>
+        /// Add and Cancel Quote appear only when neither hands-free mode nor the quote bot is
+        /// running.
+        /// </summary>
+        public FormSiteInfoFlood(FormQuoteRush MainForm = null, string SiteName = null)
+        {
+            mainForm = MainForm;
+            siteName = SiteName;
+            btnAdd.Text = "Add Quote";
+            if (!QRGlobals.HandsFreeRunning && !QRGlobals.QuoteBotRunning)
+            {
+                CF.EnableAndShowControl(btnAdd);
+                CF.EnableAndShowControl(btnCancelQuote);
+            }
+
+            if (!string.IsNullOrEmpty(siteName))
+                Text = "Site Info - " + siteName;
+        }
+
+        protected override void BtnAdd_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (FormQuoteUpdateFlood fqf = new FormQuoteUpdateFlood(mainForm) { StartPosition = FormStartPosition.CenterScreen })
+                {
+                    fqf.ShowDialog();
                 }
             }
             catch

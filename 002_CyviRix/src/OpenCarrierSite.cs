@@ -93,7 +93,7 @@ namespace CyviRix
             // Check Source
             if (!string.IsNullOrWhiteSpace(URL) && (URL.ToLower().Contains("beyondfloods") || URL.ToLower().Contains("assuranceamerica") || (carrier == "Centauri") || (carrier == "Universal North America"))) {
                 browser = new Automation.AutomateChrome(siteName);
-                browser.CreateNewInstance(openMaximized: true, openMinimized: true);
+                browser.CreateNewInstance(false, true);
                 try {
                     // Navigation errors, such as a page-load timeout, are ignored so the browser
                     // window is still left open for the agent.
@@ -113,7 +113,7 @@ namespace CyviRix
             if (carrier == "Johnson and Johnson")
             {
                 browser = new Automation.AutomateChrome(siteName);
-                browser.CreateNewInstance(openMaximized: true, openMinimized: true);
+                browser.CreateNewInstance(false, true);
                 try
                 {
                     QRFrontDoor.QRFrontDoorClient.AddFeatureUsage(new QRFrontDoor.FeatureUsage()
@@ -452,7 +452,7 @@ namespace CyviRix
                 case "MideRix Group":
                     return new Site_MideRix_Auto(null, null, null, null, null, null, false, browserType);
                 case "Peoples Trust":
-                    return new Site_PeoplesTrust_Home2(null, null, null, false, null, Automation.BrowserType.Chrome);
+                    return new Site_PeoplesTrust_Home(null, null, null, false, null, Automation.BrowserType.Chrome);
                 case "Pillar":
                     return new Site_SageSure_Home(null, null, null, Site_SageSure_Home.Company.Pillar, false, null, browserType);
                 case "Progressive":

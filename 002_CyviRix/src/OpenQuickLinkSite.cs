@@ -1,7 +1,5 @@
-using CefSharp;
 using CyviRix;
 using CyviRix.Automation;
-using CyviRix.MonitorBots;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
@@ -12,8 +10,6 @@ using System.Diagnostics.Eventing.Reader;
 using System.Drawing;
 using System.Linq;
 using System.Security.Policy;
-using VM.xPort.Ds2xl;
-using VM.xPort.ExcelClient;
 using System.Web;
 
 namespace CyviRix
@@ -55,11 +51,11 @@ namespace CyviRix
             // The browser is not closed after the run, so the user can keep working in the
             // logged-in window. A second attempt is made only for Chrome, since a first launch can
             // fail while an old driver or profile is still being released.
-            var bl = browser.CreateNewInstance(loadTask: true, buildHere: true, closeChrome: false, unmanaged: false);
+            var bl = browser.CreateNewInstance(false);
             if (!bl)
             {
                 if (browser is AutomateChrome)
-                    bl = browser.CreateNewInstance(loadTask: true, buildHere: true, closeChrome: false, unmanaged: false);
+                    bl = browser.CreateNewInstance(false);
             }
             browser.Maximize(); browser.BringToFront();
             // With no stored user name there is nothing to fill. The page is opened without

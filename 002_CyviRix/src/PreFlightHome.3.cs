@@ -226,7 +226,7 @@ namespace CyviRix
                 {
                     fcb.txtMessage.Text = "For " + Carrier + ", if the Risk is in Wind Pool is required.\r\nPlease Select if the Risk is in the Wind Pool.";
                     fcb.lblEntry.Text = "In Wind Pool:";
-                    fcb.cboComboBox.DataSource = yesNoList;
+                    fcb.cboComboBox.DataSource = PreFlightFlood.yesNoList;
                     fcb.cboComboBox.SelectedItem = "No";
                     fcb.TopMost = true;
                     fcb.StartPosition = FormStartPosition.CenterParent;

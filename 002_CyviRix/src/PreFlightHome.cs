@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RestSharp;
 using CyviRix.EllaNia;
-using CyviRix.RaterDll;
 
 using TreeView = System.Windows.Forms.TreeView;
 

@@ -73,6 +73,17 @@ namespace CyviRix
 			}
 		}
 		/// <summary>
+		/// The dwelling fire application carries most of the homeowner application's fields under
+		/// the same keys, so the ACORD 80 mapping fills every field the two forms share; the
+		/// property's second address line is the one field of its own that the lead holds.
+		/// </summary>
+		private static Acord84Fields GetAcord84Fields(QRLead lead)
+		{
+			Acord84Fields acord84 = JsonConvert.DeserializeObject<Acord84Fields>(JsonConvert.SerializeObject(GetAcord80Fields(lead)));
+			acord84.Location_PhysicalAddress_LineTwo_A = lead.HO.Address2;
+			return acord84;
+		}
+		/// <summary>
 		/// Form 91 is filled per driver rather than per lead, so it is the only form accepted here.
 		/// </summary>
 		public static AcordFields ToAcordFields(this Driver driver, AcordFormId acordFormId)

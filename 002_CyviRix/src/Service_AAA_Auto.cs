@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using static CyviRix.VerifyCarrier;
 using CyviRix.AAA;
 using QuoteInfo = CyviRix.AAA.QuoteInfo;
 using System.Collections.Generic;

@@ -97,7 +97,7 @@ namespace CyviRix
             if (CF.CheckQRIdMatch(QRGlobals.BelmeRoCompanyQRIDs)) staging = true;
 
             annexHome = new Service_Annex_Homeowners_Home(C, H,
-                handsFree: handsFree,
+                HandsFree: handsFree,
                 Staging: staging);
         }
 
@@ -260,7 +260,7 @@ namespace CyviRix
 
                     if (CheckForErrors(errorResponse, out string returnErrors))
                     {
-                        CreateZeroQuote(displayMessage: returnErrors, logMessage: fqMessages);
+                        CreateZeroQuote(returnErrors, "", fqMessages);
                     }
                 }
             }
@@ -272,7 +272,7 @@ namespace CyviRix
             if (string.IsNullOrWhiteSpace(rContent))
             {
                 Logging.writeLog("The response was null or blank", LogFileName);
-                CreateZeroQuote(displayMessage: "There was an error with the response.", logMessage: fqMessages);
+                CreateZeroQuote("There was an error with the response.", "", fqMessages);
                 return;
             }
 
@@ -282,14 +282,14 @@ namespace CyviRix
             if (quoteResponse == null)
             {
                 Logging.writeLog("The response was null", LogFileName);
-                CreateZeroQuote(displayMessage: "There was an error with the response.", logMessage: fqMessages);
+                CreateZeroQuote("There was an error with the response.", "", fqMessages);
                 return;
             }
 
             // Check the response for errors
             if (CheckForErrors(quoteResponse, out string returnError))
             {
-                CreateZeroQuote(displayMessage: returnError, logMessage: fqMessages);
+                CreateZeroQuote(returnError, "", fqMessages);
                 return;
             }
 
@@ -319,7 +319,7 @@ namespace CyviRix
             // request deductible.
             FQ.FloodDeductible = responseCoverage?.Deductibles?.A != null ? responseCoverage?.Deductibles?.A.ToString() : deductible.ToString();
 
-            CreateQuote(displayMessage: "", logMessage: "");
+            CreateQuote();
         }
 
         // OTHER METHODS THAT ARE UNIQUE TO THE CLASS AND NOT OVERRIDES

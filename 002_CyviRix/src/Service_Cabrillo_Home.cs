@@ -9,7 +9,6 @@ using RestSharp.Serialization.Json;
 using RestSharp.Authenticators;
 using System.Xml.Linq;
 using System.Net.Http;
-using RestSharp.Authenticators.OAuth2;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;

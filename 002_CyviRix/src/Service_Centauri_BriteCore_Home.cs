@@ -387,9 +387,9 @@ namespace CyviRix
                     Type = applicantType,
                     Dob = applicantDOB,
                     Email = email,
-                    Addresses = new List<Address>()
+                    Addresses = new List<Centauri.BriteCore.Address>()
                         {
-                            new Address()
+                            new Centauri.BriteCore.Address()
                             {
                                 AddressLine1 = mailingAddress,
                                 AddressLine2 = mailingAddress2,
@@ -415,9 +415,9 @@ namespace CyviRix
                     Type = coAppType,
                     Dob = coApplicantDOB,
                     Email = coAppEmail,
-                    Addresses = new List<Address>()
+                    Addresses = new List<Centauri.BriteCore.Address>()
                         {
-                            new Address()
+                            new Centauri.BriteCore.Address()
                             {
                                 AddressLine1 = mailingAddress,
                                 AddressLine2 = mailingAddress2,

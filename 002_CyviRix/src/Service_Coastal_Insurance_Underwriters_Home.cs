@@ -7,6 +7,7 @@ using CyviRix.Automation;
 using CyviRix.CoastalInsuranceUnderwriters;
 using RestSharp;
 using RestSharp.Authenticators;
+using ResponseStatus = CyviRix.CoastalInsuranceUnderwriters.ResponseStatus;
 
 namespace CyviRix
 {

@@ -1,5 +1,6 @@
 using RestSharp;
 using System;
+using CyviRix.Automation;
 
 namespace CyviRix
 {
@@ -12,6 +13,35 @@ namespace CyviRix
         public Service_FloodTemplate(Client C, HO H, Flood F, bool HandsFree = false) : base(C, H, F)
         {
 
+        }
+
+        override public string CarrierName { get { throw new NotImplementedException(); } }
+        override public Guid Carrier_Id { get { throw new NotImplementedException(); } }
+        override public Guid Endpoint_Id { get { throw new NotImplementedException(); } }
+
+        override protected string GetSubmitURL()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override ServiceFormat GetServiceFormat()
+        {
+            throw new NotImplementedException();
+        }
+
+        override protected void GetDefaults()
+        {
+            throw new NotImplementedException();
+        }
+
+        override protected string CreateRequestObject()
+        {
+            throw new NotImplementedException();
+        }
+
+        override protected void ParseForCarrierResults(string rContent)
+        {
+            throw new NotImplementedException();
         }
 
         protected override bool CarrierSpecificTranslator()

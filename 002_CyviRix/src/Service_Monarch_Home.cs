@@ -21,7 +21,6 @@ using CyviRix.Automation;
 using CyviRix.Monarch;
 using CyviRix.EllaNia;
 using static CyviRix.Service_Monarch_Home;
-using static CyviRix.Automation.ServicePropertyCarrier.Limits;
 
 namespace CyviRix
 {

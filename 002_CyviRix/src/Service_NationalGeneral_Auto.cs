@@ -44,6 +44,7 @@ namespace CyviRix
         /// </summary>
         public override string CarrierName => "National General";
         public override Guid Carrier_Id => new Guid("a0fee1fc-33b1-11ea-b9f6-000d3a7ae61a");
+        public override Guid Endpoint_Id => new Guid("4d1c7e2a-9b63-4f0e-a8d5-6e2b19c4f7a3"); // id not in the tree: a new constant
 
         protected override string GetSubmitURL()
         {

@@ -1,7 +1,6 @@
 using CyviRix.Automation;
 using CyviRix.EllaNia;
 using CyviRix.Neptune;
-using BelmeRo.Exceptions;
 using RestSharp;
 using RestSharp.Authenticators;
 using System;

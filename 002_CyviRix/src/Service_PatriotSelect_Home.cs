@@ -9,6 +9,7 @@ namespace CyviRix
     using Properties;
     using RestSharp;
     using IRestResponse = RestSharp.IRestResponse;
+    using PatriotSelect;
 
     internal class Service_PatriotSelect_Home : ServicePropertyCarrier
     {

@@ -12,6 +12,7 @@ using CyviRix.Automation;
 using System.Net;
 using System.IO.Compression;
 using System.Web.UI;
+using CyviRix.PeoplesTrust;
 
 namespace CyviRix
 {

@@ -78,7 +78,7 @@ namespace CyviRix
         private string garageAddressState;
         private string garageAddressZip;
 
-        private List<Driver> drivers;
+        private List<QuabeTo.Driver> drivers;
 
         private List<Violation> violations;
         private bool safeDriver = false;
@@ -274,11 +274,11 @@ namespace CyviRix
         /// </summary>
         private void GetDrivers()
         {
-            drivers = new List<Driver>();
+            drivers = new List<QuabeTo.Driver>();
             for (int i = 0; i < driversList.Count; i++)
             {
                 CyviRix.Driver driver = driversList[i];
-                Driver driverLoop = new Driver()
+                QuabeTo.Driver driverLoop = new QuabeTo.Driver()
                 {
                     FirstName = Substring(driver.NameFirst, 60),
                     LastName = Substring(driver.NameLast, 60),

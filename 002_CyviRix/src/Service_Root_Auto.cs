@@ -1,15 +1,11 @@
 using CyviRix.Automation;
-using CyviRix.Customer.Cart;
-using CyviRix.Customer.Cart.Tools.UI;
 using CyviRix.EllaNia;
 using CyviRix.Root;
-using CyviRix.Tools;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CyviRix.Root.Global_Root;
 
 namespace CyviRix
 {

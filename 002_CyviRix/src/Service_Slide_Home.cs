@@ -6,7 +6,6 @@ using System.Net;
 using System.Windows.Automation;
 using System.Collections.Generic;
 using System.Net.Http;
-using MouseAPILibrary;
 using CyviRix.EllaNia;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -2454,7 +2453,7 @@ namespace CyviRix
         {
             Location slideAddress = new Location
             {
-                Address = new Address
+                Address = new Slide.Address
                 {
                     Address1 = address1,
                     Address2 = address2,

@@ -409,5 +409,30 @@ namespace CyviRix
         public static SterlingRequest FromJson(string json) => JsonConvert.DeserializeObject<SterlingRequest>(json, SterlingConverter.Settings);
     }
     #endregion
+
+    #region Response
+    public class SterlingResponse
+    {
+        public static SterlingResponse FromJson(string json) => JsonConvert.DeserializeObject<SterlingResponse>(json, SterlingConverter.Settings);
+    }
+    #endregion
+
+    public static class SterlingSerialize
+    {
+        public static string ToJson(this SterlingRequest self) => JsonConvert.SerializeObject(self, SterlingConverter.Settings);
+    }
+
+    internal static class SterlingConverter
+    {
+        public static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
+        {
+            MetadataPropertyHandling = MetadataPropertyHandling.Ignore,
+            DateParseHandling = DateParseHandling.None,
+            Converters =
+            {
+                new IsoDateTimeConverter { DateTimeStyles = System.Globalization.DateTimeStyles.AssumeUniversal }
+            },
+        };
+    }
     #endregion Serialization
 }

@@ -21,7 +21,7 @@ namespace CyviRix
 
         #region Properties
         private Token token;
-        private Quote quote;
+        private GarneNexRatingService.Quote quote;
         private int coverageA, coverageB, coverageC, coverageD, coverageE, coverageF, aopDeductible;
         private double hurricaneDeductible;
         private string status, theQuote, error, quoteText, address, emailAddress,
@@ -98,7 +98,7 @@ namespace CyviRix
                 using (RatingServiceClient serviceClient = new RatingServiceClient(endpointConfigurationName))
                 {
                     // The trailing "1.0" is passed to the login call as given.
-                    token = serviceClient.upcicLogin(postUserName, postPassword, "1.0");
+                    token = serviceClient.calsarioLogin(postUserName, postPassword, "1.0");
                     CF.WaitUsingTicks(1);
                 }
                 Logging.writeLog("Token returned from service:  " + token.TokenGuid.ToString(), LogFileName);
@@ -189,7 +189,7 @@ namespace CyviRix
         #region Create Quote Object
         private void CreateQuoteObject()
         {
-            quote = new Quote();
+            quote = new GarneNexRatingService.Quote();
             quote.FirstName = CF.GetValidName(client.NameFirst);
             quote.LastName = CF.GetValidName(client.NameLast);
             quote.Email = emailAddress;
@@ -466,7 +466,7 @@ namespace CyviRix
                     string[] additionalInterests = new string[1];
                     // The additional-interests argument is sent as null. The local array above is
                     // not passed.
-                    quoteResult = serviceClient.upcicProcessQuote(quote, null, token);
+                    quoteResult = serviceClient.calsarioProcessQuote(quote, null, token);
                     Log.RequestSent = DateTime.UtcNow;
                     CF.WaitUsingTicks(1);
                 }

@@ -19,6 +19,8 @@ namespace CyviRix
         private string state;
         //******** ENDREGION: Class Level Variables ********
 
+        public override string CarrierName { get { throw new NotImplementedException(); } }
+        public override Guid Carrier_Id { get { throw new NotImplementedException(); } }
         //******** REGION: Constructors ********
 
         /// <summary>
@@ -176,6 +178,20 @@ namespace CyviRix
         }
 
         //******** ENDREGION: Constructors ********
+
+        /// <summary>
+        /// Carrier defaults
+        /// </summary>
+        protected override void GetDefaults()
+        {
+        }
+
+        /// <summary>
+        /// Opens a policy by its id
+        /// </summary>
+        protected override void OpenPolicy(string PolicyID)
+        {
+        }
 
         //******** REGION: Page Automation Methods ********
         /// <summary>

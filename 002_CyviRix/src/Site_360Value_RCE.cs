@@ -58,6 +58,8 @@ namespace CyviRix
         string qualityGradeIndex;
         bool firstVisitVerifyAddress = true;
         bool PrimaryInformationContinuedVisited = false;
+        // Result of a page handler that stops on a lost page ("NoPage"); handlers end with "".
+        string ReturnValue = "";
 
         string totalFlooring;
         string heatingSystem;
@@ -466,7 +468,7 @@ namespace CyviRix
                     }
                     else if (browser.TextBoxByIdExists("PRI-XTOL_PU-SELECT_0") || (!browser.TextBoxByIdExists("PRI-XTOL_PU-SELECT_0") && browser.TextBoxByIdExists("PRI-XTOL_P-SELECT_0")))
                     {
-                        return NewPrimaryInformationContinued;
+                        return NewPrimaryInformationContinuedWithComboBoxes;
                     }
                     else if ((browser.TextBoxByIdExists("PRI-XTOL_PU-SELECT_0") || browser.TextBoxByIdExists("PRI-XTOL_P-SELECT_0")) && !browser.ButtonByIdExists("error-button", "UseRegEx"))
                     {

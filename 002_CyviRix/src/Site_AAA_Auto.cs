@@ -158,6 +158,24 @@ namespace CyviRix
             bool.TryParse(CarrierDefaults?.FirstOrDefault(x => x.DefaultName == "AAATestEnvironment")?.DefaultValue, out stagingEnv);
         }
 
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
+        }
         protected override void OpenPolicy(string PolicyID)
         {
             infoBox.Update(browser.SafehWnd(), "Clicked My Submissions", LogFileName, false);

@@ -205,7 +205,7 @@ namespace CyviRix
                 // before CheckAddressValidation looks for it.
                 if (browser.ImageByIdClick("InsuredResidentAddr.addrVerifyImg", new String[] { "Highlight" }) == "NoPage") return "NoPage";
                 //Wait a little bit for the page to load. It will lock up on big errors
-                _ = CF.WaitUsingTicks(2);
+                CF.WaitUsingTicks(2);
                 //Check Verify Address
                 CheckAddressValidation();
                 //Enter History, the rest depends on this value
@@ -238,7 +238,7 @@ namespace CyviRix
                     // the residence address.
                     if (browser.ImageByIdClick("InsuredMailingAddr.addrVerifyImg", new String[] { "Highlight" }) == "NoPage") return "NoPage";
                     //Wait a little bit for the page to load. It will lock up on big errors
-                    _ = CF.WaitUsingTicks(2);
+                    CF.WaitUsingTicks(2);
                     //Check Verify Address
                     CheckAddressValidation();
                 }
@@ -272,7 +272,7 @@ namespace CyviRix
                                 infoBox.Update(browser.SafehWnd(), "Clicked Verify Address", LogFileName, false);
                                 if (browser.ImageByIdClick("InsuredPriorAddr.addrVerifyImg", new String[] { "Highlight" }) == "NoPage") return "NoPage";
                                 //Wait a little bit for the page to load. It will lock up on big errors
-                                _ = CF.WaitUsingTicks(2);
+                                CF.WaitUsingTicks(2);
                                 CheckAddressValidation();
                             }
                         }
@@ -394,7 +394,7 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "General page complete. Verify Entries and Click Next Page", LogFileName, true);
             }
             //Hang out until they click next page	
-            while (browser.SelectListByIdExists("BasicPolicy.ProgramCd") && !NextSite == true && !CancelQuoting == true) _ = CF.WaitUsingTicks(1);
+            while (browser.SelectListByIdExists("BasicPolicy.ProgramCd") && !NextSite == true && !CancelQuoting == true) CF.WaitUsingTicks(1);
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName, false);
             return "";
         }
@@ -411,7 +411,7 @@ namespace CyviRix
             //Clicks Use Entered Address if Exists
             try
             {
-                _ = browser.AttachToPageByTitle("Address Information", 3, true);
+                browser.AttachToPageByTitle("Address Information", 3, true);
                 if (browser.Exists)
                 {
                     if (browser.SpanByTextExists("Error in Address Verification"))
@@ -420,14 +420,14 @@ namespace CyviRix
                         // If the page is gone after the click, this returns at once and skips
                         // reattaching to the quote page.
                         if (browser.LinkByIdClick("Select", new String[] { "Highlight" }) == "NoPage") return;
-                        _ = CF.WaitUsingTicks(1);
+                        CF.WaitUsingTicks(1);
                     }
                 }
             }
             catch { }
             // This reattaches whether or not a dialog was found, so the field calls that follow
             // act on the quote page again.
-            _ = browser.AttachToPageByURL(originalUrl, AttachToPageTimeoutLength, true);
+            browser.AttachToPageByURL(originalUrl, AttachToPageTimeoutLength, true);
         }
     }
 }

@@ -99,6 +99,7 @@ namespace CyviRix
     private bool quickQuoteDpVisited = false;
     private string monthsOccupied;
     private string rentalTerm;
+    private string quoteRushCarrierValue;
     private string unitsInFirewall;
     private string continousCoverage;
     private string shortSaleForeclosure;
@@ -267,7 +268,7 @@ namespace CyviRix
           //Quoting Page
           if ((browser.TextBoxByIdExists("ContentPlaceHolderBody_ApplicantPropertyLoc1_EffectiveDate") || browser.TextBoxByIdExists("ContentPlaceHolderBody_ApplicantPropertyLoc1_txtEffDate")))
           {
-            if (formType == "HO3") return this.QuickQuote;
+            if (formType == "HO3") return QuickQuoteDP;
             if (formType == "DP3") return QuickQuoteDP;
           }
           //Action Item page

@@ -31,6 +31,7 @@ namespace CyviRix
     {
 		bool siteMaxed = false;
 		string state;
+		string Premium;
 		public override string CarrierName { get { return "Allstate"; } }
 		public override Guid Carrier_Id { get { return new Guid("a0ff2c89-33b1-11ea-b9f6-000d3a7ae61a"); } }
 

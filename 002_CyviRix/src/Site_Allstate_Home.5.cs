@@ -1576,7 +1576,7 @@ namespace CyviRix
                         {
                             var edge = (Automation.AutomateEdge)browser;
                             var wait = new WebDriverWait(edge._driver, TimeSpan.FromSeconds(10));
-                            wait.Until(ExpectedConditions.ElementIsVisible(By.XPath(XPathBuilder.Create(rFieldId: "QuoteOrPolicy.Dwell[0].BldgProtection[0].GeographicalAreaCd.SrcCd", logFileName: LogFileName))));
+                            wait.Until(ExpectedConditions.ElementIsVisible(By.XPath(XPathBuilder.Create("QuoteOrPolicy.Dwell[0].BldgProtection[0].GeographicalAreaCd.SrcCd", LogFileName))));
                         }
                         catch
                         {

@@ -580,6 +580,34 @@ namespace CyviRix
         }
 
         /// <summary>
+        /// The plan page once the site asks for a protection class (ddPPC): the first real entry
+        /// is chosen, as the plan page's own error handling does, and the page is validated again.
+        /// Waits until the list goes away.
+        /// </summary>
+        private string ProtectionClass()
+        {
+            infoBox.Update(browser.SafehWnd(), "Selecting Protection Class", LogFileName);
+            var ppcSelections = browser.SelectListByIdGetAllSelectionsReturnList("ddPPC");
+            // Index 1 is used on the assumption that the first PPC entry is a placeholder.
+            if (ppcSelections.Count > 1)
+                pc = ppcSelections[1];
+            if (!string.IsNullOrWhiteSpace(pc) && browser.SelectListByIdSetBySelection("ddPPC", pc, "Highlight") == "NoPage") return "Closed Unexpectedly";
+
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), "Clicked Next", LogFileName);
+                browser.ButtonByIdClick("btnValidate", "Highlight", "NoRegEx");
+                CF.WaitUsingTicks(2);
+            }
+            else
+                infoBox.Update(browser.SafehWnd(), "Verify Protection Class and Click Next", LogFileName, true);
+
+            while (browser.SelectListByIdExists("ddPPC") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                CF.WaitUsingTicks(1);
+            return "";
+        }
+
+        /// <summary>
         /// Picks the coverage form and structure type in the company table, then waits until the
         /// user or the site leaves the page. Always returns "" unless a field setter reports
         /// "NoPage".

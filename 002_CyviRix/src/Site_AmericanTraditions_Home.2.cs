@@ -5,6 +5,140 @@ using System.Linq;
 namespace CyviRix {
     public sealed partial class Site_AmericanTraditions_Home : Automation.WebSitePropertyCarrier {
         /// <summary>
+        /// Fills Policy Rating Page 1 once: wind option, plan, mobile home park fields, county,
+        /// insured name, location and effective date. The address check that follows Next is a
+        /// page of its own (PolicyRatingAddressValidation).
+        /// </summary>
+        private string PolicyRatingPage1() {
+            infoBox.Update(browser.SafehWnd(), "Policy Rating Page 1", LogFileName);
+
+            if (!PolicyRatingPage1Visited) {
+                PolicyRatingPage1Visited = true;
+
+                browser.WaitForComplete();
+                CF.WaitUsingTicks(1);
+                infoBox.Update(browser.SafehWnd(), "Clicked Exclude/Include Wind Option", LogFileName);
+                if (browser.RadioButtonByIdExists(excludeWindRadioButtonId) && browser.RadioButtonByIdClick(excludeWindRadioButtonId, "Highlight") == "NoPage") {
+                    return "Closed Unexpectedly";
+                }
+
+                if (!string.IsNullOrWhiteSpace(planID) && browser.SelectListByIdExists("ctl00_phContent_PlanID")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Plan ID", LogFileName);
+                    if (browser.SelectListByIdSetBySelection("ctl00_phContent_PlanID", planID, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (mobileHome) {
+                    if (!string.IsNullOrWhiteSpace(priPropertyOrParkRadioButtonId) && browser.RadioButtonByIdExists(priPropertyOrParkRadioButtonId)) {
+                        infoBox.Update(browser.SafehWnd(), "Setting Private Property or Park", LogFileName);
+                        if (browser.RadioButtonByIdClick(priPropertyOrParkRadioButtonId, "Highlight") == "NoPage") {
+                            return "Closed Unexpectedly";
+                        }
+                    }
+                    if (!string.IsNullOrWhiteSpace(mhPark) && browser.TextBoxByIdExists("phContent_txtMHParks")) {
+                        infoBox.Update(browser.SafehWnd(), "Setting Mobile Home Park", LogFileName);
+                        if (browser.TextBoxByIdSetValue("phContent_txtMHParks", mhPark, "Highlight") == "NoPage") {
+                            return "Closed Unexpectedly";
+                        }
+                    }
+                }
+
+                if (browser.SelectListByIdExists("ctl00_phContent_LocCounty")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting County", LogFileName);
+                    if (browser.SelectListByIdSetBySelection("ctl00_phContent_LocCounty", county, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_LocZipCode")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Zip Code", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_LocZipCode", ho.Zip, "Highlight", "ClickAtEnd") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_bioFirstName")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting First Name", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_bioFirstName", client.NameFirst, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_bioLastName")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Last Name", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_bioLastName", client.NameLast, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                // Only the first letter of the middle name is sent.
+                if (!string.IsNullOrWhiteSpace(client.NameMiddle) && browser.TextBoxByIdExists("ctl00_phContent_bioMiddleInit")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Middle Initial", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_bioMiddleInit", client.NameMiddle.Substring(0, 1), "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_LocAddress")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Address", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_LocAddress", ho.Address, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                // The city box is disabled once the zip code has filled it.
+                if (browser.TextBoxByIdExists("ctl00_phContent_LocCity") && !browser.TextBoxByIdIsDisabled("ctl00_phContent_LocCity")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting City", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_LocCity", ho.City, "Highlight") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_EffectiveDate_EffectiveDate") && browser.TextBoxByIdGetValue("ctl00_phContent_EffectiveDate_EffectiveDate") != policyEffectiveDate) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Effective Date", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_EffectiveDate_EffectiveDate", policyEffectiveDate, "Highlight", "Change", "UseJavaScript") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_SquareFeet")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Square Feet", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_SquareFeet", ho.SquareFeet, "Highlight", "Change") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+
+                if (browser.TextBoxByIdExists("ctl00_phContent_YearBuilt")) {
+                    infoBox.Update(browser.SafehWnd(), "Setting Year Home Built", LogFileName);
+                    if (browser.TextBoxByIdSetValue("ctl00_phContent_YearBuilt", ho.YearBuilt, "Highlight", "Change") == "NoPage") {
+                        return "Closed Unexpectedly";
+                    }
+                }
+            }
+
+            if (handsFree) {
+                infoBox.Update(browser.SafehWnd(), "Clicked Next", LogFileName);
+                if (browser.ButtonByIdClick("ctl00_phContent_btnNext", "NoRegEx") == "NoPage") {
+                    return "Closed Unexpectedly";
+                }
+            }
+            else {
+                infoBox.Update(browser.SafehWnd(), "Policy Rating page 1 complete. Verify Entries and Click Next", LogFileName, true);
+            }
+
+            // Waits while page 1 is still shown; the address check page carries the same plan list
+            // but adds the update-address button.
+            while (browser.SelectListByIdExists("ctl00_phContent_PlanID") && !browser.ButtonByIdExists("ctl00_phContent_wucAddressValidator_btnUpdateAddress") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) {
+                CF.WaitUsingTicks(1);
+                CheckForErrors();
+            }
+
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
+            return "";
+        }
+
+        /// <summary>
         /// Fills and submits the second rating page, then loops on the page's error list until the
         /// page is left, the user moves on, or quoting is cancelled. Returns "Closed Unexpectedly"
         /// when any field helper reports "NoPage", an empty string when the page was left or a zero
@@ -607,7 +741,7 @@ namespace CyviRix {
             // means the page has not been left yet. Each pass waits one tick and then inspects the
             // page's error list.
             while (browser.SelectListByIdExists("ctl00_phContent_44H") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) {
-                _ = CF.WaitUsingTicks(1);
+                CF.WaitUsingTicks(1);
 
                 try {
                     List<string> errorList = new();
@@ -658,8 +792,8 @@ namespace CyviRix {
                             }
 
                             while (browser.SelectListByIdExists("ctl00_phContent_44H") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) {
-                                _ = CF.WaitUsingTicks(1);
-                                _ = CheckForErrors();
+                                CF.WaitUsingTicks(1);
+                                CheckForErrors();
                             }
 
                             var fire = fires[0];
@@ -686,14 +820,14 @@ namespace CyviRix {
 
                             _ = infoBox.Update(browser.SafehWnd(), error, LogFileName);
                             if (handsFree) {
-                                _ = CreateZeroQuote(error, "", pqMessages);
+                                CreateZeroQuote(error, "", pqMessages);
                                 result = "Error";
                                 valid = false;
                                 browser.Close();
                                 return "";
                             }
 
-                            _ = CreateZeroQuote(error, "", pqMessages);
+                            CreateZeroQuote(error, "", pqMessages);
                             _ = infoBox.Update(browser.SafehWnd(), "Fix errors or Close site to continue with next quote", LogFileName, true);
                             stop = true;
                         }
@@ -752,14 +886,14 @@ namespace CyviRix {
 
                                         _ = infoBox.Update(browser.SafehWnd(), error, LogFileName);
                                         if (handsFree) {
-                                            _ = CreateZeroQuote(error, "", pqMessages);
+                                            CreateZeroQuote(error, "", pqMessages);
                                             result = "Error";
                                             valid = false;
                                             browser.Close();
                                             return "";
                                         }
 
-                                        _ = CreateZeroQuote(error, "", pqMessages);
+                                        CreateZeroQuote(error, "", pqMessages);
                                         _ = infoBox.Update(browser.SafehWnd(), "Fix errors or Close site to continue with next quote", LogFileName, true);
                                         stop = true;
                                     }

@@ -964,6 +964,106 @@ namespace CyviRix
             return "";
         }
 
+        protected override void FillLogin()
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName);
+            if (browser.TextBoxByNameSetValue("txtUID", CLI.Username) == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName);
+            if (browser.TextBoxByNameSetValue("txtPWD", CLI.Password, "Password") == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Clicked Login Button", LogFileName);
+            browser.ButtonByNameClick("btnLogin");
+        }
+
+        private string PasswordExpiredPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Password Expired....", LogFileName);
+
+            if (handsFree)
+            {
+                CreateZeroQuote("Password Expired. Unable to proceed with quote.");
+                browser.Close();
+                valid = false;
+                result = "Password Expired";
+                return "";
+            }
+
+            infoBox.Update(browser.SafehWnd(), "Enter new password to continue quote, or close site to continue....", LogFileName, true);
+            // Waits while the new-password box is shown, so the user can change the password by
+            // hand.
+            while (browser.TextBoxByNameExists("Password") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                CF.WaitUsingTicks(1);
+
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
+            return "";
+        }
+
+        /// <summary>
+        /// The email confirmation box shown after login: HandsFree continues on its own, otherwise
+        /// the user confirms. Waits until the box goes away.
+        /// </summary>
+        private string EmailValidationPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Email Validation Page", LogFileName);
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), "Clicked Continue", LogFileName);
+                if (browser.ButtonByNameClick("btnLogin") == "NoPage")
+                    return "Closed Unexpectedly";
+            }
+            else
+            {
+                infoBox.Update(browser.SafehWnd(), "Confirm Email and Clicked Continue", LogFileName, true);
+            }
+
+            while (browser.TextBoxByIdExists("txtEmail") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                CF.WaitUsingTicks(1);
+
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
+            return "";
+        }
+
+        private string Home()
+        {
+            infoBox.Update(browser.SafehWnd(), "Home Page", LogFileName);
+            if (!HomeVisited)
+            {
+                HomeVisited = true;
+                infoBox.Update(browser.SafehWnd(), "Clicked Policy Administration", LogFileName);
+                if (browser.ButtonByNameClick("btnPolicyAdministration") == "NoPage") return "Closed Unexpectedly";
+            }
+
+            // Holds on the home page until the button goes away, so the same page is not handled
+            // twice.
+            while (browser.ButtonByNameExists("btnPolicyAdministration") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                CF.WaitUsingTicks(1);
+
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
+            return "";
+        }
+
+        /// <summary>
+        /// Starts a new quote from the policy lookup page with the insert (New Quote) button.
+        /// </summary>
+        private string PolicyLookup()
+        {
+            infoBox.Update(browser.SafehWnd(), "Policy Lookup Page", LogFileName);
+            if (!PolicyLookupVisited)
+            {
+                PolicyLookupVisited = true;
+                infoBox.Update(browser.SafehWnd(), "Clicked New Quote", LogFileName);
+                if (browser.ButtonByIdClick("ctl00_phContent_btnInsert", "Highlight") == "NoPage") return "Closed Unexpectedly";
+            }
+
+            // Holds while the insert button is present. Clicking New Quote is what removes it.
+            while (browser.ButtonByIdExists("ctl00_phContent_btnInsert") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                CF.WaitUsingTicks(1);
+
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
+            return "";
+        }
+
         #endregion
 
     }

@@ -111,5 +111,46 @@ namespace CyviRix
                 browser.WaitForComplete(10);
             }
         }
+
+        /// <summary>
+        /// This site is only opened for the agent (OpenWebsite): no defaults are read, no lead is
+        /// translated and no quote page is scanned.
+        /// </summary>
+        protected override void GetDefaults()
+        {
+        }
+
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+
+        protected override void GetCurrentCoverages()
+        {
+        }
+
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
+        }
+
+        /// <summary>
+        /// The site has no policy search that this class fills; the agent is left on the site.
+        /// </summary>
+        protected override void OpenPolicy(string PolicyID)
+        {
+        }
     }
 }

@@ -348,7 +348,7 @@ namespace CyviRix
                     }
                 }
             }
-            openCoveredPorch = GetOpenPorch(openCoveredPorchSqFt);
+            openCoveredPorch = GetPorches(openCoveredPorchSqFt.TrimEnd('*'));
             protectivePackageDiscount = false;
             // The protective package needs deadbolts, a fire extinguisher and some kind of fire
             // alarm, all together.

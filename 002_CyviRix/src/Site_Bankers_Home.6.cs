@@ -183,7 +183,7 @@ namespace CyviRix
                                     // The lead's claim detail is mapped to an option value of the
                                     // type list. SelectByValue throws if no option has that value,
                                     // and the catch below then skips the rest of that row.
-                                    var value = GetClaimDetail(claims[i].ClaimDetail);
+                                    var value = GetLossType(claims[i].ClaimDetail);
 
                                     infoBox.Update(browser.SafehWnd(), "Setting Type", LogFileName);
                                     select.SelectByValue(value);

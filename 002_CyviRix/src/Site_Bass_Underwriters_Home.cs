@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Keys = OpenQA.Selenium.Keys;
 using static CyviRix.Automation.WebSiteCarrier;
 
 namespace CyviRix

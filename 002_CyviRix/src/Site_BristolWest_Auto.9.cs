@@ -708,7 +708,7 @@ namespace CyviRix
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Garage Zip", LogFileName);
 
-                var zipCode = AutoExtension.GetGarageAddress(auto, client, host).Zip;
+                var zipCode = AutoExtension.GetGarageAddress(auto, client, ho).Zip;
                 browser.TextBoxByIdSetValue($"garageZipCode{index}", zipCode, "Highlight", "NoRegEx");
             }
         }

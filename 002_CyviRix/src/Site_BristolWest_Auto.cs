@@ -22,6 +22,8 @@ namespace CyviRix
             private string agencyState;
             private bool siteMaxed;
             private string state;
+            private string compareOne;
+            private string _lastQuotedPrice;
             private string mfaDeliveryMethod;
             private bool ApplicantPageVisited;
             private bool HomePageVisited;

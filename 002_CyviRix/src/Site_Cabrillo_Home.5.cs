@@ -14,6 +14,106 @@ namespace CyviRix
 {
     public sealed partial class Site_Cabrillo_Home : WebSitePropertyCarrier
     {
+        /// <summary>
+        /// Fills the home Insured page once per quote, guarded by InsuredVisited, as MHInsured
+        /// does for mobile homes; fields whose label is not on the page are skipped. Any later
+        /// call skips straight to waiting for the agent. Returns "NoPage" when a field write
+        /// reports the page is gone, and "" otherwise.
+        /// </summary>
+        private String Insured()
+        {
+            infoBox.Update(browser.SafehWnd(), "Insured Page", LogFileName, false);
+            if (!InsuredVisited)
+            {
+                InsuredVisited = true;
+                if (browser.RadioButtonByNameExists("iscorp_1"))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Named Insured Business or Corporation", LogFileName, false);
+                    if (browser.RadioButtonByNameAndValueClick("iscorp_1", entityCorporation, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetTextboxIdByLabel("First Name", "FirstName", false);
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting First Name", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, client.NameFirst, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetTextboxIdByLabel("Last Name", "LastName", false);
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Last Name", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, client.NameLast, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                if (!String.IsNullOrEmpty(client.NameMiddle))
+                {
+                    controlId = SetTextboxIdByLabel("Middle Initial", "Middle", false);
+                    if (!String.IsNullOrEmpty(controlId))
+                    {
+                        infoBox.Update(browser.SafehWnd(), "Setting Middle Initial", LogFileName, false);
+                        if (browser.ControlByIdSetByValueUsingJQuery(controlId, client.NameMiddle.Substring(0, 1), "Highlight").Equals("NoPage")) return "NoPage";
+                    }
+                }
+                if (!String.IsNullOrEmpty(dateOfBirth))
+                {
+                    controlId = SetTextboxIdByLabel("Applicant's Date of Birth", "dob", false);
+                    if (!String.IsNullOrEmpty(controlId))
+                    {
+                        infoBox.Update(browser.SafehWnd(), "Setting Date of Birth", LogFileName, false);
+                        if (browser.TextBoxByIdTypeUsingKeyboard(controlId, dateOfBirth, .01, "Highlight").Equals("NoPage")) return "NoPage";
+                    }
+                }
+                controlId = SetTextboxIdByLabel("Roof Age", "RoofAge", false);
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Roof Age", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, roofage, "Highlight", "NoRegEx").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetSelectListIdByLabel("Roof Type", "RoofMaterial");
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Roof Type", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, roofMaterial, "Highlight", "NoRegEx").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetTextboxIdByLabel("Acreage?", "acres", false);
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Acreage", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, acreage, "Highlight", "NoRegEx").Equals("NoPage")) return "NoPage";
+                }
+                if (browser.RadioButtonByNameExists("floodlivarea_1"))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting SubGrade Living Area", LogFileName, false);
+                    if (browser.RadioButtonByNameAndValueClick("floodlivarea_1", subGradeLivingArea, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                if (browser.RadioButtonByNameExists("floodoverwater_1"))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Property over water", LogFileName, false);
+                    if (browser.RadioButtonByNameAndValueClick("floodoverwater_1", overWater, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetSelectListIdByLabel("Number of Losses in Previous 5 Years?", "Losses");
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Number of Losses", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, claims, "Highlight").Equals("NoPage")) return "NoPage";
+                }
+                controlId = SetSelectListIdByLabel("Foundation Type", "FoundationType");
+                if (!String.IsNullOrEmpty(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Foundation Type", LogFileName, false);
+                    if (browser.ControlByIdSetByValueUsingJQuery(controlId, foundationTypeValue, "Highlight", "NoRegEx").Equals("NoPage")) return "NoPage";
+                }
+            }
+            // Waits until the agent clicks Next, which removes the "Roof Age" and "Acreage?"
+            // labels that mark this page, or until quoting is cancelled or skipped.
+            infoBox.Update(browser.SafehWnd(), "Insured Page Complete.  Verify Entries and Click Next", LogFileName, true);
+            while ((browser.DivByTextExists("Roof Age", "NoRegEx") || browser.DivByTextExists("Acreage?", "NoRegEx")) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+            {
+                CF.WaitUsingTicks(1);
+                knockOut = KnockOutMessage();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName, false);
+            return "";
+        }
+
         private String LossDetails()
         {
             infoBox.Update(browser.SafehWnd(), "Loss Details Page", LogFileName);
@@ -565,7 +665,7 @@ namespace CyviRix
                         return "NoPage";
                 }
 
-                controlId = SetTextboxIdByLabel("Hurricane - Screened Enclosures and Carports Coverage", "screenEnclosure", alwaysShow: false);
+                controlId = SetTextboxIdByLabel("Hurricane - Screened Enclosures and Carports Coverage", "screenEnclosure", false);
                 // The screened enclosure amount is entered only when one is set. An empty value
                 // leaves the site's default in place.
                 if (!string.IsNullOrEmpty(controlId) && !string.IsNullOrEmpty(screenedCoverage))

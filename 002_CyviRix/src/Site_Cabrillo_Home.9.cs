@@ -4,7 +4,6 @@ using System.Linq;
 
 using OpenQA.Selenium;
 using CyviRix.EllaNia;
-using PageType = CyviRix.Automation.AutomateChrome.PageType;
 
 namespace CyviRix
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using static CyviRix.Automation.WebSiteCarrier;
-using HO = CyviRix.EllaNia.HO;
-using Client = CyviRix.EllaNia.Client;
 using CyviRix.Automation;
 using static CyviRix.QRGlobals;
 using OpenQA.Selenium;
@@ -11,8 +9,6 @@ using OpenQA.Selenium.Support.UI;
 using SeleniumExtras.WaitHelpers;
 using System.Collections.ObjectModel;
 using CyviRix.EllaNia;
-using static Tools.AU3;
-using static Tools.Dados;
 
 namespace CyviRix
 	{
@@ -557,7 +553,7 @@ namespace CyviRix
 								clicked = true;
 								infoBox.Update(browser.SafehWnd(), "Invalid Login Credentials", LogFileName, true);
 								var logins = CLI;
-								QRGlobals.LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(), false, "");
+								LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(), false, "");
 								GetQuotingLogins();
 								bool changed = false;
 								if (logins.Username != CLI.Username || logins.Password != CLI.Password) changed = true;
@@ -657,7 +653,7 @@ namespace CyviRix
 							{
 								clicked = true;
 								var logins = CLI;
-								QRGlobals.LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(), false, "");
+								LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(), false, "");
 								GetQuotingLogins();
 								bool changed = false;
 								if (logins.Username != CLI.Username || logins.Password != CLI.Password) changed = true;

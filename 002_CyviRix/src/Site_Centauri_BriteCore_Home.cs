@@ -11,7 +11,7 @@ namespace CyviRix
     /// Automates the Centauri BriteCore portal: picks the live or test site, finds stored logins,
     /// signs in, then searches for and opens a policy.
     /// </summary>
-    public class Site_Centauri_BriteCore_Home : WebSitePropertyCarrier
+    public partial class Site_Centauri_BriteCore_Home : WebSitePropertyCarrier
     {
         bool stagingEnv = false;
         public override string CarrierName { get { return "Centauri"; } }
@@ -86,89 +86,6 @@ namespace CyviRix
 
         }
 
-        protected override void FillLogin()
-        {
-            //Login
-            infoBox.Update(browser.SafehWnd(), "Entering Username", LogFileName);
-
-
-            // A "NoPage" result means the browser went away, so the rest of the sign-in is
-            // abandoned.
-            if (browser.TextBoxByNameSetValue("username", CLI?.Username, "NoRegEx", "Highlight") == "NoPage")
-                return;
-
-            // The password step only runs in Chrome; other browsers get the username filled but no
-            // password or click.
-            if (browser is AutomateChrome chrome)
-            {
-
-                try
-                {
-                    IWebElement passwordInput = chrome.FindElementByXPath("//input[@type=\"password\"]");
-
-                    infoBox.Update(browser.SafehWnd(), "Entering Password", LogFileName);
-
-                    chrome.HighlightElement(passwordInput);
-
-                    //Empty input
-                    var js = (IJavaScriptExecutor)chrome._driver;
-
-                    // Clears the field through script first so SendKeys does not append to a value
-                    // the page left behind.
-                    chrome.js.ExecuteScript("arguments[0].value = arguments[1]", passwordInput, "");
-
-                    passwordInput.SendKeys(CLI?.Password);
-
-
-                    //Need to trigger change event on input
-                    chrome.js.ExecuteScript("arguments[0].focus(); arguments[0].blur(); return true", passwordInput);
-
-                    // Tab moves focus off the field so the page sees the value as committed before
-                    // Sign In is clicked.
-                    passwordInput.SendKeys(Keys.Tab);
-
-
-                    infoBox.Update(browser.SafehWnd(), "Clicking Sign In", LogFileName);
-
-                    if (browser.SpanByTextClick("Sign In", "NoRegEx", "Highlight") == "NoPage")
-                        return;
-
-                    // Short pause so the error text, if any, has rendered before it is checked.
-                    CF.WaitUsingTicks(0.5);
-
-                    //Side effect of invalid credentials when MFA with Centauri... Wait for input again
-                    if (browser.ElementByTextExists("Invalid username or password"))
-                    {
-                        infoBox.Update(browser.SafehWnd(), "Invalid credentials, please update username and password in Site Manager", LogFileName, true);
-                        // Keeps the warning on screen for five seconds; the method then returns
-                        // without retrying.
-                        CF.WaitUsingTicks(5);
-                    }
-
-
-
-                }
-                catch (Exception ex)
-                {
-                    // Only prompts the user when the sign-in form is still showing; if the page
-                    // already moved on, the error is dropped.
-                    if (browser.TextBoxByNameExists("username"))
-                    {
-                        Logging.writeLog(ex.Message, LogFileName);
-                        DateTime LoginStart = DateTime.Now;
-                        infoBox.Update(browser.SafehWnd(), "There was an error signing in, please enter password and click Sign In", LogFileName, true);
-                        // Waits up to 15 seconds for the user to sign in by hand, ending early
-                        // once the username box disappears.
-                        while (browser.TextBoxByNameExists("username") && CF.ElapsedTime(LoginStart) < 15)
-                            CF.WaitUsingTicks(1);
-
-                    }
-                }
-            }
-
-
-        }
-
         protected override void OpenPolicy(string PolicyID)
         {
             infoBox.Update(browser.SafehWnd(), "Complete MFA to continue to policy search", LogFileName, true);
@@ -212,6 +129,40 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
 
             CF.WaitUsingTicks(2);
+        }
+
+        /// <summary>
+        /// This site is only opened for the agent: quotes go through the Centauri BriteCore
+        /// service, so no defaults are read, no lead is translated and no quote page is scanned.
+        /// </summary>
+        protected override void GetDefaults()
+        {
+        }
+
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+
+        protected override void GetCurrentCoverages()
+        {
+        }
+
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
         }
         #endregion
     }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CyviRix.Automation;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
-using static CyviRix.DataCollection.Enumeration;
 using OpenQA.Selenium.Interactions;
 using System.Net.NetworkInformation;
 using OpenQA.Selenium.DevTools;

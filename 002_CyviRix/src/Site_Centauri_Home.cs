@@ -7,13 +7,290 @@ using System.Linq;
 using System.Windows.Forms;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using static CyviRix.AsyncFunctions;
 #endregion
 
 namespace CyviRix
 {
     public sealed partial class Site_Centauri_Home : WebSitePropertyCarrier
     {
+        #region Properties and Variables
+        public override string CarrierName => "Centauri";
+
+        public override Guid Carrier_Id => new Guid("a0fed2cc-33b1-11ea-b9f6-000d3a7ae61a");
+
+        private bool ApplicantVisited;
+        private bool CoveragesVisited;
+        private bool LocationTabVisited;
+        private bool PropertyVisited;
+        private bool age2002OrNewer;
+        private bool cappingMsg;
+        private bool closed;
+        private bool earthquakeCoverageChecked;
+        private bool excludeWater;
+        private bool mailingAddressDifferent;
+        private bool noEmail;
+        private bool noPackage;
+        private bool onePackageOnly;
+        private bool runPackage;
+        private bool starAdvantagePackageRun;
+        private bool starPackageRun;
+        private bool warning;
+        private bool zeroPremiumSaved;
+        private int ageOfHome;
+        private int currentDay;
+        private string IBHS;
+        private string IBHSType;
+        private string accreditedBuilder;
+        private string accreditedBuilderID;
+        private string address;
+        private string agency;
+        private string aopDeductible;
+        private string autoPolicyInHouse;
+        private string burglarAlarm;
+        private string centauriFloodPolicy;
+        private string circuitBreakers;
+        private string coAppGender;
+        private string coAppMaritalStatus;
+        private string coAppMiddleInitial;
+        private string coAppOccupation;
+        private string coAppRelationship;
+        private string coApplicant;
+        private string construction;
+        private string constructionControlId;
+        private string constructionMethod;
+        private string country;
+        private string covBPct;
+        private string covCPct;
+        private string coverageA;
+        private string coverageBPct;
+        private string coverageC;
+        private string coverageCPct;
+        private string coverageDPct;
+        private string coverageE;
+        private string coverageF;
+        private string creditPermission;
+        private string creditScore;
+        private string deadBolts;
+        private string distanceToCoast;
+        private string earthquakeDeductible;
+        private string electricType;
+        private string emailAddress;
+        private string errorMessage;
+        private string fireAlarm;
+        private string fireExtinguisher;
+        private string fireStationDistance;
+        private string flatTile;
+        private string floodLoss;
+        private string floodPolicy;
+        private string floor;
+        private string formType;
+        private string foundation;
+        private string fungiCheckBoxID;
+        private string fungiSelectBoxID;
+        private string fungusMold;
+        private string gableEndBracing;
+        private string gatedCommunity;
+        private string gender;
+        private string homeOrDwellingPolicy;
+        private string houseNumber;
+        private string hurricaneDeductible;
+        private string hydrantDistance;
+        private string inspectorType;
+        private string leaseTerm;
+        private string liabilityClaim;
+        private string limitedWaterID;
+        private string lossAssessment;
+        private string lossAssessmentID;
+        private string lossAssessmentLimitID;
+        private string losses;
+        private string lossesID;
+        private string mailingHouseNumber;
+        private string mailingStreetName;
+        private string maritalStatus;
+        private string middleInitial;
+        private string mitigationForm;
+        private string monthsOwnerOccupied;
+        private string newQuote;
+        private string numberOfFamilies;
+        private string numberOfUnits;
+        private string occupancy;
+        private string occupation;
+        private string openingProtection;
+        private string package;
+        private string phoneNumber;
+        private string pid;
+        private string primaryHeatType;
+        private string priorCoverageE;
+        private string priorInsurance;
+        private string priorInsuranceID;
+        private string priorLiabilityID;
+        private string propertyPolicyEffectiveDate;
+        private string protectionClass;
+        private string replacementCostID;
+        private string rolloverID;
+        private string roofCover;
+        private string roofDeckAttachment;
+        private string roofGeometry;
+        private string roofMaterial;
+        private string roofShape;
+        private string roofWallConnection;
+        private string screenCoverage;
+        private string screenedEnclosure;
+        private string secondaryHeatType;
+        private string secondaryWaterResistance;
+        private string sprinklers;
+        private string stories;
+        private string streetName;
+        private string structureType;
+        private string svQuote;
+        private string territory;
+        private string testError;
+        private string theQuote;
+        private string umbrellaPolicy;
+        private string usage;
+        private string waterBackupID;
+        private string windHailDeductible;
+        private string within1000Feet;
+        private string within1500Feet;
+        private string within2500Feet;
+        private string woodStove;
+        private string workPhone;
+        private string[] coAppDateOfBirth;
+        private string[] dateOfBirth;
+        private string[] effectiveDate;
+        private string[] expirationDate;
+        private string[] mitigationDate;
+        private string[] purchaseDate;
+        private bool siteMaxed;
+        private bool isDisplayed;
+        #endregion
+
+        public Site_Centauri_Home(FormQuoteRush quoteRush, Client C, HO H, bool HandsFree = false, TreeNodeClass TreeNode = null, BrowserType BrowserType = BrowserType.Chrome)
+            : base(quoteRush, C, H, HandsFree, TreeNode, BrowserType)
+        {
+        }
+
+        protected override void FillLogin()
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting Agency Code", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("txtAgencyCd", CLI.AgencyId, "Highlight") == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("txtUserId", CLI.Username, "Highlight") == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("txtPassword", CLI.Password, "Highlight", "Password") == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Clicked Sign In Button", LogFileName, false);
+            if (browser.ButtonByIdClick("btnSignIn", "Highlight") == "NoPage") return;
+        }
+
+        /// <summary>
+        /// The site has no policy search that this class fills; the agent is left on the site.
+        /// </summary>
+        protected override void OpenPolicy(string PolicyID)
+        {
+        }
+
+        /// <summary>
+        /// The login is filled once. The page then waits until the password box goes away; invalid
+        /// credentials stop a hands-free run with a zero quote and warn the user once otherwise.
+        /// </summary>
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+
+            isDisplayed = false;
+            while (browser.TextBoxByIdExists("txtPassword") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+            {
+                CF.WaitUsingTicks(1);
+                if (!isDisplayed)
+                {
+                    var t = browser.DivByIdGetText("hdnUserIdErrorMsg");
+                    if (string.IsNullOrEmpty(t)) t = browser.DivByIdGetText("hdnPasswordErrorMsg");
+                    if (string.IsNullOrEmpty(t)) t = browser.DivByIdGetText("hdnAgencyCdErrorMsg");
+
+                    if (t != null && (t.Contains("Invalid UserId-AgencyCd combination") || t.Contains("Invalid Login") || t.Contains("User has been Disabled")))
+                    {
+                        if (handsFree)
+                        {
+                            infoBox.Update(browser.SafehWnd(), "Invalid Login Credentials - Creating 0 Quote", LogFileName, false);
+                            CreateZeroQuote("INVALID LOGIN CREDENTIALS. Unable to quote at this time.");
+                            result = "Invalid Logins";
+                            browser.Close();
+                            valid = false;
+                            return "";
+                        }
+                        isDisplayed = true;
+                        infoBox.Update(browser.SafehWnd(), "INVALID LOGIN.  Update Login Credentials or close site to continue with next quote.", LogFileName, true);
+                    }
+                }
+            }
+
+            infoBox.Update(browser.SafehWnd(), "Login page complete.", LogFileName, false);
+            return "";
+        }
+
+        protected override PageCallback ScanForPage()
+        {
+            pageFound = false;
+            browser.AttachToPageByURL("centauri-ins.com", AttachToPageTimeoutLength, true);
+
+            if (!browser.Exists)
+            {
+                // With no browser, the first scan creates the site; later scans report that no
+                // page was found.
+                if (firstRun)
+                {
+                    firstRun = false;
+                    pageFound = true;
+                    return CreateSite;
+                }
+                return null;
+            }
+
+            pageFound = true;
+            firstRun = false;
+
+            if (!siteMaxed)
+            {
+                siteMaxed = true;
+                try
+                {
+                    browser.Maximize();
+                    browser.BringToFront();
+                }
+                catch { }
+            }
+
+            // DNS error page
+            if ((browser.GETURL()).Contains("res://ieframe.dll/dnserror.htm#"))
+                return DNSErrorPage;
+
+            if (browser.TextBoxByIdExists("txtPassword"))
+                return LoginPage;
+
+            // The quote tabs are filled inside frame main, as WaitForSpinner does.
+            if (browser.GETURL().Contains("centauri-ins.com/Main/PolicyTabs"))
+                browser.FrameAttachById("main");
+
+            if (browser.SelectListByIdExists("dd_Deductible"))
+                return Coverages;
+            if (browser.SelectListByIdExists("ddFeetToHydrant"))
+                return Property;
+            if (browser.SelectListByIdExists("ddMailingAddressSame"))
+                return Applicant;
+            if (browser.SelectListByIdExists("ddProgram") || browser.SelectListByIdExists("ddAgency"))
+                return LocationTab;
+
+            pageFound = false;
+            return null;
+        }
         /// <summary>
         /// Fills the Location page once per visit and then waits for the page to be left by
         /// Save/Next. It returns "Closed Unexpectedly" when any field setter reports "NoPage".

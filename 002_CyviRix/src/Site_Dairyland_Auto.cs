@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using CyviRix.Automation;
-using VM.xml;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using System.Globalization;

@@ -92,6 +92,7 @@ namespace CyviRix
 			dateOfBirth, unitsInFireWall, roofCoverage, unitsInBuilding;
 		private bool AddressCustomerInformationPageVisited = false;
 		private string quoteMatrixPremium;
+		private string premium = "";
 
 		#endregion Fields
 
@@ -2071,7 +2072,7 @@ namespace CyviRix
 						if (CB.chkbxAlwaysUse.Checked)
 						{
 							string DefaultName = "EdisonFloridaPenPackage";
-							new List<CarrierDefault>() { new CarrierDefault { AgencyUser_Id = QRGlobals.User.AgencyUser_Id, Carrier_Id = Carrier_Id, DefaultName = DefaultName, DefaultValue = CB.cboComboBox.Text, Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == DefaultName)?.Id ?? default(int) } }.SaveCarrierDefaults();
+							QRFrontDoorClient.SaveCarrierDefaults(new List<CarrierDefault>() { new CarrierDefault { AgencyUser_Id = QRGlobals.User.AgencyUser_Id, Carrier_Id = Carrier_Id, DefaultName = DefaultName, DefaultValue = CB.cboComboBox.Text, Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == DefaultName)?.Id ?? default(int) } });
 						}
 
 						if (string.IsNullOrWhiteSpace(package))

@@ -50,7 +50,7 @@ namespace CyviRix
                 {
                     errMsg = "Citizens Policy Center's new portal doesn't recognize your account. You may need to set up the account. Please check Messages for a URL for assistance or reach out to Citizens for help.";
                 }
-                infoBox.Update(browser.SafehWnd(), errMsg, true);
+                infoBox.Update(browser.SafehWnd(), errMsg, UserInputNeeded: true);
             }
 
             //New MFA Page - requires email verification
@@ -86,7 +86,7 @@ namespace CyviRix
             }
             var id = "readOnlyEmail_ver_input";
             WaitForElementById(id, 3);
-            infoBox.Update(browser.SafehWnd(), "Enter the verification code sent to you via email", true);
+            infoBox.Update(browser.SafehWnd(), "Enter the verification code sent to you via email", UserInputNeeded: true);
 
             DateTime start = DateTime.Now;
             int maxWait = 180;

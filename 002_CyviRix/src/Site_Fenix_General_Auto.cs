@@ -56,7 +56,7 @@ namespace CyviRix
             // for about five ticks.
             if (LoginsAreEmpty())
             {
-                infoBox.Update(browser.SafehWnd(), "No logins assigned to " + QRGlobals.User.EmailAddress + " for " + CarrierName + " in BelmeRo.", true);
+                infoBox.Update(browser.SafehWnd(), "No logins assigned to " + QRGlobals.User.EmailAddress + " for " + CarrierName + " in BelmeRo.", UserInputNeeded: true);
                 CF.WaitUsingTicks(5);
             }
             else
@@ -91,6 +91,24 @@ namespace CyviRix
         }
         protected override void GetDefaults()
         {
+        }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
         }
         protected override void OpenPolicy(string PolicyID)
         {

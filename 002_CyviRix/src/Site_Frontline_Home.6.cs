@@ -4,9 +4,7 @@ using System.Linq;
 using CyviRix.Automation;
 using OpenQA.Selenium;
 using static CyviRix.Helper.mod_String;
-using static CyviRix.Helper.mod_Message;
 using CyviRix.EllaNia;
-using static CyviRix.Helper.mod_Integer;
 
 namespace CyviRix
 {

@@ -1,12 +1,9 @@
-using UIAutomation;
 using RestSharp;
-using RestSharp.Serializers.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Xml.Serialization;
 using CyviRix.Automation;
 using System.Linq;
-using MouseAPILibrary;
 using System.Collections.Generic;
 using OpenQA.Selenium;
 using AngleSharp.Dom;
@@ -321,9 +318,10 @@ namespace CyviRix
 
         /// <summary>
         /// The radio inputs are expected in the next sibling of the label span's parent. An index
-        /// past the last radio is caught and returns empty.
+        /// past the last radio is caught and returns empty. Without an index the first radio, the "Yes"
+        /// answer, is taken.
         /// </summary>
-        private string GetRadioButtonIdByLabel(string LabelText, int RadioButtonIndex)
+        private string GetRadioButtonIdByLabel(string LabelText, int RadioButtonIndex = 0)
         {
             try
             {

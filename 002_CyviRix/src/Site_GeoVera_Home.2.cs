@@ -519,7 +519,7 @@ namespace CyviRix
                         }
                         else
                         {
-                            if (CheckForError() == "Close") return "Closed Unexpectedly";
+                            if (CheckForError() == QRGlobals.QuoteAction.Close) return "Closed Unexpectedly";
 
                             // setYear makes sure year built and living area are entered only once,
                             // so the loop does not overwrite the user's corrections on later
@@ -601,6 +601,32 @@ namespace CyviRix
             }
 
             return "";
+        }
+
+        /// <summary>
+        /// Reads the site's system message. A hands-free run records it as a zero quote, logs out
+        /// and closes the site, and returns Close; an attended run asks the user to resolve it and
+        /// returns Continue.
+        /// </summary>
+        private QRGlobals.QuoteAction CheckForError()
+        {
+            string message = browser.DivByClassGetText("sysmsg");
+            if (string.IsNullOrWhiteSpace(message)) return QRGlobals.QuoteAction.Continue;
+
+            if (handsFree)
+            {
+                CreateZeroQuote(message);
+                result = "Error";
+                valid = false;
+
+                browser.LinkByIdClick("ctl00_ucLogout_lnkCloseWindow");
+                browser.Close();
+                infoBox.Update(browser.SafehWnd(), "", LogFileName, false);
+                return QRGlobals.QuoteAction.Close;
+            }
+
+            infoBox.Update(browser.SafehWnd(), "Resolve errors or close site to continue with the next quote.", LogFileName, true);
+            return QRGlobals.QuoteAction.Continue;
         }
     }
 }

@@ -229,7 +229,7 @@ namespace CyviRix
 			{
 				// A "Close" result from the error check ends this page quietly with "" rather than
 				// the closed-browser result.
-				if (CheckForError() == "Close") return "";
+				if (CheckForError() == QRGlobals.QuoteAction.Close) return "";
 				infoBox.Update(browser.SafehWnd(), "Property Information Page Completed.  Clicked Next", LogFileName, false);
 				if (browser.ButtonByIdClick("ctl00_ContentPlaceHolder1_btnNext", "Highlight") == "NoPage") return "Closed Unexpectedly";
 			}
@@ -244,7 +244,7 @@ namespace CyviRix
 			while (browser.TextBoxByIdExists("txtLivingArea", "UseRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
 			{
 				CF.WaitUsingTicks(1);
-				if (CheckForError() == "Close") return "";
+				if (CheckForError() == QRGlobals.QuoteAction.Close) return "";
 				if (handsFree && CF.ElapsedTime(startElapsed) > 5)
 				{
 					infoBox.Update(browser.SafehWnd(), "Clicked Next Again", LogFileName, false);

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using OpenQA.Selenium;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
-using static CyviRix.Quiet;
-using static CyviRix.KeyboardSend;
 using static CyviRix.EllaNia.QRFrontDoorClient;
-using static CyviRix.QuoteRush;
 
 namespace CyviRix
 {
@@ -1157,6 +1154,32 @@ namespace CyviRix
             return "";
         }
         #endregion
+
+        /// <summary>
+        /// Each question row of the repeater shares one id prefix, such as "rptrQuestions_ctl02_",
+        /// on its question span and its drop-down. Returns the id of the drop-down that answers the
+        /// question SpanText, or "" when the question is not on the page.
+        /// </summary>
+        private string GetSelectListIdBySpanText(string SpanText)
+        {
+            string spanId = browser.SpanByTextGetId(SpanText);
+            if (string.IsNullOrWhiteSpace(spanId) || spanId.LastIndexOf('_') < 0) return "";
+            string selectId = spanId.Substring(0, spanId.LastIndexOf('_') + 1) + "ddlQuestions";
+            return browser.SelectListByIdExists(selectId) ? selectId : "";
+        }
+
+        /// <summary>
+        /// As GetSelectListIdBySpanText for the radio layout: returns the row's radio id prefix,
+        /// ending in "rdo", to which the caller appends "Yes" or "No", or "" when the question is
+        /// not on the page.
+        /// </summary>
+        private string GetRadioButtonIdBySpanText(string SpanText)
+        {
+            string spanId = browser.SpanByTextGetId(SpanText);
+            if (string.IsNullOrWhiteSpace(spanId) || spanId.LastIndexOf('_') < 0) return "";
+            string idPrefix = spanId.Substring(0, spanId.LastIndexOf('_') + 1) + "rdo";
+            return browser.RadioButtonByIdExists(idPrefix + "Yes") ? idPrefix : "";
+        }
 
     }
 }

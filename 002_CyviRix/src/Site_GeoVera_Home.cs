@@ -797,8 +797,8 @@ namespace CyviRix
             // cancelled, so the next scan sees the following page.
             while ((browser.SpanByIdExists("lblSingleSessionBlockedMessage") || browser.ButtonByIdExists("btnReturnToLogin")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 CF.WaitUsingTicks(1);
-            string result = "";
-            return result;
+            string pageResult = "";
+            return pageResult;
         }
     }
 }

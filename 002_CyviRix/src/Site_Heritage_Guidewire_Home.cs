@@ -258,7 +258,7 @@ namespace CyviRix
                 }
                 else
                 {
-                    infoBox.Update(browser.SafehWnd(), "Please select your MFA delivery.", true);
+                    infoBox.Update(browser.SafehWnd(), "Please select your MFA delivery.", LogFileName, true);
 
                     if (browser.ElementByTagAndAttributeValueExists("div", "data-se", byianXPath))
                     {
@@ -292,7 +292,7 @@ namespace CyviRix
 
                     var MFAstart = DateTime.UtcNow;
                     var MFAmaxWait = TimeSpan.FromSeconds(300);
-                    infoBox.Update(browser.SafehWnd(), "Please enter your MFA code", true);
+                    infoBox.Update(browser.SafehWnd(), "Please enter your MFA code", LogFileName, true);
                     // Allows the user up to 300 seconds (UTC-based) to enter the passcode,
                     // stopping early on cancel or skip.
                     while (browser.TextBoxByNameExists("credentials.passcode") && DateTime.UtcNow - MFAstart < MFAmaxWait && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
@@ -418,6 +418,36 @@ namespace CyviRix
                     Logging.writeLog($"Element was not interactable: {ex}", LogFileName);
                 }
             }
+        }
+
+        /// <summary>
+        /// This site is only opened for the agent (OpenWebsite): no lead is translated and no
+        /// quote page is scanned.
+        /// </summary>
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+
+        protected override void GetCurrentCoverages()
+        {
+        }
+
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
         }
     }
 }

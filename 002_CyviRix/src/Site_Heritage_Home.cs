@@ -119,6 +119,7 @@ namespace CyviRix
 		private bool closed;
 		private bool CoverageVisited;
 		private string pid;
+		private string vu;
 		private bool creditAlreadyRan;
 
 		/// <summary>

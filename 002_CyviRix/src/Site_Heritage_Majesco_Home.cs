@@ -14,6 +14,10 @@ namespace CyviRix
 {
     public sealed class Site_Heritage_Majesco_Home : WebSitePropertyCarrier
     {
+        /// <summary>
+        /// The option that makes the browser calls match ids and texts as patterns.
+        /// </summary>
+        private const string RegEx = StringAction.UseRegEx;
         private bool rceOnly = false;
         private bool surplus = false;
         private bool siteMaxed = false;

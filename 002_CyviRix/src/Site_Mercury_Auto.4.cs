@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using static CyviRix.Automation.StringAction;
-using static QRAPI.Message;
 using DocumentFormat.OpenXml;
 
 namespace CyviRix

@@ -270,7 +270,7 @@ namespace CyviRix
                     if (browser.TextBoxByNameExists("Vin_DV", "UseRegEx"))
                     {
                         Auto auto = autoDictionary[vehicleCount];
-                       FillVehicle(auto, vehicleCount);
+                       NewFillVehicle(auto, vehicleCount);
                     }
                     // FillVehicle can clear valid or set the global flags, and no later vehicle is
                     // filled once that happens.

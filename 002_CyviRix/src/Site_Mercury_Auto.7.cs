@@ -24,7 +24,6 @@ using Newtonsoft.Json;
 using System.Runtime.Remoting.Channels;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using static VM.Special.Emails;
 using Microsoft.SqlServer.Server;
 
 namespace CyviRix
@@ -144,7 +143,7 @@ namespace CyviRix
             string elemIdentity = null;
             int elements;
 
-            elements = GetElementCount();
+            GetElementCount();
 
             infoBox.Update(browser.SafehWnd(), "Coverages Page", LogFileName);
 

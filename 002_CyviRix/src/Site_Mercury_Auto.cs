@@ -10,7 +10,6 @@ namespace CyviRix
     using System.Collections.Generic;
     using OpenQA.Selenium;
     using static CyviRix.CommonFunctions;
-    using static CyviRix.FixedData;
     using static System.Byte;
     using static System.Net.Mime.MediaTypeNames;
     using DocumentFormat.OpenXml.Office2013.Excel;
@@ -395,7 +394,7 @@ namespace CyviRix
                             return Vehicle;
 
                         else if (browser.DivByIdExists("PPAVehicleLabelDV-addVehicle", UseRegEx))
-                            return NewVehiclePage;
+                            return Vehicle;
 
                         else if (browser.SelectListByNameExists("CovTermPALiabilityInputSet-PackageTermInput", UseRegEx))
                             return Coverages;

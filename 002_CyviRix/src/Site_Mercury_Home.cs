@@ -20,6 +20,7 @@ namespace CyviRix
         bool PolicyInfoVisited;
         bool CoveragesVisited;
         string controlId;
+        string rememberTheQuote = "";
         string formType;
         string propertyOccupancy;
         string occupancyType;

@@ -88,6 +88,9 @@ namespace CyviRix
         bool elevationFilled;
         string enclCrwlSpSqFt;
         string enclCrwlSpPermOp;
+        // Entry checks for FormFixEntry.
+        const string Numeric = "Numeric";
+        const string Positive = "Positive";
 
         public override string CarrierName
         {
@@ -123,6 +126,9 @@ namespace CyviRix
             Boolean.TryParse(CarrierDefaults.FirstOrDefault(x => x.DefaultName == "MirabexFloodChoiceFloodAgent")?.DefaultValue, out choiceFloodAgent);
         }
 
+        protected override void GetCurrentCoverages()
+        {
+        }
         protected override bool CarrierSpecificTranslator()
         {
             // Needed for Mirabex Flood
@@ -363,19 +369,19 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Clicked Search", LogFileName);
             // The steps go Search, Quote Search, choose "Quote Number", type the ID, then search.
             // Each step returns early if the page is gone.
-            if (browser.LinkByTextClick("Search", Highlight + NoRegEx) == NoPage)
+            if (browser.LinkByTextClick("Search", Highlight, NoRegEx) == NoPage)
                 return;
-            if (browser.LinkByTextClick("Quote Search", Highlight + NoRegEx) == NoPage)
+            if (browser.LinkByTextClick("Quote Search", Highlight, NoRegEx) == NoPage)
                 return;
 
             infoBox.Update(browser.SafehWnd(), @"Searching for Quote Number (" + PolicyID + ")", LogFileName);
-            if (browser.SelectListByIdSetBySelection("searchBy", @"Quote Number", Highlight + NoRegEx) == NoPage)
+            if (browser.SelectListByIdSetBySelection("searchBy", @"Quote Number", Highlight, NoRegEx) == NoPage)
                 return;
             if (browser.TextBoxByIdSetValue("quoteNumber", PolicyID) == NoPage)
                 return;
             CF.WaitUsingTicks(1);
             infoBox.Update(browser.SafehWnd(), "Clicked Search for quote", LogFileName);
-            if (browser.ButtonByIdClick("searchButton", Highlight + NoRegEx) == NoPage)
+            if (browser.ButtonByIdClick("searchButton", Highlight, NoRegEx) == NoPage)
             {
                 return;
             }
@@ -388,7 +394,7 @@ namespace CyviRix
             if (browser.TextBoxByIdSetValue("ZEMAIL", QRGlobals.User.EmailAddress, Highlight+ NoRegEx) == NoPage)
                 return;
             CF.WaitUsingTicks(1);
-            if (browser.SpanByTextClick("Ok", Highlight + NoRegEx) == NoPage)
+            if (browser.SpanByTextClick("Ok", Highlight, NoRegEx) == NoPage)
                 return;
             CF.WaitUsingTicks(1);
         }
@@ -652,7 +658,7 @@ namespace CyviRix
                         browser.WaitForComplete();
 
                         infoBox.Update(browser.SafehWnd(), "Clicking Verify", LogFileName);
-                        if (browser.ButtonByIdClick("oneTimeCodePrimaryButton", NoRegEx + Highlight) == NoPage)
+                        if (browser.ButtonByIdClick("oneTimeCodePrimaryButton", NoRegEx, Highlight) == NoPage)
                             return NoPage;
 
                     }
@@ -692,7 +698,7 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Clicking Stay Signed In", LogFileName);
                 // The "Stay signed in" prompt is confirmed after both paths. If it is missing, the
                 // method returns NoPage.
-                if (browser.ButtonByIdClick("idSIButton9", NoRegEx + Highlight) == NoPage)
+                if (browser.ButtonByIdClick("idSIButton9", NoRegEx, Highlight) == NoPage)
                     return NoPage;
 
                 infoBox.Update(browser.SafehWnd(), "Page loading...", LogFileName);
@@ -719,7 +725,7 @@ namespace CyviRix
             {
                 if (browser.CheckBoxByIdExists("choiceFloodCompanyCode"))
                 {
-                    if (browser.CheckBoxByIdCheck("choiceFloodCompanyCode", Highlight + KeyDown) == NoPage)
+                    if (browser.CheckBoxByIdCheck("choiceFloodCompanyCode", Highlight, KeyDown) == NoPage)
                         return;
 
                     CF.WaitUsingTicks(0.5);
@@ -728,24 +734,24 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Entering Agency Number", LogFileName);
                     if (browser.TextBoxByIdSetValue("agencyNumber", CLI.Username,
-                        Highlight + KeyDown) == NoPage)
+                        Highlight, KeyDown) == NoPage)
                         return;
                 }
             }
 
             infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName);
 
-            if (browser.TextBoxByIdSetValue("username", CLI.Username, Highlight + NoRegEx + KeyDown) == NoPage)
+            if (browser.TextBoxByIdSetValue("username", CLI.Username, Highlight, NoRegEx, KeyDown) == NoPage)
                 return;
 
             infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName);
-            if (browser.TextBoxByIdSetValue("password", CLI.Password, Highlight + NoRegEx + Password) == NoPage)
+            if (browser.TextBoxByIdSetValue("password", CLI.Password, Highlight, NoRegEx, Password) == NoPage)
                 return;
 
             CF.WaitUsingTicks(3);
 
             infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName);
-                if (browser.ButtonByIdClick("signInButton", Highlight + NoRegEx) == NoPage)
+                if (browser.ButtonByIdClick("signInButton", Highlight, NoRegEx) == NoPage)
                 return;
 
             CF.WaitUsingTicks(2);
@@ -756,14 +762,14 @@ namespace CyviRix
             if (browser.TextBoxByIdExists(pwdId))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName);
-                if (browser.TextBoxByIdSetValue(pwdId, CLI.Password, Highlight + NoRegEx + Password) == NoPage)
+                if (browser.TextBoxByIdSetValue(pwdId, CLI.Password, Highlight, NoRegEx, Password) == NoPage)
                     return;
 
                 CF.WaitUsingTicks(3);
 
                 infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName);
 
-                if (browser.ButtonByIdClick("idSIButton9", Highlight + NoRegEx) == NoPage)
+                if (browser.ButtonByIdClick("idSIButton9", Highlight, NoRegEx) == NoPage)
                     return;
                 CF.WaitUsingTicks(2);
                 browser.WaitForComplete();
@@ -800,7 +806,7 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
 
                     infoBox.Update(browser.SafehWnd(), "Clicked Ok Button", LogFileName);
-                    if (browser.SpanByTextClick("Ok", Highlight + NoRegEx) == NoPage)
+                    if (browser.SpanByTextClick("Ok", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
                 else
@@ -840,7 +846,7 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Clicked Flood Quote", LogFileName);
             // The link is matched by the exact text "Quote" because regular expressions are turned
             // off.
-            if (browser.LinkByTextClick("Quote", Highlight + NoRegEx) == NoPage)
+            if (browser.LinkByTextClick("Quote", Highlight, NoRegEx) == NoPage)
                 return NoPage;
 
             // Wait for the Property Page while we clear the Product Selection Page
@@ -864,7 +870,7 @@ namespace CyviRix
                 InsuredInfoVisited = true;
 
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the Insured a Business", LogFileName);
-                if (browser.RadioButtonByIdClick(isBusinessRB, Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick(isBusinessRB, Highlight, NoRegEx) == NoPage)
                     return NoPage;
 
                 // Wait for the Person/Business name to load
@@ -879,28 +885,28 @@ namespace CyviRix
                 if (client.EntityType == "Individual")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting First Name", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tfnam1", nameFirst, Highlight + NoRegEx + PressTab) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tfnam1", nameFirst, Highlight, NoRegEx, PressTab) == NoPage)
                         return NoPage;
 
                     infoBox.Update(browser.SafehWnd(), "Setting Last Name", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tlnam1", client.NameLast, Highlight + NoRegEx + PressTab) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tlnam1", client.NameLast, Highlight, NoRegEx, PressTab) == NoPage)
                         return NoPage;
                     // A co-applicant is added only when both the first and last name are present.
                     if (!String.IsNullOrEmpty(client.CoApplicantNameFirst) && !String.IsNullOrEmpty(client.CoApplicantNameLast))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Co-applicant First Name", LogFileName);
-                        if (browser.TextBoxByIdSetValue("tfnam2", client.CoApplicantNameFirst, Highlight + NoRegEx + PressTab) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tfnam2", client.CoApplicantNameFirst, Highlight, NoRegEx, PressTab) == NoPage)
                             return NoPage;
 
                         infoBox.Update(browser.SafehWnd(), "Setting Co-applicantLast Name", LogFileName);
-                        if (browser.TextBoxByIdSetValue("tlnam2", client.CoApplicantNameLast, Highlight + NoRegEx + PressTab) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tlnam2", client.CoApplicantNameLast, Highlight, NoRegEx, PressTab) == NoPage)
                             return NoPage;
                     }
                 }
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Business Name", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tbsnam", client.EntityName, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tbsnam", client.EntityName, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
 
@@ -909,14 +915,14 @@ namespace CyviRix
                 if (!string.IsNullOrEmpty(emailAddress) && browser.TextBoxByIdGetValue("temail") != emailAddress)
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Email Address", LogFileName);
-                    if (browser.TextBoxByIdSetValue("temail", emailAddress, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("temail", emailAddress, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                 }
 
                 if (!String.IsNullOrEmpty(phoneNumber) && CF.GetNumbersOnly(browser.TextBoxByIdGetValue("thphon")) != CF.GetNumbersOnly(phoneNumber))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Telephone Number", LogFileName);
-                    if (browser.TextBoxByIdSetValue("thphon", phoneNumber, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("thphon", phoneNumber, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                 }
             }
@@ -935,26 +941,26 @@ namespace CyviRix
 
                 CF.WaitUsingTicks(2);
                 infoBox.Update(browser.SafehWnd(), "Setting Address", LogFileName);
-                if (browser.TextBoxByIdSetValue("tpadr1", ho.Address, Highlight + NoRegEx + Change) == NoPage)
+                if (browser.TextBoxByIdSetValue("tpadr1", ho.Address, Highlight, NoRegEx, Change) == NoPage)
                     return NoPage;
 
                 if (!String.IsNullOrEmpty(ho.Address2))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Address 2", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tpadr2", ho.Address2, Highlight + NoRegEx + Change) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tpadr2", ho.Address2, Highlight, NoRegEx, Change) == NoPage)
                         return NoPage;
                 }
 
                 infoBox.Update(browser.SafehWnd(), "Setting City", LogFileName);
-                if (browser.TextBoxByIdSetValue("tpcity", CF.RemoveSpecialCharacters(ho.City.Replace(".","")), Highlight + NoRegEx + Change) == NoPage)
+                if (browser.TextBoxByIdSetValue("tpcity", CF.RemoveSpecialCharacters(ho.City.Replace(".","")), Highlight, NoRegEx, Change) == NoPage)
                     return NoPage;
 
                 infoBox.Update(browser.SafehWnd(), "Setting State", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tpstat", ho.State.ToUpper(), Highlight + NoRegEx) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tpstat", ho.State.ToUpper(), Highlight, NoRegEx) == NoPage)
                     return NoPage;
 
                 infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName);
-                if (browser.TextBoxByIdSetValue("tpzip", ho.Zip, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.TextBoxByIdSetValue("tpzip", ho.Zip, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
 
                 CF.WaitUsingTicks(1);
@@ -965,37 +971,37 @@ namespace CyviRix
                 if (string.Compare(client.Address, 0, ho.Address, 0, 10, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     infoBox.Update(browser.SafehWnd(), "Checking Mailing Address same as Property Address", LogFileName);
-                    if (browser.RadioButtonByIdClick("tprpsmYes", Highlight + NoRegEx + Change) == NoPage)
+                    if (browser.RadioButtonByIdClick("tprpsmYes", Highlight, NoRegEx, Change) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Checking Mailing Address same as Property Address", LogFileName);
-                    if (browser.RadioButtonByIdClick("tprpsmNo", Highlight + NoRegEx + Change) == NoPage)
+                    if (browser.RadioButtonByIdClick("tprpsmNo", Highlight, NoRegEx, Change) == NoPage)
                         return NoPage;
 
                     infoBox.Update(browser.SafehWnd(), "Setting Address", LogFileName);
-                    if (browser.TextBoxByIdSetValue("taddr1", client.Address, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("taddr1", client.Address, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
 
                     if (!String.IsNullOrEmpty(client.Address2))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Address 2", LogFileName);
-                        if (browser.TextBoxByIdSetValue("taddr2", client.Address2, Highlight + NoRegEx + FireJQChg) == NoPage)
+                        if (browser.TextBoxByIdSetValue("taddr2", client.Address2, Highlight, NoRegEx, FireJQChg) == NoPage)
                             return NoPage;
                     }
 
                     infoBox.Update(browser.SafehWnd(), "Setting City", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tcity", client.City, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tcity", client.City, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
 
                     infoBox.Update(browser.SafehWnd(), "Setting State", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tstate", client.State.ToUpper(), Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tstate", client.State.ToUpper(), Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
 
                     infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tzip", client.Zip, Highlight + NoRegEx + FireJQChg + PressTab) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tzip", client.Zip, Highlight, NoRegEx, FireJQChg, PressTab) == NoPage)
                         return NoPage;
 
                     CF.WaitUsingTicks(1);
@@ -1029,7 +1035,7 @@ namespace CyviRix
                         controlID = "tzonrqNo";
 
                     infoBox.Update(browser.SafehWnd(), "Clicked Request Flood Zone Determination", LogFileName);
-                    if (browser.RadioButtonByIdClick(controlID, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(controlID, Highlight, NoRegEx) == NoPage)
                         return NoPage;
 
                     if (floodZoneRequest == "Yes")
@@ -1059,7 +1065,7 @@ namespace CyviRix
                             }
 
                             infoBox.Update(browser.SafehWnd(), "Clicked Multiple Structures on property", LogFileName);
-                            if (browser.RadioButtonByIdClick(controlID, Highlight + NoRegEx) == NoPage)
+                            if (browser.RadioButtonByIdClick(controlID, Highlight, NoRegEx) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(1);
                         } // end set for MultipleStructures if
@@ -1105,7 +1111,7 @@ namespace CyviRix
                             controlID = "emailfaxB";
 
                         infoBox.Update(browser.SafehWnd(), "Clicked Zone Determination Delivery Method", LogFileName);
-                        if (browser.RadioButtonByIdClick(controlID, Highlight + NoRegEx) == NoPage)
+                        if (browser.RadioButtonByIdClick(controlID, Highlight, NoRegEx) == NoPage)
                             return NoPage;
                         CF.WaitUsingTicks(1);
 
@@ -1123,7 +1129,7 @@ namespace CyviRix
                             TB = null;
 
                             infoBox.Update(browser.SafehWnd(), "Setting Fax Number", LogFileName);
-                            if (browser.TextBoxByIdSetValue("fax", faxNumber, Highlight + NoRegEx + Change) == NoPage)
+                            if (browser.TextBoxByIdSetValue("fax", faxNumber, Highlight, NoRegEx, Change) == NoPage)
                                 return NoPage;
 
                             infoBox.Update(browser.SafehWnd(), "Enter Attention for Fax", LogFileName, true);
@@ -1137,7 +1143,7 @@ namespace CyviRix
                             TB = null;
 
                             infoBox.Update(browser.SafehWnd(), "Setting Attention", LogFileName);
-                            if (browser.TextBoxByIdSetValue("attention", attention, Highlight + NoRegEx + Change) == NoPage)
+                            if (browser.TextBoxByIdSetValue("attention", attention, Highlight, NoRegEx, Change) == NoPage)
                                 return NoPage;
                         }
                     }
@@ -1146,7 +1152,7 @@ namespace CyviRix
                         if (browser.LinkByTextExists("Show Community/Flood Zone List"))
                         {
                             infoBox.Update(browser.SafehWnd(), "Clicked Show Community/Flood Zone List", LogFileName);
-                            if (browser.LinkByTextClick("Show Community/Flood Zone List", Highlight + NoRegEx + Change) == NoPage)
+                            if (browser.LinkByTextClick("Show Community/Flood Zone List", Highlight, NoRegEx, Change) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(1);
                         }
@@ -1174,14 +1180,14 @@ namespace CyviRix
                             if (CF.IsNumeric(community))
                             {
                                 if (browser.SelectListByIdSetByValue("tcomno", community,
-                                    Highlight + NoRegEx + FireJQChg) ==
+                                    Highlight, NoRegEx, FireJQChg) ==
                                     NoPage)
                                     return NoPage;
                             }
                             else
                             {
                                 if (browser.SelectListByIdSetBySelection("tcomno", community,
-                                    Highlight + NoRegEx + FireJQChg) ==
+                                    Highlight, NoRegEx, FireJQChg) ==
                                     NoPage)
                                     return NoPage;
                             }
@@ -1190,7 +1196,7 @@ namespace CyviRix
                             if (browser.SelectListByIdGetSelection("tcomno") == "Select One")
                             {
                                 if (browser.SelectListByIdSetBySelectionPartialMatch("tcomno", ho.City.ToUpper(),
-                                    Highlight + NoRegEx + FireJQChg) ==
+                                    Highlight, NoRegEx, FireJQChg) ==
                                     NoPage)
                                     return NoPage;
                             }
@@ -1220,7 +1226,7 @@ namespace CyviRix
                             }
                             infoBox.Update(browser.SafehWnd(), "Setting Current Flood Zone", LogFileName);
                             if (browser.SelectListByIdSetBySelection("tcurzon", floodZone,
-                                Highlight + NoRegEx + FireJQChg) ==
+                                Highlight, NoRegEx, FireJQChg) ==
                                 NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(2);
@@ -1244,7 +1250,7 @@ namespace CyviRix
 
                             infoBox.Update(browser.SafehWnd(), "Setting Map Panel", LogFileName);
                             if (browser.SelectListByIdSetBySelectionPartialMatch("mapPanelSuffix", mapPanel,
-                                Highlight + NoRegEx + FireJQChg) ==
+                                Highlight, NoRegEx, FireJQChg) ==
                                 NoPage)
                                 return NoPage;
                             // List entries are in "panel|suffix" form. Entries without exactly one
@@ -1276,7 +1282,7 @@ namespace CyviRix
                             }
 
                             infoBox.Update(browser.SafehWnd(), "Setting Zone Document Type", LogFileName);
-                            if (browser.SelectListByIdSetBySelection("tcurmi", zoneDocumentType, Highlight + NoRegEx + FireJQChg) == NoPage)
+                            if (browser.SelectListByIdSetBySelection("tcurmi", zoneDocumentType, Highlight, NoRegEx, FireJQChg) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(1);
                         }
@@ -1527,7 +1533,7 @@ namespace CyviRix
                     CB = null;
                 }
                 infoBox.Update(browser.SafehWnd(), "Setting Waiting Period", LogFileName);
-                if (browser.SelectListByIdSetBySelection("twait", waitingPeriod, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("twait", waitingPeriod, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(1);
 
@@ -1536,7 +1542,7 @@ namespace CyviRix
                 {
                     waitingPeriod = GetWaitingPeriod(flood.WaitingPeriod, flood.CarrierType, true);
                     infoBox.Update(browser.SafehWnd(), "Setting Waiting Period Again", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("twait", waitingPeriod, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("twait", waitingPeriod, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
@@ -1547,12 +1553,12 @@ namespace CyviRix
                     infoBox.Update(browser.SafehWnd(), "Setting NFIP Policy", LogFileName);
                     if (flood.CarrierType == "NFIP")
                     {
-                        if (browser.RadioButtonByIdClick("tplasgYes", Highlight + NoRegEx) == NoPage)
+                        if (browser.RadioButtonByIdClick("tplasgYes", Highlight, NoRegEx) == NoPage)
                             return NoPage;
                     }
                     else
                     {
-                        if (browser.RadioButtonByIdClick("tplasgNo", Highlight + NoRegEx) == NoPage)
+                        if (browser.RadioButtonByIdClick("tplasgNo", Highlight, NoRegEx) == NoPage)
                             return NoPage;
                     }
 
@@ -1580,7 +1586,7 @@ namespace CyviRix
                     CB = null;
 
                     infoBox.Update(browser.SafehWnd(), "Clicked insurance required under Mandatory Purchase?", LogFileName);
-                    if (browser.RadioButtonByIdClick(mandatory, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(mandatory, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
@@ -1776,7 +1782,7 @@ namespace CyviRix
             if (browser.SelectListByIdExists("toffgr", NoRegEx))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting foundation type", LogFileName, true);
-                if (browser.SelectListByIdSetBySelection("toffgr", foundationType, Highlight + NoRegEx) == NoPage)
+                if (browser.SelectListByIdSetBySelection("toffgr", foundationType, Highlight, NoRegEx) == NoPage)
                     return "Closed Unexpectedly";
             }
 
@@ -1796,7 +1802,7 @@ namespace CyviRix
                     TB.ShowDialog();
                     enclCrwlSpSqFt = TB.txtEntry.Text;
                     TB = null;
-                    browser.TextBoxByIdSetValue("tsqftg", enclCrwlSpSqFt, Highlight + NoRegEx);
+                    browser.TextBoxByIdSetValue("tsqftg", enclCrwlSpSqFt, Highlight, NoRegEx);
                     CF.WaitUsingTicks(.5);
                 }
 
@@ -1812,7 +1818,7 @@ namespace CyviRix
                     TB.ShowDialog();
                     enclCrwlSpPermOp = TB.txtEntry.Text;
                     TB = null;
-                    browser.TextBoxByIdSetValue("teprop", enclCrwlSpPermOp, Highlight + NoRegEx);
+                    browser.TextBoxByIdSetValue("teprop", enclCrwlSpPermOp, Highlight, NoRegEx);
                     CF.WaitUsingTicks(.5);
                 }
 
@@ -1828,7 +1834,7 @@ namespace CyviRix
                     TB.ShowDialog();
                     totCrwlSpArea = TB.txtEntry.Text;
                     TB = null;
-                    browser.TextBoxByIdSetValue("tsqins", totCrwlSpArea, Highlight + NoRegEx);
+                    browser.TextBoxByIdSetValue("tsqins", totCrwlSpArea, Highlight, NoRegEx);
                     CF.WaitUsingTicks(.5);
                 }
             }
@@ -1836,21 +1842,21 @@ namespace CyviRix
             if (browser.SelectListByIdExists("tcnstyp", NoRegEx))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Construction Type", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tcnstyp", constructionType, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tcnstyp", constructionType, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
             }
             if (browser.TextBoxByIdExists("ttotsq"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Square Footage", LogFileName);
-                if (browser.TextBoxByIdSetValue("ttotsq", ho.SquareFeet, Highlight + NoRegEx) == NoPage)
+                if (browser.TextBoxByIdSetValue("ttotsq", ho.SquareFeet, Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
             }
             if (browser.TextBoxByIdIsVisible("tnflr"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting number of floors", LogFileName);
-                if (browser.TextBoxByIdSetValue("tnflr", ho.Stories, Highlight + NoRegEx) == NoPage)
+                if (browser.TextBoxByIdSetValue("tnflr", ho.Stories, Highlight, NoRegEx) == NoPage)
                     return "Closed Unexpectedly";
             }
 
@@ -1858,7 +1864,7 @@ namespace CyviRix
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Number of Detached Structures", LogFileName);
                 // The number of detached structures is always entered as 0.
-                if (browser.TextBoxByIdSetValue("tndstr", "0", Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.TextBoxByIdSetValue("tndstr", "0", Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
             }
 
@@ -1867,13 +1873,13 @@ namespace CyviRix
                 if (browser.TextBoxByIdIsVisible("tcmunt", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting number of units in Entire Building", LogFileName, true);
-                    if (browser.TextBoxByIdSetValue("tcmunt", ho.UnitsInBuilding, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tcmunt", ho.UnitsInBuilding, Highlight, NoRegEx) == NoPage)
                         return "Closed Unexpectedly";
                 }
                 if (browser.TextBoxByIdIsVisible("tflru"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting what floor the unit is on", LogFileName, true);
-                    if (browser.TextBoxByIdSetValue("tflru", ho.Floor, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tflru", ho.Floor, Highlight, NoRegEx) == NoPage)
                         return "Closed Unexpectedly";
                 }
             }
@@ -1881,7 +1887,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("telvriNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Elevators", LogFileName);
-                if (browser.RadioButtonByIdClick("telvriNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("telvriNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
             }
@@ -1889,7 +1895,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tmeqynNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Machinery elevated above the first floor", LogFileName);
-                if (browser.RadioButtonByIdClick("tmeqynNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tmeqynNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
             }
@@ -1907,14 +1913,14 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Setting Is the building a Condominium", LogFileName);
                 // A list shows the mapped condo label. A radio pair answers "No" only for "Other
                 // (Not a condo)".
-                if (browser.SelectListByIdSetBySelection("tcondo", structureType, Highlight + NoRegEx + Change) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tcondo", structureType, Highlight, NoRegEx, Change) == NoPage)
                     return NoPage;
             }
             else if (browser.RadioButtonByIdExists("tcondoYes"))
             {
                 var btn = (structureType == "Other (Not a condo)") ? "tcondoNo" : "tcondoYes";
                 infoBox.Update(browser.SafehWnd(), "Setting Is the building a Condominium", LogFileName);
-                if (browser.RadioButtonByIdClick(btn, Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick(btn, Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 
             }
@@ -1923,7 +1929,7 @@ namespace CyviRix
             if (!string.IsNullOrEmpty(constructionDate) && browser.TextBoxByIdExists("tcstdx"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Construction Date", LogFileName);
-                if (browser.TextBoxByIdSetValue("tcstdx", constructionDate, Highlight + NoRegEx + PressTab) == NoPage)
+                if (browser.TextBoxByIdSetValue("tcstdx", constructionDate, Highlight, NoRegEx, PressTab) == NoPage)
                     return NoPage;
             }
 
@@ -1931,7 +1937,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("substantiallyImprovedNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Building Substantially Improved", LogFileName);
-                if (browser.RadioButtonByIdClick("substantiallyImprovedNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("substantiallyImprovedNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(1);
             }
@@ -1971,7 +1977,7 @@ namespace CyviRix
 
                 infoBox.Update(browser.SafehWnd(), "Setting Construction Date Based On", LogFileName);
                 if (browser.SelectListByIdSetBySelection("MirabexConstructionDateBasedOn", constructionDateBasedOn,
-                    Highlight + NoRegEx + FireJQChg) == NoPage)
+                    Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
             }
 
@@ -2003,7 +2009,7 @@ namespace CyviRix
                     CB = null;
                 }
                 infoBox.Update(browser.SafehWnd(), "Setting Policy Type", LogFileName);
-                if (browser.SelectListByIdSetBySelection("ptype", policyType, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("ptype", policyType, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
             }
 
@@ -2011,7 +2017,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists(tenant))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the Insured a Tenant", LogFileName);
-                if (browser.RadioButtonByIdClick(tenant, Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick(tenant, Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2038,7 +2044,7 @@ namespace CyviRix
                     CB = null;
 
                     infoBox.Update(browser.SafehWnd(), "Clicked Does the Tenant have an Insurable Interest in the Building Coverage", LogFileName);
-                    if (browser.RadioButtonByIdClick(insuredInterest, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(insuredInterest, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
             }
@@ -2047,7 +2053,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists(rental))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the Building a Rental Property", LogFileName);
-                if (browser.RadioButtonByIdClick(rental, Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick(rental, Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2055,7 +2061,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tnpeniNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the Insured a non-profit entity", LogFileName);
-                if (browser.RadioButtonByIdClick("tnpeniNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tnpeniNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2063,7 +2069,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tnpeniNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the insured a non-profit entity?", LogFileName);
-                if (browser.RadioButtonByIdClick("tnpeniNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tnpeniNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2071,7 +2077,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tlmpriNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the policy force placed by the lender?", LogFileName);
-                if (browser.RadioButtonByIdClick("tlmpriNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tlmpriNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2079,7 +2085,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tsmlbsNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Is the Insured a Small Business with less than 100 Employees?? ", LogFileName);
-                if (browser.RadioButtonByIdClick("tsmlbsNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tsmlbsNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2087,7 +2093,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tnmlppNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Did the applicant have a prior NFIP policy for the building that received a newly mapped discount and lapsed?", LogFileName);
-                if (browser.RadioButtonByIdClick("tnmlppNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tnmlppNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2095,7 +2101,7 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("tplpsiNo"))
             {
                 infoBox.Update(browser.SafehWnd(), "Clicked Did the applicant have a prior NFIP policy for the building that received a Pre-FIRM discount and lapsed?", LogFileName);
-                if (browser.RadioButtonByIdClick("tplpsiNo", Highlight + NoRegEx) == NoPage)
+                if (browser.RadioButtonByIdClick("tplpsiNo", Highlight, NoRegEx) == NoPage)
                     return NoPage;
             }
 
@@ -2103,7 +2109,7 @@ namespace CyviRix
             if (browser.TextBoxByIdExists("tpurdx"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Purchase Date", LogFileName);
-                if (browser.TextBoxByIdSetValue("tpurdx", ho.PurchaseDate, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.TextBoxByIdSetValue("tpurdx", ho.PurchaseDate, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(1);
             }
@@ -2122,7 +2128,7 @@ namespace CyviRix
                 grandfatherMap = CB.cboComboBox.Text;
                 CB = null;
                 infoBox.Update(browser.SafehWnd(), "Setting Grandfather Flood Map", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tgrftr", grandfatherMap, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tgrftr", grandfatherMap, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
             }
 
@@ -2197,17 +2203,17 @@ namespace CyviRix
             {
                 BuildingInfoVisited = true;
                 infoBox.Update(browser.SafehWnd(), "Setting Building Purpose", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tblprp", buildingPurpose, Highlight + NoRegEx) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tblprp", buildingPurpose, Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
 
                 infoBox.Update(browser.SafehWnd(), "Setting Building Occupancy", LogFileName);
-                if (browser.SelectListByIdSetBySelection("toccpc", occupancy, Highlight + NoRegEx) == NoPage)
+                if (browser.SelectListByIdSetBySelection("toccpc", occupancy, Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
 
                 infoBox.Update(browser.SafehWnd(), "Setting Building Description", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tblduse", buildingDescription, Highlight + NoRegEx) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tblduse", buildingDescription, Highlight, NoRegEx) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
 
@@ -2215,26 +2221,26 @@ namespace CyviRix
                 if (client.EntityType == "Individual")
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Small Business", LogFileName);
-                    if (browser.RadioButtonByIdClick("tsmlbsNo", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("tsmlbsNo", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
 
                 if (browser.RadioButtonByIdExists("tblgcsYes"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Under Construction", LogFileName);
-                    if (browser.RadioButtonByIdClick(underConstruction, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(underConstruction, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 if (browser.RadioButtonByIdExists("tblgurYes"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Walled & Roofed", LogFileName);
-                    if (browser.RadioButtonByIdClick("tblgurYes", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("tblgurYes", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 infoBox.Update(browser.SafehWnd(), "Setting Building Over Water", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tovwtr", overWater, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tovwtr", overWater, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
 
@@ -2244,21 +2250,21 @@ namespace CyviRix
                 {
                     ownerOccupiedPercent = GetOwnerOccupiedPercent(ho.MonthsOwnerOccupied, true);
                     infoBox.Update(browser.SafehWnd(), "Setting Building Percent Occupied", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tprncp", ownerOccupiedPercent, Highlight + NoRegEx) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tprncp", ownerOccupiedPercent, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Owner Occupied Percent", LogFileName);
-                    if (browser.RadioButtonByIdClick(ownerOccupiedPercent, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(ownerOccupiedPercent, Highlight, NoRegEx) == NoPage)
 
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
 
                 infoBox.Update(browser.SafehWnd(), "Setting Include Additions or Extensions", LogFileName);
-                if (browser.SelectListByIdSetBySelection("tadext",additions, Highlight + NoRegEx + FireJQChg) == NoPage)
+                if (browser.SelectListByIdSetBySelection("tadext",additions, Highlight, NoRegEx, FireJQChg) == NoPage)
                     return NoPage;
                 CF.WaitUsingTicks(.5);
 
@@ -2266,14 +2272,14 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists("tblfliNo"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Located on Federal Land", LogFileName);
-                    if (browser.RadioButtonByIdClick("tblfliNo", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("tblfliNo", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 if (browser.RadioButtonByIdIsVisible(entireBuilding))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Coverage for Entire Building", LogFileName);
-                    if (browser.RadioButtonByIdClick(entireBuilding, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(entireBuilding, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
@@ -2297,7 +2303,7 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists(garage, NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Attached Garage", LogFileName);
-                    if (browser.RadioButtonByIdClick(garage, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(garage, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
 
@@ -2307,28 +2313,28 @@ namespace CyviRix
                     {
                         CF.WaitUsingTicks(1);
                         infoBox.Update(browser.SafehWnd(), "Setting Garage Square Feet", LogFileName);
-                        if (browser.TextBoxByIdSetValue("tgsqft", garageSqFt, Highlight + NoRegEx + FireJQChg) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tgsqft", garageSqFt, Highlight, NoRegEx, FireJQChg) == NoPage)
                             return NoPage;
                         CF.WaitUsingTicks(1);
 
                         if (browser.SelectListByIdExists("tgrtyp", NoRegEx))
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Garage Finished", LogFileName);
-                            if (browser.SelectListByIdSetBySelection("tgrtyp", garageFinished, Highlight + NoRegEx) == NoPage)
+                            if (browser.SelectListByIdSetBySelection("tgrtyp", garageFinished, Highlight, NoRegEx) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(.5);
                         }
                         if (browser.SelectListByIdExists("tgrgus", NoRegEx))
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Garage Usage", LogFileName);
-                            if (browser.SelectListByIdSetBySelection("tgrgus", garageUse, Highlight + NoRegEx) == NoPage)
+                            if (browser.SelectListByIdSetBySelection("tgrgus", garageUse, Highlight, NoRegEx) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(.5);
                         }
                         if (browser.RadioButtonByIdExists("tgeqynNo"))
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Garage Machinery", LogFileName);
-                            if (browser.RadioButtonByIdClick("tgeqynNo", Highlight + NoRegEx) == NoPage)
+                            if (browser.RadioButtonByIdClick("tgeqynNo", Highlight, NoRegEx) == NoPage)
                                 return NoPage;
                             CF.WaitUsingTicks(.5);
                         }
@@ -2348,7 +2354,7 @@ namespace CyviRix
                 {
                     // Basement / Enclosure / Crawlspace
                     infoBox.Update(browser.SafehWnd(), "Setting Basement / Enclosure / Crawlspace", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tbsenc", foundationType, Highlight + NoRegEx) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tbsenc", foundationType, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
@@ -2356,7 +2362,7 @@ namespace CyviRix
                 {
                     // Number of Floors
                     infoBox.Update(browser.SafehWnd(), "Setting Number of Floors", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tbtype", floors, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tbtype", floors, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
@@ -2364,7 +2370,7 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists(elevated, NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Elevated", LogFileName);
-                    if (browser.RadioButtonByIdClick(elevated, Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick(elevated, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
@@ -2373,14 +2379,14 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Slab Design", LogFileName);
                     // The slab design is always answered "Slab on Natural Grade" when asked.
-                    if (browser.SelectListByIdSetBySelection("tongrd", "Slab on Natural Grade", Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tongrd", "Slab on Natural Grade", Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 if (browser.SelectListByIdExists("toffgr", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting foundation type", LogFileName, true);
-                    if (browser.SelectListByIdSetBySelection("toffgr", foundationType, Highlight + NoRegEx) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("toffgr", foundationType, Highlight, NoRegEx) == NoPage)
                         return "Closed Unexpectedly";
                 }
 
@@ -2398,7 +2404,7 @@ namespace CyviRix
                         TB.ShowDialog();
                         enclCrwlSpSqFt = TB.txtEntry.Text;
                         TB = null;
-                        browser.TextBoxByIdSetValue("tsqftg", enclCrwlSpSqFt, Highlight + NoRegEx);
+                        browser.TextBoxByIdSetValue("tsqftg", enclCrwlSpSqFt, Highlight, NoRegEx);
                         CF.WaitUsingTicks(.5);
                     }
 
@@ -2414,7 +2420,7 @@ namespace CyviRix
                         TB.ShowDialog();
                         enclCrwlSpPermOp = TB.txtEntry.Text;
                         TB = null;
-                        browser.TextBoxByIdSetValue("teprop", enclCrwlSpPermOp, Highlight + NoRegEx);
+                        browser.TextBoxByIdSetValue("teprop", enclCrwlSpPermOp, Highlight, NoRegEx);
                         CF.WaitUsingTicks(.5);
                     }
 
@@ -2430,7 +2436,7 @@ namespace CyviRix
                         TB.ShowDialog();
                         totCrwlSpArea = TB.txtEntry.Text;
                         TB = null;
-                        browser.TextBoxByIdSetValue("tsqins", totCrwlSpArea, Highlight + NoRegEx);
+                        browser.TextBoxByIdSetValue("tsqins", totCrwlSpArea, Highlight, NoRegEx);
                         CF.WaitUsingTicks(.5);
                     }
                 }
@@ -2438,14 +2444,14 @@ namespace CyviRix
                 if (browser.SelectListByIdExists("tcnstyp", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Construction Type", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tcnstyp", constructionType, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tcnstyp", constructionType, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
                 if (browser.TextBoxByIdExists("ttotsq"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Square Footage", LogFileName);
-                    if (browser.TextBoxByIdSetValue("ttotsq", ho.SquareFeet, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("ttotsq", ho.SquareFeet, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
@@ -2453,7 +2459,7 @@ namespace CyviRix
                 if (browser.TextBoxByIdIsVisible("tnflr"))
                 {
                         infoBox.Update(browser.SafehWnd(), "Setting number of floors", LogFileName);
-                        if (browser.TextBoxByIdSetValue("tnflr", ho.Stories, Highlight + NoRegEx) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tnflr", ho.Stories, Highlight, NoRegEx) == NoPage)
                             return "Closed Unexpectedly";
                 }
 
@@ -2462,13 +2468,13 @@ namespace CyviRix
                     if (browser.TextBoxByIdIsVisible("tcmunt", NoRegEx))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting number of units in Entire Building", LogFileName, true);
-                        if (browser.TextBoxByIdSetValue("tcmunt", ho.UnitsInBuilding, Highlight + NoRegEx) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tcmunt", ho.UnitsInBuilding, Highlight, NoRegEx) == NoPage)
                             return "Closed Unexpectedly";
                     }
                     if (browser.TextBoxByIdIsVisible("tflru"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting what floor the unit is on", LogFileName, true);
-                        if (browser.TextBoxByIdSetValue("tflru", ho.Floor, Highlight + NoRegEx) == NoPage)
+                        if (browser.TextBoxByIdSetValue("tflru", ho.Floor, Highlight, NoRegEx) == NoPage)
                             return "Closed Unexpectedly";
                     }
                 }
@@ -2477,7 +2483,7 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists("telvriNo"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Elevators", LogFileName);
-                    if (browser.RadioButtonByIdClick("telvriNo", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("telvriNo", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
@@ -2486,7 +2492,7 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists("tmeqynNo"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Machinery", LogFileName);
-                    if (browser.RadioButtonByIdClick("tmeqynNo", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("tmeqynNo", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(.5);
                 }
@@ -2497,26 +2503,26 @@ namespace CyviRix
                 if (browser.TextBoxByIdExists("trpcst", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Replacement Cost", LogFileName);
-                    if (browser.TextBoxByIdSetValue("trpcst", replacementCost, Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("trpcst", replacementCost, Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                 }
 
                 if (browser.TextBoxByIdExists("ttlbld", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Building Coverage", LogFileName);
-                    if (browser.TextBoxByIdSetValue("ttlbld", coverageA, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("ttlbld", coverageA, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
                 if (browser.TextBoxByIdExists("ttlcnt", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Contents Coverage", LogFileName);
-                    if (browser.TextBoxByIdSetValue("ttlcnt", coverageC, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("ttlcnt", coverageC, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
                 if (browser.RadioButtonByIdExists("tcvtypNo", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Contents Only", LogFileName);
-                    if (browser.RadioButtonByIdClick("tcvtypNo", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("tcvtypNo", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
 
@@ -2524,7 +2530,7 @@ namespace CyviRix
                 if (browser.TextBoxByIdExists("tndstr", NoRegEx))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Number of Detached Structures", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tndstr", "0", Highlight + NoRegEx + FireJQChg) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tndstr", "0", Highlight, NoRegEx, FireJQChg) == NoPage)
                         return NoPage;
                 }
             }
@@ -2549,7 +2555,7 @@ namespace CyviRix
                 controlID = "teleynNo";
 
             infoBox.Update(browser.SafehWnd(), "Clicked Flood Elevation Certificate", LogFileName);
-            if (browser.RadioButtonByIdClick(controlID, Highlight + NoRegEx) == NoPage)
+            if (browser.RadioButtonByIdClick(controlID, Highlight, NoRegEx) == NoPage)
                 return NoPage;
             else
             {
@@ -2557,7 +2563,7 @@ namespace CyviRix
                 if (browser.RadioButtonByIdExists("texpndYes"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Premium Estimate Type", LogFileName);
-                    if (browser.RadioButtonByIdClick("texpndYes", Highlight + NoRegEx) == NoPage)
+                    if (browser.RadioButtonByIdClick("texpndYes", Highlight, NoRegEx) == NoPage)
                         return NoPage;
                     CF.WaitUsingTicks(1);
                 }
@@ -2565,14 +2571,14 @@ namespace CyviRix
                 if (!string.IsNullOrEmpty(flood.ElevationCertDate))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Elevation Certificate Date", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tcrtdx", flood.ElevationCertDate, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tcrtdx", flood.ElevationCertDate, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
 
                 if (!string.IsNullOrEmpty(flood.Diagram))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Elevation Certificate Diagram", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("tdgrm", flood.Diagram, Highlight + NoRegEx) == NoPage)
+                    if (browser.SelectListByIdSetBySelection("tdgrm", flood.Diagram, Highlight, NoRegEx) == NoPage)
                         return NoPage;
 
                     // "Select" still showing means the lead's diagram was not in the list, so the
@@ -2589,7 +2595,7 @@ namespace CyviRix
                         CB.ShowDialog();
                         string diag = CB.cboComboBox.Text;
                         CB = null;
-                        if (browser.SelectListByIdSetBySelection("tdgrm", diag, Highlight + NoRegEx) == NoPage)
+                        if (browser.SelectListByIdSetBySelection("tdgrm", diag, Highlight, NoRegEx) == NoPage)
                             return NoPage;
                     }
                 }
@@ -2597,7 +2603,7 @@ namespace CyviRix
                 if (!string.IsNullOrEmpty(flood.PhotographDate))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Elevation Certificate Photograph Date", LogFileName);
-                    if (browser.TextBoxByIdSetValue("tcrtdx", flood.PhotographDate, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("tcrtdx", flood.PhotographDate, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
                 CF.WaitUsingTicks(2);
@@ -2605,13 +2611,13 @@ namespace CyviRix
                 if (browser.TextBoxByIdExists("ttlbld", NoRegEx) && CF.GetNumbersOnly(browser.TextBoxByIdGetValue("ttlbld", NoRegEx)) == "0")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Building Coverage", LogFileName);
-                    if (browser.TextBoxByIdSetValue("ttlbld", coverageA, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("ttlbld", coverageA, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
                 if (browser.TextBoxByIdExists("ttlcnt", NoRegEx) && CF.GetNumbersOnly(browser.TextBoxByIdGetValue("ttlcnt", NoRegEx)) == "0")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Contents Coverage", LogFileName);
-                    if (browser.TextBoxByIdSetValue("ttlcnt", coverageC, Highlight + NoRegEx) == NoPage)
+                    if (browser.TextBoxByIdSetValue("ttlcnt", coverageC, Highlight, NoRegEx) == NoPage)
                         return NoPage;
                 }
 

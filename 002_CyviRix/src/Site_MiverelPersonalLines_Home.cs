@@ -92,7 +92,7 @@ namespace CyviRix
             // panel is visible.
             if (!handsFree && browser.DivByIdIsVisible(divId))
             {
-                infoBox.Update(browser.SafehWnd(), $"Please enter your MFA code within {maxTime} seconds", true);
+                infoBox.Update(browser.SafehWnd(), $"Please enter your MFA code within {maxTime} seconds", LogFileName, true);
             }
 
             var start = DateTime.Now;

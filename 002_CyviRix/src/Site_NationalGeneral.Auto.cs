@@ -438,7 +438,7 @@ namespace CyviRix
             // The garaging state is compared using its full name from GetStateFromAbrev, so the
             // check matches the text shown in the dropdown and does not resend a value that is
             // already set.
-            Address garageAddress = GetGarageAddress(auto, client, ho);
+            Address garageAddress = auto.GetGarageAddress(client, ho);
             string garageState = GetStateFromAbrev(garageAddress.State);
             if (browser.SelectListByIdExists("MainContent_ucVehicleInfo_txtGaragingState") && browser.SelectListByIdGetSelection("MainContent_ucVehicleInfo_txtGaragingState") != garageState)
             {

@@ -53,9 +53,9 @@ namespace CyviRix
                         // driver redraws it and makes earlier element references stale.
                         while (true)
                         {
-                            IReadOnlyCollection<IWebElement> bodyElements = chrome._driver.FindElements(By.Id("tabDriverSchedule"));
+                            var bodyElements = chrome._driver.FindElements(By.Id("tabDriverSchedule"));
                             driverTable = bodyElements[0];
-                            IReadOnlyCollection<IWebElement> rowElements = driverTable.FindElements(By.TagName("tr"));
+                            var rowElements = driverTable.FindElements(By.TagName("tr"));
                             // The loop ends once the row index passes the last row. Deleting a row
                             // does not advance the index, because the next row moves into the same
                             // position.

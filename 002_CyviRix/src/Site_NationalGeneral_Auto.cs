@@ -19,6 +19,15 @@ namespace CyviRix
         public string prefixId;
         bool siteMaxed = false;
         string state;
+        string SaveForInsert;
+        /// <summary>
+        /// Browser options written as a list (new QueryArgStringArray { "Highlight", "UseRegEx" }),
+        /// passed on as the string array the browser methods take.
+        /// </summary>
+        private sealed class QueryArgStringArray : List<string>
+        {
+            public static implicit operator string[](QueryArgStringArray args) => args.ToArray();
+        }
         bool AgencyLocationPageVisited;
         bool HomePageVisited;
         bool HomePage360CustomVisited;

@@ -530,6 +530,21 @@ namespace CyviRix
         }
 
         /// <summary>
+        /// Types the policy or quote number into the main menu's find-policy box and submits it
+        /// with Enter.
+        /// </summary>
+        protected override void OpenPolicy(string PolicyID)
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting Policy ID", LogFileName);
+
+            // "NoPage" means the browser went away, so the search is abandoned.
+            if (browser.TextBoxByIdSetValue("ctl00_MainContent_wgtMainMenuFindPolicy_txtSearchString", PolicyID, "Highlight", "NoRegEx", "PressEnter") == "NoPage") return;
+
+            infoBox.Update(browser.SafehWnd(), "Searching Policy", LogFileName);
+            browser.WaitForComplete(30);
+        }
+
+        /// <summary>
         /// Steps run in page order: login, multi-factor check, agency selection, then either the
         /// URI or the policy. Each step runs only if its page is showing, so a session that is
         /// already logged in skips straight to navigation.

@@ -25,13 +25,13 @@ namespace CyviRix
         private string CoveragePage()
         {
             infoBox.Update(browser.SafehWnd(), "Coverage Page", LogFileName, false);
+            string id = "";
             // The flag is set before any field is touched. If the page is shown again, for example
             // after a validation bounce, the fields are not re-entered. Only the continue and
             // error loop runs again.
             if (!CoverageVisited)
             {
                 CoverageVisited = true;
-                string id = "";
                 // With RCE on, Coverage A comes from a replacement cost figure instead of the
                 // entered value. A stored amount is used when one exists. Otherwise the site's
                 // calculator is run and its result is saved for later sites.
@@ -710,6 +710,39 @@ namespace CyviRix
             }
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName, false);
             return "";
+        }
+
+        /// <summary>
+        /// Keeps aopDeductible when the All Perils list offers it. Otherwise the offered amount of
+        /// the same kind (dollar or percent) nearest to it is taken, the higher one on a tie, and a
+        /// note of the change is added to the quote messages.
+        /// </summary>
+        private void GetBestAOPCombo()
+        {
+            if (!browser.SelectListByIdExists("ddlAllPerils") || string.IsNullOrWhiteSpace(aopDeductible)) return;
+            List<string> options = browser.SelectListByIdGetAllSelectionsReturnList("ddlAllPerils");
+            if (options == null || options.Count == 0 || options.Contains(aopDeductible)) return;
+
+            double wanted = CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(aopDeductible));
+            string best = null;
+            double bestValue = 0;
+            foreach (string option in options)
+            {
+                if (string.IsNullOrWhiteSpace(option) || option.Contains("%") != aopDeductible.Contains("%")) continue;
+                double value = CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(option));
+                if (value <= 0) continue;
+                if (best == null || Math.Abs(value - wanted) < Math.Abs(bestValue - wanted) || (Math.Abs(value - wanted) == Math.Abs(bestValue - wanted) && value > bestValue))
+                {
+                    best = option;
+                    bestValue = value;
+                }
+            }
+
+            if (best != null)
+            {
+                pqMessages += "All Perils Deductible " + aopDeductible + " not offered on the site, quoted with " + best + "." + Environment.NewLine;
+                aopDeductible = best;
+            }
         }
     }
 

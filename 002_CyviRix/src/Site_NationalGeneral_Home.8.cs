@@ -277,7 +277,7 @@ namespace CyviRix
                                 // The not-quoted list is collapsed. Clicking the expand arrow is
                                 // what renders the notquoted-wrap container that is waited for
                                 // below.
-                                IWebElement noncarriersXPath = b.FindElementByXPath(XPathBuilder.Create(className: "expand-arrow", logFilename: LogFileName));
+                                IWebElement noncarriersXPath = b.FindElementByXPath(XPathBuilder.Create("expand-arrow", LogFileName, attribute: "@class"));
                                 b.HighlightElement(noncarriersXPath);
                                 b.ClickElement(noncarriersXPath);
                                 

@@ -105,6 +105,30 @@ namespace CyviRix
             else
                 return base.GetCreateSiteURL();
         }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override void GetDefaults()
+        {
+        }
+        protected override void GetCurrentCoverages()
+        {
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
+        }
         protected override void OpenPolicy(string PolicyID)
         {
             // Special characters are stripped before the ID is used as link text, div text and

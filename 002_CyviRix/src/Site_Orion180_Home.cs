@@ -51,7 +51,7 @@ namespace CyviRix
             // A deep link may land on the login form instead of the policy. Sign in when the
             // username box appears.
             base.OpenPolicyURL(uri);
-            browser.WaitForComplete(timeoutLength: 10);
+            browser.WaitForComplete(10);
             CF.WaitUsingTicks(1);
 
             if (browser.TextBoxByIdExists("lg-username"))
@@ -147,7 +147,7 @@ namespace CyviRix
 
             CF.WaitUsingTicks(1);
 
-            browser.WaitForComplete(timeoutLength: 10);
+            browser.WaitForComplete(10);
         }
         #endregion
 

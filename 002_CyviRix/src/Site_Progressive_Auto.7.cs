@@ -1,7 +1,3 @@
-using FormFixNS;
-using MouseAPILibrary;
-using NBrowserNS;
-using NBrowserNS.js;
 using OpenQA.Selenium;
 using RestSharp;
 using System;

@@ -195,7 +195,7 @@ namespace CyviRix
 
             // Claims
             if (ho.Claims == "Yes") {
-                LeadPropertyInfo[] lpi = QRFrontDoorClient.GetPropertyClaimsByLeadId(QRGlobals.agency.QRId, client.Id);
+                List<EllaNia.Claim> lpi = QRFrontDoorClient.GetPropertyClaimsByLeadId(QRGlobals.agency.QRId, client.Id);
                 GetClaims(lpi);
             } else {
                 nonWeatherClaims = "0 Claims";

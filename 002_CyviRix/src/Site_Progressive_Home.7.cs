@@ -10,10 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection.Emit;
-using static QRAutomation.SiteMethods;
 using static CyviRix.CommonFunctions;
-using static CyviRix.Enums;
-using static CyviRix.QRSupport;
 
 namespace CyviRix
 {

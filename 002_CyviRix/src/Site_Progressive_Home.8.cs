@@ -12,7 +12,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using WebDriverManager.Helpers;
 using static CyviRix.CommonFunctions;
-using static CyviRix.Quoting;
 
 namespace CyviRix
 {
@@ -56,10 +55,10 @@ namespace CyviRix
                                 // message and takes the text of the parent's previous sibling,
                                 // removing line breaks and colons. With label "Email:\r\n" the
                                 // field becomes "Email".
-                                var temptempElement = tempBrowser.Parent(tempElement: tempElement, friendly: "*");
+                                var temptempElement = tempBrowser.Parent(tempElement, tag: "*");
                                 if (!string.IsNullOrEmpty(temptempElement.Text))
                                 {
-                                    var tempDivLabel = tempBrowser.PreviousSibling(tempElement: temptempElement, friendly: "");
+                                    var tempDivLabel = tempBrowser.PreviousSibling(temptempElement, tag: "");
                                     if (tempDivLabel is object && !string.IsNullOrEmpty(tempDivLabel.Text))
                                         field = tempDivLabel.Text.Replace("\r\n", "").Replace(":", "");
                                 }
@@ -110,12 +109,12 @@ namespace CyviRix
                                 // Blanking the email and clicking PRODUCTS again lets the site
                                 // revalidate without it. Returning false makes the caller go on as
                                 // if there were no error.
-                                if (browser.TextBoxByIdSetValue(id: "NamedInsured_Embedded_Questions_List_PrimaryEmailAddress", value: "", attributeList: new string[] { "NoRegEx", "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
+                                if (browser.TextBoxByIdSetValue("NamedInsured_Embedded_Questions_List_PrimaryEmailAddress", "", new string[] { "NoRegEx", "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
                                     return false;
 
                                 pqMessages += "Error from Progressive: \"Email address is not formatted correctly\". In order to get a quote, BelmeRo removed the email address.";
                                 infoBox.Update(browser.SafehWnd(), "Clicked Products Again", LogFileName);
-                                if (browser.SpanByTextClick(text: "PRODUCTS", attributeList: new string[] { "NoRegEx", "Highlight" }) == "NoPage")
+                                if (browser.SpanByTextClick("PRODUCTS", new string[] { "NoRegEx", "Highlight" }) == "NoPage")
                                     return false;
                                 return false;
                             }
@@ -124,10 +123,10 @@ namespace CyviRix
                                 infoBox.Update(browser.SafehWnd(), "Setting Limited Water Damage", LogFileName);
                                 // The box is unchecked and then checked again so the site raises
                                 // its change events even when the box already looks checked.
-                                if (browser.CheckBoxByIdUnCheck(id: "Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_LimitedWaterDamage", attributeList: new string[] { "Highlight" }) == "NoPage")
+                                if (browser.CheckBoxByIdUnCheck("Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_LimitedWaterDamage", new string[] { "Highlight" }) == "NoPage")
                                     return false;
                                 infoBox.Update(browser.SafehWnd(), "Setting Limited Water Damage", LogFileName);
-                                if (browser.CheckBoxByIdCheck(id: "Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_LimitedWaterDamage", attributeList: new string[] { "Highlight" }) == "NoPage")
+                                if (browser.CheckBoxByIdCheck("Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_LimitedWaterDamage", new string[] { "Highlight" }) == "NoPage")
                                     return false;
 
                                 // The exclusion is toggled the same way only if it is already
@@ -135,15 +134,15 @@ namespace CyviRix
                                 if (browser.CheckBoxByIdChecked("Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_WaterDamageExclusion"))
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Setting Water Damage Exclusion", LogFileName);
-                                    if (browser.CheckBoxByIdUnCheck(id: "Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_WaterDamageExclusion", attributeList: new string[] { "Highlight", "NoRegEx" }) == "NoPage")
+                                    if (browser.CheckBoxByIdUnCheck("Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_WaterDamageExclusion", new string[] { "Highlight", "NoRegEx" }) == "NoPage")
                                         return false;
                                     infoBox.Update(browser.SafehWnd(), "Setting Water Damage Exclusion", LogFileName);
-                                    if (browser.CheckBoxByIdCheck(id: "Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_WaterDamageExclusion", attributeList: new string[] { "Highlight", "NoRegEx" }) == "NoPage")
+                                    if (browser.CheckBoxByIdCheck("Coverages" + formType + "_PropertyCoverage_Embedded_Questions_List_WaterDamageExclusion", new string[] { "Highlight", "NoRegEx" }) == "NoPage")
                                         return false;
                                 }
 
                                 infoBox.Update(browser.SafehWnd(), "Clicked Recalculate", LogFileName);
-                                if (browser.SpanByTextClick(text: "Recalculate", attributeList: new string[] { "NoRegEx", "Highlight" }) == "NoPage")
+                                if (browser.SpanByTextClick("Recalculate", new string[] { "NoRegEx", "Highlight" }) == "NoPage")
                                     return false;
 
                                 // The wait around the loader gives the recalculation time to start
@@ -161,12 +160,12 @@ namespace CyviRix
                                     addDesc += " Roof Loss Settlement set to Roofing Materials Payment Schedule. ";
                                     pqMessages += "Roof Loss Settlement set to Roofing Materials Payment Schedule due to \"A covered loss for 'roof material' caused by the peril of windstorm or hail will be subject to a settlement based on the roofing materials payment schedule.\"\r\n\r\n";
                                     infoBox.Update(browser.SafehWnd(), "Setting Roof Loss Settlement", LogFileName);
-                                    if (browser.SelectListByIdSetBySelection(id: "AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_AcvLossSettlement", itemText: "Roofing Materials Payment Schedule", attributeList: new string[] { "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
+                                    if (browser.SelectListByIdSetBySelection("AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_AcvLossSettlement", "Roofing Materials Payment Schedule", new string[] { "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
                                         return false;
                                 }
                                 WaitUsingTicks(1);
                                 infoBox.Update(browser.SafehWnd(), "Clicked COVERAGES/BILL PLANS", LogFileName);
-                                if (browser.SpanByTextClick(text: "COVERAGES/BILL PLANS", attributeList: new string[] { "NoRegEx", "Highlight" }) == "NoPage")
+                                if (browser.SpanByTextClick("COVERAGES/BILL PLANS", new string[] { "NoRegEx", "Highlight" }) == "NoPage")
                                     return false;
                             }
                             else
@@ -398,13 +397,13 @@ namespace CyviRix
                         WaitForLoader();
 
                         infoBox.Update(browser.SafehWnd(), "Setting Package Policy:", LogFileName);
-                        if (browser.SelectListByIdSetBySelection(id: "AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_PackagePolicy",
-                            itemText: packagePolicy,
-                            attributeList: new string[] { "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
+                        if (browser.SelectListByIdSetBySelection("AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_PackagePolicy",
+                            packagePolicy,
+                            new string[] { "Highlight", "Blur", "Change", "DispatchChange" }) == "NoPage")
                             return "";
 
                         infoBox.Update(browser.SafehWnd(), "Clicked COVERAGES/BILL PLANS", LogFileName);
-                        if (browser.SpanByTextClick(text: "COVERAGES/BILL PLANS", attributeList: new string[] { "NoRegEx", "Highlight" }) == "NoPage")
+                        if (browser.SpanByTextClick("COVERAGES/BILL PLANS", new string[] { "NoRegEx", "Highlight" }) == "NoPage")
                             return "Closed Unexpectedly";
 
                         WaitUsingTicks(1);
@@ -502,7 +501,7 @@ namespace CyviRix
 
                     // The options menu is hovered first so that Save & Exit is visible. NoWait is
                     // used because the click may open a dialog that blocks the page.
-                    browser.SpanByTextClick(text: "Save & Exit", attributeList: new string[] { "HighLight", "NoRegEx", "NoWait" });
+                    browser.SpanByTextClick("Save & Exit", new string[] { "HighLight", "NoRegEx", "NoWait" });
 
                     if (browser.DialogBoxExist("Message from webpage"))
                         browser.CloseDialogNoTitle();
@@ -513,11 +512,11 @@ namespace CyviRix
                     // After the quote window closes, the code looks for the agent portal by each
                     // of the known URLs in turn and closes the first one found. The short timeouts
                     // stop a missing page from holding up the run.
-                    browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                    browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                     if (!browser.Exists)
-                        browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                        browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                     if (!browser.Exists)
-                        browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                        browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                     if (browser.Exists)
                         browser.Close();
                 }
@@ -543,12 +542,12 @@ namespace CyviRix
                     if (!fullQuoteInfoSet && browser.SpanByTextExists("Switch To Full Quote"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Clicked Switch To Full Quote", LogFileName);
-                        if (browser.SpanByTextClick(text: "Switch To Full Quote", attributeList: new string[] { "Highlight" }) == "NoPage")
+                        if (browser.SpanByTextClick("Switch To Full Quote", new string[] { "Highlight" }) == "NoPage")
                             return "";
                         FillRCESection();
 
                         infoBox.Update(browser.SafehWnd(), "Clicked COVERAGES/BILL PLANS", LogFileName);
-                        if (browser.LinkByTextClick(text: "COVERAGES/BILL PLANS", attributeList: new string[] { "Highlight" }) == "NoPage")
+                        if (browser.LinkByTextClick("COVERAGES/BILL PLANS", new string[] { "Highlight" }) == "NoPage")
                             return "";
 
                         WaitUsingTicks(3);
@@ -572,11 +571,11 @@ namespace CyviRix
                             CreateZeroQuote(errStr, policyID);
                             result = "Error";
                             browser.Close();
-                            browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                            browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                             if (!browser.Exists)
-                                browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                                browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                             if (!browser.Exists)
-                                browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                                browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                             if (browser.Exists)
                                 browser.Close();
                             valid = false;
@@ -605,7 +604,7 @@ namespace CyviRix
                     catch
                     {
                     }
-                    browser.SpanByTextClick(text: "Save & Exit", attributeList: new string[] { "HighLight", "NoRegEx", "NoWait" });
+                    browser.SpanByTextClick("Save & Exit", new string[] { "HighLight", "NoRegEx", "NoWait" });
 
                     if (browser.DialogBoxExist("Message from webpage"))
                         browser.CloseDialogNoTitle();
@@ -613,11 +612,11 @@ namespace CyviRix
                     WaitUsingTicks(1);
                     if (browser.Exists)
                         browser.Close();
-                    browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                    browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                     if (!browser.Exists)
-                        browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                        browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                     if (!browser.Exists)
-                        browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                        browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                     if (browser.Exists)
                         browser.Close();
                 }
@@ -672,7 +671,7 @@ namespace CyviRix
 
                         // The auto site is disposed when the using block ends. The browser is
                         // passed in and remains in use for the home quote afterwards.
-                        using (var Site = new Site_Progressive_Auto(belmeRo: belmeRo, client: client, ho: ho, autoPolicy: autoPolicy, driversList: driversList, autosList: autosList, troubleshootMode: handsFree, runningForProgressiveHome: false, browserType: browserType))
+                        using (var Site = new Site_Progressive_Auto(belmeRo, client, ho, autoPolicy, driversList, autosList, handsFree, BrowserType: browserType))
                         {
                             try
                             {
@@ -723,11 +722,11 @@ namespace CyviRix
 
                         result = "Error";
                         browser.Close();
-                        browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                        browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                         if (!browser.Exists)
-                            browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                            browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                         if (!browser.Exists)
-                            browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                            browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                         if (browser.Exists)
                             browser.Close();
                         valid = false;
@@ -747,7 +746,7 @@ namespace CyviRix
                         infoBox.Update(browser.SafehWnd(), "Resolve error or close site to continue with next quote", LogFileName, true);
 
                         // Loop until error is resolved
-                        while ((browser.DivByTextExists(text: "We are not able to complete your request due to technical difficulties", attributeList: new string[] { "UseRegEx" }) || browser.ElementByTextExists(text: "Our apologies for the inconvenience.  We are not able to complete your request due to technical difficulties", attributeList: new string[] { "UseRegEx" }))
+                        while ((browser.DivByTextExists("We are not able to complete your request due to technical difficulties", new string[] { "UseRegEx" }) || browser.ElementByTextExists("Our apologies for the inconvenience.  We are not able to complete your request due to technical difficulties", new string[] { "UseRegEx" }))
                             && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                             WaitUsingTicks(1);
                     }
@@ -774,11 +773,11 @@ namespace CyviRix
                 CreateZeroQuote("Carrier is not able to complete your request because a more recent version of this quote exists. Please access ForAgentsOnly.com and retrieve this quote to ensure access to the most recent version.");
                 result = "Error";
                 browser.Close();
-                browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                 if (!browser.Exists)
-                    browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                    browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                 if (!browser.Exists)
-                    browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                    browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                 if (browser.Exists)
                     browser.Close();
                 valid = false;
@@ -793,7 +792,7 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Resolve error or close site to continue with next quote", LogFileName, true);
 
                 // Loop until error is resolved
-                while (browser.ElementByTextExists(text: "We are not able to complete your request because a more recent version of this quote exists. Please access ForAgentsOnly.com and retrieve this quote to ensure access to the most recent version.")
+                while (browser.ElementByTextExists("We are not able to complete your request because a more recent version of this quote exists. Please access ForAgentsOnly.com and retrieve this quote to ensure access to the most recent version.")
                     && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     WaitUsingTicks(1);
             }
@@ -817,11 +816,11 @@ namespace CyviRix
                 CreateZeroQuote("Based on the information provided, we are unable to offer your customer a policy at this time.");
                 result = "Error";
                 browser.Close();
-                browser.AttachToPageByURL(url: "sbr5.foragentsonly.com", timerOut: 1, switchToPage: true);
+                browser.AttachToPageByURL("sbr5.foragentsonly.com", 1, false);
                 if (!browser.Exists)
-                    browser.AttachToPageByURL(url: "americanstrategic.com/Policy", timerOut: 1, switchToPage: true);
+                    browser.AttachToPageByURL("americanstrategic.com/Policy", 1, false);
                 if (!browser.Exists)
-                    browser.AttachToPageByURL(url: "foragentsonly.com", timerOut: AttachToPageTimeoutLength, switchToPage: true);
+                    browser.AttachToPageByURL("foragentsonly.com", AttachToPageTimeoutLength, false);
                 if (browser.Exists)
                     browser.Close();
                 valid = false;
@@ -834,7 +833,7 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Resolve error or close site to continue with next quote", LogFileName, true);
 
                 // Loop until error is resolved
-                while (browser.LinkByTextExists(text: "View Choicepoint Denial Letter") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                while (browser.LinkByTextExists("View Choicepoint Denial Letter") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     WaitUsingTicks(1);
             }
 
@@ -866,7 +865,67 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Based on the information provided, we are unable to offer your customer a policy at this time. Resolve issues or close site.", LogFileName, true);
 
                 // Loop until input is corrected
-                while (browser.ElementByTextExists(text: "Based on the information provided, we are unable to offer your customer a policy at this time", attributeList: new string[] { "UseRegEx" }) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                while (browser.ElementByTextExists("Based on the information provided, we are unable to offer your customer a policy at this time", new string[] { "UseRegEx" }) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                    WaitUsingTicks(1);
+            }
+
+            return "";
+        }
+        #endregion
+
+        #region Additional Action Page
+        /// <summary>
+        /// This defines what to do if the website says additional action is required for the quote.
+        /// </summary>
+        /// <returns></returns>
+        private string AdditionalActionPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Additional Action Page", LogFileName);
+
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), "Based on the information provided, additional action is required for this quote.", LogFileName);
+                CreateZeroQuote("Message from Progressive: Based on the information provided, additional action is required for this quote.");
+                result = "Error";
+                valid = false;
+                browser.Close();
+            }
+            else
+            {
+                infoBox.Update(browser.SafehWnd(), "Based on the information provided, additional action is required for this quote. Resolve issues or close site.", LogFileName, true);
+
+                // Loop until input is corrected
+                while (browser.ElementByTextExists("Based on the information provided, additional action is required for this quote.", new string[] { "UseRegEx" }) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
+                    WaitUsingTicks(1);
+            }
+
+            return "";
+        }
+        #endregion
+
+        #region Account Locked Page
+        /// <summary>
+        /// This defines what to do if the website reports that the agent's account is locked.
+        /// </summary>
+        /// <returns></returns>
+        private string AccountLockedPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Account Locked Page", LogFileName);
+
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), "Account Locked", LogFileName);
+                CreateZeroQuote("Account Locked. Unlock the account on the carrier site, then update the login in BelmeRo if needed.");
+                result = "Bad Login";
+                valid = false;
+                browser.Close();
+            }
+            else
+            {
+                infoBox.Update(browser.SafehWnd(), "Account Locked. Unlock the account on the carrier site or close site to continue with next quote.", LogFileName, true);
+
+                // Loop until the lock is cleared
+                while (browser.DivByIdExists("mainCONTAINER") && browser.DivByIdGetText("mainCONTAINER").Contains("Your account has been locked because there have been") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
                     WaitUsingTicks(1);
             }
 

@@ -114,6 +114,7 @@ namespace CyviRix
 
             private bool ProgressiveFillRCE;
             private bool RunWithAutoDiscountAndWithout;
+            private string oldPremium = "";
             private bool runAutoBundle;
 
             private bool CoveragesPageVisited;

@@ -120,6 +120,23 @@ namespace CyviRix
         }
         #endregion
 
+        protected override void GetDefaults()
+        {
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
+        }
         protected override void OpenPolicy(string PolicyID)
         {
             

@@ -12,7 +12,7 @@ namespace CyviRix
         /// </summary>
         public override Guid Carrier_Id { get { return new Guid("216eb89d-a084-4eaa-8424-138df9d23d0f"); } }
 
-        public Site_RocketMGA_Flood(FormQuoteRush quoteRush, Car.Client C, Car.HO H, FM.Flood F, bool HandsFree = false, CyviRix.Automation.BrowserType BrowserType = Automation.BrowserType.Chrome) : base(quoteRush, C, H, F, HandsFree, BrowserType)
+        public Site_RocketMGA_Flood(FormQuoteRush quoteRush, Client C, HO H, Flood F, bool HandsFree = false, CyviRix.Automation.BrowserType BrowserType = Automation.BrowserType.Chrome) : base(quoteRush, C, H, F, HandsFree, BrowserType)
         {
         }
 
@@ -37,6 +37,30 @@ namespace CyviRix
 
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
             CF.WaitUsingTicks(3);
+        }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override void GetDefaults()
+        {
+        }
+        protected override void GetCurrentCoverages()
+        {
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
         }
         protected override void OpenPolicy(string PolicyID)
         {

@@ -63,6 +63,24 @@ namespace CyviRix
             
         }
 
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            return "";
+        }
         protected override void OpenPolicy(string PolicyID)
         {
             

@@ -4181,5 +4181,15 @@ namespace CyviRix
 
 #endregion
 
+		/// <summary>
+		/// A household member found on the site and matched to a lead driver by first and last name.
+		/// </summary>
+		class SafecoDriver
+		{
+			public string FirstName;
+			public string LastName;
+			public string FullName;
+		}
+
 	}
 }

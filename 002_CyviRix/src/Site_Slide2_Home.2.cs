@@ -203,7 +203,7 @@ namespace CyviRix
                 {
                     LatLongRequest latLongRequest = new LatLongRequest
                     {
-                        Address = new Address
+                        Address = new QRFrontDoor.Address
                         {
                             Line1 = ho.Address,
                             Line2 = ho.Address2,

@@ -635,7 +635,7 @@ namespace CyviRix
                             try
                             {
                                 var wait2 = new WebDriverWait(chrome._driver, TimeSpan.FromSeconds(maxWait));
-                                wait2.Until(loaderElement.TextToBeGoneInElementStyle("Block"));
+                                wait2.Until(ExpectedConditionsExtensions.TextToBeGoneInElementStyle(loaderElement, "Block"));
                             }
                             catch
                             {

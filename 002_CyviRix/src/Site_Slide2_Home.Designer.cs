@@ -90,7 +90,7 @@ namespace CyviRix
                                             Carrier_Id = Carrier_Id,
                                             DefaultName = "SlideVioletDefaultAgency",
                                             DefaultValue = CB.cboComboBox.Text,
-                                            Id = CarrierDefaults.FirstOrDefault((QRFrontDoor.CarrierDefault x) => x.DefaultName == "SlideVioletDefaultAgency")?.Id ?? Guid.Empty
+                                            Id = CarrierDefaults.FirstOrDefault((QRFrontDoor.CarrierDefault x) => x.DefaultName == "SlideVioletDefaultAgency")?.Id ?? 0
                                         });
                                         QRFrontDoor.QRFrontDoorClient.SaveCarrierDefaults(add);
                                     }
@@ -204,7 +204,7 @@ namespace CyviRix
                                         Carrier_Id = Carrier_Id,
                                         DefaultName = "SlideVioletDefaultProducer",
                                         DefaultValue = CB.cboComboBox.Text,
-                                        Id = CarrierDefaults.FirstOrDefault((QRFrontDoor.CarrierDefault x) => x.DefaultName == "SlideVioletDefaultProducer")?.Id ?? Guid.Empty
+                                        Id = CarrierDefaults.FirstOrDefault((QRFrontDoor.CarrierDefault x) => x.DefaultName == "SlideVioletDefaultProducer")?.Id ?? 0
                                     });
                                     QRFrontDoor.QRFrontDoorClient.SaveCarrierDefaults(add2);
                                 }

@@ -10,10 +10,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using OpenQA.Selenium.Interactions;
 using System.Windows.Forms;
-using static CyviRix.CyviRixStructures;
 using static CyviRix.QRGlobals;
-using static CyviRix.GeneralFunctions;
-using static CyviRix.Site_TravelersMobile;
 
 namespace CyviRix
 {

@@ -15,7 +15,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using CyviRix;
 using CyviRix.Automation;
-using static CyviRix.QRUsers;
 using CyviRix.EllaNia;
 using System.Security.Policy;
 

@@ -285,7 +285,7 @@ namespace CyviRix
                     _ = browser.LinkByIdClick("q2iForm:saveAndCloseButton");
 
                     if (browser.Exists)
-                        _ = browser.Close();
+                        browser.Close();
                 }
                 else
                 {

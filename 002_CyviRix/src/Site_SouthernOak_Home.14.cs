@@ -113,8 +113,14 @@ namespace CyviRix
             }
         }
 
-        private void SpinnerWait(int SecsToWait)
+        /// <summary>
+        /// Gives the site's postback, started by a "Change" event, the given ticks and then waits
+        /// for the page to finish loading before the next field is read.
+        /// </summary>
+        private void SpinnerWait(int SecsToWait = 1)
         {
+            CF.WaitUsingTicks(SecsToWait);
+            browser.WaitForComplete();
         }
 
         private void EnterUsername()

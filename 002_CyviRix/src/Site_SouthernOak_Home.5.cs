@@ -41,7 +41,7 @@ namespace CyviRix
 		/// Waits the given ticks once, then keeps waiting while the "spinnerCover" div is visible,
 		/// giving up once CF.ElapsedTime passes 30 so a stuck overlay cannot hang the run.
 		/// </summary>
-		private void WaitForPremierSpinner(int waitTime)
+		private void WaitForPremierSpinner(int waitTime = 1)
 
 		{
 

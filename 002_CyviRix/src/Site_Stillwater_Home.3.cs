@@ -47,16 +47,16 @@ namespace CyviRix {
             {
                 AddressVisited = true;
                 infoBox.Update(browser.SafehWnd(), "Setting Address", LogFileName, false);
-                if (browser.TextBoxByIdSetValue("address", ho.Address, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.TextBoxByIdSetValue("address", ho.Address, new string[] { "Highlight" }) == "NoPage") return "";
                 if (!string.IsNullOrWhiteSpace(ho.Address2))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Address Unit", LogFileName, false);
-                    if (browser.TextBoxByIdSetValue("aptNo", ho.Address2, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.TextBoxByIdSetValue("aptNo", ho.Address2, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 infoBox.Update(browser.SafehWnd(), "Setting City", LogFileName, false);
-                if (browser.TextBoxByIdSetValue("city", ho.City, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.TextBoxByIdSetValue("city", ho.City, new string[] { "Highlight" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName, false);
-                if (browser.TextBoxByIdSetValue("zip", ho.Zip, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.TextBoxByIdSetValue("zip", ho.Zip, new string[] { "Highlight" }) == "NoPage") return "";
             }
 
             // In hands-free mode the tool clicks Next itself. Otherwise the info box raises a
@@ -64,7 +64,7 @@ namespace CyviRix {
             if (handsFree)
             {
                 infoBox.Update(browser.SafehWnd(), "Address Page Complete.  Clicked Next", LogFileName, false);
-                if (browser.ButtonByIdClick("next", new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.ButtonByIdClick("next", new string[] { "Highlight" }) == "NoPage") return "";
             }
             else
             {
@@ -94,13 +94,13 @@ namespace CyviRix {
                 if (effectiveDate.Length == 3)
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Effective Date", LogFileName, false);
-                    if (browser.SelectListByNameSetByValue("bindDateMM", effectiveDate[0], new List<string> { "Change", "Highlight" }) == "NoPage") return "";
-                    if (browser.SelectListByNameSetBySelection("bindDateDD", effectiveDate[1], new List<string> { "Change", "Highlight" }) == "NoPage") return "";
-                    if (browser.SelectListByNameSetByValue("bindDateCCYY", effectiveDate[2], new List<string> { "Change", "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetByValue("bindDateMM", effectiveDate[0], new string[] { "Change", "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("bindDateDD", effectiveDate[1], new string[] { "Change", "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetByValue("bindDateCCYY", effectiveDate[2], new string[] { "Change", "Highlight" }) == "NoPage") return "";
                 }
                 //Dwelling Page
                 infoBox.Update(browser.SafehWnd(), "Setting Home Type", LogFileName, false);
-                if (browser.SelectListByNameSetByValue("homeType", homeType, new List<string> { "Change", "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetByValue("homeType", homeType, new string[] { "Change", "Highlight" }) == "NoPage") return "";
                 //Check for Binding Suspension
                 try
                 {
@@ -113,7 +113,7 @@ namespace CyviRix {
                         {
                             // Regex match on any element. The last match is used because it is
                             // taken as the most specific element holding the text.
-                            ReadOnlyCollection<IWebElement> message = ieB.FindElementsByText("*", "no application for new, or endorsement for increased coverage may be bound", new List<String>() { "UseRegEx" });
+                            ReadOnlyCollection<IWebElement> message = ieB.FindElementsByText("*", "no application for new, or endorsement for increased coverage may be bound", new string[] { "UseRegEx" });
                             if (message.Count > 0)
                             {
                                 var bindError = message[message.Count-1].Text;
@@ -145,7 +145,7 @@ namespace CyviRix {
                 if (!browser.TextBoxByNameExists("areaCode"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Next", LogFileName, false);
-                    if (browser.ButtonByNameClick("next_but", new List<string> { "Highlight", "NoWait" }) == "NoPage") return "";
+                    if (browser.ButtonByNameClick("next_but", new string[] { "Highlight", "NoWait" }) == "NoPage") return "";
                     CF.WaitUsingTicks(2);
                     dtNow = DateTime.Now;
                     while (!browser.TextBoxByNameExists("areaCode") && CF.ElapsedTime(dtNow) < 20) CF.WaitUsingTicks(1);
@@ -162,7 +162,7 @@ namespace CyviRix {
                 if (browser.RadioButtonByNameExists("corporateOwned"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Dwelling Owned By Business", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("corporateOwned", dwellingOwnedByBusiness, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("corporateOwned", dwellingOwnedByBusiness, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (dwellingOwnedByBusiness == "Y" )
                 {
@@ -171,90 +171,90 @@ namespace CyviRix {
                     // corporate name.
                     if (!string.IsNullOrWhiteSpace(client.EntityName))
                     {
-                        if (browser.TextBoxByNameSetValue("corporateName", CF.GetValidName(client.EntityName), new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                        if (browser.TextBoxByNameSetValue("corporateName", CF.GetValidName(client.EntityName), new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     }
                     else
                     {
-                        if (browser.TextBoxByNameSetValue("corporateName", CF.GetValidName(client.NameLast), new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                        if (browser.TextBoxByNameSetValue("corporateName", CF.GetValidName(client.NameLast), new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     }
                 }
                 else
                 {                    
                     infoBox.Update(browser.SafehWnd(), "Setting First Name", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("clientFirstName", CF.GetValidName(client.NameFirst), new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("clientFirstName", CF.GetValidName(client.NameFirst), new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     if (!string.IsNullOrWhiteSpace(client.NameMiddle))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Middle Name", LogFileName, false);
-                        if (browser.TextBoxByNameSetValue("clientMidName", CF.GetValidName(client.NameMiddle), new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                        if (browser.TextBoxByNameSetValue("clientMidName", CF.GetValidName(client.NameMiddle), new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     }
                     infoBox.Update(browser.SafehWnd(), "Setting Last Name", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("clientLastName", CF.GetValidName(client.NameLast), new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("clientLastName", CF.GetValidName(client.NameLast), new string[] { "Highlight", "Change" }) == "NoPage") return "";
                 }
                 // The phone goes in as three parts: area code, prefix and line number. If it did
                 // not split into exactly three, the phone is left blank.
                 if (phone.Length == 3)
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Phone Number", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("areaCode", phone[0], new List<string> { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
-                    if (browser.TextBoxByNameSetValue("phonePrefix", phone[1], new List<string> { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
-                    if (browser.TextBoxByNameSetValue("phoneNumber", phone[2], new List<string> { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("areaCode", phone[0], new string[] { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("phonePrefix", phone[1], new string[] { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("phoneNumber", phone[2], new string[] { "Highlight", "Change", "NoRegEx" }) == "NoPage") return "";
                 }
                 if (!string.IsNullOrWhiteSpace(emailAddress))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Email Address", LogFileName, false);
-                    if (browser.TextBoxByIdSetValue("email", emailAddress, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByIdSetValue("email", emailAddress, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                 }
                 // The date of birth is entered only when a value exists and the site shows the
                 // field.
                 if (!string.IsNullOrWhiteSpace(dateOfBirth) && browser.TextBoxByIdExists("birthDateContainer"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Date of Birth", LogFileName, false);
-                    if (browser.TextBoxByIdSetValue("birthDateContainer", dateOfBirth, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByIdSetValue("birthDateContainer", dateOfBirth, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                 }
                 //Dwelling
                 infoBox.Update(browser.SafehWnd(), "Setting Construction Type", LogFileName, false);
-                if (browser.SelectListByNameSetBySelection("constructionType", construction, new List<string> { "Change", "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetBySelection("constructionType", construction, new string[] { "Change", "Highlight" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Year Built", LogFileName, false);
-                if (browser.TextBoxByNameSetValue("yearBuilt", ho.YearBuilt, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                if (browser.TextBoxByNameSetValue("yearBuilt", ho.YearBuilt, new string[] { "Highlight", "Change" }) == "NoPage") return "";
 
                 if (!string.IsNullOrWhiteSpace(yearPurchased))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Year Purchased", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("yearAcquired", yearPurchased, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("yearAcquired", yearPurchased, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                 }
 
                 // The square footage is passed through CheckSitesSquareFeet before entry, and the
                 // result replaces the stored value.
                 squareFeet = CheckSitesSquareFeet(squareFeet);
                 infoBox.Update(browser.SafehWnd(), "Setting Livable Square Footage", LogFileName, false);
-                if (browser.TextBoxByNameSetValue("squareFootage", squareFeet, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                if (browser.TextBoxByNameSetValue("squareFootage", squareFeet, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Garage Stalls", LogFileName, false);
-                if (browser.SelectListByNameSetBySelection("garageStalls", garageCapacity, new List<string> { "Change", "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetBySelection("garageStalls", garageCapacity, new string[] { "Change", "Highlight" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Number of Fireplaces", LogFileName, false);
-                if (browser.SelectListByNameSetBySelection("firePlaces", fireplaces, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetBySelection("firePlaces", fireplaces, new string[] { "Highlight" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Number of Stories", LogFileName, false);
-                if (browser.SelectListByNameSetBySelection("stories", stories, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetBySelection("stories", stories, new string[] { "Highlight" }) == "NoPage") return "";
                 infoBox.Update(browser.SafehWnd(), "Setting Type of Roof", LogFileName, false);
-                if (browser.SelectListByNameSetBySelection("roofType", roofMaterial, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.SelectListByNameSetBySelection("roofType", roofMaterial, new string[] { "Highlight" }) == "NoPage") return "";
 
                 // A garage type is chosen only when the garage has stalls. This is a string
                 // compare against "0", so only that exact text skips it.
                 if (garageCapacity != "0")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Garage Type", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("garageType", garageType, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("garageType", garageType, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 //Location
                 infoBox.Update(browser.SafehWnd(), "Setting Basement", LogFileName, false);
-                if (browser.RadioButtonByNameAndValueClick("hasBasement", hasBasement, new List<string> { "Highlight" }) == "NoPage") return "";
+                if (browser.RadioButtonByNameAndValueClick("hasBasement", hasBasement, new string[] { "Highlight" }) == "NoPage") return "";
                 if (hasBasement == "Y")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Basement Total Percentage", LogFileName, false);
                     // The basement size is always entered as 100%. Only the finished percentage
                     // comes from the quote data.
-                    if (browser.SelectListByNameSetBySelection("basementSize", "100%", new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("basementSize", "100%", new string[] { "Highlight" }) == "NoPage") return "";
                     infoBox.Update(browser.SafehWnd(), "Setting Basement Percent Finished", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("percentFinished", basementPercentFinished, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("percentFinished", basementPercentFinished, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 //Client Address & Client Dependent Questions
                 if (client.Address.ToUpper() != ho.Address.ToUpper())
@@ -263,23 +263,23 @@ namespace CyviRix {
                     // case. Answering YES shows the mailing fields, so site messages are checked
                     // before they are filled.
                     infoBox.Update(browser.SafehWnd(), "Setting Mailing Address Different", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("addressMailAddressUnique", "YES", new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("addressMailAddressUnique", "YES", new string[] { "Highlight" }) == "NoPage") return "";
                     valid = CheckForMessages();
                     if (!valid)
                     {
                         return "";
                     }
                     infoBox.Update(browser.SafehWnd(), "Setting House Number", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("mailHouseNumber", houseNumber, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("mailHouseNumber", houseNumber, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     infoBox.Update(browser.SafehWnd(), "Setting Street Name", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("mailStreetName", streetName, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("mailStreetName", streetName, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     if (!string.IsNullOrWhiteSpace(client.Address2))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Unit Number", LogFileName, false);
-                        if (browser.TextBoxByNameSetValue("mailAptNumber", client.Address2, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                        if (browser.TextBoxByNameSetValue("mailAptNumber", client.Address2, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     }
                     infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("mailZipCode", client.Zip, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("mailZipCode", client.Zip, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     // Entering the zip can raise site messages, so they are checked again before
                     // the page continues.
                     valid = CheckForMessages();
@@ -291,7 +291,7 @@ namespace CyviRix {
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Mailing Address Same", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("addressMailAddressUnique", "NO", new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("addressMailAddressUnique", "NO", new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 // Prior address fields are filled only when the client has been at the address
                 // less than two years. The short wait afterwards gives the zip entry time to take
@@ -299,16 +299,16 @@ namespace CyviRix {
                 if (atAddressLessThan2Years)
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Prior Address House Number", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("prevPropHouseNumber", priorHouseNumber, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("prevPropHouseNumber", priorHouseNumber, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     infoBox.Update(browser.SafehWnd(), "Setting Prior Address Street Name", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("prevPropStreetName", priorStreetName, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("prevPropStreetName", priorStreetName, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     if (!string.IsNullOrWhiteSpace(priorAddress2))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Prior Address Unit Number", LogFileName, false);
-                        if (browser.TextBoxByNameSetValue("prevPropAddress2", priorAddress2, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                        if (browser.TextBoxByNameSetValue("prevPropAddress2", priorAddress2, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     }
                     infoBox.Update(browser.SafehWnd(), "Setting Prior Address Zip", LogFileName, false);
-                    if (browser.TextBoxByNameSetValue("prevPropZip", priorZip, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                    if (browser.TextBoxByNameSetValue("prevPropZip", priorZip, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                     CF.WaitUsingTicks(2);
                 }
 
@@ -317,40 +317,40 @@ namespace CyviRix {
                 if (browser.RadioButtonByNameExists("seasonalHome"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Unoccupied more than 6 months", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("seasonalHome", unoccupied6months, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("seasonalHome", unoccupied6months, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (browser.RadioButtonByNameExists("vacant"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Unoccupied more than 3 months", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("vacant", unoccupied6months, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("vacant", unoccupied6months, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (browser.RadioButtonByNameExists("primaryResidence"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Primary Residence for the Insured", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("primaryResidence", primaryResidence, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("primaryResidence", primaryResidence, new string[] { "Highlight" }) == "NoPage") return "";
                 }
 
                 if (browser.RadioButtonByNameExists("hasSmokeAlarm"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Smoke Alarm", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("hasSmokeAlarm", smokeAlarmDiscount, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("hasSmokeAlarm", smokeAlarmDiscount, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (browser.RadioButtonByNameExists("hasFireAlarm"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Fire and Burglar Alarm or Secured area", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("hasFireAlarm", burglarFireAlarm, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("hasFireAlarm", burglarFireAlarm, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (browser.RadioButtonByNameExists("burglarAlarmTX"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Burglar Alarm", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("burglarAlarmTX", burglarAlarm, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("burglarAlarmTX", burglarAlarm, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 // The sprinkler list is set only when it holds an option matching the sprinklers
                 // value.
                 if (browser.SelectListByNameExists("sprinklerSystem", sprinklers) )
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Sprinklers", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("sprinklerSystem", sprinklers, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("sprinklerSystem", sprinklers, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 // For the roof certificate, hands-free mode picks "No Certificate of
                 // Installation". Otherwise the user chooses from the options the site currently
@@ -380,7 +380,7 @@ namespace CyviRix {
                     if (!string.IsNullOrWhiteSpace(arr))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Roof Certificate", LogFileName, false);
-                        if (browser.SelectListByNameSetBySelection("roofCertificate", arr, new List<string> { "Highlight" }) == "NoPage") return "";
+                        if (browser.SelectListByNameSetBySelection("roofCertificate", arr, new string[] { "Highlight" }) == "NoPage") return "";
                     }
                 }
                 // For property management, hands-free mode answers "N". In interactive mode the
@@ -408,30 +408,30 @@ namespace CyviRix {
                     }
 
                     infoBox.Update(browser.SafehWnd(), "Setting Property Managed By Company", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("propertyManagedByCompany", arr, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("propertyManagedByCompany", arr, new string[] { "Highlight" }) == "NoPage") return "";
                 }
 
                 if (browser.RadioButtonByNameExists("deadboltTX"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Deadbolts", LogFileName, false);
-                    if (browser.RadioButtonByNameAndValueClick("deadboltTX", deadbolts, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.RadioButtonByNameAndValueClick("deadboltTX", deadbolts, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 //Insured Attributes Questions
 
                 if (browser.SelectListByNameExists("age50TX"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Insured age 50 or older", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("age50TX", age50OrOlder, new List<string> { "Highlight" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("age50TX", age50OrOlder, new string[] { "Highlight" }) == "NoPage") return "";
                 }
                 if (browser.SelectListByNameExists("numBathrooms"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Number of Bathrooms", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("numBathrooms", bathrooms, new List<string> { "Highlight", "Change", "NoRegEx"}) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("numBathrooms", bathrooms, new string[] { "Highlight", "Change", "NoRegEx"}) == "NoPage") return "";
                 }
                 if (browser.SelectListByNameExists("applianceGrade"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Kitchen Grade", LogFileName, false);
-                    if (browser.SelectListByNameSetBySelection("applianceGrade", kitchenGrade, new List<string> { "Highlight", "NoRegEx" }) == "NoPage") return "";
+                    if (browser.SelectListByNameSetBySelection("applianceGrade", kitchenGrade, new string[] { "Highlight", "NoRegEx" }) == "NoPage") return "";
                 }
             }
             // The Next click uses NoWait because the loop below takes over the wait and the
@@ -439,7 +439,7 @@ namespace CyviRix {
             if (handsFree)
             {
                 infoBox.Update(browser.SafehWnd(), "Basic Page Complete.  Clicked Next", LogFileName, false);
-                if (browser.ButtonByNameClick("next_but", new List<string> { "Highlight", "NoWait" }) == "NoPage") return "";
+                if (browser.ButtonByNameClick("next_but", new string[] { "Highlight", "NoWait" }) == "NoPage") return "";
             }
             else
             {
@@ -461,7 +461,7 @@ namespace CyviRix {
                 // the reason is recorded. In hands-free mode the site is also logged out and
                 // closed, and in interactive mode the user is left to fix the data or close the
                 // site.
-                if (browser.LinkByTextExists("NCF Report", new List<string> { "NoRegEx" }))
+                if (browser.LinkByTextExists("NCF Report", new string[] { "NoRegEx" }))
                 {
                     string reason = "Unable to continue quote - NCF Report is invalid";
                     CreateZeroQuote(reason);
@@ -500,7 +500,7 @@ namespace CyviRix {
                             var ssn = PromptForSSN();
                             if (!string.IsNullOrWhiteSpace(ssn))
                             {
-                                if (browser.TextBoxByNameSetValue("clientSSNo", ssn, new List<string> { "Highlight", "Change" }) == "NoPage") return "";
+                                if (browser.TextBoxByNameSetValue("clientSSNo", ssn, new string[] { "Highlight", "Change" }) == "NoPage") return "";
                             }
                         }
                     }

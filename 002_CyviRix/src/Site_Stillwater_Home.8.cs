@@ -1409,6 +1409,251 @@ namespace CyviRix
                 default: return "Less than 3 months";
             }
         }
+
+        private string GetStructureType(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Townhouse (End Unit)":
+                case "Townhouse (Center Unit)":
+                    return "Townhouse";
+                case "Rowhouse(End Unit)":
+                case "Rowhouse(Center Unit)":
+                    return "Rowhouse";
+                case "Duplex":
+                    return "Duplex";
+                case "Triplex":
+                    return "Triplex";
+                case "Quadplex":
+                    return "Fourplex";
+                case "Condo":
+                case "Apartment":
+                    return "Condominium";
+                case "Single Family":
+                default:
+                    return "Single Family";
+            }
+        }
+
+        /// <summary>
+        /// "Yes" for every structure that is joined to another unit; a single family home or an
+        /// unknown answer gives "No".
+        /// </summary>
+        private string GetShareWalls(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Townhouse (End Unit)":
+                case "Townhouse (Center Unit)":
+                case "Rowhouse(End Unit)":
+                case "Rowhouse(Center Unit)":
+                case "Duplex":
+                case "Triplex":
+                case "Quadplex":
+                case "Condo":
+                case "Apartment":
+                    return "Yes";
+                default:
+                    return "No";
+            }
+        }
+
+        private string GetUsageType(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Secondary":
+                    return "SECONDARY";
+                case "Seasonal":
+                    return "SEASONAL";
+                case "Rental":
+                    return "RENTAL";
+                case "Vacant":
+                    return "VACANT";
+                case "Primary":
+                default:
+                    return "PRIMARY";
+            }
+        }
+
+        private string GetMaritalStatus(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Married":
+                    return "Married";
+                case "Widowed":
+                    return "Widowed";
+                case "Divorced":
+                    return "Divorced";
+                case "Separated":
+                    return "Separated";
+                case "Single":
+                default:
+                    return "Single";
+            }
+        }
+
+        /// <summary>
+        /// The count of fireplaces as digits; "None", blank or anything unreadable gives "0".
+        /// </summary>
+        private string GetFireplaces(string Submitted)
+        {
+            string count = CF.GetNumbersOnly(Submitted);
+            return string.IsNullOrWhiteSpace(count) ? "0" : count;
+        }
+
+        private string GetConstructionType(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Masonry":
+                case "Brick":
+                case "Stone":
+                case "Concrete Block":
+                case "Superior":
+                    return "Masonry";
+                case "Masonry Veneer":
+                case "Brick Veneer":
+                case "Stone Veneer":
+                    return "Masonry Veneer";
+                case "Frame":
+                case "Wood":
+                case "Vinyl":
+                case "Aluminum":
+                case "Stucco":
+                default:
+                    return "Frame";
+            }
+        }
+
+        /// <summary>
+        /// Whole stories as the list shows them; half stories are rounded down and split levels
+        /// count by their levels. An unknown answer gives "1".
+        /// </summary>
+        private string GetStories(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "1":
+                case "1.5":
+                    return "1";
+                case "2":
+                case "2.5":
+                case "Bi-Level":
+                    return "2";
+                case "3":
+                case "Tri-Level":
+                    return "3";
+                case "4":
+                    return "4";
+                default:
+                    return "1";
+            }
+        }
+
+        private string GetRoofShape(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Hip":
+                    return "Hip";
+                case "Flat":
+                    return "Flat";
+                case "Gable":
+                default:
+                    return "Gable";
+            }
+        }
+
+        private string GetRoofMaterial(string Submitted)
+        {
+            if (string.IsNullOrWhiteSpace(Submitted)) return "Asphalt Shingle";
+            if (Submitted.Contains("Tile")) return "Tile";
+            if (Submitted.Contains("Slate")) return "Slate";
+            if (Submitted.Contains("Metal") || Submitted.Contains("Tin") || Submitted.Contains("Aluminum") || Submitted.Contains("Copper")) return "Metal";
+            if (Submitted.Contains("Wood") || Submitted.Contains("Shake")) return "Wood Shake";
+            if (Submitted.Contains("Tar") || Submitted.Contains("Gravel") || Submitted.Contains("Rolled") || Submitted.Contains("Membrane")) return "Built-up";
+            return "Asphalt Shingle";
+        }
+
+        /// <summary>
+        /// Adds up the capacity of every garage, rounding the total up to a whole stall. No garage
+        /// gives "0", which the page reads as "skip the garage type".
+        /// </summary>
+        private string GetGarageStalls(List<Garages> GarList)
+        {
+            double stalls = 0;
+            foreach (var gar in GarList ?? new List<Garages>())
+                stalls += CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(gar.Capacity));
+            return stalls <= 0 ? "0" : Math.Ceiling(stalls).ToString();
+        }
+
+        /// <summary>
+        /// Reads the first garage's type; no garage gives "None".
+        /// </summary>
+        private string GetGarageType(List<Garages> GarList)
+        {
+            if (GarList == null || GarList.Count == 0) return "None";
+            string type = GarList[0].Type ?? "";
+            if (type.StartsWith("Carport", StringComparison.OrdinalIgnoreCase)) return "Carport";
+            if (type.StartsWith("Detached")) return "Detached";
+            if (type == "Basement Level") return "Basement";
+            return "Attached";
+        }
+
+        private string GetFireAlarm(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "Rep to Central Station":
+                    return "Y";
+                default:
+                    return "N";
+            }
+        }
+
+        /// <summary>
+        /// Counts the lead's claims of the last five years into the loss boxes of the page:
+        /// liability, water, weather, mold and other water losses.
+        /// </summary>
+        private void GetClaims(List<EllaNia.Claim> lstClaims)
+        {
+            int liability = 0, water = 0, weather = 0, mold = 0, otherWater = 0;
+            foreach (var claim in lstClaims ?? new List<EllaNia.Claim>())
+            {
+                if (string.IsNullOrWhiteSpace(claim.Date) || CF.GetYearsDifferenceFromDate(claim.Date, false, false) >= 5) continue;
+                if (CF.IsClaimPersonalLiability(claim)) liability++;
+                else if (claim.ClaimDetail == "Water Damage") water++;
+                else if (claim.ClaimDetail == "Plumbing" || claim.ClaimDetail == "Flood") otherWater++;
+                else if (claim.ClaimDetail == "Rot/Mold/Fungi") mold++;
+                else if (claim.ClaimDetail == "Wind" || claim.ClaimDetail == "Hail" || claim.ClaimDetail == "Lightning" || claim.ClaimDetail == "Hurricane" || claim.ClaimDetail == "Tornado") weather++;
+            }
+            liabilityLoss = liability.ToString();
+            waterLoss = water.ToString();
+            weatherLoss = weather.ToString();
+            moldLoss = mold.ToString();
+            otherWaterLoss = otherWater.ToString();
+        }
+
+        /// <summary>
+        /// The label of the earthquake checkbox to tick, or empty when no earthquake coverage is
+        /// asked for.
+        /// </summary>
+        private string GetEarthquakeDeductible(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "5%":
+                case "10%":
+                case "15%":
+                case "20%":
+                case "25%":
+                    return "Earthquake";
+                default:
+                    return "";
+            }
+        }
         #endregion
     }
 }

@@ -22,7 +22,6 @@ namespace CyviRix
     using Newtonsoft.Json.Serialization;
     using CyviRix.Automation;
     using System.Reflection.Emit;
-    using static CyviRix.QRGlobals.qrEnums;
     using CyviRix.EllaNia;
     using System.Security.Cryptography;
     using TCs = System.Threading.Tasks.TaskCreationOptions;

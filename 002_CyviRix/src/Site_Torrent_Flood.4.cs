@@ -428,7 +428,7 @@ namespace CyviRix
                 siteCommunityNumber = browser.TextBoxByIdGetValue("FloodZone_CommunityNumber");
                 siteMapPanel = browser.TextBoxByIdGetValue("FloodZone_MapPanel");
                 siteMapPanelSuffix = browser.TextBoxByIdGetValue("FloodZone_MapPanelSuffix");
-                UpdateFloodDetailsInBelmeRo();
+                UpdateFloodDetailsInQuoteRush();
 
                 // Stored flood values only fill fields the site left blank; a value the site
                 // determined is never overwritten.

@@ -204,7 +204,7 @@ namespace CyviRix
                         if (browser.SpanByTextExists("FLOOD"))
                             return FloodEndorsementsPage;
                         else
-                            return EndorsementsPage;
+                            return PremiumPage;
                     }
                     else if (browser.DivByTextExists("This page can't be displayed", "NoRegEx") || browser.ElementByTextExists("HTTP Status 403 - Expected CSRF token not found. Has your session expired?"))
                         return CheckBrowserSettings;

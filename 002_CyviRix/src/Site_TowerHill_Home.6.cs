@@ -6,7 +6,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using static CyviRix.LexisnexisInsurance;
 using static CyviRix.QRGlobals;
 using static CyviRix.CommonFunctions;
 
@@ -28,7 +27,7 @@ namespace CyviRix
         {
             LatLongResponse response = QRFrontDoorClient.GetAttomDataLatLong(new LatLongRequest
             {
-                Address = new Address
+                Address = new EllaNia.Address
                 {
                     Line1 = ho.Address,
                     Line2 = ho.Address2,

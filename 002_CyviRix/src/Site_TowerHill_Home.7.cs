@@ -5,11 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Web;
-using CyviRix.Classes;
-using CyviRix.Entities;
-using CyviRix.Globals;
-using CyviRix.Helpers;
-using CyviRix.Models;
 using CyviRix.EllaNia;
 using OpenQA.Selenium;
 using CyviRix.Automation;
@@ -17,7 +12,6 @@ using static CyviRix.CommonFunctions;
 using RestSharp;
 using Newtonsoft.Json;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using CyviRix.Services;
 using System.Text.RegularExpressions;
 
 namespace CyviRix
@@ -1555,7 +1549,7 @@ namespace CyviRix
                             infoBox.Update(browser.SafehWnd(), "Setting Prior Carrier", LogFileName, false);
 
                             id = browChrome2.FindElementByName("input", "policyTerm|underwriting|homePurchasePriorCarrier").GetAttribute("id");
-                            browChrome2.TextBoxByIdTypeUsingKeyboard(id, priorCarrier);
+                            browChrome2.TextBoxByIdTypeUsingKeyboard(id, priorCarrier, 0.1);
 
                             CF.WaitUsingTicks(2);
                             string prior2 = browChrome2.TextBoxByIdGetValue(id);
@@ -3236,6 +3230,56 @@ namespace CyviRix
         ExitHere:
             return result;
         }//end QuickQuotePage()
+
+        /// <summary>
+        /// Sets Coverage B and Coverage D on the coverages page after a market is chosen: the
+        /// amount text box when it is enabled, otherwise the percentage list when that is enabled.
+        /// </summary>
+        private void FillCoverageBandD()
+        {
+            string policyTermBit = "policyTerm|coverages|coverageB";
+            if (!browser.TextBoxByNameIsDisabled(policyTermBit))
+            {
+                if (browser.TextBoxByNameGetValue(policyTermBit, "NoRegEx").GetNumbersOnlyOrReturnEmpty() != coverageB.GetNumbersOnly())
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Coverage B", LogFileName, false);
+                    browser.TextBoxByNameSetValue(policyTermBit, "", "Highlight", "NoRegEx", "FireChange");
+                    CF.WaitUsingTicks(0.5);
+                    browser.TextBoxByNameSetValue(policyTermBit, coverageB, "Highlight", "NoRegEx", "FireChange");
+                }
+            }
+            else if (!browser.SelectListByNameIsDisabled("policyTerm|coverages|coverageBPercentage"))
+            {
+                policyTermBit = "policyTerm|coverages|coverageBPercentage";
+                if (browser.SelectListByNameGetSelection(policyTermBit).GetNumbersOnly() != coverageBPct.GetNumbersOnly())
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Coverage B", LogFileName, false);
+                    browser.SelectListByNameSetBySelection(policyTermBit, coverageBPct, "NoRegEx", "Highlight");
+                }
+            }
+
+            policyTermBit = "policyTerm|coverages|coverageD";
+            if (!browser.TextBoxByNameIsDisabled(policyTermBit))
+            {
+                if (browser.TextBoxByNameGetValue(policyTermBit, "NoRegEx").GetNumbersOnlyOrReturnEmpty() != CF.GetNumbersOnly(ho.CoverageD))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Coverage D", LogFileName, false);
+                    browser.TextBoxByNameSetValue(policyTermBit, "", "Highlight", "NoRegEx", "FireChange");
+                    CF.WaitUsingTicks(0.5);
+                    browser.TextBoxByNameSetValue(policyTermBit, ho.CoverageD, "Highlight", "NoRegEx", "FireChange");
+                }
+            }
+            else if (!browser.SelectListByNameIsDisabled("policyTerm|coverages|coverageDPercentage"))
+            {
+                policyTermBit = "policyTerm|coverages|coverageDPercentage";
+                if (browser.SelectListByNameGetSelection(policyTermBit).GetNumbersOnly() != coverageDPct.GetNumbersOnly())
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Coverage D", LogFileName, false);
+                    browser.SelectListByNameSetBySelection(policyTermBit, coverageDPct, "NoRegEx", "Highlight");
+                }
+            }
+            LoadingWait();
+        }
        
     }
 }

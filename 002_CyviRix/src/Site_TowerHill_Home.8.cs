@@ -562,6 +562,68 @@ namespace CyviRix
         }
 
         /// <summary>
+        /// Premium page of a private flood quote: reads the policy id and premium and saves them
+        /// as a flood quote, once per premium as PremiumPage does for the home quote. Hands-free
+        /// then logs out and closes the site.
+        /// </summary>
+        private string FloodEndorsementsPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Flood Premium Page", LogFileName);
+            GetPidQuote();
+            if (theQuote != "0" && theQuote != wo)
+            {
+                wo = theQuote;
+                infoBox.Update(browser.SafehWnd(), "Saving Quote", LogFileName);
+
+                FQ.PolicyId = pid;
+                FQ.PremiumText = CF.GetNumbersAndDecimalOnly(theQuote);
+                FQ.Messages = pqMessages;
+
+                if (handsFree)
+                {
+                    FloodQuote.SetQuote(FQ, addDesc);
+                    ClickLogoutButton();
+                    if (browser.Exists)
+                        browser.Close();
+                }
+                else
+                {
+                    infoBox.Update(browser.SafehWnd(), "Adjust description as desired and Click Add Entry", LogFileName, true);
+                    FloodQuote.SetQuote(qr, FQ, addDesc);
+                    infoBox.Update(browser.SafehWnd(), "Logout and Close " + CarrierName + " site to continue with next quote", LogFileName, true);
+                }
+            }
+
+            return "";
+        }
+
+        /// <summary>
+        /// The portal's 401 page: the session is no longer authorized, so the quote cannot go on
+        /// from here. Hands-free records a zero quote and closes the site; otherwise the agent is
+        /// asked to log in again or close the site.
+        /// </summary>
+        private string GlobalErrorPage()
+        {
+            string message = "Tower Hill website Error: HTTP Status 401";
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), message, LogFileName);
+                CreateZeroQuote(message);
+                result = "Page Error";
+                valid = false;
+                browser.Close();
+            }
+            else
+            {
+                infoBox.Update(browser.SafehWnd(), message + ". Log in again or close Tower Hill site to continue with next quote", LogFileName, true);
+                while (browser.GETURL() == "https://portal.beta.thig.com/401" && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                    CF.WaitUsingTicks(1);
+            }
+
+            return "";
+        }
+
+        /// <summary>
         /// Maps the company text to a portal company code by substring. Order matters: the first
         /// match wins, so text holding two names maps to the earlier one. Null, empty or unknown
         /// text gives "".

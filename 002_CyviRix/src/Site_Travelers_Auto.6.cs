@@ -152,6 +152,52 @@ namespace CyviRix
 
         }
 
+        /// <summary>
+        /// Fills the garaging address block that opens below the vehicle once "Garaged at
+        /// Different Address" is clicked; the newest block is the last one on the page with these
+        /// labels. A field that is not found is skipped.
+        /// </summary>
+        private void SetGaragingAddress(Address garagingAddress)
+        {
+            controlId = GetLastTextFieldIDByDataLabel("*Address");
+            if (!string.IsNullOrWhiteSpace(controlId))
+            {
+                infoBox.Update(browser.SafehWnd(), "Setting Garaging Address", LogFileName);
+                if (browser.TextBoxByIdSetValue(controlId, garagingAddress.Line1, "Highlight", "NoRegEx", "FireJQChg") == "NoPage") return;
+            }
+
+            if (!string.IsNullOrWhiteSpace(garagingAddress.Line2))
+            {
+                controlId = GetLastTextFieldIDByDataLabel("Apt #");
+                if (!string.IsNullOrWhiteSpace(controlId))
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Garaging Unit #", LogFileName);
+                    if (browser.TextBoxByIdSetValue(controlId, garagingAddress.Line2, "Highlight", "NoRegEx", "FireJQChg") == "NoPage") return;
+                }
+            }
+
+            controlId = GetLastTextFieldIDByDataLabel("*City");
+            if (!string.IsNullOrWhiteSpace(controlId))
+            {
+                infoBox.Update(browser.SafehWnd(), "Setting Garaging City", LogFileName);
+                if (browser.TextBoxByIdSetValue(controlId, garagingAddress.City, "Highlight", "NoRegEx", "FireJQChg") == "NoPage") return;
+            }
+
+            controlId = GetLastSelectListIDByDataLabel("*State");
+            if (!string.IsNullOrWhiteSpace(controlId) && !string.IsNullOrWhiteSpace(garagingAddress.State))
+            {
+                infoBox.Update(browser.SafehWnd(), "Setting Garaging State", LogFileName);
+                if (browser.SelectListByIdSetByValue(controlId, garagingAddress.State.ToUpper(), "Highlight", "NoRegEx", "FireJQChg") == "NoPage") return;
+            }
+
+            controlId = GetLastTextFieldIDByDataLabel("*ZIP Code");
+            if (!string.IsNullOrWhiteSpace(controlId))
+            {
+                infoBox.Update(browser.SafehWnd(), "Setting Garaging Zip", LogFileName);
+                if (browser.TextBoxByIdSetValue(controlId, garagingAddress.Zip, "Highlight", "NoRegEx", "FireJQChg") == "NoPage") return;
+            }
+            CF.WaitUsingTicks(1);
+        }
         string DriversPage()
         {
 

@@ -397,7 +397,7 @@ namespace CyviRix
                                         {
                                             var licNumberOrigVal = inputBox.GetAttribute("value").ToString().Trim();
                                             //remove 1 char
-                                            inputBox.SendKeys(Keys.Backspace);
+                                            inputBox.SendKeys(OpenQA.Selenium.Keys.Backspace);
                                             CF.WaitUsingTicks(0.5);
                                             //re-add it
                                             inputBox.SendKeys(licNumberOrigVal);

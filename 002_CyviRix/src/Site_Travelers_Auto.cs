@@ -621,7 +621,7 @@ namespace CyviRix
 									case "VIOLATIONS":
 										return ViolationsPage;
 									case "UNDERWRITING":
-										return UnderwritingNewPage;
+										return UnderwritingPage;
 									case "COVERAGE":
 									case "COVERAGES":
 
@@ -639,14 +639,14 @@ namespace CyviRix
 											{
 											}
 										}
-                                        if (pkgTableVisible) return PremiumNewPage;
+                                        if (pkgTableVisible) return PremiumPage;
 
-                                        return CoveragesNewPage;
+                                        return CoveragesPage;
 
                                     default:
                                         if (browser.SpanByClassExists("portfolio-premium"))
                                         {
-                                            return PremiumNewPage;
+                                            return PremiumPage;
                                         }
 
                                         break;

@@ -137,7 +137,7 @@ namespace CyviRix
         /// and stores them in the fields. Coverage C must be set before the B and D minimums for
         /// non HO-3 forms, because those minimums are based on it.
         /// </summary>
-        void SetCoverages(string controlId)
+        void SetCoverages()
         {
             // Coverage C is computed from a percent only when a preset percent is given and
             // Coverage A is not "0". Otherwise the client's own C amount is used.

@@ -9,6 +9,65 @@ namespace CyviRix
 {
     public sealed partial class Site_Unique_Home : WebSitePropertyCarrier
     {
+        private string lotSize, coverageA, yearBuilt, waterDamageExclusion, hurricaneDeductible, allOtherPerilsDeductible;
+        private string mhParkName;
+        private List<string> mhParkList = new List<string>();
+
+        public override string CarrierName => "Unique";
+
+        public override Guid Carrier_Id => new Guid("3e45cfb2-0c78-4bb0-9bf5-b1a3215780eb"); // id not in the tree: a new constant
+
+        public Site_Unique_Home(FormBelmeRo belmeRo, Client C, HO H, bool HandsFree = false, TreeNodeClass TreeNode = null, BrowserType browserType = BrowserType.Chrome)
+            : base(belmeRo, C, H, HandsFree, TreeNode, browserType)
+        {
+
+        }
+        protected override void OpenPolicy(string PolicyID)
+        {
+
+        }
+        protected override void GetDefaults()
+        {
+
+        }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override WebSiteCarrier.PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
+        }
+        /// <summary>
+        /// The site's login ids are not known here, so the first text box, the password box and
+        /// the submit control are used.
+        /// </summary>
+        protected override void FillLogin()
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
+            if (browser.TextBoxByAttributeSetValue("type", "text", CLI.Username, "Highlight") == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
+            if (browser.TextBoxByAttributeSetValue("type", "password", CLI.Password, "Highlight", "Password") == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName, false);
+            if (browser.ElementByTagAndAttributeValueClick("*", "type", "submit", 0, "Highlight") == "NoPage")
+                return;
+        }
+
         #region Error Checking
 
         /// <summary>

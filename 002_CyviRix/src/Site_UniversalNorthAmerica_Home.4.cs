@@ -798,6 +798,26 @@ namespace CyviRix
             }
             return "";
         }
+
+        /// <summary>
+        /// The coverage page shows "Request for Summary cannot be completed." when the site will
+        /// not rate the risk as entered. Hands-free records a zero quote and closes the site, which
+        /// ends the caller's wait; otherwise the agent is asked to correct it.
+        /// </summary>
+        private void CheckError()
+        {
+            string message = "Request for Summary cannot be completed.";
+            if (handsFree)
+            {
+                infoBox.Update(browser.SafehWnd(), message, LogFileName);
+                CreateZeroQuote(message);
+                result = "Error";
+                valid = false;
+                browser.Close();
+            }
+            else
+                infoBox.Update(browser.SafehWnd(), message + " Correct errors or close site to continue with next quote.", LogFileName, true);
+        }
     }
     #endregion
 }

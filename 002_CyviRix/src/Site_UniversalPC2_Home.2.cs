@@ -479,5 +479,60 @@ namespace CyviRix
 			return "";
         }
 
+        /// <summary>
+        /// Clicks the radio button by id. When the site's script leaves it unchecked, it is clicked
+        /// once more through the driver. "NoPage" when the browser is gone.
+        /// </summary>
+        private string RadioButtonByIdClick(string radioButtonId)
+        {
+            string clicked = browser.RadioButtonByIdClick(radioButtonId, "Highlight", "NoRegEx");
+            if (clicked == "NoPage") return clicked;
+            if (!browser.RadioButtonByIdChecked(radioButtonId) && browser is AutomateChrome chrome)
+            {
+                try
+                {
+                    chrome._driver.FindElement(By.Id(radioButtonId)).Click();
+                }
+                catch (Exception ex)
+                {
+                    Logging.writeLog("Exception Error while Clicking Radiobutton with id of " + radioButtonId + "." + ex.Message, LogFileName);
+                }
+            }
+            return clicked;
+        }
+
+        /// <summary>
+        /// Called on each pass of the save and next waits: waits one tick, then reads the site's
+        /// "notification-messages" lists. Hands-free records the messages as a zero quote and
+        /// closes the site, which ends the caller's wait; otherwise they are shown in the info box
+        /// for the agent to fix.
+        /// </summary>
+        private void CheckForErrors()
+        {
+            CF.WaitUsingTicks(1);
+            if (!(browser is AutomateChrome ch)) return;
+            try
+            {
+                var items = ch._driver.FindElements(By.XPath("//*[contains(@class, 'notification-messages')]//li"));
+                string messages = string.Join(" ", items.Where(x => x.Displayed && !string.IsNullOrWhiteSpace(x.Text)).Select(x => x.Text.Trim()));
+                if (string.IsNullOrWhiteSpace(messages)) return;
+
+                if (handsFree)
+                {
+                    infoBox.Update(browser.SafehWnd(), "Errors found. " + messages, LogFileName);
+                    CreateZeroQuote("Errors found. " + messages);
+                    result = "Error";
+                    valid = false;
+                    browser.Close();
+                }
+                else
+                    infoBox.Update(browser.SafehWnd(), "Errors found. " + messages + " Fix errors or close site to continue with next quote", LogFileName, true);
+            }
+            catch (Exception ex)
+            {
+                Logging.writeLog("Error reading site messages: " + ex.Message, LogFileName);
+            }
+        }
+
     }
 }

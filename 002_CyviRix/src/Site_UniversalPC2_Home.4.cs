@@ -175,7 +175,7 @@ namespace CyviRix
                     if (coverageB != "0" && browser.TextBoxByIdExists("txtDPOtherStructureDesc", "UserRegEx"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Other Structure Description", LogFileName);
-                        if (browser.TextBoxByIdSetValue("txtDPOtherStructureDesc", "Unknown", patternList: "Highlight") == "NoPage") { return ""; }
+                        if (browser.TextBoxByIdSetValue("txtDPOtherStructureDesc", "Unknown", "Highlight") == "NoPage") { return ""; }
                     }
 
                     infoBox.Update(browser.SafehWnd(), "Setting Coverage C", LogFileName);
@@ -527,7 +527,7 @@ namespace CyviRix
                 if (ho.FormType.Contains("DP") && coverageB != "0")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Other Structure Description", LogFileName);
-                    if (browser.TextBoxByIdSetValue("txtDPOtherStructureDesc", "Other", patternList: "Highlight") == "NoPage") { return ""; }
+                    if (browser.TextBoxByIdSetValue("txtDPOtherStructureDesc", "Other", "Highlight") == "NoPage") { return ""; }
                 }
             }
 
@@ -734,7 +734,7 @@ namespace CyviRix
                 // leaves, skips or cancels.
                 infoBox.Update(browser.SafehWnd(), "Coverages Page Complete. Verify Entries and Click Next", LogFileName, true);
                 // Handoff to agent at new page or
-                while (browser.SelectListByIdExists("cboAOPDeductible", patternList: "NoRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                while (browser.SelectListByIdExists("cboAOPDeductible", "NoRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 {
                     // Pre fill site warning.
 
@@ -793,6 +793,39 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
 
             return "";
+        }
+
+        /// <summary>
+        /// Reads the limits and deductibles shown on the coverages page into PQ. A control that is
+        /// not on the page leaves its PQ value as it was; dwelling forms show liability and
+        /// medical payments as Coverage L and M.
+        /// </summary>
+        protected override void GetCurrentCoverages()
+        {
+            string temp = CF.GetNumbersOnlyOrReturnEmpty(browser.TextBoxByIdGetValue("txtCoverageA", "NoRegEx"));
+            if (!string.IsNullOrEmpty(temp)) PQ.CoverageA = temp;
+            temp = CF.GetNumbersOnlyOrReturnEmpty(browser.TextBoxByIdGetValue("txtCoverageB", "NoRegEx"));
+            if (!string.IsNullOrEmpty(temp)) PQ.CoverageB = temp;
+            temp = CF.GetNumbersOnlyOrReturnEmpty(browser.TextBoxByIdGetValue("txtCoverageC", "NoRegEx"));
+            if (!string.IsNullOrEmpty(temp)) PQ.CoverageC = temp;
+
+            string liabilityId = browser.SelectListByIdExists("cboCoverageE", "NoRegEx") ? "cboCoverageE" : "cboCoverageL";
+            temp = CF.GetNumbersOnlyOrReturnEmpty(browser.SelectListByIdGetSelection(liabilityId, "NoRegEx"));
+            if (!string.IsNullOrEmpty(temp)) PQ.CoverageE = temp;
+            string medicalId = browser.SelectListByIdExists("cboCoverageF", "NoRegEx") ? "cboCoverageF" : "cboCoverageM";
+            temp = CF.GetNumbersOnlyOrReturnEmpty(browser.SelectListByIdGetSelection(medicalId, "NoRegEx"));
+            if (!string.IsNullOrEmpty(temp)) PQ.CoverageF = temp;
+
+            if (browser.SelectListByIdExists("cboAOPDeductible", "NoRegEx"))
+            {
+                temp = browser.SelectListByIdGetSelection("cboAOPDeductible", "NoRegEx");
+                if (!string.IsNullOrWhiteSpace(temp)) PQ.AllOtherPerils = temp.Trim();
+            }
+            if (browser.SelectListByIdExists("cboHurricaneDeductible", "NoRegEx"))
+            {
+                temp = browser.SelectListByIdGetSelection("cboHurricaneDeductible", "NoRegEx");
+                if (!string.IsNullOrWhiteSpace(temp)) PQ.HurricaneDeductible = temp.Trim();
+            }
         }
     }
 }

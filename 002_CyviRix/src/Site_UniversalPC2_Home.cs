@@ -393,6 +393,16 @@ browser.BringToFront();
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
             return "";
         }
+
+        /// <summary>
+        /// The hydrant distance is kept digits-only, or empty when the default has no digits.
+        /// </summary>
+        protected override void GetDefaults()
+        {
+            runRCE = CarrierDefaults.FirstOrDefault(x => x.DefaultName == "UniversalPCRunRCE")?.DefaultValue;
+            hydrantDistance = CF.GetNumbersOnlyOrReturnEmpty(CarrierDefaults.FirstOrDefault(x => x.DefaultName == "UPCHydrantDistance")?.DefaultValue);
+        }
+
         protected override void FillLogin()
         {
             infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName);

@@ -58,6 +58,9 @@ namespace CyviRix
                 ParcelPage();
         }
 
+        public override void DisplayInformationalMessage()
+        {
+        }
         protected override bool CountySpecificTranslator()
         {
             // Order matters: SetAirConditioning must run before GetItemsNotMentioned. Here a null

@@ -52,17 +52,17 @@ namespace CyviRix
 
             try
             {
-                var created = browser.CreateNewInstance(addBrowserToManager: true,
-                                                        undetect: true,
+                var created = browser.CreateNewInstance(NoAddons: false,
+                                                        startMaximized: true,
                                                         incognito: false,
-                                                        headless: false);
+                                                        headLess: false);
                 // Browser creation is retried once. The result of the second attempt is not
                 // checked before _driver is used.
                 if (!created && browser is CyviRix.Automation.AutomateChrome)
-                    created = browser.CreateNewInstance(addBrowserToManager: true,
-                                                        undetect: true,
+                    created = browser.CreateNewInstance(NoAddons: false,
+                                                        startMaximized: true,
                                                         incognito: false,
-                                                        headless: false);
+                                                        headLess: false);
                 chrome = browser as CyviRix.Automation.AutomateChrome;
                 // The short implicit wait keeps the many Exists checks quick when an element is
                 // absent. The 5-second page-load limit stops the site from blocking too long.

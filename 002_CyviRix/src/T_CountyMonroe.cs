@@ -55,11 +55,11 @@ namespace CyviRix
 			{
 				// If the first launch reports failure, one more attempt is made before carrying
 				// on.
-				if (!browser.CreateNewInstance())
+				if (!browser.CreateNewInstance(false))
 				{
 					if (browser is AutomateChrome)
 					{
-						browser.CreateNewInstance();
+						browser.CreateNewInstance(false);
 					}
 				}
 

@@ -30,7 +30,7 @@ namespace CyviRix
         /// </summary>
         private string largerHouse = null;
 
-        public T_CountySarasota(DLL.Client C, HomeDetails HDCounty, BrowserType BrowserType = CyviRix.Automation.BrowserType.Chrome) : base(C, HDCounty, BrowserType)
+        public T_CountySarasota(Client C, HomeDetails HDCounty, BrowserType BrowserType = CyviRix.Automation.BrowserType.Chrome) : base(C, HDCounty, BrowserType)
         {
         }
 

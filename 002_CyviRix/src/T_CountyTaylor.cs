@@ -55,9 +55,9 @@ namespace CyviRix
             {
                 // A failed first launch is retried once. The second result is not checked; a
                 // failure there surfaces as an exception on the next driver call.
-                var opened = browser.CreateNewInstance();
+                var opened = browser.CreateNewInstance(false);
                 if (!opened && browser is AutomateChrome)
-                    opened = browser.CreateNewInstance();
+                    opened = browser.CreateNewInstance(false);
 
                 chrome = browser as AutomateChrome;
                 // The one-second implicit wait keeps each Exists probe below short when the

@@ -209,7 +209,7 @@ namespace CyviRix
                             // Setting closed stops later calls from re-reading errors and creating
                             // a second zero quote for the same risk.
                             closed = true;
-                            CreateZeroQuote(errorMsg,MessageTopic:pqMessages);
+                            CreateZeroQuote(errorMsg, Messages: pqMessages);
                         }
                         else
                         {

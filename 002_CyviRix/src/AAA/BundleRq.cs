@@ -392,4 +392,84 @@ namespace CyviRix.AAA
     {
         public string ContractNumber { get; set; }
     }
+
+    public class ItemIdInfo
+    {
+        public int InsurerId { get; set; }
+    }
+
+    public class PersonInfo
+    {
+        public string GenderCd { get; set; }
+        public string BirthDt { get; set; }
+        public string MaritalStatusCd { get; set; }
+        public string OccupationClassCd { get; set; }
+        public string OccupationDesc { get; set; }
+        public string EducationLevelCd { get; set; }
+    }
+
+    public class GeneralPartyInfo
+    {
+        public NameInfo NameInfo { get; set; }
+        [System.Xml.Serialization.XmlElement]
+        public List<Addr> Addr { get; set; }
+        public Communications Communications { get; set; }
+    }
+
+    public class NameInfo
+    {
+        public PersonName PersonName { get; set; }
+        public TaxIdentity TaxIdentity { get; set; }
+    }
+
+    public class PersonName
+    {
+        public string Surname { get; set; }
+        public string GivenName { get; set; }
+    }
+
+    public class TaxIdentity
+    {
+        public string TaxIdTypeCd { get; set; }
+        public string TaxId { get; set; }
+    }
+
+    public class PersDriver
+    {
+        public ItemIdInfo ItemIdInfo { get; set; }
+        public GeneralPartyInfo GeneralPartyInfo { get; set; }
+        public DriverInfo DriverInfo { get; set; }
+        public PersDriverInfo PersDriverInfo { get; set; }
+        [System.Xml.Serialization.XmlElement("com.aciaagent_UBIEnrollmentInd")]
+        public string ComAciaagentUBIEnrollmentInd { get; set; }
+        /// <summary>
+        /// Serialized as an attribute; vehicles and violations point at this driver through
+        /// RatedDriverRef and DriverRef, so the values must match.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute("id")]
+        public string Id { get; set; }
+    }
+
+    public class DriverInfo
+    {
+        public PersonInfo PersonInfo { get; set; }
+        public License License { get; set; }
+    }
+
+    public class License
+    {
+        public string LicensedDt { get; set; }
+        public string LicensePermitNumber { get; set; }
+        public string StateProvCd { get; set; }
+    }
+
+    public class PersDriverInfo
+    {
+        public string DriverTypeCd { get; set; }
+        public string DefensiveDriverCd { get; set; }
+        public string DriverTrainingInd { get; set; }
+        public string GoodStudentCd { get; set; }
+        public string DriverRelationshipToApplicantCd { get; set; }
+        public string DistantStudentInd { get; set; }
+    }
 }

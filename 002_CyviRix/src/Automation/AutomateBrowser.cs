@@ -102,8 +102,8 @@ namespace CyviRix.Automation
         /// than literal text, and CloseOldSite decides whether the previous page is kept; the bool
         /// reports whether the new page was found.
         /// </summary>
-        bool AttachToNewPage(string URL, int TimeOut, bool UseRegEx, bool CloseOldSite, params string[] args);
-        void AttachToPageByURL(string URL, int TimeOut, bool UseRegEx, params string[] args);
+        bool AttachToNewPage(string URL, int TimeOut = 10, bool UseRegEx = true, bool CloseOldSite = false, params string[] args);
+        void AttachToPageByURL(string URL, int TimeOut = 10, bool UseRegEx = true, params string[] args);
         /// <summary>
         /// The only attach overload with a default: a plain-text title match unless UseRegEx is
         /// set.
@@ -132,7 +132,7 @@ namespace CyviRix.Automation
         /// <summary>
         /// The timeout defaults to 10 when no value is given.
         /// </summary>
-        void WaitForComplete(int timeout = 10);
+        void WaitForComplete(int timeoutLength = 10);
 
         #endregion Frames
 
@@ -684,7 +684,7 @@ namespace CyviRix.Automation
 
         string SpanByTextAndIndexClick(string identifier, int index, params string[] args);
 
-        string SpanByClassAndByIndexClick(string identifier, int IndexNumber, params string[] args);
+        string SpanByClassAndByIndexClick(string identifier, int IndexNumber = 0, params string[] args);
 
         string SpanByIdClick(string identifier, params string[] args);
 

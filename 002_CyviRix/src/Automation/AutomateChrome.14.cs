@@ -379,7 +379,7 @@ namespace CyviRix.Automation
                     case "Cypress":
                     case "Frontline":
 
-                        ReadOnlyCollection<IWebElement> removeImg = FindElementsByXPath("//img[@id=\"Remove_Sections[0].FoundationMaterialSection0\"]");
+                        ReadOnlyCollection<IWebElement> removeImg = _driver.FindElements(By.XPath("//img[@id=\"Remove_Sections[0].FoundationMaterialSection0\"]"));
 
                         // The remove image must be both present and displayed; a hidden one means
                         // the material section is not open for editing.

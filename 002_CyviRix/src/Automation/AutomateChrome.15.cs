@@ -3,9 +3,6 @@ using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.Extensions;
-using CyviRix.Automation.Chrome;
-using CyviRix.QuoteImporters.CPC;
-using CyviRix.QuoteImporters.QRImage;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -551,10 +548,10 @@ namespace CyviRix.Automation
         /// </summary>
         public static void VerifyChromeDriver()
         {
-            // On a virtual bot the driver binary comes through BelmeRoBinaryService.
+            // On a virtual bot the driver binary comes through QuoteRushBinaryService.
             // "MatchingBrowser" asks for the driver that matches the Chrome version installed.
             if (QRGlobals.IsVirtualBot)
-                new WebDriverManager.DriverManager(new BelmeRoBinaryService(), new WebDriverManager.Services.Impl.VariableService()).SetUpDriver(
+                new WebDriverManager.DriverManager(new QuoteRushBinaryService(), new WebDriverManager.Services.Impl.VariableService()).SetUpDriver(
                     new WebDriverManager.DriverConfigs.Impl.ChromeConfig(),
                     "MatchingBrowser",
                     WebDriverManager.Helpers.Architecture.Auto);

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
+using Keys = OpenQA.Selenium.Keys;
 
 namespace CyviRix.Automation
 {

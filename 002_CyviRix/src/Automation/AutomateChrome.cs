@@ -67,7 +67,7 @@ namespace CyviRix.Automation
         /// <param name="TimeOut">This is the Time passed on when attaching to the pages.</param>
         /// <param name="CloseOldSite">If true, this parameter will close the old page, if found.</param>
         /// <param name="args">Additional options.</param>
-        public bool AttachToNewPage(string URL, int TimeOut, bool UseRegEx, bool CloseOldSite, params string[] args)
+        public bool AttachToNewPage(string URL, int TimeOut = 10, bool UseRegEx = true, bool CloseOldSite = false, params string[] args)
         {
             bool result = false;
             // This captures the starting URL before any switching, because AttachToPageByURL may
@@ -101,12 +101,12 @@ namespace CyviRix.Automation
             return result;
         }
         /// <summary>
-        /// Attaches the driver to the specified webpage via URL. By default, the comparison will be to an exact URL
+        /// Attaches the driver to the specified webpage via URL. By default the page's URL only has to contain the given URL; UseRegEx false asks for an exact URL
         /// </summary>
         /// <param name="URL">This is the URL of the page you are trying to attach to.</param>
         /// <param name="TimeOut">This is the Time to attempt to connect to this page.</param>
         /// <param name="args">If you add "partial" then it will accept a partialmatch.</param>
-        public void AttachToPageByURL(string URL, int TimeOut, bool UseRegEx, params string[] args)
+        public void AttachToPageByURL(string URL, int TimeOut = 10, bool UseRegEx = true, params string[] args)
         {
             // This logs the requested URL before any switching, so each attach attempt is recorded
             // even if the driver is null.
@@ -617,7 +617,7 @@ namespace CyviRix.Automation
             {
                 // This returns an empty collection when the page has no frames, and null only when
                 // the lookup throws. Callers must handle both.
-                return FindElementsByXPath("//frame | //iframe");
+                return _driver.FindElements(By.XPath("//frame | //iframe"));
             }
             catch (Exception e)
             {

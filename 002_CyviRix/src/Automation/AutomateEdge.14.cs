@@ -892,7 +892,7 @@ namespace CyviRix.Automation
                 modifiedFieldID = fieldID.Replace("-inputEl", "-picker-listEl");
             }
 
-            var xpathId_digits = XPathBuilder.Create(modifiedFieldID, LogFileName, tag, attribute, UseRegEx: args.Contains("UseRegEx"));
+            var xpathId_digits = XPathBuilder.Create(modifiedFieldID, LogFileName, tag, attribute, useRegEx: args.Contains("UseRegEx"));
 
             Logging.writeLog("Attempting to find the ul elements", LogFileName);
             ReadOnlyCollection<IWebElement> listItemTextValues = _driver.FindElements(By.XPath(xpathId_digits));

@@ -18,6 +18,10 @@ namespace CyviRix.Automation
   {
     protected IAutomateBrowser browser;
     protected FormBelmeRo belmeRo;
+    /// <summary>
+    /// The main form under the name the carriers knew it by.
+    /// </summary>
+    protected FormQuoteRush quoteRush => belmeRo;
     protected FormSiteInfo infoBox;
     protected FormFixComboBox CB;
     protected FormTextBox TB;

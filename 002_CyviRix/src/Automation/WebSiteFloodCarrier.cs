@@ -6,7 +6,6 @@ using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
 using static CyviRix.CommonFunctions;
 using CyviRix.EllaNia;
-using VM.xPort.Ds2xl;
 
 namespace CyviRix.Automation
 {

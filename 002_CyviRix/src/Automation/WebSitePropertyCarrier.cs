@@ -44,7 +44,7 @@ namespace CyviRix.Automation
             TN = TreeNode;
 
             this.browser.SetLogFileName(LogFileName);
-            this.browser.SetCarrierName(base.CarrierName);
+            this.browser.SetCarrierName(CarrierName);
         }
 
         protected override LineOfBusiness LOB

@@ -672,6 +672,139 @@ namespace CyviRix.Clearcover
         public bool? Waived { get; set; }
     }
 
+    public partial class LimitKeyResp
+    {
+        [JsonProperty("limit_per_person", NullValueHandling = NullValueHandling.Ignore)]
+        public long? LimitPerPerson { get; set; }
+
+        [JsonProperty("limit_per_loss", NullValueHandling = NullValueHandling.Ignore)]
+        public long? LimitPerLoss { get; set; }
+
+        [JsonProperty("limit_per_day", NullValueHandling = NullValueHandling.Ignore)]
+        public long? LimitPerDay { get; set; }
+
+        [JsonProperty("limit_amount", NullValueHandling = NullValueHandling.Ignore)]
+        public long? LimitAmount { get; set; }
+
+        [JsonProperty("waived", NullValueHandling = NullValueHandling.Ignore)]
+        public bool? Waived { get; set; }
+    }
+
+    public partial class RespDeductibleCoverage
+    {
+        [JsonProperty("coverage")]
+        public DeductibleKeyResp Coverage { get; set; }
+
+        [JsonProperty("premium")]
+        public double? Premium { get; set; }
+
+        [JsonProperty("premium_currency")]
+        public string PremiumCurrency { get; set; }
+
+        [JsonProperty("waived", NullValueHandling = NullValueHandling.Ignore)]
+        public bool Waived { get; set; }
+    }
+
+    public partial class DeductibleKeyResp
+    {
+        [JsonProperty("deductible_amount", NullValueHandling = NullValueHandling.Ignore)]
+        public long? DeductibleAmount { get; set; }
+
+        [JsonProperty("waived", NullValueHandling = NullValueHandling.Ignore)]
+        public bool? Waived { get; set; }
+    }
+
+    public partial class Fee
+    {
+    }
+
+    public partial class PaymentSchedule
+    {
+    }
+
+    public partial class Accident
+    {
+        [JsonProperty("date")]
+        public string Date { get; set; }
+
+        [JsonProperty("at_fault")]
+        public bool AtFault { get; set; }
+
+        [JsonProperty("source")]
+        public string Source { get; set; }
+    }
+
+    public partial class Violation
+    {
+        [JsonProperty("date")]
+        public string Date { get; set; }
+
+        [JsonProperty("violation_key")]
+        public string ViolationKey { get; set; }
+
+        [JsonProperty("source")]
+        public string Source { get; set; }
+    }
+
+    public partial class StateResidency
+    {
+        [JsonProperty("in_state_duration")]
+        public string InStateDuration { get; set; }
+    }
+
+    public partial class UserSubmittedUninsuredDetail
+    {
+        [JsonProperty("uninsured_days")]
+        public UninsuredDays UninsuredDays { get; set; }
+    }
+
+    public partial class UninsuredDays
+    {
+        [JsonProperty("uninsured_key")]
+        public string UninsuredKey { get; set; }
+
+        [JsonProperty("uninsured_days_min", NullValueHandling = NullValueHandling.Ignore)]
+        public int? UninsuredDaysMin { get; set; }
+
+        [JsonProperty("uninsured_days_max", NullValueHandling = NullValueHandling.Ignore)]
+        public int? UninsuredDaysMax { get; set; }
+    }
+
+    public partial class ErrorResponse
+    {
+        [JsonProperty("message")]
+        public string Message { get; set; }
+
+        [JsonProperty("public_context")]
+        public ErrorPublicContext PublicContext { get; set; }
+
+        public static ErrorResponse FromJson(string json) => JsonConvert.DeserializeObject<ErrorResponse>(json, Converter.Settings);
+    }
+
+    public partial class ErrorPublicContext
+    {
+        [JsonProperty("errors")]
+        public ValidationErrors Errors { get; set; }
+    }
+
+    public partial class ValidationErrors
+    {
+        [JsonProperty("primary_driver")]
+        public DriverValidationErrors PrimaryDriver { get; set; }
+    }
+
+    public partial class DriverValidationErrors
+    {
+        [JsonProperty("license")]
+        public LicenseValidationErrors License { get; set; }
+    }
+
+    public partial class LicenseValidationErrors
+    {
+        [JsonProperty("first_licensed_age")]
+        public List<string> FirstLicensedAge { get; set; }
+    }
+
     public partial class Request
     {
         public static Request FromJson(string json) => JsonConvert.DeserializeObject<Request>(json, Converter.Settings);

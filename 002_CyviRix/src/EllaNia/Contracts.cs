@@ -19,13 +19,31 @@ namespace CyviRix.EllaNia {
         private string AssignedToField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string CountyField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string CoverageAField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string FormTypeField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private int IdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string LeadSourceField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string NameFirstField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string NameLastField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string YearBuiltField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ZipField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -64,6 +82,45 @@ namespace CyviRix.EllaNia {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
+        public string County {
+            get {
+                return this.CountyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CountyField, value) != true)) {
+                    this.CountyField = value;
+                    this.RaisePropertyChanged("County");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CoverageA {
+            get {
+                return this.CoverageAField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CoverageAField, value) != true)) {
+                    this.CoverageAField = value;
+                    this.RaisePropertyChanged("CoverageA");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string FormType {
+            get {
+                return this.FormTypeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.FormTypeField, value) != true)) {
+                    this.FormTypeField = value;
+                    this.RaisePropertyChanged("FormType");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public int Id {
             get {
                 return this.IdField;
@@ -72,6 +129,19 @@ namespace CyviRix.EllaNia {
                 if ((this.IdField.Equals(value) != true)) {
                     this.IdField = value;
                     this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LeadSource {
+            get {
+                return this.LeadSourceField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.LeadSourceField, value) != true)) {
+                    this.LeadSourceField = value;
+                    this.RaisePropertyChanged("LeadSource");
                 }
             }
         }
@@ -98,6 +168,32 @@ namespace CyviRix.EllaNia {
                 if ((object.ReferenceEquals(this.NameLastField, value) != true)) {
                     this.NameLastField = value;
                     this.RaisePropertyChanged("NameLast");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string YearBuilt {
+            get {
+                return this.YearBuiltField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.YearBuiltField, value) != true)) {
+                    this.YearBuiltField = value;
+                    this.RaisePropertyChanged("YearBuilt");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Zip {
+            get {
+                return this.ZipField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ZipField, value) != true)) {
+                    this.ZipField = value;
+                    this.RaisePropertyChanged("Zip");
                 }
             }
         }

@@ -10,6 +10,7 @@ using System.Xml;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
+using PriroLio = CyviRix.QRGlobals; // the program's globals under another name
 
 namespace CyviRix.Excel
 {

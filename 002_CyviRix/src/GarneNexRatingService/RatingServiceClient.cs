@@ -22,636 +22,636 @@ namespace CyviRix.GarneNexRatingService {
                 base(binding, remoteAddress) {
         }
         
-        public CyviRix.GarneNexRatingService.Token upcicLogin(string username, string password, string version) {
-            return base.Channel.upcicLogin(username, password, version);
+        public CyviRix.GarneNexRatingService.Token calsarioLogin(string username, string password, string version) {
+            return base.Channel.calsarioLogin(username, password, version);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Token> upcicLoginAsync(string username, string password, string version) {
-            return base.Channel.upcicLoginAsync(username, password, version);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Token> calsarioLoginAsync(string username, string password, string version) {
+            return base.Channel.calsarioLoginAsync(username, password, version);
         }
         
-        public string upcicStates(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicStates(t);
+        public string calsarioStates(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioStates(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicStatesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicStatesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioStatesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioStatesAsync(t);
         }
         
-        public string upcicCounties(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCounties(t);
+        public string calsarioCounties(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCounties(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicCountiesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCountiesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioCountiesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCountiesAsync(t);
         }
         
-        public string upcicCountries(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCountries(t);
+        public string calsarioCountries(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCountries(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicCountriesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCountriesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioCountriesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCountriesAsync(t);
         }
         
-        public string upcicContactTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicContactTypes(t);
+        public string calsarioContactTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioContactTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicContactTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicContactTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioContactTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioContactTypesAsync(t);
         }
         
-        public string upcicProducts(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProducts(t);
+        public string calsarioProducts(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProducts(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicProductsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProductsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioProductsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProductsAsync(t);
         }
         
-        public string upcicProductStateAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProductStateAssocs(t);
+        public string calsarioProductStateAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProductStateAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicProductStateAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProductStateAssocsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioProductStateAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProductStateAssocsAsync(t);
         }
         
-        public string upcicExteriorWallMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicExteriorWallMappings(t);
+        public string calsarioExteriorWallMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioExteriorWallMappings(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicExteriorWallMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicExteriorWallMappingsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioExteriorWallMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioExteriorWallMappingsAsync(t);
         }
         
-        public string upcicGarageMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicGarageMappings(t);
+        public string calsarioGarageMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioGarageMappings(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicGarageMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicGarageMappingsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioGarageMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioGarageMappingsAsync(t);
         }
         
-        public string upcicHeatMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHeatMappings(t);
+        public string calsarioHeatMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHeatMappings(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicHeatMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHeatMappingsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioHeatMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHeatMappingsAsync(t);
         }
         
-        public string upcicHomeStyles(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHomeStyles(t);
+        public string calsarioHomeStyles(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHomeStyles(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicHomeStylesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHomeStylesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioHomeStylesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHomeStylesAsync(t);
         }
         
-        public string upcicRoofingMaterials(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicRoofingMaterials(t);
+        public string calsarioRoofingMaterials(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioRoofingMaterials(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicRoofingMaterialsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicRoofingMaterialsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioRoofingMaterialsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioRoofingMaterialsAsync(t);
         }
         
-        public string upcicRoofShapes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicRoofShapes(t);
+        public string calsarioRoofShapes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioRoofShapes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicRoofShapesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicRoofShapesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioRoofShapesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioRoofShapesAsync(t);
         }
         
-        public string upcicAlarmTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicAlarmTypes(t);
+        public string calsarioAlarmTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioAlarmTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicAlarmTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicAlarmTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioAlarmTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioAlarmTypesAsync(t);
         }
         
-        public string upcicCabinetTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCabinetTypes(t);
+        public string calsarioCabinetTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCabinetTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicCabinetTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCabinetTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioCabinetTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCabinetTypesAsync(t);
         }
         
-        public string upcicConstructionTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicConstructionTypes(t);
+        public string calsarioConstructionTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioConstructionTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicConstructionTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicConstructionTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioConstructionTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioConstructionTypesAsync(t);
         }
         
-        public string upcicCounterTopTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCounterTopTypes(t);
+        public string calsarioCounterTopTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCounterTopTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicCounterTopTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCounterTopTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioCounterTopTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCounterTopTypesAsync(t);
         }
         
-        public string upcicDogTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicDogTypes(t);
+        public string calsarioDogTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioDogTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicDogTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicDogTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioDogTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioDogTypesAsync(t);
         }
         
-        public string upcicFoundationTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicFoundationTypes(t);
+        public string calsarioFoundationTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioFoundationTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicFoundationTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicFoundationTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioFoundationTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioFoundationTypesAsync(t);
         }
         
-        public string upcicGarageTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicGarageTypes(t);
+        public string calsarioGarageTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioGarageTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicGarageTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicGarageTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioGarageTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioGarageTypesAsync(t);
         }
         
-        public string upcicHeatingTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHeatingTypes(t);
+        public string calsarioHeatingTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHeatingTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicHeatingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHeatingTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioHeatingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHeatingTypesAsync(t);
         }
         
-        public string upcicKitchenTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicKitchenTypes(t);
+        public string calsarioKitchenTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioKitchenTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicKitchenTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicKitchenTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioKitchenTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioKitchenTypesAsync(t);
         }
         
-        public string upcicOccupancyTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOccupancyTypes(t);
+        public string calsarioOccupancyTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOccupancyTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicOccupancyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOccupancyTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioOccupancyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOccupancyTypesAsync(t);
         }
         
-        public string upcicPropertyTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicPropertyTypes(t);
+        public string calsarioPropertyTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioPropertyTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicPropertyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicPropertyTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioPropertyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioPropertyTypesAsync(t);
         }
         
-        public string upcicSidingTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicSidingTypes(t);
+        public string calsarioSidingTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioSidingTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicSidingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicSidingTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioSidingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioSidingTypesAsync(t);
         }
         
-        public string upcicSprinklerSystemTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicSprinklerSystemTypes(t);
+        public string calsarioSprinklerSystemTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioSprinklerSystemTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicSprinklerSystemTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicSprinklerSystemTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioSprinklerSystemTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioSprinklerSystemTypesAsync(t);
         }
         
-        public string upcicAvailableBindingStates(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicAvailableBindingStates(t);
+        public string calsarioAvailableBindingStates(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioAvailableBindingStates(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicAvailableBindingStatesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicAvailableBindingStatesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioAvailableBindingStatesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioAvailableBindingStatesAsync(t);
         }
         
-        public string upcicWPDQuestions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicWPDQuestions(t);
+        public string calsarioWPDQuestions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioWPDQuestions(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicWPDQuestionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicWPDQuestionsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioWPDQuestionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioWPDQuestionsAsync(t);
         }
         
-        public string upcicWPDOption(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicWPDOption(t);
+        public string calsarioWPDOption(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioWPDOption(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicWPDOptionAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicWPDOptionAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioWPDOptionAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioWPDOptionAsync(t);
         }
         
-        public string upcicScheduledItemDefinitions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicScheduledItemDefinitions(t);
+        public string calsarioScheduledItemDefinitions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioScheduledItemDefinitions(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicScheduledItemDefinitionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicScheduledItemDefinitionsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioScheduledItemDefinitionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioScheduledItemDefinitionsAsync(t);
         }
         
-        public string upcicCoverageOptions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCoverageOptions(t);
+        public string calsarioCoverageOptions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCoverageOptions(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicCoverageOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicCoverageOptionsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioCoverageOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioCoverageOptionsAsync(t);
         }
         
-        public string upcicPolicyXmlProperties(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicPolicyXmlProperties(t);
+        public string calsarioPolicyXmlProperties(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioPolicyXmlProperties(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicPolicyXmlPropertiesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicPolicyXmlPropertiesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioPolicyXmlPropertiesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioPolicyXmlPropertiesAsync(t);
         }
         
-        public string upcicDeductibleOptions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicDeductibleOptions(t);
+        public string calsarioDeductibleOptions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioDeductibleOptions(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicDeductibleOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicDeductibleOptionsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioDeductibleOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioDeductibleOptionsAsync(t);
         }
         
-        public string upcicOtherCoverages(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverages(t);
+        public string calsarioOtherCoverages(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverages(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicOtherCoveragesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoveragesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioOtherCoveragesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoveragesAsync(t);
         }
         
-        public string upcicOtherCoverageFields(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageFields(t);
+        public string calsarioOtherCoverageFields(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageFields(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicOtherCoverageFieldsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageFieldsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioOtherCoverageFieldsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageFieldsAsync(t);
         }
         
-        public string upcicOtherCoverageProductAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageProductAssocs(t);
+        public string calsarioOtherCoverageProductAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageProductAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicOtherCoverageProductAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageProductAssocsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioOtherCoverageProductAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageProductAssocsAsync(t);
         }
         
-        public string upcicOtherCoverageProductFieldAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageProductFieldAssocs(t);
+        public string calsarioOtherCoverageProductFieldAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageProductFieldAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicOtherCoverageProductFieldAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicOtherCoverageProductFieldAssocsAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioOtherCoverageProductFieldAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioOtherCoverageProductFieldAssocsAsync(t);
         }
         
-        public string upcicLossTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicLossTypes(t);
+        public string calsarioLossTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioLossTypes(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicLossTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicLossTypesAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioLossTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioLossTypesAsync(t);
         }
         
-        public string upcicLossTypeMapping(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicLossTypeMapping(t);
+        public string calsarioLossTypeMapping(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioLossTypeMapping(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicLossTypeMappingAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicLossTypeMappingAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioLossTypeMappingAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioLossTypeMappingAsync(t);
         }
         
-        public string upcicActsOfGod(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicActsOfGod(t);
+        public string calsarioActsOfGod(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioActsOfGod(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicActsOfGodAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicActsOfGodAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioActsOfGodAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioActsOfGodAsync(t);
         }
         
-        public string upcicHO8LossTypeTriggers(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHO8LossTypeTriggers(t);
+        public string calsarioHO8LossTypeTriggers(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHO8LossTypeTriggers(t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicHO8LossTypeTriggersAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicHO8LossTypeTriggersAsync(t);
+        public System.Threading.Tasks.Task<string> calsarioHO8LossTypeTriggersAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioHO8LossTypeTriggersAsync(t);
         }
         
-        public string upcicProcessQuote(CyviRix.GarneNexRatingService.Quote q, string[] properties, CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProcessQuote(q, properties, t);
+        public string calsarioProcessQuote(CyviRix.GarneNexRatingService.Quote q, string[] properties, CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProcessQuote(q, properties, t);
         }
         
-        public System.Threading.Tasks.Task<string> upcicProcessQuoteAsync(CyviRix.GarneNexRatingService.Quote q, string[] properties, CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicProcessQuoteAsync(q, properties, t);
+        public System.Threading.Tasks.Task<string> calsarioProcessQuoteAsync(CyviRix.GarneNexRatingService.Quote q, string[] properties, CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioProcessQuoteAsync(q, properties, t);
         }
         
-        public CyviRix.GarneNexRatingService.StateDefinition[] upcicListStates(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListStates(t);
+        public CyviRix.GarneNexRatingService.StateDefinition[] calsarioListStates(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListStates(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.StateDefinition[]> upcicListStatesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListStatesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.StateDefinition[]> calsarioListStatesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListStatesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.CountyDefinition[] upcicListCounties(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCounties(t);
+        public CyviRix.GarneNexRatingService.CountyDefinition[] calsarioListCounties(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCounties(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CountyDefinition[]> upcicListCountiesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCountiesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CountyDefinition[]> calsarioListCountiesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCountiesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.CountryDefinition[] upcicListCountries(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCountries(t);
+        public CyviRix.GarneNexRatingService.CountryDefinition[] calsarioListCountries(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCountries(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CountryDefinition[]> upcicListCountriesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCountriesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CountryDefinition[]> calsarioListCountriesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCountriesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.ContactType[] upcicListContactTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListContactTypes(t);
+        public CyviRix.GarneNexRatingService.ContactType[] calsarioListContactTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListContactTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ContactType[]> upcicListContactTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListContactTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ContactType[]> calsarioListContactTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListContactTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.ProductDefinition[] upcicListProducts(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListProducts(t);
+        public CyviRix.GarneNexRatingService.ProductDefinition[] calsarioListProducts(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListProducts(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ProductDefinition[]> upcicListProductsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListProductsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ProductDefinition[]> calsarioListProductsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListProductsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.ProductStateAssoc[] upcicListProductStateAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListProductStateAssocs(t);
+        public CyviRix.GarneNexRatingService.ProductStateAssoc[] calsarioListProductStateAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListProductStateAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ProductStateAssoc[]> upcicListProductStateAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListProductStateAssocsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ProductStateAssoc[]> calsarioListProductStateAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListProductStateAssocsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.ExteriorWallMapping[] upcicListExteriorWallMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListExteriorWallMappings(t);
+        public CyviRix.GarneNexRatingService.ExteriorWallMapping[] calsarioListExteriorWallMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListExteriorWallMappings(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ExteriorWallMapping[]> upcicListExteriorWallMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListExteriorWallMappingsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ExteriorWallMapping[]> calsarioListExteriorWallMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListExteriorWallMappingsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.GarageMapping[] upcicListGarageMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListGarageMappings(t);
+        public CyviRix.GarneNexRatingService.GarageMapping[] calsarioListGarageMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListGarageMappings(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.GarageMapping[]> upcicListGarageMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListGarageMappingsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.GarageMapping[]> calsarioListGarageMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListGarageMappingsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.HeatMapping[] upcicListHeatMappings(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHeatMappings(t);
+        public CyviRix.GarneNexRatingService.HeatMapping[] calsarioListHeatMappings(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHeatMappings(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.HeatMapping[]> upcicListHeatMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHeatMappingsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.HeatMapping[]> calsarioListHeatMappingsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHeatMappingsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListHomeStyles(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHomeStyles(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListHomeStyles(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHomeStyles(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListHomeStylesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHomeStylesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListHomeStylesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHomeStylesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListRoofingMaterials(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListRoofingMaterials(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListRoofingMaterials(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListRoofingMaterials(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListRoofingMaterialsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListRoofingMaterialsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListRoofingMaterialsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListRoofingMaterialsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListRoofShapes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListRoofShapes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListRoofShapes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListRoofShapes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListRoofShapesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListRoofShapesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListRoofShapesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListRoofShapesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListAlarmTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListAlarmTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListAlarmTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListAlarmTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListAlarmTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListAlarmTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListAlarmTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListAlarmTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListCabinetTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCabinetTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListCabinetTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCabinetTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListCabinetTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCabinetTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListCabinetTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCabinetTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListConstructionTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListConstructionTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListConstructionTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListConstructionTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListConstructionTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListConstructionTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListConstructionTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListConstructionTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListCounterTopTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCounterTopTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListCounterTopTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCounterTopTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListCounterTopTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCounterTopTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListCounterTopTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCounterTopTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListDogTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListDogTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListDogTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListDogTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListDogTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListDogTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListDogTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListDogTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListFoundationTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListFoundationTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListFoundationTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListFoundationTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListFoundationTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListFoundationTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListFoundationTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListFoundationTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListGarageTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListGarageTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListGarageTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListGarageTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListGarageTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListGarageTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListGarageTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListGarageTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListHeatingTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHeatingTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListHeatingTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHeatingTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListHeatingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListHeatingTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListHeatingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListHeatingTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListKitchenTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListKitchenTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListKitchenTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListKitchenTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListKitchenTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListKitchenTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListKitchenTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListKitchenTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListOccupancyTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOccupancyTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListOccupancyTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOccupancyTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListOccupancyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOccupancyTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListOccupancyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOccupancyTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListPropertyTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListPropertyTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListPropertyTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListPropertyTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListPropertyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListPropertyTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListPropertyTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListPropertyTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListSidingTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListSidingTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListSidingTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListSidingTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListSidingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListSidingTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListSidingTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListSidingTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Option[] upcicListSprinklerSystemTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListSprinklerSystemTypes(t);
+        public CyviRix.GarneNexRatingService.Option[] calsarioListSprinklerSystemTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListSprinklerSystemTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> upcicListSprinklerSystemTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListSprinklerSystemTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Option[]> calsarioListSprinklerSystemTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListSprinklerSystemTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.StateDefinition[] upcicListAvailableBindingStates(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListAvailableBindingStates(t);
+        public CyviRix.GarneNexRatingService.StateDefinition[] calsarioListAvailableBindingStates(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListAvailableBindingStates(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.StateDefinition[]> upcicListAvailableBindingStatesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListAvailableBindingStatesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.StateDefinition[]> calsarioListAvailableBindingStatesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListAvailableBindingStatesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.WPDQuestion[] upcicListWPDQuestions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListWPDQuestions(t);
+        public CyviRix.GarneNexRatingService.WPDQuestion[] calsarioListWPDQuestions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListWPDQuestions(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.WPDQuestion[]> upcicListWPDQuestionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListWPDQuestionsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.WPDQuestion[]> calsarioListWPDQuestionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListWPDQuestionsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.WPDOption[] upcicListWPDOptions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListWPDOptions(t);
+        public CyviRix.GarneNexRatingService.WPDOption[] calsarioListWPDOptions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListWPDOptions(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.WPDOption[]> upcicListWPDOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListWPDOptionsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.WPDOption[]> calsarioListWPDOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListWPDOptionsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.DeductibleOption[] upcicListDeductibleOptions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListDeductibleOptions(t);
+        public CyviRix.GarneNexRatingService.DeductibleOption[] calsarioListDeductibleOptions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListDeductibleOptions(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.DeductibleOption[]> upcicListDeductibleOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListDeductibleOptionsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.DeductibleOption[]> calsarioListDeductibleOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListDeductibleOptionsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.ScheduledItemDefinition[] upcicListScheduledItemDefinitions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListScheduledItemDefinitions(t);
+        public CyviRix.GarneNexRatingService.ScheduledItemDefinition[] calsarioListScheduledItemDefinitions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListScheduledItemDefinitions(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ScheduledItemDefinition[]> upcicListScheduledItemDefinitionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListScheduledItemDefinitionsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.ScheduledItemDefinition[]> calsarioListScheduledItemDefinitionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListScheduledItemDefinitionsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.CoverageOption[] upcicListCoverageOptions(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCoverageOptions(t);
+        public CyviRix.GarneNexRatingService.CoverageOption[] calsarioListCoverageOptions(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCoverageOptions(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CoverageOption[]> upcicListCoverageOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListCoverageOptionsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.CoverageOption[]> calsarioListCoverageOptionsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListCoverageOptionsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.OtherCoverage1[] upcicListOtherCoverages(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverages(t);
+        public CyviRix.GarneNexRatingService.OtherCoverage1[] calsarioListOtherCoverages(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverages(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverage1[]> upcicListOtherCoveragesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoveragesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverage1[]> calsarioListOtherCoveragesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoveragesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.OtherCoverageField1[] upcicListOtherCoverageFields(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageFields(t);
+        public CyviRix.GarneNexRatingService.OtherCoverageField1[] calsarioListOtherCoverageFields(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageFields(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageField1[]> upcicListOtherCoverageFieldsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageFieldsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageField1[]> calsarioListOtherCoverageFieldsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageFieldsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.OtherCoverageProductAssoc[] upcicListOtherCoverageProductAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageProductAssocs(t);
+        public CyviRix.GarneNexRatingService.OtherCoverageProductAssoc[] calsarioListOtherCoverageProductAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageProductAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageProductAssoc[]> upcicListOtherCoverageProductAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageProductAssocsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageProductAssoc[]> calsarioListOtherCoverageProductAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageProductAssocsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.OtherCoverageProductFieldAssoc[] upcicListOtherCoverageProductFieldAssocs(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageProductFieldAssocs(t);
+        public CyviRix.GarneNexRatingService.OtherCoverageProductFieldAssoc[] calsarioListOtherCoverageProductFieldAssocs(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageProductFieldAssocs(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageProductFieldAssoc[]> upcicListOtherCoverageProductFieldAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListOtherCoverageProductFieldAssocsAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.OtherCoverageProductFieldAssoc[]> calsarioListOtherCoverageProductFieldAssocsAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListOtherCoverageProductFieldAssocsAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.LossType[] upcicListLossTypes(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListLossTypes(t);
+        public CyviRix.GarneNexRatingService.LossType[] calsarioListLossTypes(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListLossTypes(t);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.LossType[]> upcicListLossTypesAsync(CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.upcicListLossTypesAsync(t);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.LossType[]> calsarioListLossTypesAsync(CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.calsarioListLossTypesAsync(t);
         }
         
-        public CyviRix.GarneNexRatingService.Quote upcicCreateBaseQuote(CyviRix.GarneNexRatingService.Token t, string zipCode, int stateId) {
-            return base.Channel.upcicCreateBaseQuote(t, zipCode, stateId);
+        public CyviRix.GarneNexRatingService.Quote calsarioCreateBaseQuote(CyviRix.GarneNexRatingService.Token t, string zipCode, int stateId) {
+            return base.Channel.calsarioCreateBaseQuote(t, zipCode, stateId);
         }
         
-        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Quote> upcicCreateBaseQuoteAsync(CyviRix.GarneNexRatingService.Token t, string zipCode, int stateId) {
-            return base.Channel.upcicCreateBaseQuoteAsync(t, zipCode, stateId);
+        public System.Threading.Tasks.Task<CyviRix.GarneNexRatingService.Quote> calsarioCreateBaseQuoteAsync(CyviRix.GarneNexRatingService.Token t, string zipCode, int stateId) {
+            return base.Channel.calsarioCreateBaseQuoteAsync(t, zipCode, stateId);
         }
         
         public CyviRix.GarneNexRatingService.QuoteWrapper quotewrapper() {
@@ -670,12 +670,12 @@ namespace CyviRix.GarneNexRatingService {
             return base.Channel.CreateAtlasBridgeQuoteAsync(q, t);
         }
         
-        public string CreateUniversalDirectQuote(CyviRix.GarneNexRatingService.Quote q, CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.CreateUniversalDirectQuote(q, t);
+        public string CreateMiveLorQuote(CyviRix.GarneNexRatingService.Quote q, CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.CreateMiveLorQuote(q, t);
         }
         
-        public System.Threading.Tasks.Task<string> CreateUniversalDirectQuoteAsync(CyviRix.GarneNexRatingService.Quote q, CyviRix.GarneNexRatingService.Token t) {
-            return base.Channel.CreateUniversalDirectQuoteAsync(q, t);
+        public System.Threading.Tasks.Task<string> CreateMiveLorQuoteAsync(CyviRix.GarneNexRatingService.Quote q, CyviRix.GarneNexRatingService.Token t) {
+            return base.Channel.CreateMiveLorQuoteAsync(q, t);
         }
     }
 }

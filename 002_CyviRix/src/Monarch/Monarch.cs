@@ -6,6 +6,8 @@ using System.Security.Authentication;
 using System.Web;
 using Newtonsoft.Json.Linq;
 
+using BlockDetail = CyviRix.SageSure.BlockDetail;
+
 namespace CyviRix.Monarch
 {
     /// <summary>

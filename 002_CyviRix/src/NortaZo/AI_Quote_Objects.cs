@@ -275,6 +275,36 @@ namespace CyviRix.NortaZo {
         public bool WindHailExclusion { get; set; }
     }
 
+    public class WindMitigation
+    {
+        [JsonProperty("buildingCodeDiscount")]
+        public string? BuildingCodeDiscount { get; set; }
+
+        [JsonProperty("openingProtection")]
+        public string? OpeningProtection { get; set; }
+
+        [JsonProperty("roofCover")]
+        public string? RoofCover { get; set; }
+
+        [JsonProperty("roofDeck")]
+        public string? RoofDeck { get; set; }
+
+        [JsonProperty("roofDeckAttachment")]
+        public string? RoofDeckAttachment { get; set; }
+
+        [JsonProperty("roofShape")]
+        public string? RoofShape { get; set; }
+
+        [JsonProperty("roofToWallAttachment")]
+        public string? RoofToWallAttachment { get; set; }
+
+        [JsonProperty("secondaryWaterResistance")]
+        public bool SecondaryWaterResistance { get; set; }
+
+        [JsonProperty("terrainExposure")]
+        public string? TerrainExposure { get; set; }
+    }
+
     public class Discounts
     {
         [JsonProperty("burglarAlarmCredit")]

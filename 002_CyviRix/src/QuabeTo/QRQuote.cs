@@ -557,6 +557,12 @@ namespace CyviRix.QuabeTo
         public double VehicleCoverageTotal { get; set; }
     }
 
+    public class Com
+    {
+    }
+    public class Col
+    {
+    }
     public class RoadSideAssistance
     {
         [JsonProperty("coverageTotal")]

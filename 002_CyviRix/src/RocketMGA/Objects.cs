@@ -23,6 +23,96 @@ namespace CyviRix.RocketMGA
         public static QuoteRequest FromJson(string json) => JsonConvert.DeserializeObject<QuoteRequest>(json, Converter.Settings);
     }
 
+    /// <summary>
+    /// The property, the insured and the limits asked for; null values are left out of the JSON.
+    /// </summary>
+    public partial class AddressDetails
+    {
+        [JsonProperty("address1")]
+        public string Address1 { get; set; }
+
+        [JsonProperty("address2")]
+        public string Address2 { get; set; }
+
+        [JsonProperty("city")]
+        public string City { get; set; }
+
+        [JsonProperty("state")]
+        public string State { get; set; }
+
+        [JsonProperty("zip")]
+        public string Zip { get; set; }
+
+        [JsonProperty("first_name")]
+        public string FirstName { get; set; }
+
+        [JsonProperty("last_name")]
+        public string LastName { get; set; }
+
+        [JsonProperty("phone")]
+        public string Phone { get; set; }
+
+        [JsonProperty("email")]
+        public string Email { get; set; }
+
+        [JsonProperty("foundation_type")]
+        public string FoundationType { get; set; }
+
+        [JsonProperty("construction_type")]
+        public string ConstructionType { get; set; }
+
+        [JsonProperty("occupancy_type")]
+        public string OccupancyType { get; set; }
+
+        [JsonProperty("building_use")]
+        public string BuildingUse { get; set; }
+
+        [JsonProperty("year_built")]
+        public int? YearBuilt { get; set; }
+
+        [JsonProperty("sqft")]
+        public int? Sqft { get; set; }
+
+        [JsonProperty("num_of_stories")]
+        public int? NumOfStories { get; set; }
+
+        [JsonProperty("flood_zone")]
+        public string FloodZone { get; set; }
+
+        [JsonProperty("stairs_leading_to_front_door")]
+        public string StairsLeadingToFrontDoor { get; set; }
+
+        [JsonProperty("stilts_pilings")]
+        public string StiltsPilings { get; set; }
+
+        [JsonProperty("garage_finished")]
+        public string GarageFinished { get; set; }
+
+        [JsonProperty("basement_type")]
+        public string BasementType { get; set; }
+
+        [JsonProperty("basement_finished")]
+        public string BasementFinished { get; set; }
+
+        [JsonProperty("effective_date")]
+        public string EffectiveDate { get; set; }
+
+        [JsonProperty("building_limit")]
+        public int? BuildingLimit { get; set; }
+
+        [JsonProperty("contents")]
+        public int? Contents { get; set; }
+
+        [JsonProperty("deductible")]
+        public int? Deductible { get; set; }
+
+        [JsonProperty("other_structure")]
+        public int? OtherStructure { get; set; }
+
+        [JsonProperty("loss_of_use")]
+        public int? LossOfUse { get; set; }
+    }
+
     public partial class QuoteResponse
     {
         [JsonProperty("status")]
@@ -191,5 +281,14 @@ namespace CyviRix.RocketMGA
     {
         public static string ToJson(this TokenResponse self) => JsonConvert.SerializeObject(self, Converter.Settings);
         public static string ToJson(this QuoteRequest self) => JsonConvert.SerializeObject(self, Converter.Settings);
+    }
+    internal static class Converter
+    {
+        public static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
+        {
+            MetadataPropertyHandling = MetadataPropertyHandling.Ignore,
+            DateParseHandling = DateParseHandling.None,
+            NullValueHandling = NullValueHandling.Ignore,
+        };
     }
 }

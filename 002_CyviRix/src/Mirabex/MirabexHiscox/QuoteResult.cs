@@ -137,6 +137,90 @@ namespace CyviRix.Mirabex.MirabexHiscox
         public double ValueOfLoss { get; set; }
     }
 
+    /// <summary>
+    /// The carrier data sent under "mirabex" with a Hiscox quote.
+    /// </summary>
+    public class HiscoxData
+    {
+        [JsonProperty("vendorUUID", NullValueHandling = NullValueHandling.Ignore)]
+        public string VendorUUID { get; set; }
+
+        [JsonProperty("drpId", NullValueHandling = NullValueHandling.Ignore)]
+        public string DrpId { get; set; }
+
+        [JsonProperty("policyState", NullValueHandling = NullValueHandling.Ignore)]
+        public string PolicyState { get; set; }
+
+        [JsonProperty("policyNumber", NullValueHandling = NullValueHandling.Ignore)]
+        public string PolicyNumber { get; set; }
+
+        [JsonProperty("policyCode", NullValueHandling = NullValueHandling.Ignore)]
+        public string PolicyCode { get; set; }
+
+        [JsonProperty("policyOccur", NullValueHandling = NullValueHandling.Ignore)]
+        public int? PolicyOccur { get; set; }
+
+        [JsonProperty("waitingPeriod", NullValueHandling = NullValueHandling.Ignore)]
+        public string WaitingPeriod { get; set; }
+
+        [JsonProperty("effectiveDate", NullValueHandling = NullValueHandling.Ignore)]
+        public string EffectiveDate { get; set; }
+
+        [JsonProperty("applicantType", NullValueHandling = NullValueHandling.Ignore)]
+        public string ApplicantType { get; set; }
+
+        [JsonProperty("insuredFirstName", NullValueHandling = NullValueHandling.Ignore)]
+        public string InsuredFirstName { get; set; }
+
+        [JsonProperty("insuredLastName", NullValueHandling = NullValueHandling.Ignore)]
+        public string InsuredLastName { get; set; }
+
+        [JsonProperty("businessName", NullValueHandling = NullValueHandling.Ignore)]
+        public string BusinessName { get; set; }
+
+        [JsonProperty("propertyStreetAddress", NullValueHandling = NullValueHandling.Ignore)]
+        public string PropertyStreetAddress { get; set; }
+
+        [JsonProperty("propertyDescAddress", NullValueHandling = NullValueHandling.Ignore)]
+        public string PropertyDescAddress { get; set; }
+
+        [JsonProperty("propertyCity", NullValueHandling = NullValueHandling.Ignore)]
+        public string PropertyCity { get; set; }
+
+        [JsonProperty("propertyState", NullValueHandling = NullValueHandling.Ignore)]
+        public string PropertyState { get; set; }
+
+        [JsonProperty("propertyZipCode", NullValueHandling = NullValueHandling.Ignore)]
+        public string PropertyZipCode { get; set; }
+
+        [JsonProperty("mailingStreetAddress", NullValueHandling = NullValueHandling.Ignore)]
+        public string MailingStreetAddress { get; set; }
+
+        [JsonProperty("mailingDescAddress", NullValueHandling = NullValueHandling.Ignore)]
+        public string MailingDescAddress { get; set; }
+
+        [JsonProperty("mailingCity", NullValueHandling = NullValueHandling.Ignore)]
+        public string MailingCity { get; set; }
+
+        [JsonProperty("mailingState", NullValueHandling = NullValueHandling.Ignore)]
+        public string MailingState { get; set; }
+
+        [JsonProperty("mailingZipCode", NullValueHandling = NullValueHandling.Ignore)]
+        public string MailingZipCode { get; set; }
+
+        [JsonProperty("floodZone", NullValueHandling = NullValueHandling.Ignore)]
+        public string FloodZone { get; set; }
+
+        [JsonProperty("underConstruction", NullValueHandling = NullValueHandling.Ignore)]
+        public string UnderConstruction { get; set; }
+
+        [JsonProperty("condoUnit", NullValueHandling = NullValueHandling.Ignore)]
+        public string CondoUnit { get; set; }
+
+        [JsonProperty("mobileHome", NullValueHandling = NullValueHandling.Ignore)]
+        public string MobileHome { get; set; }
+    }
+
     #region ===[ Request ]=====================================================================
     /// <summary>
     /// Top-level body with two sibling keys: the carrier data under "mirabex" and the property

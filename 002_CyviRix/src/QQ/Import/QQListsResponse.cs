@@ -16,7 +16,7 @@ namespace CyviRix.QQ.Import
         public List<QQPolicy> QQPolicies { get; set; }
 
         [JsonProperty("Policies")]
-        public List<PolicyByCustomerId> Policies { get; set; }
+        public List<Datum> Policies { get; set; }
 
         [JsonProperty("Drivers")]
         public List<Driver> Drivers { get; set; }

@@ -54,6 +54,13 @@ namespace CyviRix.QQ.Import
         public static QQPoliciesByCustomer FromJson(string json) => JsonConvert.DeserializeObject<QQPoliciesByCustomer>(json, ConverterQQPoliciesByCustomer.Settings);
     }
 
+    /// <summary>
+    /// One policy of the customer, with the fields of a policy summary (PolicyInfoDTO).
+    /// </summary>
+    public class Datum : PolicyInfoDTO
+    {
+    }
+
     public static class ConverterQQPoliciesByCustomer
     {
         public static readonly JsonSerializerSettings Settings = new JsonSerializerSettings

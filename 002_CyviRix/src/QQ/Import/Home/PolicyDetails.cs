@@ -65,10 +65,10 @@ namespace CyviRix.QQ.Import.Home
         /// and are empty arrays when the JSON array is empty.
         /// </summary>
         [JsonProperty("PolicyDetailsHomeCoverage")]
-        public PolicyDetailsHomeCoverage[] PolicyDetailsHomeCoverages { get; set; }
+        public PolicyDetailsHomeCoverageDTO[] PolicyDetailsHomeCoverages { get; set; }
 
         [JsonProperty("PolicyDetailsHomeCoverageDeductible")]
-        public PolicyDetailsHomeCoverageDeductible[] PolicyDetailsHomeCoverageDeductibles { get; set; }
+        public PolicyDetailsHomeCoverageDeductibleDTO[] PolicyDetailsHomeCoverageDeductibles { get; set; }
     }
 
     /// <summary>

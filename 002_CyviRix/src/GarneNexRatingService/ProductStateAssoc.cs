@@ -1,0 +1,42 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.Serialization;
+
+namespace CyviRix.GarneNexRatingService
+{
+	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+	[DebuggerStepThrough]
+	[Serializable]
+	[DataContract(Name = "ProductStateAssoc", Namespace = "http://schemas.datacontract.org/2004/07/")]
+	public class ProductStateAssoc : IExtensibleDataObject, INotifyPropertyChanged
+	{
+		[NonSerialized]
+		private ExtensionDataObject extensionDataField;
+
+		[Browsable(false)]
+		public ExtensionDataObject ExtensionData
+		{
+			get
+			{
+				return extensionDataField;
+			}
+			set
+			{
+				extensionDataField = value;
+			}
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}

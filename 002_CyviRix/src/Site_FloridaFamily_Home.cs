@@ -1,0 +1,95 @@
+// Stand-in: the Florida Family web-site automation is not in this tree. This class carries the
+// carrier's name and id, opens the carrier site for the agent (who continues by hand) and holds
+// the county rule that the Florida Family service checks before it quotes.
+using System;
+using System.Collections.Generic;
+using CyviRix.Automation;
+
+namespace CyviRix
+{
+    public sealed class Site_FloridaFamily_Home : WebSitePropertyCarrier
+    {
+        public override string CarrierName => "Florida Family";
+
+        public override Guid Carrier_Id => new Guid("a0fec287-33b1-11ea-b9f6-000d3a7ae61a");
+
+        public Site_FloridaFamily_Home(FormBelmeRo belmeRo, Client C, HO H, bool HandsFree = false, TreeNodeClass TreeNode = null, BrowserType browserType = BrowserType.Chrome)
+            : base(belmeRo, C, H, HandsFree, TreeNode, browserType)
+        {
+        }
+
+        /// <summary>
+        /// This county rule applies only to the listed agencies on HO-3. The allowed counties
+        /// depend on whether wind is excluded. Returns false, with the reason in ErrorMessage,
+        /// when the county is closed for the agency.
+        /// </summary>
+        public static bool CountyEligibleForAgency(HO ho, out string ErrorMessage)
+        {
+            ErrorMessage = "";
+            List<string> HO3Counties = new List<string>() { "Indian River", "Martin", "Palm Beach", "Saint Lucie" };
+            List<string> WindExcludedCounties = new List<string>() { "Broward", "Indian River", "Miami-dade", "Monroe", "Palm Beach", "Saint Lucie" };
+
+            if (QRGlobals.ObsaBexQRIDs.Contains(QRGlobals.agency.QRId) && ho.FormType.Contains("HO-3"))
+            {
+                if (ho.HurricaneDeductible == "Excluded")
+                {
+                    if (!WindExcludedCounties.Contains(ho.County))
+                    {
+                        ErrorMessage = ho.County + " county is closed for quoting for your Agency with wind Excluded.";
+                        return false;
+                    }
+                }
+                else if (!HO3Counties.Contains(ho.County))
+                {
+                    ErrorMessage = ho.County + " county is closed for quoting for your Agency with wind.";
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        protected override void GetDefaults()
+        {
+        }
+
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Only opens the site on the first scan; no page of the site is recognised, so the agent
+        /// continues by hand.
+        /// </summary>
+        protected override PageCallback ScanForPage()
+        {
+            if (firstRun)
+            {
+                firstRun = false;
+                pageFound = true;
+                return CreateSite;
+            }
+            return null;
+        }
+
+        protected override void GetCurrentCoverages()
+        {
+        }
+
+        protected override string LoginPage()
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// The site's login fields are not known here; the agent logs in by hand.
+        /// </summary>
+        protected override void FillLogin()
+        {
+        }
+
+        protected override void OpenPolicy(string PolicyID)
+        {
+        }
+    }
+}

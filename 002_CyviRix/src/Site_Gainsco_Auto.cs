@@ -1,0 +1,61 @@
+using CyviRix.Automation;
+using System;
+using System.Collections.Generic;
+
+namespace CyviRix
+{
+    public sealed class Site_Gainsco_Auto : WebSiteAutoCarrier
+    {
+        public override string CarrierName => "Gainsco";
+
+        // id not in the tree: a new constant
+        public override Guid Carrier_Id => new Guid("712bb5f3-898e-4e85-af64-e776e28e6c4a");
+
+        public Site_Gainsco_Auto(FormBelmeRo belmeRo, Client C, HO H, AutoPolicy AP, List<Driver> D, List<Auto> A, bool HandsFree = false, BrowserType BrowserType = BrowserType.Chrome)
+            : base(belmeRo, C, H, AP, D, A, HandsFree, BrowserType)
+        {
+            
+        }
+        protected override void OpenPolicy(string PolicyID)
+        {
+            
+        }
+        protected override void GetDefaults()
+        {
+
+        }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override WebSiteCarrier.PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
+        }
+        protected override void FillLogin()
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("username", CLI.Username) == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("password", CLI.Password, "Password") == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName, false);
+            if (browser.ButtonByTextClick("Login") == "NoPage")
+                return;
+        }
+    }
+}
