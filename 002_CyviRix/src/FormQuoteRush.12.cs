@@ -19,6 +19,7 @@ using OpenQA.Selenium.Firefox;
 using OpenQA.Selenium.Remote;
 using CyviRix.Automation;
 using CyviRix.EllaNia;
+using CyviRix.ASI;
 using Action = System.Action;
 using Application = System.Windows.Forms.Application;
 using Button = System.Windows.Forms.Button;

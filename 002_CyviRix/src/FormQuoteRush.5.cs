@@ -2,6 +2,7 @@
 
 using CyviRix.Automation;
 using CyviRix.EllaNia;
+using CyviRix.ASI;
 using RestSharp;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 // Stand-in: the tree holds no request format, address or reply format of this carrier's
 // quoting service, so StartQuote records a zero quote that sends the agent to the carrier's web site.
+// GetMailingCountry, which the web site carrier calls, is not a stand-in.
 using System;
 using System.Collections.Generic;
 using CyviRix.Automation;

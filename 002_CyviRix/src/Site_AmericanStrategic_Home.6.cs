@@ -152,7 +152,7 @@ namespace CyviRix
                                 // The auto quote runs hidden and is disposed when this block
                                 // exits, whether it returns normally or throws.
                                 using var prog = new Site_Progressive_Auto(belmeRo, client,
-                                    ho, QRGlobals.autoPolicy, driversList, autosList, false, hidden: true);
+                                    ho, QRGlobals.autoPolicy, driversList, autosList, false, FromASI: true);
                                 try
                                 {
                                     // A successful auto quote result becomes this method's result

@@ -63,16 +63,19 @@ namespace CyviRix
         /// </summary>
         private string FillNewQuote(string prefix)
         {
+            // The list may show the state's code or its name.
+            string state = ho.State;
             try
             {
                 List<string> states = browser.SelectListByIdGetAllSelectionsReturnList(prefix + "ddlState");
-                if (!states.Contains(ho.State) && !states.Contains(ho.State.GetStateFromAbrev()))
+                if (!states.Contains(state)) state = ho.State.GetStateFromAbrev();
+                if (!states.Contains(state))
                     return ContinueManually(ho.State + " state option not found. Verify logins have access, resolve",
                         () => browser.SelectListByIdExists(prefix + "ddlState"));
             }
             catch { }
             infoBox.Update(browser.SafehWnd(), "Selecting State", LogFileName);
-            if (browser.SelectListByIdSetBySelection(prefix + "ddlState", ho.State, "Highlight", "NoRegEx", "Change", "ForceChangeById") == "NoPage")
+            if (browser.SelectListByIdSetBySelection(prefix + "ddlState", state, "Highlight", "NoRegEx", "Change", "ForceChangeById") == "NoPage")
                 return "NoPage";
 
             // The state change reloads the product list.

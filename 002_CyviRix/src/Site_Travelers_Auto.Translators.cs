@@ -6,287 +6,133 @@ namespace CyviRix
 {
     public sealed partial class Site_Travelers_Auto : CyviRix.Automation.WebSiteAutoCarrier
     {
-        // mapped as Site_NationalGeneral_Auto's GetBodilyInjury does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetBodilyInjury does.
         /// <summary>
-        /// Gets the bodily injury.
+        /// SC and AL have no "None" or "10/20" option, so these choices are raised to "25/50".
+        /// Every state caps limits at "250/500". Combined single limits are mapped to split limits,
+        /// for example "300 CSL" becomes "250/500". Unknown input returns "".
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetBodilyInjury(string Submitted)
+        private string GetBodilyInjury(string Submitted)
         {
-            if(state == "TX")
+            switch (autoPolicy.GarageState)
             {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "30/60":
-                        return "30/60";
-                    case "50/100":
-                        return "50/100";
-                    case "100/300":
-                        return "100/300";
-                    case "250/500":
-                        return "250/500";
-                    // In TX, "50 CSL" and "100 CSL" both map to "100/300". "300 CSL" maps to
-                    // "500/500" only on Custom360 Auto 2.0.
-                    case "50 CSL":
-                    case "100 CSL":
-                        return "100/300";
-                    case "300 CSL":
-                        return autoProduct == "Custom360 Auto 2.0" && state == "TX" ? "500/500" : "300/300";
-                    case "500/500":
-                    case "500 CSL":
-                        return "500/500";
-                    default:
-                        return "30/60";
-                }
-            }
-            else
-            {
-                // In this branch an international driver forces bodily injury to "25/50" unless
-                // the submitted value is "No Coverage", "10/20" or "15/30". Unknown values are
-                // forced to "25/50" as well.
-                if(internationalDriverOnPolicy && Submitted != "No Coverage" && Submitted != "10/20" && Submitted != "15/30")
-                    return "25/50";
-
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                    case "10/20":
-                        // An AL garage raises the two lowest limits, and no coverage, to "25/50".
-                        // Other states keep the low limit, and "No Coverage" maps to "10/20".
-                        if(autoPolicy.GarageState == "AL")
-                            return "25/50";
-                        else
-                            return "10/20";
-                    case "15/30":
-                        if(autoPolicy.GarageState == "AL")
-                            return "25/50";
-                        else
-                            return "15/30";
-                    case "25/50":
-                        return "25/50";
-                    case "50/100":
-                        return "50/100";
-                    case "100/300":
-                        return "100/300";
-                    case "250/500":
-                        return "250/500";
-                    case "500/500":
-                        return "500/500";
-                    // Combined single limits map to the next lower split limit in this branch. For
-                    // example, "100 CSL" becomes "50/100".
-                    case "50 CSL":
-                        return "25/50";
-                    case "100 CSL":
-                        return "50/100";
-                    case "300 CSL":
-                        return "100/300";
-                    case "500 CSL":
-                        return "250/500";
-                    default:
-                        return "50/100";
-                }
-            }
-        }
-
-        // mapped as Site_NationalGeneral_Auto's GetPropertyDamage does (rule 3)
-        /// <summary>
-        /// Gets the property damage.
-        /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetPropertyDamage(string Submitted)
-        {
-            switch (state)
-            {
-                case "TX":
+                case "SC":
                 case "AL":
-                    // AL and non-Custom360 TX use the thousands options. Custom360 TX uses
-                    // comma-formatted dollar amounts, and "State Minimum" becomes "No Coverage"
-                    // there.
-                    if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
+                    switch (Submitted)
                     {
-                        switch (Submitted)
-                        {
-                            case "State Minimum":
-                                return "No Coverage";
-                            case "10000":
-                            case "15000":
-                            case "25000":
-                                return "25,000";
-                            case "50000":
-                                return "50,000";
-                            case "100000":
-                                return "100,000";
-                            case "250000":
-                                return "250,000";
-                            case "500000":
-                                return "500,000";
-                            default:
-                                return "25,000";
-                        }
-                    }
-                    else
-                    {
-                        switch (Submitted)
-                        {
-                            case "State Minimum":
-                            case "10000":
-                            case "15000":
-                            case "25000":
-                                return "25";
-                            case "50000":
-                                return "50";
-                            case "100000":
-                                return "100";
-                            // "250000" maps up to the "300" option in thousands.
-                            case "250000":
-                                return "300";
-                            case "500000":
-                                return "500";
-                            default:
-                                return "25";
-                        }
+                        case "No Coverage": return "25/50";
+                        case "10/20": return "25/50";
+                        case "15/30": return "25/50";
+                        case "25/50": return "25/50";
+                        case "50/100": return "50/100";
+                        case "100/300": return "100/300";
+                        case "250/500": return "250/500";
+                        case "500/500": return "250/500";
+                        case "50 CSL": return "50/100";
+                        case "100 CSL": return "100/300";
+                        case "300 CSL": return "250/500";
+                        case "500 CSL": return "250/500";
+                        default: return "";
                     }
                 case "FL":
                 default:
-                    // Outside TX and AL, the property damage option depends on the already mapped
-                    // bodily injury limit, which the bodilyInjury field must hold before this
-                    // call. The submitted amount is pulled into the range allowed for that tier.
-                    // For example, bodily injury "50/100" with "100000" gives "50", and with
-                    // "15000" gives "25".
-                    switch (bodilyInjury)
+                    switch (Submitted)
                     {
-                        case "No Coverage":
-                        case "10/20":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                case "15000":
-                                case "25000":
-                                case "50000":
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "10";
-                                default:
-                                    return "10";
-                            }
-                        case "15/30":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                    return "10";
-                                case "15000":
-                                case "25000":
-                                case "50000":
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "15";
-                                default:
-                                    return "10";
-                            }
-                        case "20/40":
-                        case "25/50":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                    return "10";
-                                case "15000":
-                                    return "15";
-                                case "25000":
-                                case "50000":
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "25";
-                                default:
-                                    return "10";
-                            }
-                        case "50/100":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                case "15000":
-                                case "25000":
-                                    return "25";
-                                case "50000":
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "50";
-                                default:
-                                    return "25";
-                            }
-                        case "100/300":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                case "15000":
-                                case "25000":
-                                case "50000":
-                                    return "50";
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "100";
-                                default:
-                                    return "50";
-                            }
-                        case "250/500":
-                            switch (Submitted)
-                            {
-                                case "State Minimum":
-                                case "10000":
-                                case "15000":
-                                case "25000":
-                                case "50000":
-                                case "100000":
-                                case "250000":
-                                case "500000":
-                                    return "100";
-                                default:
-                                    return "100";
-                            }
-                        // This branch covers bodily injury values not listed above, such as
-                        // "500/500". Here property damage follows the submitted amount, "State
-                        // Minimum" and "10000" become "25", and unknown input becomes "10".
-                        default:
-                             switch (Submitted)
-                             {
-                                 case "State Minimum":
-                                 case "10000":
-                                     if(bodilyInjury == "10/20")
-                                         return "10";
-                                     else
-                                        return "25";
-                                case "15000":
-                                case "25000":
-                                    return "25";
-                                case "50000":
-                                    return "50";
-                                case "100000":
-                                    return "100";
-                                case "250000":
-                                    return "300";
-                                case "500000":
-                                    return "500";
-                                default:
-                                    return "10";
-                            }
+                        // Only this table maps "No Coverage" to "None" for bodily injury. The UM
+                        // and property damage rules above check for that value.
+                        case "No Coverage": return "None";
+                        case "10/20": return "10/20";
+                        case "15/30": return "25/50";
+                        case "25/50": return "25/50";
+                        case "50/100": return "50/100";
+                        case "100/300": return "100/300";
+                        case "250/500": return "250/500";
+                        case "500/500": return "250/500";
+                        case "50 CSL": return "50/100";
+                        case "100 CSL": return "100/300";
+                        case "300 CSL": return "250/500";
+                        case "500 CSL": return "250/500";
+                        default: return "";
                     }
             }
         }
 
-        // mapped as Site_BristolWest_Auto's GetUninsuredMotorist does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetPropertyDamage does.
+        /// <summary>
+        /// Property damage is chosen from the submitted amount together with the bodily injury
+        /// choice already stored in bodilyInjury, so GetBodilyInjury's result must be in place
+        /// first. The output is the portal's amount in thousands, such as "25" or "100".
+        /// </summary>
+        private string GetPropertyDamage(string Submitted)
+        {
+            switch (autoPolicy.GarageState)
+            {
+                case "SC":
+                case "AL":
+                    switch (Submitted)
+                    {
+                        // Low submitted amounts are raised to match the bodily injury tier. For
+                        // example, "10000" with bodilyInjury "100/300" gives "50", and with
+                        // "250/500" it gives "100".
+                        case "State Minimum":
+                        case "10000":
+                        case "15000":
+                        case "25000":
+                            if (bodilyInjury == "25/50" || bodilyInjury == "50/100") return "25";
+                            if (bodilyInjury == "100/300") return "50";
+                            return "100";
+                        // "50000" is lowered to "25" when bodilyInjury is "25/50" and raised to
+                        // "100" when it is "250/500". Every other case gives "50".
+                        case "50000":
+                            if (bodilyInjury == "25/50") return "25";
+                            if (bodilyInjury == "250/500") return "100";
+                            return "50";
+                        case "100000":
+                        case "250000":
+                        case "500000":
+                            if (bodilyInjury == "25/50") return "25";
+                            if (bodilyInjury == "50/100") return "50";
+                            return "100";
+                        // Any unlisted amount in SC and AL falls back to "25", the lowest value
+                        // this table returns.
+                        default:
+                            return "25";
+                    }
+                case "FL":
+                default:
+                    switch (Submitted)
+                    {
+                        // FL allows "10" only when bodilyInjury is "None", "10/20" or "25/50".
+                        // Higher bodily injury tiers raise it to "25".
+                        case "State Minimum":
+                        case "10000":
+                            if (bodilyInjury == "None" || bodilyInjury == "10/20" || bodilyInjury == "25/50") return "10";
+                            return "25";
+                        case "15000":
+                        case "25000":
+                            if (bodilyInjury != "250/500") return "25";
+                            return "100";
+                        // Under FL rules "50000" gives "25" when bodilyInjury is "None" or
+                        // "10/20", "100" when it is "250/500", and "50" otherwise.
+                        case "50000":
+                            if (bodilyInjury == "250/500") return "100";
+                            if (bodilyInjury == "None" || bodilyInjury == "10/20") return "25";
+                            return "50";
+                        // High amounts are cut to "50" when bodilyInjury is "10/20" or "25/50".
+                        // Otherwise, including "None", they give "100".
+                        case "100000":
+                        case "250000":
+                        case "500000":
+                            if (bodilyInjury == "10/20" || bodilyInjury == "25/50") return "50";
+                            return "100";
+                        // Any unlisted amount in FL and other states falls back to "10".
+                        default:
+                            return "10";
+                    }
+            }
+        }
+
+        // Mapped as Site_BristolWest_Auto's GetUninsuredMotorist does.
         /// <summary>
         /// Uninsured motorist limits depend on the garage state and, in SC, on the bodily injury
         /// choice. bodilyInjury is compared against portal values such as "25/50" and "100/300", so
@@ -401,526 +247,268 @@ namespace CyviRix
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetUninsuredMotoristPropertyDamage does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetUninsuredMotoristPropertyDamage does.
         /// <summary>
-        /// Gets the uninsured motorist property damage.
+        /// UM property damage is keyed only on bodilyInjury. The state switch above changes
+        /// nothing, so every state gets the same answer, and bodilyInjury has to be set before this
+        /// is called. An unknown or empty Submitted value always yields "25".
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetUninsuredMotoristPropertyDamage(string Submitted)
+        private string GetUninsuredMotoristPropertyDamage(string Submitted)
         {
-            // Custom360 Auto 2.0 expects whole dollar amounts, while the other products expect
-            // thousands. For example, "50000" becomes "50000" or "50".
-            if(autoProduct == "Custom360 Auto 2.0")
+            switch (autoPolicy.GarageState)
             {
-                switch (Submitted)
-                {
-                    case "":
-                        return "No Coverage";
-                    case "7500":
-                    case "10000":
-                    case "15000":
-                    case "20000":
-                    case "25000":
-                        return "25000";
-                    case "50000":
-                        return "50000";
-                    case "100000":
-                        return "100000";
-                    // "200000" has no equal option, so it maps up to the next tier: 250000, or 300
-                    // in thousands.
-                    case "200000":
-                        return "250000";
-                    default:
-                        return "No Coverage";
-                }
+                case "SC":
+                    break;
+                case "AL":
+                    break;
+                case "FL":
+                    break;
             }
-            else
+            switch (bodilyInjury)
             {
-                switch (Submitted)
-                {
-                    case "":
-                        return "No Coverage";
-                    case "7500":
-                    case "10000":
-                    case "15000":
-                    case "20000":
-                    case "25000":
-                        return "25";
-                    case "50000":
-                        return "50";
-                    case "100000":
-                        return "100";
-                    case "200000":
-                        return "300";
-                    default:
-                        return "No Coverage";
-                }
+                // With bodilyInjury "25/50" the result is always "25", whatever amount was
+                // submitted.
+                case "25/50":
+                    return "25";
+                case "50/100":
+                    // The result is capped at "50" here. For example, a submitted "100000" gives
+                    // "50" under "50/100" but "100" under "100/300".
+                    switch (Submitted)
+                    {
+                        case "7500": return "25";
+                        case "10000": return "25";
+                        case "15000": return "25";
+                        case "20000": return "25";
+                        case "25000": return "25";
+                        case "50000": return "50";
+                        case "100000": return "50";
+                        case "200000": return "50";
+                        default: return "25";
+                    }
+                case "100/300":
+                case "250/500":
+                default:
+                    switch (Submitted)
+                    {
+                        case "7500": return "25";
+                        case "10000": return "25";
+                        case "15000": return "25";
+                        case "20000": return "25";
+                        case "25000": return "25";
+                        case "50000": return "50";
+                        case "100000": return "100";
+                        case "200000": return "100";
+                        default: return "25";
+                    }
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetComprehensive does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetComprehensive does.
         /// <summary>
-        /// Gets the comprehensive.
+        /// The state switch changes nothing, so every state uses one comprehensive table.
+        /// Deductibles below 100 are raised to "100", and "200" is raised to "250".
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
         public string GetComprehensive(string Submitted)
         {
-            // Custom360 TX rounds low deductibles up to 250. Deductibles above 1000 have their own
-            // options there, and unknown input maps to 1000.
-            if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
+            switch (autoPolicy.GarageState)
             {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "0":
-                    case "50":
-                    case "100":
-                    case "200":
-                    case "250":
-                        return "250 Deductible";
-                    case "500":
-                        return "500 Deductible";
-                    case "1000":
-                        return "1000 Deductible";
-                    case "2000":
-                        return "2000 Deductible";
-                    case "2500":
-                        return "2500 Deductible";
-                    case "5000":
-                        return "5000 Deductible";
-                    default:
-                        return "1000 Deductible";
-                }
+                case "SC":
+                    break;
+                case "AL":
+                    break;
+                case "FL":
+                    break;
             }
-            else
+            switch (Submitted)
             {
-                // Non-Custom360 TX offers a 100 deductible, while other states round anything up
-                // to 250 to "250 Ded".
-                switch (state)
-                {
-                    case "TX":
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "0":
-                            case "50":
-                            case "100":
-                                return "100 Ded";
-                            case "200":
-                            case "250":
-                                return "250 Ded";
-                            case "500":
-                                return "500 Ded";
-                            case "1000":
-                                return "1000 Ded";
-                            default:
-                                return "1000 Ded";
-                        }
-                    case "AL":
-                    case "FL":
-                    default:
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "0":
-                            case "50":
-                            case "100":
-                            case "200":
-                            case "250":
-                                return "250 Ded";
-                            case "500":
-                                return "500 Ded";
-                            case "1000":
-                                return "1000 Ded";
-                            default:
-                                return "1000 Ded";
-                        }
-                }
+                case "No Coverage": return "None";
+                case "0":
+                case "50":
+                case "100": return "100";
+                case "200":
+                case "250": return "250";
+                case "500": return "500";
+                case "1000": return "1000";
+                default: return "";
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetCollision does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetCollision does.
         /// <summary>
-        /// Gets the collision.
+        /// Collision deductibles above 1000 map differently by state. "2500" and "5000" become
+        /// "1000" in SC, "2000" in AL, and "2500" in FL and other states.
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetCollision(string Submitted)
+        private string GetCollision(string Submitted)
         {
-            if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
+            switch (autoPolicy.GarageState)
             {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "0":
-                    case "50":
-                    case "100":
-                    case "200":
-                    case "250":
-                        return "250 Deductible";
-                    case "500":
-                        return "500 Deductible";
-                    case "1000":
-                        return "1000 Deductible";
-                    case "2000":
-                        return "2000 Deductible";
-                    case "2500":
-                        return "2500 Deductible";
-                    case "5000":
-                        return "5000 Deductible";
-                    default:
-                        return "1000 Deductible";
-                }
-            }
-            else
-            {
-                switch (state)
-                {
-                    case "TX":
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "0":
-                            case "50":
-                            case "100":
-                                return "100 Ded";
-                            case "200":
-                            case "250":
-                                return "250 Ded";
-                            case "500":
-                                return "500 Ded";
-                            case "1000":
-                                return "1000 Ded";
-                            // Non-Custom360 TX caps the high deductibles at 2500. Other states cap
-                            // them at 1000.
-                            case "2500":
-                            case "5000":
-                                return "2500 Ded";
-                            default:
-                                return "1000 Ded";
-                        }
-                    case "AL":
-                    case "FL":
-                    default:
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "0":
-                            case "50":
-                            case "100":
-                                return "100 Ded";
-                            case "200":
-                            case "250":
-                                return "250 Ded";
-                            case "500":
-                                return "500 Ded";
-                            case "1000":
-                            case "2500":
-                            case "5000":
-                                return "1000 Ded";
-                            default:
-                                return "1000 Ded";
-                        }
-                }
+                case "SC":
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "0":
+                        case "50":
+                        case "100": return "100";
+                        case "200":
+                        case "250": return "250";
+                        case "500": return "500";
+                        case "1000":
+                        case "2500":
+                        case "5000": return "1000";
+                        default: return "";
+                    }
+                case "AL":
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "0":
+                        case "50":
+                        case "100": return "100";
+                        case "200":
+                        case "250": return "250";
+                        case "500": return "500";
+                        case "1000": return "1000";
+                        case "2500":
+                        case "5000": return "2000";
+                        default: return "";
+                    }
+                case "FL":
+                default:
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "0":
+                        case "50":
+                        case "100": return "100";
+                        case "200":
+                        case "250": return "250";
+                        case "500": return "500";
+                        case "1000": return "1000";
+                        case "2500":
+                        case "5000": return "2500";
+                        default: return "";
+                    }
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetTowing does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetTowing does.
         /// <summary>
-        /// Gets the towing.
+        /// SC and AL cap towing at "75", while FL and other states offer only "50", so "25" and
+        /// everything above it become "50" there.
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetTowing(string Submitted)
+        private string GetTowing(string Submitted)
         {
-            // Custom360 TX rounds towing limits up to 75 and caps them at 200. "Unlimited" maps to
-            // 200.
-            if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
+            switch (autoPolicy.GarageState)
             {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "25":
-                    case "50":
-                    case "75":
-                        return "75";
-                    case "100":
-                        return "100";
-                    case "200":
-                    case "Unlimited":
-                        return "200";
-                    default:
-                        return "No Coverage";
-                }
-            }
-            else
+                case "AL":
+                case "SC":
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "25": return "50";
+                        case "50": return "50";
+                        case "75": return "75";
+                        case "100": return "75";
+                        case "200": return "75";
+                        case "Unlimited": return "75";
+                        default: return "None";
+                    }
+                case "FL":
+                default:
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "25": return "50";
+                        case "50": return "50";
+                        case "75": return "50";
+                        case "100": return "50";
+                        case "200": return "50";
+                        case "Unlimited": return "50";
+                        default: return "None";
+                    }
+            }                
+        }
+
+        // Mapped as Site_BristolWest_Auto's GetRental does.
+        /// <summary>
+        /// AL has no "20" rental option, so "20/600" is raised to "30" there. Every state tops out
+        /// at "40". An unknown answer gives "None", not "".
+        /// </summary>
+        private string GetRental(string Submitted)
+        {
+            switch (autoPolicy.GarageState)
             {
-                switch (state)
-                {
-                    case "TX":
-                    case "AL":
-                    case "FL":
-                    default:
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            // An AL garage keeps distinct 35 and 50 towing options. Every other
-                            // case maps a listed limit to "75".
-                            case "25":
-                                if(autoPolicy.GarageState == "AL")
-                                    return "35";
-                                else
-                                    return "75";
-                            case "50":
-                                if(autoPolicy.GarageState == "AL")
-                                    return "50";
-                                else
-                                    return "75";
-                            case "75":
-                            case "100":
-                            case "200":
-                            case "Unlimited":
-                                return "75";
-                            default:
-                                return "No Coverage";
-                        }
-                }
+                case "AL":
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "20/600": return "30";
+                        case "30/900": return "30";
+                        case "40/1200": return "40";
+                        case "50/1500": return "40";
+                        default: return "None";
+                    }
+                case "SC":
+                case "FL":
+                default:
+                    switch (Submitted)
+                    {
+                        case "No Coverage": return "None";
+                        case "20/600": return "20";
+                        case "30/900": return "30";
+                        case "40/1200": return "40";
+                        case "50/1500": return "40";
+                        default: return "None";
+                    }
+            } 
+        }
+
+        // Mapped as Site_BristolWest_Auto's GetPIPDeductible does.
+        /// <summary>
+        /// The "+ Rel" variants share the plain deductible amount, because the portal has only the
+        /// amount.
+        /// </summary>
+        private string GetPIPDeductible(string Submitted)
+        {
+            switch (Submitted)
+            {
+                case "No Coverage": return ""; // An empty mapping means that this item is excluded from the output file
+                case "0": return "0";
+                case "250":
+                case "250 + Rel": return "250";
+                case "500":
+                case "500 + Rel": return "500";
+                case "1000":
+                case "1000 + Rel": return "1000";
+                default: return "";
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetRental does (rule 3)
+        // Mapped as Site_Mercury_Auto's GetPIPCoverage does.
         /// <summary>
-        /// Gets the rental.
+        /// Maps the PIP answer to a limit label. "25000" maps to "$10,000", the highest limit
+        /// offered here, and any unlisted value gives an empty string.
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetRental(string Submitted)
+        private static string GetPIPCoverage(string Submitted)
         {
-            if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
-            {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "20/600":
-                        return "20/600";
-                    case "30/900":
-                        return "30/900";
-                    case "40/1200":
-                        return "40/1200e";
-                    case "50/1500":
-                        return "50/1500";
-                    default:
-                        return "No Coverage";
-                }
-            }
-            else
-            {
-                // Outside Custom360 TX, TX offers only "SureDrive" or no coverage, so any listed
-                // rental limit becomes "SureDrive".
-                switch (state)
-                {
-                    case "TX":
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "20/600":
-                            case "30/900":
-                            case "40/1200":
-                            case "50/1500":
-                                return "SureDrive";
-                            default:
-                                return "No Coverage";
-                        }
-                    case "AL":
-                    case "FL":
-                    default:
-                        switch (Submitted)
-                        {
-                            case "No Coverage":
-                                return "No Coverage";
-                            case "20/600":
-                                 // The current rental field keeps an earlier "25" or "SureDrive"
-                                 // choice instead of replacing it with "20", so the rental level
-                                 // is not lowered.
-                                 if(rental == "25" || rental == "SureDrive")
-                                     return rental;
-                                else
-                                     return "20";
-                            case "30/900":
-                            case "40/1200":
-                                 // An earlier "SureDrive" choice is kept; otherwise the value
-                                 // becomes "25".
-                                 if(rental == "SureDrive")
-                                     return rental;
-                                else
-                                     return "25";
-                            case "50/1500":
-                                return "SureDrive";
-                            default:
-                                return "No Coverage";
-                        }
-                }
-            }
-        }
-
-        // mapped as Site_NationalGeneral_Auto's GetPIPDeductible does (rule 3)
-        /// <summary>
-        /// Gets the pip deductible.
-        /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetPIPDeductible(string Submitted)
-        {
-            // The "+ Rel" values extend the deductible to resident relatives. Unknown values map
-            // to "No Coverage".
             switch (Submitted)
             {
                 case "No Coverage":
-                    return "No Coverage";
-                case "0":
-                    return "0 Ded";
-                case "250":
-                    return "250 Ded - Named Insured";
-                case "500":
-                    return "500 Ded - Named Insured";
-                case "1000":
-                    return "1000 Ded - Named Insured";
-                case "250 + Rel":
-                    return "250 Ded - Named Insured and Resident Relatives";
-                case "500 + Rel":
-                    return "500 Ded - Named Insured and Resident Relatives";
-                case "1000 + Rel":
-                    return "1000 Ded - Named Insured and Resident Relatives";
-                default:
-                    return "No Coverage";
+                    return "Waived";
+                case "2500":
+                    return "$2,500";
+                case "5000":
+                    return "$5,000";
+                case "10000":
+                    return "$10,000";
+                case "25000":
+                    return "$10,000";
             }
+            return "";
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetPIPCoverage does (rule 3)
-        /// <summary>
-        /// Gets the pip coverage.
-        /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetPIPCoverage(string Submitted)
-        {
-            // Custom360 TX expects comma-formatted amounts and also offers 50,000. In other
-            // products, "50000" falls to the default of "No Coverage".
-            if(autoProduct == "Custom360 Auto 2.0" && state == "TX")
-            {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "2500":
-                        return "2,500";
-                    case "5000":
-                        return "5,000";
-                    case "10000":
-                        return "10,000";
-                    case "25000":
-                        return "25,000";
-                    case "50000":
-                        return "50,000";
-                    default:
-                        return "No Coverage";
-                }
-            }
-            else
-            {
-                switch (Submitted)
-                {
-                    case "No Coverage":
-                        return "No Coverage";
-                    case "2500":
-                        return "2500";
-                    case "5000":
-                        return "5000";
-                    case "10000":
-                        return "10000";
-                    case "25000":
-                        return "25000";
-                    default:
-                        return "No Coverage";
-                }
-            }
-        }
-
-        // mapped as Site_NationalGeneral_Auto's GetMedicalPayment does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetMedicalPayment does.
         private string GetMedicalPayment(string Submitted)
-        {
-            // Without bodily injury coverage, medical payments are always sent as "No Coverage",
-            // whatever was answered.
-            if (bodilyInjury == "No Coverage") return "No Coverage";
-            else if (autoProduct == "Custom360 Auto 2.0" && state == "TX" && Submitted != "None")
-            {
-                return "2,500";
-            }
-            else
-            {
-                switch (state)
-                {
-                    case "TX":
-                        switch (Submitted)
-                        {
-                            case "None": return "No Coverage";
-                            case "500": return "500";
-                            case "1000": return "1000";
-                            case "2000": return "2000";
-                            // Amounts without an exact option are rounded to a neighbouring one.
-                            // In TX, 2500 goes up to 5000, 15000 up to 25000, and 100000 down to
-                            // 50000.
-                            case "2500":
-                            case "5000": return "5000";
-                            case "10000": return "10000";
-                            case "15000":
-                            case "25000": return "25000";
-                            case "50000":
-                            case "100000": return "50000";
-                            default: return "No Coverage";
-                        }
-                    case "AL":
-                    case "FL":
-                    // AL, FL and all other non-TX states share one table that caps at 10000.
-                    // Unknown answers default to 1000 here but to "No Coverage" in TX.
-                    default:
-                        switch (Submitted)
-                        {
-                            case "None": return "No Coverage";
-                            case "500": return "500";
-                            case "1000": return "1000";
-                            case "2000": return "2000";
-                            case "2500":
-                            case "5000": return "5000";
-                            case "10000":
-                            case "15000":
-                            case "25000":
-                            case "50000":
-                            case "100000": return "10000";
-                            default: return "1000";
-                        }
-                }
-            }
-        }
-
-        // mapped as Site_BristolWest_Auto's GetCurrentlyInsured does (rule 3)
-        /// <summary>
-        /// The portal asks about prior insurance differently by state. SC and AL use lapse bands,
-        /// while FL and all other states use a plain Yes/No.
-        /// </summary>
-        private string GetCurrentlyInsured(string Submitted)
         {
             switch (autoPolicy.GarageState)
             {
@@ -928,59 +516,74 @@ namespace CyviRix
                 case "AL":
                     switch (Submitted)
                     {
-                        case "Continuous Insurance - 6+ months": return "No Lapse";
-                        case "Lapse within last 30 days - 7 days or less": return "1-30 Day Lapse";
-                        case "Lapse within last 30 days - 8 to 14 days": return "1-30 Day Lapse";
-                        case "Lapse within last 30 days - 15 to 30 days": return "1-30 Day Lapse";
-                        case "More than 30 days lapse in last 6 months": return "31+ Day Lapse";
-                        case "No Prior Insurance": return "No Prior";
-                        // In SC and AL any unrecognised answer, including empty, is treated as "No
-                        // Prior".
-                        default: return "No Prior";
+                        case "None": return "None";
+                        case "500": return "500";
+                        case "1000": return "1000";
+                        case "2000": return "2000";
+                        // 2500 has no matching site option and is rounded up to 5000; higher
+                        // amounts are capped at 10000 in AL and SC.
+                        case "2500": return "5000";
+                        case "5000": return "5000";
+                        case "10000": return "10000";
+                        case "15000": return "10000";
+                        case "25000": return "10000";
+                        case "50000": return "10000";
+                        case "100000": return "10000";
+                        default: return "";
                     }
-                case "FL":
+                // Other states offer at most 5000, so every larger amount maps to 5000, and
+                // "100000" is not listed here, so it returns "".
                 default:
                     switch (Submitted)
                     {
-                        // Every lapse of 30 days or less still counts as currently insured, so
-                        // only a longer lapse or no prior insurance gives "No".
-                        case "Continuous Insurance - 6+ months": return "Yes";
-                        case "Lapse within last 30 days - 7 days or less": return "Yes";
-                        case "Lapse within last 30 days - 8 to 14 days": return "Yes";
-                        case "Lapse within last 30 days - 15 to 30 days": return "Yes";
-                        // In the Yes/No form an empty answer means "No", but other unrecognised
-                        // text returns "". An empty mapping leaves the item out of the output
-                        // file, as elsewhere here.
-                        case "": return "No";
-                        case "More than 30 days lapse in last 6 months": return "No";
-                        case "No Prior Insurance": return "No";
+                        case "None": return "None";
+                        case "500": return "500";
+                        case "1000": return "1000";
+                        case "2000": return "2000";
+                        case "2500": return "5000";
+                        case "5000": return "5000";
+                        case "10000": return "5000";
+                        case "15000": return "5000";
+                        case "25000": return "5000";
+                        case "50000": return "5000";
                         default: return "";
                     }
             }
         }
 
-        // mapped as Site_BristolWest_Auto's GetContinuousInsurance does (rule 3)
+        // Mapped as Site_Safeco_Auto's GetCurrentlyInsured does.
         /// <summary>
-        /// Returns the id of the radio button to click, not a label. Lapses of up to 30 days still
-        /// count as continuous; unknown input picks "No".
+        /// Lapsed coverage gives the cancelled/lapsed entry; empty and unknown values give "did not
+        /// own a vehicle".
         /// </summary>
-        string GetContinuousInsurance(string submitted)
+        string GetCurrentlyInsured(string Submitted)
         {
-            switch(submitted)
+            switch (Submitted)
             {
                 case "Continuous Insurance - 6+ months":
+                    return "Currently Insured";
                 case "Lapse within last 30 days - 7 days or less":
                 case "Lapse within last 30 days - 8 to 14 days":
                 case "Lapse within last 30 days - 15 to 30 days":
-                    return "autoInsuranceYes";
                 case "More than 30 days lapse in last 6 months":
-                    return "autoInsuranceNo";
+                    return "No Insurance - Cancelled or Lapsed";
+                case "":
+                    return "No Insurance - Did Not Own a Vehicle";
+                default:
+                    return "No Insurance - Did Not Own a Vehicle";
             }
-
-            return "autoInsuranceNo";
         }
 
-        // mapped as Site_Progressive_Auto's GetYearsWithCurrentCarrier does (rule 3)
+        /// <summary>
+        /// Continuous insurance and years with the current carrier fill in for each other, so both
+        /// take the same years bands.
+        /// </summary>
+        string GetContinuousInsurance(string Submitted)
+        {
+            return GetYearsWithCurrentCarrier(Submitted);
+        }
+
+        // Mapped as Site_Progressive_Auto's GetYearsWithCurrentCarrier does.
         string GetYearsWithCurrentCarrier(string Submitted)
         {
             // Convert.ToInt32 throws FormatException on text that is not numeric, such as "2.5" or
@@ -1000,7 +603,7 @@ namespace CyviRix
                 return "";
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetVehicleUse does (rule 3)
+        // Mapped as Site_NationalGeneral_Auto's GetVehicleUse does.
         /// <summary>
         /// Gets the vehicle use.
         /// </summary>
@@ -1024,29 +627,18 @@ namespace CyviRix
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetOwnershipStatus does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetOwnershipStatus does.
         /// <summary>
-        /// Gets the ownership status.
+        /// Any answer containing "Lease" counts as leased. The check is case-sensitive, so "lease"
+        /// in lower case gives "Never been leased".
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetOwnershipStatus(string Submitted)
+        private string GetOwnershipStatus(string Submitted)
         {
-            // Custom360 Auto 2.0 in TX uses different option labels from the other products.
-            switch (Submitted)
-            {
-                case "Owned":
-                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Own" : "Owned";
-                case "Leased":
-                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Lease" : "Leased";
-                case "Lien":
-                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Load" : "Financed";
-                default:
-                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Own" : "Owned";
-            }
+            if (!string.IsNullOrWhiteSpace(Submitted) && Submitted.Contains("Lease")) return "Current/Prior lease";
+            else return "Never been leased";
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetLengthOfOwnership does (rule 3)
+        // Mapped as Site_NationalGeneral_Auto's GetLengthOfOwnership does.
         /// <summary>
         /// Gets the length of ownership.
         /// </summary>
@@ -1071,43 +663,45 @@ namespace CyviRix
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetMaritalStatus does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetMaritalStatus does.
         public string GetMaritalStatus(string Submitted)
         {
             switch (Submitted)
             {
                 case "Single": return "Single";
                 case "Married": return "Married";
-                case "Widowed": return "Widowed";
-                case "Divorced": return "Divorced";
-                case "Separated": return "Separated";
-                case "Domestic Partner": return "Domestic Partnership";
+                case "Widowed": return "Single";
+                case "Divorced": return "Single";
+                // Separated applicants are rated as Married; widowed, divorced and unknown values
+                // fall back to Single.
+                case "Separated": return "Married";
+                case "Domestic Partner": return "Domestic Partner";
                 default: return "Single";
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetRelationship does (rule 3)
+        // Mapped as Site_AutoOwners_Auto's GetRelationship does.
         /// <summary>
-        /// Gets the relationship.
+        /// The named insured is reported as "Other", the same label used for employees and unknown
+        /// values. A parent counts as a resident relative, and a domestic partner becomes an
+        /// unrelated named insured.
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetRelationship(string Submitted)
+        private string GetRelationship(string Submitted)
         {
             switch (Submitted)
-            { 
+            {
                 case "Insured":
-                    return autoProduct == "Custom360 Auto 2.0" && state == "TX" ? "Insured" : "Named Insured";
+                    return "Other";
                 case "Spouse":
                     return "Spouse";
                 case "Child":
                     return "Child";
                 case "Parent":
-                    return "Parent";
+                    return "Resident Relative";
                 case "Relative":
-                    return autoProduct == "Custom360 Auto 2.0" && state == "TX" ? "Relative" : "Other";
-                case "Single":
+                    return "Resident Relative";
                 case "Domestic Partner":
+                    return "Unrelated Named Insured";
                 case "Employee":
                 case "Other":
                     return "Other";
@@ -1116,7 +710,7 @@ namespace CyviRix
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetOccupation does (rule 3)
+        // Mapped as Site_NationalGeneral_Auto's GetOccupation does.
         public string GetOccupation(string Submitted)
         {
             switch (Submitted)
@@ -1167,59 +761,62 @@ namespace CyviRix
             }
         }
 
-        // mapped as Site_NationalGeneral_Auto's GetDriverViolation does (rule 3)
+        // Mapped as Site_BristolWest_Auto's GetDriverViolation does.
         /// <summary>
-        /// Gets the driver violation.
+        /// Speeding is split at 15 MPH to fit the portal's two speeding choices. Serious offences
+        /// collapse to "Major Violation". Any unlisted or empty description is sent as "Minor
+        /// Violation".
         /// </summary>
-        /// <param name="Submitted">The submitted.</param>
-        /// <returns></returns>
-        string GetDriverViolation(string Submitted)
+        private string GetDriverViolation(string Submitted)
         {
-            // Both accident types go to "Accidents", and only a comprehensive claim over $1000
-            // gets its own category. Everything else, including unknown input, counts as a
-            // violation.
             switch (Submitted)
             {
                 case "Accident - At Fault":
+                    return "At-Fault Accident";
                 case "Accident - Not At Fault":
-                    return "Accidents";
-                case "Comprehensive Claim > $1000":
-                    return "Comp Loss >1000";
-                case "Careless/Reckless driving":
-                case "Carpool violation":
+                    return "Not-At-Fault Accident";
                 case "Comprehensive Claim < $1000":
-                case "Drag Racing":
+                    return "Comprehensive Claim < = $1,000";
+                case "Comprehensive Claim > $1000":
+                    return "Comprehensive Claim > $1,000";
                 case "Driving Under The Influence":
-                case "Driving With A Suspended/Revoked License":
-                case "Failure To Report Accident":
-                case "Failure to stop for a school bus":
-                case "Failure to Yield":
-                case "Failure to Obey Traffic Device":
-                case "Felony Involving a Motor Vehicle":
-                case "Following Too Closely":
-                case "Improper child restraint":
-                case "Improper Passing":
-                case "Improper Turn":
-                case "Leave Scene of Accident":
-                case "Open Container":
-                case "Seat belt violation":
+                    return "Driving Under the Influence";
                 case "Speeding 1 - 5 Over Limit":
                 case "Speeding 6 - 10 Over Limit":
                 case "Speeding 11 - 15 Over Limit":
+                    return "Speeding <=15 MPH";
                 case "Speeding 16 - 20 Over Limit":
                 case "Speeding 21+ Over Limit":
-                case "Unsafe vehicle/equipment":
+                    return "Speeding";
+                case "Careless/Reckless driving":
+                case "Drag Racing":
+                case "Driving With A Suspended/Revoked License":
+                case "Leave Scene of Accident":
+                case "Open Container":
                 case "Vehicular Manslaughter":
-                case "Wrong way/wrong lane":
                 case "Other Major Violations":
+                case "Felony Involving a Motor Vehicle":
+                    return "Major Violation";
+                case "Accident - No Fault Established":
+                case "Carpool violation":
+                case "Failure to stop for a school bus":
+                case "Improper child restraint":
+                case "Improper Passing":
+                case "Failure to Yield":
+                case "Failure to Obey Traffic Device":
+                case "Failure To Report Accident":
+                case "Following Too Closely":
+                case "Improper Turn":
+                case "Seat belt violation":
+                case "Unsafe vehicle/equipment":
+                case "Wrong way/wrong lane":
                 case "Other Minor Violation":
-                    return "Violations";
                 default:
-                    return "Violations";
+                    return "Minor Violation";
             }
         }
 
-        // No sibling carrier has the translators below: the lead's value is passed through (rule 3).
+        // No sibling carrier has the translators below: the lead's value is passed through.
         private string GetPIPDeductibleAppl(string Submitted)
         {
             return Submitted;

@@ -1,0 +1,69 @@
+using System;
+using CyviRix.Automation;
+using CyviRix.EllaNia;
+
+
+namespace CyviRix
+{
+    /// <summary>
+    /// Opens the Clearinghouse site and signs in; the site address comes from the front door.
+    /// </summary>
+    public sealed class Site_Clearinghouse_Home : WebSitePropertyCarrier
+    {
+        public override string CarrierName => "Clearinghouse";
+
+        // id not in the tree: a new constant
+        public override Guid Carrier_Id => new Guid("2921dee9-0bdc-47cb-a5b2-87eeef7205c4");
+
+        public Site_Clearinghouse_Home(FormBelmeRo belmeRo, Client C, HO H, bool HandsFree = false, TreeNodeClass TreeNode = null, BrowserType browserType = BrowserType.Chrome)
+            : base(belmeRo, C, H, HandsFree, TreeNode, browserType)
+        {
+
+        }
+        protected override void OpenPolicy(string PolicyID)
+        {
+
+        }
+        protected override void GetDefaults()
+        {
+
+        }
+        protected override bool CarrierSpecificTranslator()
+        {
+            return true;
+        }
+        protected override WebSiteCarrier.PageCallback ScanForPage()
+        {
+            return null;
+        }
+        protected override void GetCurrentCoverages()
+        {
+
+        }
+        protected override string LoginPage()
+        {
+            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
+            if (!LoginVisited)
+            {
+                LoginVisited = true;
+                FillLogin();
+            }
+            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
+            return "";
+        }
+        protected override void FillLogin()
+        {
+            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("username", CLI.Username) == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
+            if (browser.TextBoxByIdSetValue("password", CLI.Password, "Password") == "NoPage")
+                return;
+
+            infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName, false);
+            if (browser.ButtonByTextClick("Login") == "NoPage")
+                return;
+        }
+    }
+}
