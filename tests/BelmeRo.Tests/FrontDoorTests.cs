@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using CyviRix;
+using CyviRix.EllaNia;
+using Xunit;
+
+namespace BelmeRo.Tests
+{
+    // The program's own front-door client (QRFrontDoorClient) against the stand-in (stubs/FrontDoor), started at the
+    // address the config names, with the sample agency: an agency that has paid for nothing.
+    public class FrontDoorTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "frontdoor-" + Guid.NewGuid().ToString("N"));
+        private readonly Process server;
+
+        public FrontDoorTests()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
+            server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "FrontDoor.exe") + " http://127.0.0.1:8731/SecureClient " + dir)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
+        }
+
+        [Fact]
+        public void StartUpGetsTheAgencyAndUserAndTheAgencyMayNotQuote()
+        {
+            Agency agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
+            AgencyUser user = QRFrontDoorClient.GetAgencyUserByEmailAddress(agency.QRId, "agent@sample-agency.test");
+
+            Assert.Equal("Sample Agency", agency.AgencyName);
+            Assert.Equal("Sample Agent", user.Name);
+            Assert.True(QRFrontDoorClient.LoginAgencyUser(agency.Agency_Id.ToString(), user.EmailAddress, "sample-password"));
+            Assert.False(QRFrontDoorClient.LoginAgencyUser(agency.Agency_Id.ToString(), user.EmailAddress, "wrong"));
+            Assert.Contains(agency.AgencyServices, s => s.Name == "NoQuoting");
+            Assert.Null(QRFrontDoorClient.GetAgencyByQRId("UNKNOWN"));
+        }
+
+        [Fact]
+        public void SavedLeadComesBackWholeAndIsFoundByLastName()
+        {
+            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
+            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("SAMPLE1", "agent@sample-agency.test");
+            QRGlobals.client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Roundtrip" };
+            QRGlobals.ho = new CyviRix.HO { Address = "5 Oak St", City = "Orlando", State = "FL" };
+            QRGlobals.autoPolicy = new CyviRix.AutoPolicy();
+            QRGlobals.flood = new CyviRix.Flood();
+
+            int clientId = int.Parse(QRFrontDoorClient.SaveLead().Split(',')[0]);
+            QRGlobals.client = null;
+            QRGlobals.ho = null;
+            QRFrontDoorClient.GetLead(clientId);
+
+            Assert.Equal("Ana", QRGlobals.client.NameFirst);
+            Assert.Equal("Roundtrip", QRGlobals.client.NameLast);
+            Assert.Equal("5 Oak St", QRGlobals.ho.Address);
+            Assert.Equal("Orlando", QRGlobals.ho.City);
+            var found = QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Roundtrip");
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Empty(QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Nobody").Rows.Cast<object>());
+        }
+
+        public void Dispose()
+        {
+            if (!server.HasExited) server.Kill();
+            server.WaitForExit();
+            server.Dispose();
+            Directory.Delete(dir, true);
+        }
+    }
+}
