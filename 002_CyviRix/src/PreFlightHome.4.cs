@@ -20,6 +20,17 @@ namespace CyviRix
         public static bool PreFlightCheckList(FormBelmeRo QRForm, string SiteName, bool checkRequiredFields = true)
         {
             FormBelmeRo QR = QRForm;
+            // The defaults saved by the Preflight Defaults dialog fill what the checks find missing.
+            pfdFile = FormPreflightDefaults.PreflightDefaultsFile;
+            defDateOfBirth = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/DateOfBirth");
+            defEmailAddress = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/EmailAddress");
+            defMaritalStatus = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/MaritalStatus");
+            defPriorCarrier = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/PriorCarrier");
+            defPriorPolicyNumber = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/PriorPolicyNumber");
+            defProtectionClass = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/ProtectionClass");
+            defInspectionCompany = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/InspectionCompany");
+            defInspectionDate = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/InspectionDate");
+            defLicenseNumber = XMLClass.GetNodeValue(pfdFile, "PreflightDefaults/LicenseNumber");
             if (string.IsNullOrWhiteSpace(QR.txtNameFirst.Text) || string.IsNullOrWhiteSpace(QR.txtNameLast.Text))
             {
                 MessageBox.Show(QR, "You must enter a Client Name to quote " + SiteName + ". Please update the Client Information", "Client Name");
