@@ -177,6 +177,8 @@ namespace CyviRix
             // The tooltip is set only after the argument check, so it is never set when the
             // process is killed above.
             tooltipHelpText.SetToolTip(cboCreditPermission, "'Only If Required' option will select 'Yes' for Credit Permission" + Environment.NewLine + "for all carriers that require a Credit Score Check to provide a quote.");
+            // The start-up: folders, logs, settings files, the agency and user from the front door.
+            LoadQR();
 
         }
         #endregion
