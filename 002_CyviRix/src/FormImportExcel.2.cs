@@ -82,7 +82,7 @@ namespace CyviRix
                             c.City = p.City;
                             c.State = p.State;
                             c.Zip = p.Zip;
-                            c.Country = p.County;
+                            c.County = p.County;
                         }
                         else if (!string.IsNullOrWhiteSpace(c.Address))
                         {
@@ -368,9 +368,9 @@ namespace CyviRix
             c.City = GetCellStringFromCoordinates(rowIndex, indexCity);
             c.State = Address.GetStateAbbreviation(GetCellStringFromCoordinates(rowIndex, indexState));
             c.Zip = GetCellStringFromCoordinates(rowIndex, indexZip);
-            c.County = GetCellStringFromCoordinates(rowIndex, indexCountry);
+            c.County = GetCellStringFromCoordinates(rowIndex, indexMailingCounty);
             c.Province = GetCellStringFromCoordinates(rowIndex, indexProvince);
-            c.Country = GetCellStringFromCoordinates(rowIndex, indexMailingCounty);
+            c.Country = GetCellStringFromCoordinates(rowIndex, indexCountry);
             c.International = GetBooleanFromString(GetCellStringFromCoordinates(rowIndex, indexInternational), false);
 
             c.CoApplicantNamePrefix = GetCellStringFromCoordinates(rowIndex, indexCoAppNamePrefix);

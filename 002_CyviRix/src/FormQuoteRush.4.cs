@@ -428,7 +428,7 @@ namespace CyviRix
             // Year built gets the year check; every other control gets the default check.
             foreach (var c in ControlsToCheck)
             {
-                if (c == txtYearBuilt)
+                if ((object)c == txtYearBuilt)
                     CheckControl(c, "Year");
                 else
                     CheckControl(c);

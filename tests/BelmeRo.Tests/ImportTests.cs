@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CyviRix;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Newtonsoft.Json.Linq;
+using PrinoNo.ACORD;
+using Xunit;
+
+namespace BelmeRo.Tests
+{
+    // Lead imports (an Excel sheet, an EZLynx file) and an ACORD form filled from a lead, on files the tests write.
+    public class ImportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+
+        public ImportTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        // The Excel import as the dialog runs it up to the save: the sheet is read into the grid (btnBrowse), the
+        // header row maps the columns (SetDefaultIndexes), and each row becomes a client (CreateClientFromDataRow).
+        // The import skips a row whose first or last name is blank, so that row must come out without its last name.
+        [Fact]
+        public void ExcelSheetGivesOneClientPerRowAndTheRowWithoutLastNameHasNone()
+        {
+            QRGlobals.agency = new CyviRix.Agency { QRId = "TEST1", Status = "Active", PrimaryQuotingState = "FL" };
+            QRGlobals.AllUsers = new List<string>();
+            string file = Path.Combine(dir, "leads.xlsx");
+            // "County" followed by "Property County" fills the client's (mailing) county and the property's, so no
+            // county is looked up by zip from the front door.
+            WriteXlsx(file, new[]
+            {
+                new[] { "First Name", "Last Name", "DOB", "Gender", "Address", "City", "State", "Zip", "County", "Property County" },
+                new[] { "Ana", "Lopez", "04/12/1980", "F", "5 Oak St", "Orlando", "Florida", "32801", "Orange", "Orange" },
+                new[] { "Ben", "Carter", "", "male", "9 Pine Ave", "Tampa", "FL", "33602", "Hillsborough", "Hillsborough" },
+                new[] { "Cara", "", "", "", "1 Elm Rd", "Miami", "", "33101", "Miami-Dade", "Miami-Dade" },
+            });
+
+            using (FormImportExcel form = new FormImportExcel())
+            {
+                IntPtr handle = form.Handle;
+                form.dgvLeads.DataSource = new CyviRix.Excel.ExcelTool().ReadXlsx(file);
+                Invoke(form, "SetDefaultIndexes");
+
+                Assert.Equal(3, form.dgvLeads.Rows.Count);
+                CyviRix.Client ana = (CyviRix.Client)Invoke(form, "CreateClientFromDataRow", 0);
+                CyviRix.Client ben = (CyviRix.Client)Invoke(form, "CreateClientFromDataRow", 1);
+                CyviRix.Client cara = (CyviRix.Client)Invoke(form, "CreateClientFromDataRow", 2);
+
+                Assert.Equal("Ana", ana.NameFirst);
+                Assert.Equal("Lopez", ana.NameLast);
+                Assert.Equal(new DateTime(1980, 4, 12).ToShortDateString(), ana.DateOfBirth);
+                Assert.Equal("Female", ana.Gender);
+                Assert.Equal("5 Oak St", ana.Address);
+                Assert.Equal("Orlando", ana.City);
+                Assert.Equal("FL", ana.State);
+                Assert.Equal("32801", ana.Zip);
+                Assert.Equal("Orange", ana.County);
+                Assert.Equal("Individual", ana.EntityType);
+                Assert.Equal("No", ana.CreditPermission);
+
+                Assert.Equal("Carter", ben.NameLast);
+                Assert.Equal("Male", ben.Gender);
+                Assert.Equal("", ben.DateOfBirth);
+
+                // The required last name is missing; the state falls back to the agency's quoting state.
+                Assert.Equal("Cara", cara.NameFirst);
+                Assert.True(string.IsNullOrWhiteSpace(cara.NameLast));
+                Assert.Equal("FL", cara.State);
+            }
+        }
+
+        // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
+        // co-applicant, drivers and vehicles, and a home lead whose last name is missing (the handler then does not
+        // save it). A driver without its id is the row the parser cannot key, and it ends the driver list there.
+        [Fact]
+        public void EZLynxFilesGiveTheLeadDriversVehiclesAndHome()
+        {
+            string auto = Path.Combine(dir, "auto.xml");
+            File.WriteAllText(auto,
+                "<EZAUTO xmlns=\"http://www.ezlynx.com/XMLSchema/Auto/V200\">" +
+                Applicant("Applicant", "Ana", "Lopez", "1980-04-12", "Mobile", "4075550100") +
+                Applicant("CoApplicant", "Ben", "Lopez", "1979-01-02", "Home", "4075550101") +
+                "<Drivers>" +
+                "<Driver id=\"1\"><Name><FirstName>Ana</FirstName><LastName>Lopez</LastName></Name><Gender>Female</Gender><DOB>1980-04-12</DOB><DLState>FL</DLState></Driver>" +
+                "<Driver id=\"2\"><Name><FirstName>Ben</FirstName><LastName>Lopez</LastName></Name><Gender>Male</Gender><DOB>1979-01-02</DOB></Driver>" +
+                "<Driver><Name><FirstName>Cara</FirstName><LastName>Lopez</LastName></Name></Driver>" +
+                "<Driver id=\"4\"><Name><FirstName>Dan</FirstName><LastName>Lopez</LastName></Name></Driver>" +
+                "</Drivers>" +
+                "<Vehicles>" +
+                "<Vehicle id=\"1\"><Year>2020</Year><Vin>1HGCM82633A004352</Vin><Make>Toyota</Make><Model>Camry</Model></Vehicle>" +
+                "<Vehicle id=\"2\"><Year>2018</Year><Make>Honda</Make><Model>Civic</Model></Vehicle>" +
+                "</Vehicles>" +
+                "<VehiclesUse>" +
+                "<VehicleUse id=\"1\"><Useage>Commute</Useage><AnnualMiles>12000</AnnualMiles></VehicleUse>" +
+                "<VehicleUse id=\"2\"><Useage>Pleasure</Useage><AnnualMiles>5000</AnnualMiles></VehicleUse>" +
+                "</VehiclesUse>" +
+                "<Coverages><GeneralCoverage><BI>100/300</BI><PD>50000</PD><UM>Reject</UM></GeneralCoverage>" +
+                "<VehicleCoverage><CollisionDeductible>500</CollisionDeductible><RentalDeductible>None</RentalDeductible></VehicleCoverage></Coverages>" +
+                "<GeneralInfo><RatingStateCode>FL</RatingStateCode></GeneralInfo>" +
+                "</EZAUTO>");
+
+            EZLynxImport.Import(auto);
+
+            Assert.Equal("Ana", QRGlobals.client.NameFirst);
+            Assert.Equal("Lopez", QRGlobals.client.NameLast);
+            Assert.Equal("04/12/1980", QRGlobals.client.DateOfBirth);
+            Assert.Equal("5 Oak St", QRGlobals.client.Address);
+            Assert.Equal("Orlando", QRGlobals.client.City);
+            Assert.Equal("32801", QRGlobals.client.Zip);
+            Assert.Equal("4075550100", QRGlobals.client.PhoneCell);
+            Assert.Equal("Ben", QRGlobals.client.CoApplicantNameFirst);
+            Assert.Equal(new[] { "Ana", "Ben" }, QRGlobals.DriversList.ConvertAll(d => d.NameFirst));
+            Assert.Equal("01/02/1979", QRGlobals.DriversList[1].DateOfBirth);
+            Assert.Equal(2, QRGlobals.AutosList.Count);
+            Assert.Equal("Toyota", QRGlobals.AutosList[0].Make);
+            Assert.Equal(2018, QRGlobals.AutosList[1].Year);
+            Assert.Equal("Pleasure", QRGlobals.AutosList[1].UseType);
+            Assert.Equal("500", QRGlobals.AutosList[1].Collision);
+            Assert.Equal("No Coverage", QRGlobals.AutosList[0].Rental);
+            Assert.Equal("100/300", QRGlobals.autoPolicy.BodilyInjury);
+            Assert.Equal("No Coverage", QRGlobals.autoPolicy.UninsuredMotorist);
+            Assert.Equal("FL", QRGlobals.autoPolicy.GarageState);
+
+            string home = Path.Combine(dir, "home.xml");
+            File.WriteAllText(home,
+                "<EZHOME xmlns=\"http://www.ezlynx.com/XMLSchema/Home/V200\">" +
+                Applicant("Applicant", "Eve", "", "1985-06-30", "Home", "3055550100") +
+                "<RatingInfo><YearBuilt>1995</YearBuilt><SquareFootage>1800</SquareFootage>" +
+                "<Construction>Masonry, Concrete Block - Stucco</Construction></RatingInfo>" +
+                "</EZHOME>");
+
+            EZLynxImport.Import(home);
+
+            Assert.Equal("Eve", QRGlobals.client.NameFirst);
+            Assert.True(string.IsNullOrEmpty(QRGlobals.client.NameLast));
+            Assert.Equal("3055550100", QRGlobals.client.PhoneNumber);
+            Assert.Empty(QRGlobals.DriversList);
+            Assert.Equal("5 Oak St", QRGlobals.ho.Address);
+            Assert.Equal("1995", QRGlobals.ho.YearBuilt);
+            Assert.Equal("Masonry", QRGlobals.ho.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", QRGlobals.ho.Construction);
+            Assert.NotNull(QRGlobals.ho.underwriting);
+        }
+
+        // The ACORD 80 (homeowner application) as the ACORD menu sends it: the lead's fields (ToAcordFields) in the
+        // request body (AcordPDFInfo), read back from its JSON. A lead missing a value the mapping needs gives a
+        // blank form, never a part-filled one.
+        [Fact]
+        public void Acord80FromALeadCarriesTheLeadAndAFaultyLeadGivesABlankForm()
+        {
+            QRLead lead = new QRLead();
+            lead.Client = new CyviRix.Client
+            {
+                NameFirst = "Ana", NameMiddle = "Maria", NameLast = "Lopez", EmailAddress = "<ana@example.test>",
+                CoApplicantNameFirst = "", CoApplicantNameMiddle = "", CoApplicantNameLast = "",
+                Address = "5 Oak St", City = "Orlando", PhoneCell = "407-555-0100",
+            };
+            lead.HO.Address = "5 Oak St";
+            lead.HO.City = "Orlando";
+            lead.HO.State = "FL";
+            lead.HO.Zip = "32801";
+            lead.HO.YearBuilt = "1990";
+            lead.HO.UpdateRoofYear = "2015";
+            lead.HO.UpdateHeatingYear = "1990";
+            lead.HO.FireStation = "3 Miles";
+            lead.HO.underwriting.DogBreeds = "Boxer (BITE HISTORY)*Pug*";
+            lead.Claims.Add(new CyviRix.EllaNia.Claim { Date = "03/04/2020", ClaimDetail = "Water", Amount = "2500", Paid = false });
+
+            JObject body = JObject.Parse(new AcordPDFInfo(lead.ToAcordFields(AcordFormId.Form_80)).ToJson());
+            JObject fields = (JObject)body["fields"];
+
+            Assert.Equal("80", (string)body["form_id"]);
+            Assert.Equal("Ana Maria Lopez", (string)fields["NamedInsured_FullName_A"]);
+            Assert.Equal("M", (string)fields["NamedInsured_OtherGivenNameInitial_A"]);
+            Assert.Equal("ana@example.test", (string)fields["NamedInsured_Primary_EmailAddress_A"]);
+            Assert.Equal("407-555-0100", (string)fields["NamedInsured_Primary_PhoneNumber_A"]);
+            Assert.Equal("1", (string)fields["NamedInsured_Primary_CellPhoneIndicator_A"]);
+            Assert.Equal("5 Oak St", (string)fields["Location_PhysicalAddress_LineOne_A"]);
+            Assert.Equal("32801", (string)fields["Location_PhysicalAddress_PostalCode_A"]);
+            Assert.Equal("1990", (string)fields["Construction_BuiltYear_A"]);
+            Assert.Equal("2015", (string)fields["BuildingImprovement_RoofingYear_A"]);
+            Assert.Equal("1", (string)fields["BuildingImprovement_RoofingCompleteIndicator_A"]);
+            Assert.Equal("", (string)fields["BuildingImprovement_HeatingYear_A"]);
+            Assert.Equal("3", (string)fields["BuildingFireProtection_FireStationDistanceMileCount_A"]);
+            Assert.Equal("Boxer", (string)fields["AnimalExposure_BreedCode_A"]);
+            Assert.Equal("Y", (string)fields["AnimalExposure_BiteHistoryCode_A"]);
+            Assert.Equal("Pug", (string)fields["AnimalExposure_BreedCode_B"]);
+            Assert.Equal("N", (string)fields["AnimalExposure_BiteHistoryCode_B"]);
+            Assert.Equal("Y", (string)fields["LossHistory_PriorLossesCode_A"]);
+            Assert.Equal("2500", (string)fields["LossHistory_PaidAmount_A"]);
+            Assert.Equal("Y", (string)fields["LossHistory_InDisputeCode_A"]);
+
+            lead.Client.EmailAddress = null;
+            JObject blank = (JObject)JObject.Parse(new AcordPDFInfo(lead.ToAcordFields(AcordFormId.Form_80)).ToJson())["fields"];
+            Assert.Null(blank["NamedInsured_FullName_A"]);
+            Assert.Null(blank["Construction_BuiltYear_A"]);
+        }
+
+        private static string Applicant(string type, string first, string last, string dob, string phoneType, string phone)
+        {
+            return "<Applicant><ApplicantType>" + type + "</ApplicantType>" +
+                "<PersonalInfo><Name><FirstName>" + first + "</FirstName><LastName>" + last + "</LastName></Name>" +
+                "<DOB>" + dob + "</DOB><Gender>Female</Gender><MaritalStatus>Married</MaritalStatus></PersonalInfo>" +
+                "<Address><Addr1><StreetName>Oak St</StreetName><StreetNumber>5</StreetNumber></Addr1>" +
+                "<City>Orlando</City><StateCode>FL</StateCode><County>Orange</County><Zip5>32801</Zip5>" +
+                "<Phone><PhoneType>" + phoneType + "</PhoneType><PhoneNumber>" + phone + "</PhoneNumber></Phone>" +
+                "<Email>" + first.ToLower() + "@example.test</Email></Address></Applicant>";
+        }
+
+        // Written as Excel writes a sheet: text cells index the shared-string table.
+        private static void WriteXlsx(string path, string[][] rows)
+        {
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart workbook = doc.AddWorkbookPart();
+                workbook.Workbook = new Workbook();
+                SharedStringTable strings = new SharedStringTable();
+                workbook.AddNewPart<SharedStringTablePart>().SharedStringTable = strings;
+                WorksheetPart sheet = workbook.AddNewPart<WorksheetPart>();
+                SheetData data = new SheetData();
+                int count = 0;
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    Row row = new Row { RowIndex = (uint)(r + 1) };
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        if (rows[r][c] == "") continue;
+                        strings.Append(new SharedStringItem(new Text(rows[r][c])));
+                        row.Append(new Cell
+                        {
+                            CellReference = (char)('A' + c) + (r + 1).ToString(),
+                            DataType = CellValues.SharedString,
+                            CellValue = new CellValue((count++).ToString()),
+                        });
+                    }
+                    data.Append(row);
+                }
+                sheet.Worksheet = new Worksheet(data);
+                workbook.Workbook.AppendChild(new Sheets(new Sheet { Id = workbook.GetIdOfPart(sheet), SheetId = 1, Name = "Sheet1" }));
+            }
+        }
+
+        private static object Invoke(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+    }
+}
