@@ -162,6 +162,12 @@ namespace FrontDoor
             return AgencyList("LeadSourceList");
         }
 
+        // The lead sources every agency has, besides its own (GlobalLeadSourceList in agency.json).
+        public string GetGlobalLeadSourceList(string dbName)
+        {
+            return AgencyList("GlobalLeadSourceList");
+        }
+
         public void SaveLeadSourceList(string dbName, string LeadSourceList)
         {
             SaveAgencyList("LeadSourceList", LeadSourceList);
@@ -225,6 +231,60 @@ namespace FrontDoor
             JObject stored = AgencyGlobal(Name);
             if (stored != null)
                 MarkDeleted("AgencyGlobals", Int(stored["Id"]));
+        }
+
+        // The counties and cities of a state, as JSON lists: <folder>/counties-<state>.json and cities-<state>.json
+        // (see sample-data/counties-FL.json). A state without its file has none.
+        private static JArray StateFile(string kind, string State)
+        {
+            string name = kind + "-" + (State ?? "").ToUpperInvariant() + ".json";
+            string file = System.IO.Path.Combine(DataFolder, name);
+            if (name.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0 || !System.IO.File.Exists(file))
+                return new JArray();
+            return JArray.Parse(System.IO.File.ReadAllText(file));
+        }
+
+        public string GetStateCounties(string State)
+        {
+            return StateFile("counties", State).ToString(Formatting.None);
+        }
+
+        public string GetStateCities(string State)
+        {
+            return StateFile("cities", State).ToString(Formatting.None);
+        }
+
+        // The carriers of the NAIC list, from <folder>/naic-carriers.json: [{ Name, LinesOfBusiness: ["Home", ...],
+        // States: ["FL", ...] }]. Without the file the list is empty.
+        private static List<string> NaicCarriers(LineOfBusiness lineOfBusiness, string state)
+        {
+            string file = System.IO.Path.Combine(DataFolder, "naic-carriers.json");
+            if (!System.IO.File.Exists(file))
+                return new List<string>();
+            return JArray.Parse(System.IO.File.ReadAllText(file))
+                .Where(c => (c["LinesOfBusiness"] ?? new JArray()).Any(l => Same(l, lineOfBusiness.ToString()))
+                    && (state == null || (c["States"] ?? new JArray()).Any(s => Same(s, state))))
+                .Select(c => (string)c["Name"])
+                .OrderBy(n => n, StringComparer.OrdinalIgnoreCase)
+                .ToList();
+        }
+
+        public List<string> GetNaicCarriersByLineOfBusiness(LineOfBusiness lineOfBusiness)
+        {
+            return NaicCarriers(lineOfBusiness, null);
+        }
+
+        public List<string> GetNaicCarriersByLineOfBusinessAndState(LineOfBusiness lineOfBusiness, string state)
+        {
+            return NaicCarriers(lineOfBusiness, state);
+        }
+
+        // The home (HO) sites among the carrier sites in agency.json's AvailableSites.
+        public string GetHomeSites()
+        {
+            return JsonConvert.SerializeObject((AgencyData.Json("AvailableSites") ?? new JArray())
+                .Where(x => ((string)x["SiteType"] ?? "").ToUpper().Contains("HO"))
+                .Select(x => (string)x["SiteName"]).ToList());
         }
 
         // The carrier sites BelmeRo knows ({ SiteName, SiteType, Notes: the states }), as agency.json lists them.

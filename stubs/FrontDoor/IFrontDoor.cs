@@ -139,6 +139,21 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAvailableSites", ReplyAction = "http://tempuri.org/ISecureClient/GetAvailableSitesResponse")]
         string GetAvailableSites();
 
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetStateCounties", ReplyAction="http://tempuri.org/ISecureClient/GetStateCountiesResponse")]
+        string GetStateCounties(string State);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetStateCities", ReplyAction="http://tempuri.org/ISecureClient/GetStateCitiesResponse")]
+        string GetStateCities(string State);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetNaicCarriersByLineOfBusiness", ReplyAction = "http://tempuri.org/ISecureClient/GetNaicCarriersByLineOfBusinessResponse")]
+        List<string> GetNaicCarriersByLineOfBusiness(LineOfBusiness lineOfBusiness);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetNaicCarriersByLineOfBusinessAndState", ReplyAction = "http://tempuri.org/ISecureClient/GetNaicCarriersByLineOfBusinessAndStateResponse")]
+        List<string> GetNaicCarriersByLineOfBusinessAndState(LineOfBusiness lineOfBusiness, string state);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetHomeSites", ReplyAction = "http://tempuri.org/ISecureClient/GetHomeSitesResponse")]
+        string GetHomeSites();
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetStatesMapped", ReplyAction = "http://tempuri.org/ISecureClient/GetStatesMappedResponse")]
         string GetStatesMapped(bool HandsFree);
 
@@ -180,6 +195,9 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadSourceList", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadSourceListResponse")]
         string GetLeadSourceList(string dbName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetGlobalLeadSourceList", ReplyAction = "http://tempuri.org/ISecureClient/GetGlobalLeadSourceListResponse")]
+        string GetGlobalLeadSourceList(string dbName);
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SaveLeadSourceList", ReplyAction = "http://tempuri.org/ISecureClient/SaveLeadSourceListResponse")]
         void SaveLeadSourceList(string dbName, string LeadSourceList);
