@@ -158,16 +158,18 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// A deductible option in dollars: options under 100 are percents of the coverage.
+        /// A deductible option in dollars: options under 1 are fractions of the coverage (0.02 is
+        /// 2%), options under 100 are percents of it.
         /// </summary>
         private static double GetDeductibleDollars(double Option, double Coverage)
         {
+            if (Option < 1) return Option * Coverage;
             return Option < 100 ? Option / 100 * Coverage : Option;
         }
 
         /// <summary>
         /// Picks the allowed AOP and wind (hurricane, named storm) deductibles nearest the lead's.
-        /// Options and wanted values under 100 are percents of Coverage and are compared in dollars.
+        /// Options and wanted values under 100 are percents of Coverage (under 1, fractions of it) and are compared in dollars.
         /// The AOP option nearest the wanted AOP is taken first (the larger on a tie); then the wind
         /// option nearest the wanted wind among those not below that AOP in dollars, since a wind
         /// deductible may not be less than the AOP deductible (the largest wind option when none

@@ -1,0 +1,191 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using CyviRix;
+using CyviRix.Automation;
+using Xunit;
+
+namespace BelmeRo.Tests
+{
+    // Each home carrier turns the lead's property answers into the option text its own pages offer.
+    // The carriers are built the way the program builds them to read their ids (no browser is started),
+    // and their own private translators are called as their Translator/GetDefaults calls them.
+    public class HomeSiteTranslatorTests
+    {
+        private static string Page(object site, string translator, params object[] lead)
+        {
+            MethodInfo method = site.GetType()
+                .GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic)
+                .Single(m => m.Name == translator && m.GetParameters().Length == lead.Length);
+            return (string)method.Invoke(site, lead);
+        }
+
+        private static void SetField(object site, string name, object value)
+        {
+            site.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, value);
+        }
+
+        // American Risk: wall construction, structure, foundation, roof covering and Coverage B picks.
+        [Fact]
+        public void AmericanRiskMapsLeadToItsPropertyOptions()
+        {
+            using (var site = new Site_AmericanRisk_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Stucco", Page(site, "GetConstruction", "Frame - Stucco"));
+                Assert.Equal("Brick", Page(site, "GetConstruction", "Solid Brick"));
+                Assert.Equal("Brick Veneer", Page(site, "GetConstruction", "Stone Veneer"));
+                Assert.Equal("Frame", Page(site, "GetConstruction", "Vinyl Siding"));
+                Assert.Equal("Stucco", Page(site, "GetConstruction", "Masonry 75% - Frame 25%"));
+                Assert.Equal("Stucco", Page(site, "GetConstruction", "Adobe"));
+
+                Assert.Equal("Townhouse", Page(site, "GetStructureType", "Rowhouse(End Unit)"));
+                Assert.Equal("Condominium", Page(site, "GetStructureType", "Condo"));
+                Assert.Equal("Apartment House", Page(site, "GetStructureType", "Apartment"));
+                Assert.Equal("Dwelling", Page(site, "GetStructureType", ""));
+
+                Assert.Equal("Slab - Closed Foundation", Page(site, "GetFoundation", "Slab"));
+                Assert.Equal("Crawl Space - Open Foundation", Page(site, "GetFoundation", "Crawl Space (50%)"));
+                Assert.Equal("Pier and Beam", Page(site, "GetFoundation", "Piers (elevated)"));
+                Assert.Equal("Other", Page(site, "GetFoundation", "Pilings"));
+
+                Assert.Equal("Comp", Page(site, "GetRoofMaterial", "Architectural Shingles"));
+                Assert.Equal("Clay Tile", Page(site, "GetRoofMaterial", "Barrel Tile"));
+                Assert.Equal("Concrete", Page(site, "GetRoofMaterial", "Tile-Concrete"));
+                Assert.Equal("Other", Page(site, "GetRoofMaterial", "Slate"));
+
+                // Percents at or below 10 all go to the included 10%.
+                Assert.Equal("10% (included)", Page(site, "GetCoverageBPct", "2%"));
+                Assert.Equal("15%", Page(site, "GetCoverageBPct", "15%"));
+                Assert.Equal("10% (included)", Page(site, "GetCoverageBPct", "25%"));
+            }
+        }
+
+        // Atlas General: the form type picks the line-of-business link, and the structure options
+        // offered depend on it (Tenant/Condo has its own list).
+        [Fact]
+        public void AtlasGeneralMapsStructureByItsLineOfBusiness()
+        {
+            using (var site = new Site_AtlasGeneral_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Homeowners", Page(site, "GetFormType", "HO-3: Home Owners Policy"));
+                Assert.Equal("Dwelling Fire", Page(site, "GetFormType", "DP-3 Dwelling Fire/Renters"));
+                Assert.Equal("", Page(site, "GetFormType", "MHO: Mobile Home Owners Policy"));
+
+                SetField(site, "formType", Page(site, "GetFormType", "HO-3: Home Owners Policy"));
+                Assert.Equal("Duplex", Page(site, "GetStructureType", "Duplex"));
+                Assert.Equal("Townhouse", Page(site, "GetStructureType", "Townhouse (Center Unit)"));
+                Assert.Equal("Dwelling", Page(site, "GetStructureType", "Condo"));
+
+                SetField(site, "formType", Page(site, "GetFormType", "HO-6: Condo Owners Policy"));
+                Assert.Equal("Condo", Page(site, "GetStructureType", "Condo"));
+                Assert.Equal("Dwelling/Townhouse", Page(site, "GetStructureType", "Duplex"));
+                Assert.Equal("Apartment", Page(site, "GetStructureType", "Apartment"));
+                Assert.Equal("", Page(site, "GetStructureType", "Other"));
+
+                Assert.Equal("Brick", Page(site, "GetConstructionType", "Masonry"));
+                Assert.Equal("Frame", Page(site, "GetConstructionType", "Mixed Masonry-Frame"));
+                Assert.Equal("Frame", Page(site, "GetConstructionType", ""));
+            }
+        }
+
+        // Bass Underwriters: construction class, roof shape and occupancy.
+        [Fact]
+        public void BassUnderwritersMapsConstructionRoofAndOccupancy()
+        {
+            using (var site = new Site_Bass_Underwriters_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Joisted Masonry", Page(site, "GetConstructionType", "Masonry"));
+                Assert.Equal("Frame", Page(site, "GetConstructionType", "Frame"));
+                Assert.Equal("Joisted Masonry", Page(site, "GetConstructionType", "Mixed Masonry-Frame"));
+                Assert.Equal("Joisted Masonry", Page(site, "GetConstructionType", ""));
+
+                Assert.Equal("Hip", Page(site, "GetRoofShape", "Hip"));
+                Assert.Equal("Unknown", Page(site, "GetRoofShape", "N/A"));
+                Assert.Equal("", Page(site, "GetRoofShape", "Gambrel"));
+
+                Assert.Equal("Primary", Page(site, "GetOccupancy", "Primary"));
+                Assert.Equal("Secondary", Page(site, "GetOccupancy", "Secondary"));
+                Assert.Equal("Secondary", Page(site, "GetOccupancy", "Rental"));
+            }
+        }
+
+        // Patriot Select: wall construction depends on the construction type (mixed walls by their
+        // masonry share), plus roof shape, foundation and Coverage B.
+        [Fact]
+        public void PatriotSelectMapsWallsRoofFoundationAndCoverageB()
+        {
+            using (var site = new Site_PatriotSelect_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Masonry", Page(site, "GetWallConstruction", "Mixed Masonry-Frame", "Masonry 75% - Frame 25%"));
+                Assert.Equal("Frame", Page(site, "GetWallConstruction", "Mixed Masonry-Frame", "Masonry 50% - Frame 50%"));
+                Assert.Equal("Masonry", Page(site, "GetWallConstruction", "Masonry", "Solid Brick"));
+                Assert.Equal("Frame", Page(site, "GetWallConstruction", "Frame", "Brick Veneer"));
+                Assert.Equal("Masonry Veneer", Page(site, "GetWallConstruction", "Masonry", "Masonry Veneer"));
+                Assert.Equal("Superior", Page(site, "GetWallConstruction", "Masonry", "Superior"));
+                Assert.Equal("Other", Page(site, "GetWallConstruction", "Frame", ""));
+
+                Assert.Equal("Hip Roof", Page(site, "GetRoofShape", "Hip"));
+                Assert.Equal("Other", Page(site, "GetRoofShape", "Gable"));
+                Assert.Equal("", Page(site, "GetRoofShape", "Mansard"));
+
+                Assert.Equal("Closed or Slab", Page(site, "GetFoundation", "Basement"));
+                Assert.Equal("Open", Page(site, "GetFoundation", "Crawl Space (25%)"));
+                Assert.Equal("Piers and Post", Page(site, "GetFoundation", "Piers (elevated)"));
+                Assert.Equal("Closed or Slab", Page(site, "GetFoundation", ""));
+
+                Assert.Equal("1% of Coverage A", Page(site, "GetCoverageBPct", "0% - Excluded"));
+                Assert.Equal("10% of Coverage A", Page(site, "GetCoverageBPct", "10%"));
+                Assert.Equal("2% of Coverage A", Page(site, "GetCoverageBPct", "Custom"));
+            }
+        }
+
+        // Safepoint: occupancy from the lead's usage, and Coverage B raised to its lowest 2% option.
+        [Fact]
+        public void SafepointMapsOccupancyAndCoverageB()
+        {
+            using (var site = new Site_Safepoint_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Tenant Occupied", Page(site, "GetOccupancy", "Rental"));
+                Assert.Equal("Owner Occupied", Page(site, "GetOccupancy", "Seasonal"));
+                Assert.Equal("Vacant", Page(site, "GetOccupancy", "Vacant"));
+                Assert.Equal("Owner Occupied", Page(site, "GetOccupancy", ""));
+
+                Assert.Equal("2%", Page(site, "GetCoverageBPct", "1%"));
+                Assert.Equal("15%", Page(site, "GetCoverageBPct", "15%"));
+                Assert.Equal("2%", Page(site, "GetCoverageBPct", "Custom"));
+            }
+        }
+
+        // Security First: the product picked from the form type sets the flags that decide whether
+        // log walls are offered (HO3 and DF3-DL yes, HO6 no); construction otherwise follows the type.
+        [Fact]
+        public void SecurityFirstProductDecidesConstructionOptions()
+        {
+            using (var site = new Site_SecurityFirst_Home2(null, null, new HO { UsageType = "Primary" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Signature (HO3)", Page(site, "GetProductType", "HO-3: Home Owners Policy"));
+                Assert.Equal("Log", Page(site, "GetConstructionType", "Frame", "Logs"));
+                Assert.Equal("Frame 100%", Page(site, "GetConstructionType", "Frame", "Vinyl Siding"));
+                Assert.Equal("Superior", Page(site, "GetConstructionType", "Masonry", "Superior"));
+                Assert.Equal("Masonry 100%", Page(site, "GetConstructionType", "Masonry", "Solid Brick"));
+                Assert.Equal("Mixed Masonry (25% or Less Frame)", Page(site, "GetConstructionType", "Mixed Masonry-Frame", "Masonry 75% - Frame 25%"));
+                Assert.Equal("Mixed Masonry (26% or More Frame)", Page(site, "GetConstructionType", "Mixed Masonry-Frame", "Masonry 50% - Frame 50%"));
+                Assert.Equal("Masonry 100%", Page(site, "GetConstructionType", "", ""));
+
+                Assert.Equal("Flat", Page(site, "GetRoofShape", "Flat"));
+                Assert.Equal("Other", Page(site, "GetRoofShape", "N/A"));
+                Assert.Equal("Other", Page(site, "GetRoofShape", ""));
+            }
+            using (var site = new Site_SecurityFirst_Home2(null, null, new HO { UsageType = "Primary" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Condominium (HO6)", Page(site, "GetProductType", "HO-6: Condo Owners Policy"));
+                Assert.Equal("Frame 100%", Page(site, "GetConstructionType", "Frame", "Logs"));
+            }
+            using (var site = new Site_SecurityFirst_Home2(null, null, new HO { UsageType = "Rental" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Dwelling Flex Landlord (DF3-DL)", Page(site, "GetProductType", "DP-3 Dwelling Fire/Renters"));
+                Assert.Equal("Log", Page(site, "GetConstructionType", "Frame", "Logs"));
+            }
+        }
+    }
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using CyviRix;
+using CyviRix.Automation;
+using Xunit;
+
+namespace BelmeRo.Tests
+{
+    // The rules that turn a lead into what a carrier's, RCE site's or county appraiser's pages are given, through each
+    // one's own translator, built as the program builds it (no browser is started until a page is opened).
+    public class OtherSiteTranslatorTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "translators-" + Guid.NewGuid().ToString("N"));
+        private readonly string loggingFolder = QRGlobals.LoggingFolder;
+        private readonly Agency agency = QRGlobals.agency;
+
+        public OtherSiteTranslatorTests()
+        {
+            Directory.CreateDirectory(dir);
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.agency = new Agency { State = "FL" };
+        }
+
+        private static string Day(int daysFromToday)
+        {
+            return DateTime.Today.AddDays(daysFromToday).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+        }
+
+        private static object Call(object target, string method)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(target, null);
+            }
+            throw new MissingMethodException(target.GetType().Name, method);
+        }
+
+        private static FieldInfo FieldOf(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)FieldOf(target, name).GetValue(target);
+        }
+
+        private static string S(object target, string name)
+        {
+            return Get<string>(target, name);
+        }
+
+        // Bristol West (auto): payment, phone, paperless and address fields, limits held to what the portal offers (PD
+        // and UM PD depend on the BI chosen), stacking, PIP, and prior insurance answered by garage state.
+        [Fact]
+        public void BristolWestTranslatesTheLeadForItsPortal()
+        {
+            var client = new Client
+            {
+                NameLast = "Doe", PhoneNumber = "", PhoneNumberAlt = "(305) 555-0100", EmailAddress = "jane@example.com",
+                EPolicy = true, CreditPermission = "", Address = "123 E Main St", City = "Miami", State = "FL", Zip = "33101",
+            };
+            var policy = new AutoPolicy
+            {
+                GarageState = "FL", EffectiveDate = Day(10), EFT = true, YearsAtCurrentResidence = "5",
+                BodilyInjury = "50 CSL", PropertyDamage = "50000", UninsuredMotorist = "100/300", StackedCoverage = true,
+                UninsuredMotoristsPropertyDamage = "100000", MedicalPayments = "2500", WageLoss = "Excluded",
+                PIPDeductible = "500 + Rel", CurrentlyInsured = "Lapse within last 30 days - 8 to 14 days",
+                PriorLiabilityLimits = "No Coverage", YearsContinuouslyInsured = "4", ResidenceType = "Condo (owned)",
+                CurrentCarrier = "Allstate",
+            };
+            var site = new Site_BristolWest_Auto(null, client, new HO(), policy, new List<Driver>(), new List<Auto>(), false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal(Day(10), S(site, "effectiveDate"));
+            Assert.Equal("FL", S(site, "agencyState"));
+            Assert.Equal("Checking/Savings", S(site, "eftDiscount"));
+            Assert.Equal("Checking/Savings", S(site, "eftPaymentType"));
+            Assert.Equal("3055550100", S(site, "homePhone"));
+            Assert.Equal("Yes", S(site, "paperlessDiscount"));
+            Assert.Equal("No", S(site, "creditPermission"));
+            Assert.Equal("123", S(site, "streetNumber"));
+            Assert.Equal("E MAIN ST", S(site, "streetName"));
+            Assert.Equal("123", S(site, "previousStreetNumber"));
+            // The direction goes in front of the street name.
+            Assert.StartsWith("E Main", S(site, "previousStreetName"));
+            Assert.Equal("Miami", S(site, "previousCity"));
+            Assert.Equal("50/100", S(site, "bodilyInjury"));
+            Assert.Equal("50", S(site, "propertyDamage"));
+            Assert.Equal("100/300 Stacked", S(site, "uninsuredMotorist"));
+            Assert.Equal("50", S(site, "uninsuredMotoristPD"));
+            Assert.Equal("2,000", S(site, "medicalPayment"));
+            Assert.Equal("Basic Wage Loss Excluded", S(site, "PIP"));
+            Assert.Equal("500", S(site, "PIPDeductible"));
+            Assert.Equal("NIRR", S(site, "PIPInsured"));
+            Assert.Equal("Yes", S(site, "currentlyInsured"));
+            Assert.Equal("autoInsuranceYes", S(site, "continuousInsurance"));
+            // Insured now but with no liability limits: sent as PIP/PD only, not as no prior insurance.
+            Assert.Equal("PIP/PD Only", S(site, "priorLiability"));
+            Assert.Equal("36 months or more", S(site, "yearsCoverage"));
+            Assert.Equal("Own Home/Condo", S(site, "residenceType"));
+            Assert.Equal("Allstate", S(site, "oldCurrentCarrier"));
+            Assert.Equal("Allstate Indemnity", S(site, "currentCarrier"));
+
+            // Alabama: no EFT, no valid email, lapse bands for prior insurance, and no stacking suffix.
+            client.PhoneNumber = "305.555.0199";
+            client.EmailAddress = "n/a";
+            client.CreditPermission = "Yes";
+            policy.GarageState = "AL";
+            policy.EFT = false;
+            policy.BodilyInjury = "25/50";
+            policy.PropertyDamage = "100000";
+            policy.UninsuredMotorist = "25/50";
+            policy.PIPDeductible = "1000";
+            policy.PriorLiabilityLimits = "25/50";
+            policy.CurrentCarrier = "Geico";
+            policy.ResidenceType = "";
+            site = new Site_BristolWest_Auto(null, client, new HO(), policy, new List<Driver>(), new List<Auto>(), false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("No", S(site, "eftDiscount"));
+            Assert.Equal("Debit Card", S(site, "downPaymentMethod"));
+            Assert.Equal("3055550199", S(site, "homePhone"));
+            Assert.Equal("No", S(site, "paperlessDiscount"));
+            Assert.Equal("Yes", S(site, "creditPermission"));
+            Assert.Equal("50", S(site, "propertyDamage"));
+            Assert.Equal("25/50", S(site, "uninsuredMotorist"));
+            Assert.Equal("25", S(site, "uninsuredMotoristPD"));
+            Assert.Equal("1000", S(site, "PIPDeductible"));
+            Assert.Equal("Named", S(site, "PIPInsured"));
+            Assert.Equal("1-30 Day Lapse", S(site, "currentlyInsured"));
+            Assert.Equal(">25/50, <50/100", S(site, "priorLiability"));
+            Assert.Equal(">10/20 but <50/100", S(site, "priorPolicyLimit"));
+            Assert.Equal("Other", S(site, "residenceType"));
+            Assert.Equal("GEICO", S(site, "currentCarrier"));
+        }
+
+        // Dairyland (auto): effective date held within 30 days, non-owner policy without vehicles, first phone given,
+        // UM capped at BI and put on the stacked or non-stacked list, PD by BI, PIP deductible and work-loss option.
+        [Fact]
+        public void DairylandTranslatesTheLeadForItsPortal()
+        {
+            var client = new Client { NameLast = "Doe", PhoneNumber = "", PhoneCell = "(305) 555-0111", PhoneNumberAlt = "(305) 555-0122" };
+            var policy = new AutoPolicy
+            {
+                GarageState = "FL", EffectiveDate = Day(90), CurrentlyInsured = "Lapse within last 30 days - 8 to 14 days",
+                ResidenceType = "Mobile Home", BodilyInjury = "25/50", PropertyDamage = "15000", StackedCoverage = true,
+                UninsuredMotorist = "100/300", PIPDeductible = "250 + Rel", WageLoss = "Excluded", MedicalPayments = "10000",
+            };
+            var site = new Site_Dairyland_Auto(null, client, new HO(), policy, new List<Driver>(), new List<Auto>(), false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("FL", S(site, "state"));
+            Assert.Equal(Day(30), S(site, "policyEffectiveDate"));
+            Assert.Equal(" Named Non Owner Policy ", S(site, "policyType"));
+            Assert.Equal("(305) 555-0111", S(site, "phoneNumber"));
+            Assert.Equal("6 months with 1-15 days lapse in coverage", S(site, "priorInsurance"));
+            Assert.Equal("Owns Mobile Home", S(site, "homeowner"));
+            Assert.Equal(" $25,000/$50,000 ", S(site, "bodilyInjury"));
+            Assert.Equal("$25,000", S(site, "propertyDamage"));
+            Assert.Equal("$25,000/$50,000", S(site, "UMBIStacked"));
+            Assert.Equal("Rejected", S(site, "UMBINonStacked"));
+            // Padded option text is trimmed for Chrome.
+            Assert.Equal("$250", S(site, "PIP"));
+            Assert.Equal("Named Insured and Resident Relative Work Loss Excluded", S(site, "PIPOption"));
+            Assert.Equal("$5,000", S(site, "medicalPayments"));
+
+            // A vehicle, BI rejected (so UM is too), no stacking, no deductible with wage loss included.
+            policy.EffectiveDate = Day(10);
+            policy.BodilyInjury = "No Coverage";
+            policy.PropertyDamage = "100000";
+            policy.StackedCoverage = false;
+            policy.PIPDeductible = "0";
+            policy.WageLoss = "Included";
+            policy.MedicalPayments = "500";
+            policy.ResidenceType = "Apartment";
+            site = new Site_Dairyland_Auto(null, client, new HO(), policy, new List<Driver>(), new List<Auto> { new Auto() }, false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal(Day(10), S(site, "policyEffectiveDate"));
+            Assert.Equal(" Auto Policy ", S(site, "policyType"));
+            Assert.Equal("No", S(site, "homeowner"));
+            Assert.Equal(" Rejected ", S(site, "bodilyInjury"));
+            Assert.Equal("$25,000", S(site, "propertyDamage"));
+            Assert.Equal("Rejected", S(site, "UMBIStacked"));
+            Assert.Equal("Rejected", S(site, "UMBINonStacked"));
+            Assert.Equal("No Deductible", S(site, "PIP"));
+            Assert.Equal("Named Insured Only Work Loss Included", S(site, "PIPOption"));
+            Assert.Equal("$1,000", S(site, "medicalPayments"));
+        }
+
+        // TypTap (flood): effective date held 5 to 60 days out, first ten-digit phone, occupancy band, claim count,
+        // deductible bucket (falling back to the home's AOP deductible) and coverages rounded up to the thousand
+        // (falling back to the home's coverages).
+        [Fact]
+        public void TypTapTranslatesTheLeadForItsFloodPortal()
+        {
+            var client = new Client { NameLast = "Doe", PhoneNumber = "555-0100", PhoneCell = "(305) 555-0100 ext 7", PhoneNumberAlt = "", EmailAddress = "n/a" };
+            var ho = new HO { State = "FL", PolicyEffectiveDate = Day(90), MonthsOwnerOccupied = "4-8 months", CoverageA = "300000", CoverageC = "150000" };
+            var flood = new Flood { PriorFloodLoss = "No", FloodDeductible = "$1,250", BuildingCoverage = "$251,300", ContentsCoverage = "" };
+            var site = new Site_TypTap_Flood(null, client, ho, flood, HandsFree: true, BrowserType: BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Contains("(Private Market Insurance)", S(site, "addDesc"));
+            Assert.Equal(Day(60), S(site, "policyEffectiveDate"));
+            Assert.Equal("3055550100", S(site, "phoneNumber"));
+            Assert.Equal("", S(site, "emailAddress"));
+            Assert.Equal("6-9", S(site, "monthsOccupied"));
+            Assert.Equal("0", S(site, "floodClaimsAmount"));
+            Assert.Equal("2000", S(site, "floodDeductible"));
+            Assert.Equal("252000", S(site, "buildingCoverage"));
+            Assert.Equal("150000", S(site, "contentsCoverage"));
+
+            client.PhoneCell = "";
+            client.PhoneNumberAlt = "(305) 555-0133";
+            client.EmailAddress = "owner@example.com";
+            ho.PolicyEffectiveDate = Day(2);
+            ho.MonthsOwnerOccupied = "0-3 months";
+            ho.UsageType = "Vacant";
+            ho.AllOtherPerilsDeductible = "$1,000";
+            flood.FloodDeductible = "";
+            flood.BuildingCoverage = "";
+            flood.ContentsCoverage = "62,500";
+            site = new Site_TypTap_Flood(null, client, ho, flood, HandsFree: true, BrowserType: BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal(Day(5), S(site, "policyEffectiveDate"));
+            Assert.Equal("3055550133", S(site, "phoneNumber"));
+            Assert.Equal("owner@example.com", S(site, "emailAddress"));
+            Assert.Equal("0", S(site, "monthsOccupied"));
+            Assert.Equal("1000", S(site, "floodDeductible"));
+            Assert.Equal("300000", S(site, "buildingCoverage"));
+            Assert.Equal("63000", S(site, "contentsCoverage"));
+        }
+
+        // E2Value (RCE): the home's baths, pool, heat and fuel, air, fireplaces, roof shape and pitch and foundation
+        // turned into the estimator's choices, through the RCE translator as a carrier's run starts it.
+        [Fact]
+        public void E2ValueTranslatesTheHomeForTheEstimator()
+        {
+            using (var form = new FormBelmeRo())
+            {
+                var ho = new HO
+                {
+                    Families = "1", FullBathCount = "2", HalfBathCount = "1", Pool = "Inground - 300 - 600 sq. ft. - Detached",
+                    PrimaryHeatSource = "Oil tank located outside underground", CentralHeatAndAir = "yes", Fireplaces = "None",
+                    RoofShape = "Hip", FoundationType = "Crawl Space (50%)", Stories = "2",
+                };
+                var rce = new Site_E2Value_RCE(form, new AutomateChrome("Doe_E2Value"), "Heritage", "Doe_Heritage", new Client { NameLast = "Doe" }, ho, true, BrowserType.Chrome, true, false, "isoReport", "");
+
+                Assert.True((bool)Call(rce, "Translator"));
+                Assert.Equal("1", S(rce, "numberOfFamilies"));
+                Assert.Equal("2.5", S(rce, "numberOfBaths"));
+                Assert.Equal("Inground", S(rce, "pool"));
+                Assert.Equal("Hot Water", S(rce, "heat"));
+                Assert.Equal("Oil", S(rce, "heatFuel"));
+                Assert.Equal("A/c", S(rce, "ac"));
+                Assert.Equal("Not Available", S(rce, "firePlace"));
+                Assert.Equal("Hip", S(rce, "roofShape"));
+                Assert.Equal("Slight", S(rce, "roofPitch"));
+                Assert.Equal("Closed or Slab", S(rce, "foundationType"));
+                Assert.Equal("2", S(rce, "stories"));
+
+                ho.HalfBathCount = "0";
+                ho.Pool = "None";
+                ho.PrimaryHeatSource = "Propane";
+                ho.CentralHeatAndAir = "No";
+                ho.Fireplaces = "2";
+                ho.RoofShape = "N/A";
+                ho.FoundationType = "Piers (elevated)";
+                Assert.True((bool)Call(rce, "Translator"));
+                Assert.Equal("2", S(rce, "numberOfBaths"));
+                Assert.Equal("Not Available", S(rce, "pool"));
+                Assert.Equal("Forced Air", S(rce, "heat"));
+                Assert.Equal("Liquid Propane", S(rce, "heatFuel"));
+                Assert.Equal("Not Available", S(rce, "ac"));
+                Assert.Equal("2", S(rce, "firePlace"));
+                Assert.Equal("Gable", S(rce, "roofShape"));
+                Assert.Equal("Not Available", S(rce, "roofPitch"));
+                Assert.Equal("Pier", S(rce, "foundationType"));
+            }
+        }
+
+        // Polk county appraiser: the text read off the appraiser's page turned into the home's values, then the
+        // defaults for what the page did not mention, in the order the lookup runs them.
+        [Fact]
+        public void PolkAppraiserTextBecomesHomeDetails()
+        {
+            var hd = new HomeDetails
+            {
+                FullBathCount = "2", HalfBathCount = "", Fireplaces = "Y", CentralHeatAndAir = "Heat & Air Conditioning, Ducted",
+                StructureType = "SINGLE FAMILY", FoundationType = "CONTINUOUS FOOTING", ConstructionType = "Masonry or Conc Walls",
+                Construction = "STUCCO", RoofMaterial = "Asphalt or Asphalt/Fiberglass Base Shingles",
+            };
+            var county = new T_CountyPolk(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            // What the page's sub-area table gives: description and area.
+            Get<List<Tuple<string, string>>>(county, "porchDeckPatioList").AddRange(new[]
+            {
+                Tuple.Create("SCREEN PORCH FIN", "240"), Tuple.Create("OPEN PORCH FIN", "0"), Tuple.Create("UTILITY FIN", "50"),
+            });
+            Get<List<Tuple<string, string>>>(county, "garageCarportList").AddRange(new[]
+            {
+                Tuple.Create("GARAGE FIN", "480"), Tuple.Create("CARPORT FIN", "0"),
+            });
+
+            Assert.True((bool)Call(county, "Translator"));
+            Call(county, "SetItemsNotMentioned");
+            Assert.Equal("Full Builders Grade", hd.FullBathType);
+            Assert.Null(hd.HalfBathType);
+            Assert.Equal("1", hd.Fireplaces);
+            Assert.Equal("Yes", hd.CentralHeatAndAir);
+            Assert.Equal("Single Family", hd.StructureType);
+            Assert.Equal("Slab", hd.FoundationType);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", hd.Construction);
+            Assert.Equal("Composite Shingle", hd.RoofMaterial);
+            Assert.Equal(new[] { "Porch - Screened , 240sf" }, hd.PorchDeckPatio);
+            Garages garage = Assert.Single(hd.GarageList);
+            Assert.Equal("Attached", garage.Type);
+            Assert.Equal("480", garage.SquareFeet);
+            Assert.Equal("None", hd.Pool);
+
+            hd = new HomeDetails
+            {
+                Fireplaces = "0 ", CentralHeatAndAir = "N", StructureType = "TOWNHOUSE", FoundationType = "Wood Piers",
+                ConstructionType = "Wood Frame", Construction = "WOOD", RoofMaterial = "Conc. Tile", Pool = "Inground",
+            };
+            county = new T_CountyPolk(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Assert.True((bool)Call(county, "Translator"));
+            Call(county, "SetItemsNotMentioned");
+            Assert.Equal("None", hd.Fireplaces);
+            Assert.Equal("No", hd.CentralHeatAndAir);
+            Assert.Equal("", hd.StructureType);
+            Assert.Equal("Piers (elevated)", hd.FoundationType);
+            Assert.Equal("Frame", hd.ConstructionType);
+            Assert.Equal("Wood Siding", hd.Construction);
+            Assert.Equal("Tile-Concrete", hd.RoofMaterial);
+            Assert.Empty(hd.PorchDeckPatio);
+            Assert.Empty(hd.GarageList);
+            Assert.Equal("Inground", hd.Pool);
+
+            // Block below and wood above is mixed construction, whose wall text then matches nothing.
+            hd = new HomeDetails { ConstructionType = "CB DOWN/WOOD UP", Construction = "STUCCO" };
+            county = new T_CountyPolk(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("Mixed Masonry-Frame", hd.ConstructionType);
+            Assert.Equal("", hd.Construction);
+        }
+
+        public void Dispose()
+        {
+            QRGlobals.LoggingFolder = loggingFolder;
+            QRGlobals.agency = agency;
+            Directory.Delete(dir, true);
+        }
+    }
+}
