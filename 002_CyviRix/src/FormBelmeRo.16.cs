@@ -206,7 +206,8 @@ namespace CyviRix
             //Get Operating system information. 
             Microsoft.Win32.RegistryKey os = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion");
             //Get the Operating System-name by reading the values of the key just opened. 
-            QRGlobals.OSVersion = os.GetValue("ProductName").ToString();
+            //Mono on Linux has no such key: the runtime's own OS description stands in.
+            QRGlobals.OSVersion = os?.GetValue("ProductName")?.ToString() ?? Environment.OSVersion.VersionString;
 
             return QRGlobals.OSVersion;
         }
