@@ -1,5 +1,6 @@
-// Stand-in: the All Risks web-site automation is not in this tree. This class carries the
-// carrier's name and id and opens the carrier site for the agent, who continues by hand.
+// Stand-in: the tree holds none of the All Risks web site's pages. A quote run ends with a zero quote
+// that gives the reason; the open-website menu opens the carrier's address from the front door
+// and the agent signs in by hand.
 using System;
 using CyviRix.Automation;
 
@@ -20,9 +21,15 @@ namespace CyviRix
         {
         }
 
+        /// <summary>
+        /// No page of the site is known here, so the run stops with a zero quote that gives the reason.
+        /// </summary>
         protected override bool CarrierSpecificTranslator()
         {
-            return true;
+            Logging.writeLog(CarrierName + " web site automation is not available in this build.", LogFileName);
+            CreateZeroQuote(CarrierName + " web site automation is not available. Please quote on the carrier's web site.");
+            result = "Site automation not available";
+            return false;
         }
 
         /// <summary>
@@ -50,7 +57,7 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// The site's login fields are not known here; the agent logs in by hand.
+        /// The site's login page is not in this tree; the agent signs in by hand.
         /// </summary>
         protected override void FillLogin()
         {

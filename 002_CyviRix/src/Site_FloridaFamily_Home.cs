@@ -1,6 +1,7 @@
-// Stand-in: the Florida Family web-site automation is not in this tree. This class carries the
-// carrier's name and id, opens the carrier site for the agent (who continues by hand) and holds
-// the county rule that the Florida Family service checks before it quotes.
+// Stand-in: the tree holds none of the Florida Family web site's pages. A quote run ends with a zero quote
+// that gives the reason; the open-website menu opens the carrier's address from the front door
+// and the agent signs in by hand. It also holds the county rule
+// that the Florida Family service checks before it quotes.
 using System;
 using System.Collections.Generic;
 using CyviRix.Automation;
@@ -52,9 +53,15 @@ namespace CyviRix
         {
         }
 
+        /// <summary>
+        /// No page of the site is known here, so the run stops with a zero quote that gives the reason.
+        /// </summary>
         protected override bool CarrierSpecificTranslator()
         {
-            return true;
+            Logging.writeLog(CarrierName + " web site automation is not available in this build.", LogFileName);
+            CreateZeroQuote(CarrierName + " web site automation is not available. Please quote on the carrier's web site.");
+            result = "Site automation not available";
+            return false;
         }
 
         /// <summary>
@@ -82,7 +89,7 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// The site's login fields are not known here; the agent logs in by hand.
+        /// The site's login page is not in this tree; the agent signs in by hand.
         /// </summary>
         protected override void FillLogin()
         {

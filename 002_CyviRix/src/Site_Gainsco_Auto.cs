@@ -1,3 +1,6 @@
+// Stand-in: the tree holds none of the Gainsco web site's pages. A quote run ends with a zero quote
+// that gives the reason; the open-website menu opens the carrier's address from the front door
+// and the agent signs in by hand.
 using CyviRix.Automation;
 using System;
 using System.Collections.Generic;
@@ -24,9 +27,15 @@ namespace CyviRix
         {
 
         }
+        /// <summary>
+        /// No page of the site is known here, so the run stops with a zero quote that gives the reason.
+        /// </summary>
         protected override bool CarrierSpecificTranslator()
         {
-            return true;
+            Logging.writeLog(CarrierName + " web site automation is not available in this build.", LogFileName);
+            CreateZeroQuote(CarrierName + " web site automation is not available. Please quote on the carrier's web site.");
+            result = "Site automation not available";
+            return false;
         }
         protected override WebSiteCarrier.PageCallback ScanForPage()
         {
@@ -34,28 +43,13 @@ namespace CyviRix
         }
         protected override string LoginPage()
         {
-            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
-            if (!LoginVisited)
-            {
-                LoginVisited = true;
-                FillLogin();
-            }
-            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
             return "";
         }
+        /// <summary>
+        /// The site's login page is not in this tree; the agent signs in by hand.
+        /// </summary>
         protected override void FillLogin()
         {
-            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
-            if (browser.TextBoxByIdSetValue("username", CLI.Username) == "NoPage")
-                return;
-
-            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
-            if (browser.TextBoxByIdSetValue("password", CLI.Password, "Password") == "NoPage")
-                return;
-
-            infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName, false);
-            if (browser.ButtonByTextClick("Login") == "NoPage")
-                return;
         }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in: the Olympus web-site automation is not in this tree. This class carries the carrier's name
-// and id, opens the carrier site and fills the login; the agent continues by hand.
+// Stand-in: the tree holds none of the Olympus web site's pages. A quote run ends with a zero quote
+// that gives the reason; the open-website menu opens the carrier's address from the front door
+// and the agent signs in by hand.
 using System;
 using CyviRix.Automation;
 
@@ -24,9 +25,15 @@ namespace CyviRix
         {
 
         }
+        /// <summary>
+        /// No page of the site is known here, so the run stops with a zero quote that gives the reason.
+        /// </summary>
         protected override bool CarrierSpecificTranslator()
         {
-            return true;
+            Logging.writeLog(CarrierName + " web site automation is not available in this build.", LogFileName);
+            CreateZeroQuote(CarrierName + " web site automation is not available. Please quote on the carrier's web site.");
+            result = "Site automation not available";
+            return false;
         }
         protected override WebSiteCarrier.PageCallback ScanForPage()
         {
@@ -38,32 +45,13 @@ namespace CyviRix
         }
         protected override string LoginPage()
         {
-            infoBox.Update(browser.SafehWnd(), "Login Page", LogFileName, false);
-            if (!LoginVisited)
-            {
-                LoginVisited = true;
-                FillLogin();
-            }
-            infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
             return "";
         }
         /// <summary>
-        /// The site's login ids are not known here, so the first text box, the password box and
-        /// the submit control are used.
+        /// The site's login page is not in this tree; the agent signs in by hand.
         /// </summary>
         protected override void FillLogin()
         {
-            infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName, false);
-            if (browser.TextBoxByAttributeSetValue("type", "text", CLI.Username, "Highlight") == "NoPage")
-                return;
-
-            infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName, false);
-            if (browser.TextBoxByAttributeSetValue("type", "password", CLI.Password, "Highlight", "Password") == "NoPage")
-                return;
-
-            infoBox.Update(browser.SafehWnd(), "Clicked Log In Button", LogFileName, false);
-            if (browser.ElementByTagAndAttributeValueClick("*", "type", "submit", 0, "Highlight") == "NoPage")
-                return;
         }
     }
 }
