@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using CyviRix;
+using CyviRix.Automation;
+using Xunit;
+
+namespace BelmeRo.Tests
+{
+    // The browser layer drives a real Chromium (Debian's, found through the selenium-manager stand-in that SE_MANAGER_PATH
+    // names: .ci/run and the README set it) on a page written to a temp folder, as a carrier site does.
+    public class BrowserTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N"));
+        private readonly string loggingFolder = QRGlobals.LoggingFolder;
+        private readonly string seleniumTempFolder = QRGlobals.SeleniumTempFolder;
+        private readonly string defaultsFile = QRGlobals.DefaultsFile;
+
+        public BrowserTests()
+        {
+            Directory.CreateDirectory(dir);
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.SeleniumTempFolder = Path.Combine(dir, "Selenium");
+            QRGlobals.DefaultsFile = Path.Combine(dir, "Defaults.xml");
+        }
+
+        public void Dispose()
+        {
+            QRGlobals.LoggingFolder = loggingFolder;
+            QRGlobals.SeleniumTempFolder = seleniumTempFolder;
+            QRGlobals.DefaultsFile = defaultsFile;
+            // The browser's profile folder is "Selenium\profile" (the program's Windows path, one name here), which
+            // Directory.Delete can't name under MONO_IOMAP (it reads the backslash as a separator).
+            using (Process rm = Process.Start("rm", "-rf " + dir)) rm.WaitForExit();
+        }
+
+        // A carrier's browser fills a text box, picks from a select list and clicks a button whose onclick writes what it
+        // was given; the values read back are the page's. A script on an element the page lacks is an "Error", and once
+        // the browser is closed the members answer "NoPage", on which a carrier stops.
+        [Fact]
+        public void ChromeFillsPicksAndClicksOnAPageAndAnswersNoPageOnceClosed()
+        {
+            string page = Path.Combine(dir, "quote.html");
+            File.WriteAllText(page, "<html><head><title>Quote</title></head><body>" +
+                "<input type='text' id='txtName'><select id='cboState'><option value=''></option><option value='FL'>Florida</option>" +
+                "<option value='TX'>Texas</option></select><input type='text' id='txtResult'>" +
+                "<button id='btnQuote' onclick=\"document.getElementById('txtResult').value = document.getElementById('txtName').value + '/' + " +
+                "document.getElementById('cboState').value\">Quote</button></body></html>");
+
+            AutomateChrome browser = new AutomateChrome("Browser test");
+            Assert.True(browser.CreateNewInstance(false, true, false, true));
+            try
+            {
+                browser.GoTo(new Uri(page));
+                Assert.Equal("Quote", browser.GetPageTitle());
+                Assert.Equal("", browser.TextBoxByIdSetValue("txtName", "Jane Doe", "NoRegEx"));
+                Assert.Equal("", browser.SelectListByIdSetBySelection("cboState", "Texas", "NoRegEx", "DispatchChange"));
+                Assert.Equal("Texas", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
+                Assert.Equal("", browser.ButtonByIdClick("btnQuote", "NoRegEx"));
+                Assert.Equal("Jane Doe/TX", browser.TextBoxByIdGetValue("txtResult", "NoRegEx"));
+                Assert.Equal("Error", browser.ElementByIdDispatchChange("txtMissing"));
+
+                browser.Close();
+                Assert.Equal("NoPage", browser.TextBoxByIdGetValue("txtName", "NoRegEx"));
+            }
+            finally
+            {
+                browser._driver.Quit();
+            }
+        }
+    }
+}
