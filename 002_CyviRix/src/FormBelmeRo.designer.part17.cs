@@ -626,6 +626,7 @@ namespace CyviRix
             this.btnStartFloodHandsFree.TabIndex = 0;
             this.btnStartFloodHandsFree.Text = "Start HF Quoting";
             this.btnStartFloodHandsFree.UseVisualStyleBackColor = false;
+            this.btnStartFloodHandsFree.Click += new System.EventHandler(this.btnStartFloodHandsFree_Click);
             //
             // btnFloodHandsFreeRemove
             //

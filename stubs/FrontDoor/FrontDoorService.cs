@@ -868,6 +868,12 @@ namespace FrontDoor
             return AddQuote("PropertyQuote", JObject.Parse(oString));
         }
 
+        // A quote with a premium also goes to the quotes of all agencies; the property one comes as [home, quote].
+        public void AddToGlobalPropertyQuotes(string oString, string AgencyName)
+        {
+            AddQuote("GlobalPropertyQuote", (JObject)JArray.Parse(oString)[1]);
+        }
+
         public void UpdatePropertyQuote(string dbName, string jString)
         {
             UpdateQuote("PropertyQuote", JObject.Parse(jString));
@@ -917,6 +923,11 @@ namespace FrontDoor
         public int AddAutoQuote(string dbName, string jAQ)
         {
             return AddQuote("AutoQuote", JObject.Parse(jAQ));
+        }
+
+        public int AddToGlobalAutoQuote(string AgencyName, string jAQ)
+        {
+            return AddQuote("GlobalAutoQuote", JObject.Parse(jAQ));
         }
 
         public void AutoQuoteMarkAsDeleted(string dbName, string Id)

@@ -226,6 +226,9 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdatePropertyQuote", ReplyAction = "http://tempuri.org/ISecureClient/UpdatePropertyQuoteResponse")]
         void UpdatePropertyQuote(string dbName, string jString);
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddToGlobalPropertyQuotes", ReplyAction = "http://tempuri.org/ISecureClient/AddToGlobalPropertyQuotesResponse")]
+        void AddToGlobalPropertyQuotes(string oString, string AgencyName);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/PropertyQuoteMarkAsDeleted", ReplyAction = "http://tempuri.org/ISecureClient/PropertyQuoteMarkAsDeletedResponse")]
         void PropertyQuoteMarkAsDeleted(string dbName, int PropertyQuoteId);
 
@@ -261,6 +264,9 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddAutoQuote", ReplyAction = "http://tempuri.org/ISecureClient/AddAutoQuoteResponse")]
         int AddAutoQuote(string dbName, string jAQ);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddToGlobalAutoQuote", ReplyAction = "http://tempuri.org/ISecureClient/AddToGlobalAutoQuoteResponse")]
+        int AddToGlobalAutoQuote(string AgencyName, string jAQ);
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AutoMarkAsDeleted", ReplyAction = "http://tempuri.org/ISecureClient/AutoMarkAsDeletedResponse")]
         void AutoMarkAsDeleted(string dbName, string Id);

@@ -38,11 +38,18 @@ namespace BelmeRo.Tests
 
         private class GeneralRun : Service_TheGeneral_Auto
         {
-            public GeneralRun(Client c, HO h, AutoPolicy ap, List<Driver> d, List<Auto> a) : base(c, h, ap, d, a)
-            {
-                CLI = new CarrierLoginInfo { Username = "PRD-7731", Password = "secret" };
-            }
-            public string BuildRequest() { CarrierSpecificTranslator(); return CreateRequestObject(); }
+            public GeneralRun(Client c, HO h, AutoPolicy ap, List<Driver> d, List<Auto> a) : base(c, h, ap, d, a) { }
+            // The agent's login for the carrier, as the front door would give it.
+            protected override void GetQuotingLogins() { CLI = new CarrierLoginInfo { Username = "PRD-7731", Password = "secret" }; }
+            public string BuildRequest() { Translator(); return CreateRequestObject(); }
+            public void Parse(string response) { ParseForCarrierResults(response); }
+        }
+
+        private class NeptuneRun : Service_Neptune_Flood
+        {
+            public NeptuneRun(Client c, HO h, CyviRix.Flood f) : base(c, h, f) { }
+            public string BuildRequest() { Translator(); return CreateRequestObject(); }
+            public void Parse(string response) { ParseForCarrierResults(response); }
         }
 
         public ServiceCarrierTests()
@@ -267,6 +274,92 @@ namespace BelmeRo.Tests
             policy.EffectiveDate = Day(45);
             XDocument later = XDocument.Parse(General(policy).BuildRequest());
             Assert.Equal(DateTime.Today.AddDays(29).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), later.Descendants("TransactionEffectiveDt").First().Value);
+        }
+
+        // The payment option with the lowest down payment gives the saved premium, with the plan, the quote number (kept
+        // on the policy for the next run) and the carrier's changes in it; a reply without a premium is saved as a zero
+        // quote whose description gives the carrier's remark in plain words.
+        [Fact]
+        public void TheGeneralReplyBecomesTheSavedQuote()
+        {
+            AutoPolicy policy = new AutoPolicy { Id = 9, EffectiveDate = Day(10), CurrentPolicyTerm = "6 Month", PropertyDamage = "100000", CurrentCarrier = "" };
+            GeneralRun carrier = General(policy);
+            carrier.BuildRequest();
+            carrier.Parse(@"<ACORD><InsuranceSvcRs><PersAutoPolicyQuoteInqRs>
+                <MsgStatus><MsgStatusCd>Success</MsgStatusCd><ChangeStatus><ChangeDesc>Property Damage limit</ChangeDesc><PreviousValue>100000</PreviousValue></ChangeStatus></MsgStatus>
+                <PersPolicy><CompanysQuoteNumber>TG-2201</CompanysQuoteNumber>
+                  <PaymentOption><Description>Paid In Full</Description><DownPaymentPct>100</DownPaymentPct><FullTermAmt><Amt>1180.00</Amt></FullTermAmt></PaymentOption>
+                  <PaymentOption><Description>Monthly</Description><DownPaymentPct>16.7</DownPaymentPct><FullTermAmt><Amt>1312.40</Amt></FullTermAmt></PaymentOption>
+                </PersPolicy>
+                <RemarkText>https://carrier.test/quote/TG-2201</RemarkText></PersAutoPolicyQuoteInqRs></InsuranceSvcRs></ACORD>");
+
+            JObject quote = SavedQuotes("AutoQuote").Single();
+            Assert.Equal(1312.4, (double)quote["Premium"]);
+            Assert.Equal(9, (int)quote["AutoPolicy_Id"]);
+            Assert.Equal("https://carrier.test/quote/TG-2201", (string)quote["urlQuote"]);
+            Assert.Contains("Payment plan selected by carrier: Monthly", (string)quote["Description"]);
+            Assert.Contains("Quote Number: TG-2201", (string)quote["Description"]);
+            Assert.Contains("The submitted Property Damage limit of 100000 was changed by the carrier", (string)quote["Messages"]);
+            Assert.Equal("TG-2201", policy.TheGeneralQuoteId);
+
+            GeneralRun refused = General(policy);
+            refused.BuildRequest();
+            refused.Parse("<ACORD><InsuranceSvcRs><PersAutoPolicyQuoteInqRs><RemarkText>PD limit is mandatory. (POL0007)</RemarkText></PersAutoPolicyQuoteInqRs></InsuranceSvcRs></ACORD>");
+            JObject zero = SavedQuotes("AutoQuote").Single(q => (double)q["Premium"] == 0);
+            Assert.Contains("Property Damage is required.", (string)zero["Description"]);
+        }
+
+        // The flood request carries the home's address, the mailing address apart, the building in the carrier's terms and
+        // the coverage held to its maximum; the reply's premium becomes the saved quote, with the zone the carrier rated and
+        // the items to fix in its messages, and a decline is saved as a zero quote that says the risk is ineligible.
+        [Fact]
+        public void NeptuneFloodRequestAndReplyMakeTheSavedQuote()
+        {
+            Client insured = new Client { Id = 63, NameFirst = "June", NameLast = "Marsh", PhoneNumber = "(239) 555-0199", Address = "9 Mail Rd", City = "Fort Myers", State = "FL", Zip = "33901" };
+            HO home = new HO
+            {
+                Id = 88, Address = "14 Canal St", City = "Cape Coral", State = "FL", Zip = "33904", YearBuilt = "1998", StructureType = "Single Family",
+                FoundationType = "Piers (elevated)", Stories = "2.5", Construction = "Concrete Block - Stucco", UsageType = "Rental", EPolicy = true,
+            };
+            CyviRix.Flood flood = new CyviRix.Flood { BuildingCoverage = "$5,000,000", ContentsCoverage = "$100,000", FloodDeductible = "$1,500", FloodZone = "AE", PriorFloodLoss = "No" };
+            NeptuneRun carrier = new NeptuneRun(insured, home, flood);
+            JToken application = JObject.Parse(carrier.BuildRequest())["application"];
+
+            Assert.Equal("14 Canal St", (string)application["addr1"]);
+            Assert.Equal("33904", (string)application["zip"]);
+            Assert.False((bool)application["isMailingSameAsProperty"]);
+            Assert.Equal("Fort Myers", (string)application["mailingCity"]);
+            Assert.Equal("2395550199", (string)application["phone"]);
+            Assert.Equal("elevatedOnPostPilesPiers", (string)application["foundationType"]);
+            Assert.Equal("3", (string)application["numberOfStories"]);
+            Assert.Equal("concrete", (string)application["constructionType"]);
+            Assert.Equal("rentalOwner", (string)application["propertyType"]);
+            Assert.Equal(4000000, (int)application["buildingCoverage"]);
+            Assert.Equal(100000, (int)application["contentCoverage"]);
+            Assert.Equal(2000, (int)application["deductible"]);
+            Assert.Equal("AE", (string)application["floodZone"]);
+            Assert.Equal("none", (string)application["claims"]);
+
+            carrier.Parse(@"{ ""quoteNumber"": ""NF-77"", ""link"": ""https://carrier.test/flood/NF-77"", ""policy"": { ""totalPremium"": 845.50 },
+                ""application"": { ""buildingCoverage"": 4000000, ""contentCoverage"": 100000, ""deductible"": 2000, ""floodZone"": ""X"", ""effectiveDate"": """ + (string)application["inceptionDate"] + @""" },
+                ""errors"": [ { ""errorMsg"": ""Photos of the dwelling are required"", ""isRatable"": true } ] }");
+            JObject quote = SavedQuotes("FloodQuote").Single();
+            Assert.Equal(845.5, (double)quote["Premium"]);
+            Assert.Equal("NF-77", (string)quote["PolicyId"]);
+            Assert.Equal("https://carrier.test/flood/NF-77", (string)quote["urlQuote"]);
+            Assert.Equal("X", (string)quote["FloodZone"]);
+            Assert.Contains("Flood Zone AE not available, quoted with flood zone X.", (string)quote["Messages"]);
+            Assert.Contains("Required Items to fix on site:", (string)quote["Messages"]);
+            Assert.Contains("Photos of the dwelling are required", (string)quote["Messages"]);
+            Assert.Contains("Dwelling Coverage was lowered to the $4,000,000 maximum.", (string)quote["Messages"]);
+
+            NeptuneRun declined = new NeptuneRun(insured, home, flood);
+            declined.BuildRequest();
+            declined.Parse(@"{ ""quoteNumber"": ""NF-78"", ""errors"": [ { ""errorMsg"": ""Risk is in a coastal barrier zone"", ""isRatable"": false } ] }");
+            JObject zero = SavedQuotes("FloodQuote").Single(q => (double)q["Premium"] == 0);
+            Assert.Contains("Risk is ineligible, please check quote messages.", (string)zero["Description"]);
+            Assert.Contains("Declines:", (string)zero["Messages"]);
+            Assert.Contains("Risk is in a coastal barrier zone", (string)zero["Messages"]);
         }
 
         public void Dispose()
