@@ -869,6 +869,7 @@ namespace CyviRix
             mnuTexasFairPlan.Size = new Size(246, 22);
             mnuTexasFairPlan.Text = "Texas Fair Plan";
             mnuTexasFairPlan.Visible = false;
+            mnuTexasFairPlan.Click += new EventHandler(mnuTexasFairPlan_Click);
             mnuTexasSecurityGeneral.Name = "mnuTexasSecurityGeneral";
             mnuTexasSecurityGeneral.Size = new Size(246, 22);
             mnuTexasSecurityGeneral.Text = "Texas Security General";

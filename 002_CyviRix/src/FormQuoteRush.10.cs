@@ -765,6 +765,11 @@ namespace CyviRix
 
         #region T
 
+        private void mnuTexasFairPlan_Click(object sender, EventArgs e)
+        {
+            OpenCarrierSite.Start("Texas Fair Plan");
+        }
+
         private void mnuTexasSecurityGeneral_Click(object sender, EventArgs e)
         {
             OpenCarrierSite.Start("Texas Security General");

@@ -178,6 +178,11 @@ namespace CyviRix
                 // Select company.
                 switch (currentSite)
                 {
+                    case "AAA":
+                    case "American Home":
+                        executeAAAHome();
+                        break;
+
                     case "Allied Trust":
                         executeAlliedTrust();
                         break;
@@ -524,6 +529,26 @@ namespace CyviRix
 
             string result = allRisksAPI.StartQuote();
             DisplayVipQuoteTrayNotification("All Risks", result);
+        }
+
+        private void executeAAAHome()
+        {
+            using (Site_AAA_Home aaa = new Site_AAA_Home(this,
+                 QRGlobals.client,
+                 QRGlobals.ho,
+                 false, null, browserType)
+            )
+            {
+                try
+                {
+                    aaa.StartQuote();
+                }
+                catch (Exception ex)
+                {
+                    Logging.writeLog("Error occurred in " + aaa.CarrierName + " and recorded to the " + aaa.LogFileName + " Log File", "QuoteRush");
+                    Logging.writeLog("ERROR - " + ex.Message + Environment.NewLine + ex.StackTrace, aaa.LogFileName);
+                }
+            }
         }
 
         private void executeAlliedTrust()

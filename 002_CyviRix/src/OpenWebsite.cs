@@ -15,7 +15,7 @@ namespace CyviRix
         /// <summary>
         /// The site names Start knows.
         /// </summary>
-        internal static List<string> OpenWebsiteList = new List<string> { "Agency Matrix", "Applied Epic", "NowCerts", "PrinoNo", "Citizens Wind Pool" };
+        internal static List<string> OpenWebsiteList = new List<string> { "Agency Matrix", "Applied Epic", "NowCerts", "PrinoNo", "Citizens Wind Pool", "FMAP" };
 
         /// <summary>
         /// Opens the named site; an unknown name is logged and reported.
@@ -39,6 +39,9 @@ namespace CyviRix
                     break;
                 case "Citizens Wind Pool":
                     url = "https://www.citizensfla.com/web/public/home";
+                    break;
+                case "FMAP":
+                    url = "https://fmap.org";
                     break;
                 default:
                     Logging.writeLog("OpenWebsite: no address for " + siteName, "BelmeRo");

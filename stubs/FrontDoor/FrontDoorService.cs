@@ -178,6 +178,12 @@ namespace FrontDoor
             return JsonConvert.SerializeObject(AgencyData.List(HandsFree ? "StatesMappedHandsFree" : "StatesMapped"));
         }
 
+        // The carriers quoted through their API rather than their web site: the data file's "APISites" (none in the sample).
+        public string GetAPISitesByFormTypeAndState(string formType, string state)
+        {
+            return JsonConvert.SerializeObject(AgencyData.List("APISites"));
+        }
+
         public string GetActiveSitesList(string dbName)
         {
             return JsonConvert.SerializeObject(AgencyData.List("ActiveSites"));
@@ -195,6 +201,12 @@ namespace FrontDoor
             AgencyFile file = AgencyData;
             JObject client = store.Get("Client", leadId);
             return file.IsAgency(agencyIdentifier) && client != null && !Deleted(client) ? file.List("ActiveSites") : new List<string>();
+        }
+
+        // The underwriting guidelines a lead breaks for a carrier: the stand-in holds no guidelines, so none.
+        public List<string> GetUGViolationsForLeadAndCarrier(string agency_Id, int leadId, string carrier_Id)
+        {
+            return new List<string>();
         }
 
         // The address the call came from, as the service sees it.

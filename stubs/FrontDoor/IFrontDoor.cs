@@ -157,6 +157,9 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetStatesMapped", ReplyAction = "http://tempuri.org/ISecureClient/GetStatesMappedResponse")]
         string GetStatesMapped(bool HandsFree);
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAPISitesByFormTypeAndState", ReplyAction = "http://tempuri.org/ISecureClient/GetAPISitesByFormTypeAndStateResponse")]
+        string GetAPISitesByFormTypeAndState(string formType, string state);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetActiveSitesList", ReplyAction = "http://tempuri.org/ISecureClient/GetActiveSitesListResponse")]
         string GetActiveSitesList(string dbName);
 
@@ -423,6 +426,9 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetQuotableSitesForLead", ReplyAction = "http://tempuri.org/ISecureClient/GetQuotableSitesForLeadResponse")]
         List<string> GetQuotableSitesForLead(string agencyIdentifier, int leadId, LineOfBusiness lineOfBusiness, bool handsFree);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetUGViolationsForLeadAndCarrier", ReplyAction = "http://tempuri.org/ISecureClient/GetUGViolationsForLeadAndCarrierResponse")]
+        List<string> GetUGViolationsForLeadAndCarrier(string agency_Id, int leadId, string carrier_Id);
 
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/AddApiLog", ReplyAction="http://tempuri.org/ISecureClient/AddApiLogResponse")]
         int AddApiLog(ApiLog apiLog);
