@@ -2477,7 +2477,7 @@ namespace CyviRix
                     {
                         case "Driver":
                             if (stbeltsVerified) return "Auto Stbelts/Drvr Airbag";
-                            return "Airbag(Drvr Side)";
+                            return "Airbag (Drvr Side)";
                         case "FrontSide":
                         case "FrontBoth":
                             if (stbeltsVerified) return "Auto Stbelts/Airbag Both";

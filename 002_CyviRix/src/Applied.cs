@@ -427,7 +427,7 @@ namespace CyviRix
                     if (!string.IsNullOrEmpty(inString.Substring(TypeOilTankOutsideAbove[0], 1).Trim()))
                         ho.PrimaryHeatSource = "Oil tank located outside above ground";
                     if (!string.IsNullOrEmpty(inString.Substring(TypeOilTankOutsideBelow[0], 1).Trim()))
-                        ho.PrimaryHeatSource = "Oil tank located outside above ground";
+                        ho.PrimaryHeatSource = "Oil tank located outside underground";
                     if (!string.IsNullOrEmpty(inString.Substring(PoolDivingBoardWithSlide[0], 1).Trim()))
                         ho.PoolDivingboardSlide = true;
                 }

@@ -119,13 +119,12 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Reads a lead from the FMAP web site into a fresh lead.
+        /// Imports the leads tagged on the FMAP web site, each saved as it is read; the last one is shown.
         /// </summary>
         private void mnuImportFromFMAPWebsite_Click(object sender, EventArgs e)
         {
             ResetAll(clearthedata: true, savefirst: true);
-            using (Site_FMAP fmap = new Site_FMAP())
-                fmap.Start();
+            new LeadImportFMAPWebsite().Start();
             PopulateFormWithClientInfo(QRGlobals.client);
             PopulateFormWithPropertyInfo(QRGlobals.ho);
             if (string.IsNullOrEmpty(QRGlobals.ho.County) && !string.IsNullOrEmpty(QRGlobals.ho.Zip))

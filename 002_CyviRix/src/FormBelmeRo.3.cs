@@ -1610,6 +1610,7 @@ namespace CyviRix
                         fswHawksoft.Filter = "FromHawkSoft*.xml";
 
                     }
+                    fswHawksoft.EnableRaisingEvents = true;
 
 
                 }

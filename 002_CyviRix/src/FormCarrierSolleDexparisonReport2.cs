@@ -102,8 +102,8 @@ namespace CyviRix
                 {
                     String[] newRow =
                     {
-                        dr[2].ToString(), dr[0].ToString(), dr[2].ToString(), dr[3].ToString(), dr[4].ToString(),
-                        quoteDate, dr[6].ToString()
+                        dr[2].ToString(), dr[0].ToString(), dr[3].ToString(), dr[4].ToString(), dr[5].ToString(),
+                        quoteDate, dr[7].ToString()
                     };
                     this.radGridView1.Rows.Add(newRow);
                 }

@@ -659,8 +659,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Numeric month counts are bucketed as follows: 0 to 3 go to "0 - 3 Months", 4 to 8 to "4
-        /// - 8 Months", and 9 to 12 to "9 months or more". Any count above 12 or any other text is
+        /// Numeric month counts are bucketed as follows: 0 to 3 go to "0 - 3 months", 4 to 8 to "4
+        /// - 8 months", and 9 to 12 to "9 months or more". Any count above 12 or any other text is
         /// logged and returned unchanged.
         /// </summary>
         private string GetMonthsOccupied(string Submitted)
@@ -700,7 +700,7 @@ namespace CyviRix
                 case "1 MONTH":
                 case "2 MONTHS":
                 case "3 MONTHS":
-                    return "0 - 3 Months";
+                    return "0 - 3 months";
 
                 case "4 - 8 MONTHS":
                 case "8":
@@ -713,7 +713,7 @@ namespace CyviRix
                 case "6 MONTHS":
                 case "5 MONTHS":
                 case "4 MONTHS":
-                    return "4 - 8 Months";
+                    return "4 - 8 months";
 
             }
 

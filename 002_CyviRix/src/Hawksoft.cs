@@ -1440,7 +1440,6 @@ namespace CyviRix
                 if (!string.IsNullOrEmpty(ho.ProtectionClass))
                     AddToNewNode(newNode, "FireProtectionClassCd", ho.ProtectionClass);
                 currentNode.AppendChild(newNode);
-                AddDistanceToHydrantToXML(RootName + "/BldgProtection");
 
                 burglarCd = SetBurglar(ho.BurglarAlarm);
                 AddToNewNode(newNode, "ProtectionDeviceBurglarCd", burglarCd);
@@ -1450,6 +1449,7 @@ namespace CyviRix
 
                 sprinklerCd = SetSprinklers(ho.Sprinklers);
                 AddToNewNode(newNode, "ProtectionDeviceSprinklerCd", sprinklerCd);
+                AddDistanceToHydrantToXML(RootName + "/BldgProtection");
 
                 currentNode.AppendChild(newNode);
             }
@@ -1540,7 +1540,6 @@ namespace CyviRix
                 currentNode.AppendChild(newNode);
                 constructionRoot = dwellRoot + "/Construction";
 
-                AddRoofingMaterialToXML(constructionRoot);
                 if (!string.IsNullOrEmpty(ho.Stories))
                 {
                     // Levels map to a count: Bi→2, Tri→3. Anything else keeps digits and the
@@ -1554,6 +1553,7 @@ namespace CyviRix
 
                     AddToNewNode(newNode, "NumStories", stories);
                 }
+                AddRoofingMaterialToXML(constructionRoot);
 
                 currentNode.AppendChild(newNode);
             }

@@ -385,10 +385,10 @@ namespace CyviRix
                                        new XElement("AddrTypeCd", "GaragingAddress"),
                                        new XElement("Addr1", garageList[x].Line1),
                                        new XElement("Addr2", garageList[x].Line2),
-                                       new XElement("City", garageList[x].City, 25)),
+                                       new XElement("City", CF.Truncate(garageList[x].City, 25)),
                                        new XElement("StateProvCd", garageList[x].State),
                                        new XElement("PostalCode", garageList[x].Zip),
-                                       new XElement("County", garageList[x].County)
+                                       new XElement("County", garageList[x].County))
                                     );
             }
         }

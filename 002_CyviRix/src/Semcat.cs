@@ -2071,7 +2071,7 @@ namespace CyviRix
                 case "None":
                     return "None";
                 case "Central":
-                    return "Rep to Central Statio";
+                    return "Rep to Central Station";
                 case "Local":
                     return "Local Burglar Alarm";
                 default:
@@ -2519,12 +2519,15 @@ namespace CyviRix
             if (! String.IsNullOrEmpty(fulladdress) )
                 client.Address = fulladdress.Trim();
 
-            // These run after every branch, so Address2, City, State and Zip always end up with
-            // the current-address values.
-            client.Address2 = currentAddressUnitNumber;
-            client.City = currentAddressCity;
-            client.State = currentAddressState;
-            client.Zip = currentAddressPostalCode;
+            // Without a mailing street address, Address2, City, State and Zip are the
+            // current-address values.
+            if (String.IsNullOrEmpty(mailingAddressHouseNumber) || String.IsNullOrEmpty(mailingAddressStreetName))
+            {
+                client.Address2 = currentAddressUnitNumber;
+                client.City = currentAddressCity;
+                client.State = currentAddressState;
+                client.Zip = currentAddressPostalCode;
+            }
         }
 
         /// <summary>

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using CyviRix;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -13,24 +17,29 @@ using Xunit;
 
 namespace BelmeRo.Tests
 {
-    // Lead imports (an Excel sheet, an EZLynx file) and an ACORD form filled from a lead, on files the tests write.
+    // Lead imports (an Excel sheet, an EZLynx file), a HawkSoft file written and read back, and an ACORD form filled
+    // from a lead, on files the tests write.
     public class ImportTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+        private readonly string loggingFolder = QRGlobals.LoggingFolder;
 
         public ImportTests()
         {
             Directory.CreateDirectory(dir);
         }
 
-        // The Excel import as the dialog runs it up to the save: the sheet is read into the grid (btnBrowse), the
-        // header row maps the columns (SetDefaultIndexes), and each row becomes a client (CreateClientFromDataRow).
-        // The import skips a row whose first or last name is blank, so that row must come out without its last name.
+        // The Excel import as the dialog runs it: the sheet is read into the grid (btnBrowse), the header row maps the
+        // columns (SetDefaultIndexes), each row becomes a client (CreateClientFromDataRow), and the Import button saves
+        // each row as a lead through the front door (its stand-in here), skipping and logging a row whose first or
+        // last name is blank.
         [Fact]
-        public void ExcelSheetGivesOneClientPerRowAndTheRowWithoutLastNameHasNone()
+        public void ExcelSheetSavesOneLeadPerRowAndSkipsTheRowWithoutLastName()
         {
             QRGlobals.agency = new CyviRix.Agency { QRId = "TEST1", Status = "Active", PrimaryQuotingState = "FL" };
+            QRGlobals.User = new CyviRix.EllaNia.AgencyUser();
             QRGlobals.AllUsers = new List<string>();
+            QRGlobals.LoggingFolder = dir;
             string file = Path.Combine(dir, "leads.xlsx");
             // "County" followed by "Property County" fills the client's (mailing) county and the property's, so no
             // county is looked up by zip from the front door.
@@ -73,6 +82,35 @@ namespace BelmeRo.Tests
                 Assert.Equal("Cara", cara.NameFirst);
                 Assert.True(string.IsNullOrWhiteSpace(cara.NameLast));
                 Assert.Equal("FL", cara.State);
+
+                Find<TextBox>(form, "txtExcelFile").Text = file;
+                Find<ComboBox>(form, "cboLeadSource").DataSource = new List<string> { "Spreadsheet" };
+                Find<ComboBox>(form, "cboLeadStatus").DataSource = new List<string> { "New Lead" };
+                Find<ListBox>(form, "lstAssignments").Items.Add("agent@sample-agency.test");
+                string data = Path.Combine(dir, "frontdoor");
+                Directory.CreateDirectory(data);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "frontdoor", "agency.json"), Path.Combine(data, "agency.json"));
+                using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FrontDoor.exe") + " http://127.0.0.1:8731/SecureClient " + data)
+                    { UseShellExecute = false, RedirectStandardOutput = true }))
+                {
+                    try
+                    {
+                        Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
+                        Assert.Equal(new[] { "Effective Dates in the past" }, PressingOk(() => Invoke(form, "btnImport_Click", null, EventArgs.Empty)));
+
+                        Assert.Equal(1, CyviRix.EllaNia.QRFrontDoorClient.GetLeadsByLastName(null, "Lopez").Rows.Count);
+                        Assert.Empty(CyviRix.EllaNia.QRFrontDoorClient.GetLeadsByLastName(null, "").Rows);
+                        DataRow carter = CyviRix.EllaNia.QRFrontDoorClient.GetLeadsByLastName(null, "Carter").Rows.Cast<DataRow>().Single();
+                        Assert.Equal("9 Pine Ave", carter["Address"]);
+                        Assert.Equal("Tampa", carter["City"]);
+                        Assert.Contains("First Name: Cara Mailing Address:1 Elm Rd", File.ReadAllText(Path.Combine(dir, "ExcelImport.log")));
+                    }
+                    finally
+                    {
+                        server.Kill();
+                        server.WaitForExit();
+                    }
+                }
             }
         }
 
@@ -203,6 +241,68 @@ namespace BelmeRo.Tests
             Assert.Null(blank["Construction_BuiltYear_A"]);
         }
 
+        // A home lead sent to HawkSoft (Hawksoft.CreateHawksoftXML, as the export menu writes it) and the file read back
+        // the way the HawkSoft import takes it in (ACORD.Import): the file holds the lead's values in their ACORD places
+        // and the import gives them back. A lead without a last name is refused and no file is written.
+        [Fact]
+        public void HawksoftHomeFileCarriesTheLeadAndIsReadBack()
+        {
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.client = new CyviRix.Client
+            {
+                NameFirst = "Ana", NameMiddle = "M", NameLast = "Lopez", DateOfBirth = "04/12/1980", MaritalStatus = "Married",
+                PhoneNumber = "4075550100", PhoneCell = "4075550199", EmailAddress = "ana@example.test",
+                Address = "9 Mail St", City = "Tampa", State = "FL", Zip = "33602", CoApplicantNameFirst = "Ben", CoApplicantNameLast = "Lopez",
+            };
+            QRGlobals.ho = new CyviRix.HO
+            {
+                Address = "5 Oak St", City = "Orlando", State = "FL", Zip = "32801", YearBuilt = "1995", SquareFeet = "1800", Stories = "2",
+                Construction = "Frame", StructureType = "Single Family", UsageType = "Primary", RoofMaterial = "Metal", ProtectionClass = "3",
+                BurglarAlarm = "Rep to Central Station", FireAlarm = "Local Fire Alarm", CoverageA = "250000", CoverageE = "300000",
+                AllOtherPerilsDeductible = "1000", PolicyEffectiveDate = "05/01/2027",
+            };
+            Hawksoft.client = QRGlobals.client;
+            Hawksoft.ho = QRGlobals.ho;
+            Hawksoft.hsFolder = dir;
+
+            Assert.Equal(new[] { "File Exported" }, PressingOk(Hawksoft.CreateHawksoftXML));
+            string file = Path.Combine(dir, "Hawksoft_Home_Lopez_Ana.cmsacordxml");
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            XmlNode dwell = xml.SelectSingleNode("/ACORD/InsuranceSvcRq/HomePolicyQuoteInqRq/HomeLineBusiness/Dwell");
+            Assert.Equal("2", dwell.SelectSingleNode("Construction/NumStories").InnerText);
+            Assert.Equal("METL", dwell.SelectSingleNode("Construction/RoofingMaterial/RoofMaterialCd").InnerText);
+            Assert.Equal("CN", dwell.SelectSingleNode("BldgProtection/ProtectionDeviceBurglarCd").InnerText);
+
+            ACORD.Import(file, "Hawksoft_Import");
+
+            Assert.Equal("Lopez", QRGlobals.client.NameLast);
+            Assert.Equal("04/12/1980", QRGlobals.client.DateOfBirth);
+            Assert.Equal("Married", QRGlobals.client.MaritalStatus);
+            Assert.Equal("4075550100", QRGlobals.client.PhoneNumber);
+            Assert.Equal("4075550199", QRGlobals.client.PhoneCell);
+            Assert.Equal("ana@example.test", QRGlobals.client.EmailAddress);
+            Assert.Equal("Tampa", QRGlobals.client.City);
+            Assert.Equal("Ben", QRGlobals.client.CoApplicantNameFirst);
+            Assert.Equal("Orlando", QRGlobals.ho.City);
+            Assert.Equal("1995", QRGlobals.ho.YearBuilt);
+            Assert.Equal("Frame", QRGlobals.ho.ConstructionType);
+            Assert.Equal("Single Family", QRGlobals.ho.StructureType);
+            Assert.Equal("Primary", QRGlobals.ho.UsageType);
+            Assert.Equal("Metal", QRGlobals.ho.RoofMaterial);
+            Assert.Equal("Rep to Central Station", QRGlobals.ho.BurglarAlarm);
+            Assert.Equal("Local Fire Alarm", QRGlobals.ho.FireAlarm);
+            Assert.Equal("250000", QRGlobals.ho.CoverageA);
+            Assert.Equal("$300,000", QRGlobals.ho.CoverageE);
+            Assert.Equal("$1,000", QRGlobals.ho.AllOtherPerilsDeductible);
+            Assert.Equal("05/01/2027", QRGlobals.ho.PolicyEffectiveDate);
+
+            File.Delete(file);
+            Hawksoft.client = new CyviRix.Client { NameFirst = "Eve" };
+            Assert.Equal(new[] { "Client required" }, PressingOk(Hawksoft.CreateHawksoftXML));
+            Assert.Empty(Directory.GetFiles(dir, "*.cmsacordxml"));
+        }
+
         private static string Applicant(string type, string first, string last, string dob, string phoneType, string phone)
         {
             return "<Applicant><ApplicantType>" + type + "</ApplicantType>" +
@@ -247,11 +347,36 @@ namespace BelmeRo.Tests
             }
         }
 
+        private static T Find<T>(Form form, string name) where T : System.Windows.Forms.Control => (T)form.Controls.Find(name, true).Single();
+
+        // Runs a job and presses OK on each message box it shows (a modal box would wait forever under Xvfb); gives the
+        // boxes' captions.
+        private static List<string> PressingOk(Action job)
+        {
+            List<string> captions = new List<string>();
+            Form last = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null || box == last) return;
+                    last = box;
+                    captions.Add(box.Text);
+                    box.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                job();
+            }
+            return captions;
+        }
+
         private static object Invoke(object target, string name, params object[] args) =>
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
 
         public void Dispose()
         {
+            QRGlobals.LoggingFolder = loggingFolder;
             Directory.Delete(dir, true);
         }
     }
