@@ -195,6 +195,36 @@ namespace FrontDoor
             return file.IsAgency(agency_Id) ? file.List("ActiveSites") : new List<string>();
         }
 
+        // The agency's active sites whose type (AvailableSites' SiteType) holds siteType, e.g. "HO".
+        public List<string> GetAgencySitesByType_V2(string agency_Id, string siteType)
+        {
+            AgencyFile file = AgencyData;
+            List<string> ofType = (file.Json("AvailableSites") ?? new JArray())
+                .Where(x => ((string)x["SiteType"] ?? "").ToUpper().Contains((siteType ?? "").ToUpper()))
+                .Select(x => (string)x["SiteName"]).ToList();
+            return file.IsAgency(agency_Id) ? file.List("ActiveSites").Where(ofType.Contains).ToList() : new List<string>();
+        }
+
+        // The lead sources the saved leads carry.
+        public string GetLeadSourcesFromLeads(string dbName, string formType)
+        {
+            return Store.ToXml(store.Where("Client", c => !Deleted(c) && !string.IsNullOrEmpty((string)c["LeadSource"]))
+                .Select(c => (string)c["LeadSource"]).Distinct().ToList());
+        }
+
+        // LexisNexis lookups are on only for an agency that has bought them (a "LexisNexis" entry in its services).
+        public bool LexisNexisEnabled(string agencyUniqueId)
+        {
+            AgencyFile file = AgencyData;
+            return file.IsAgency(agencyUniqueId) && (file.Agency.AgencyServices?.Any(s => s.Name == "LexisNexis") ?? false);
+        }
+
+        // The agency's web forms: none are made here.
+        public List<WebForm> GetWebForms(string agency_Id)
+        {
+            return new List<WebForm>();
+        }
+
         // The lead's quotable sites are the agency's active sites; none for an unknown agency or lead.
         public List<string> GetQuotableSitesForLead(string agencyIdentifier, int leadId, LineOfBusiness lineOfBusiness, bool handsFree)
         {
@@ -222,10 +252,11 @@ namespace FrontDoor
             return store.Where("AgencyGlobals", g => Same(g["Name"], Name) && !Deleted(g)).FirstOrDefault();
         }
 
+        // A setting never saved comes back as an empty record (no Name, no Value), as the program reads it.
         public string GetAgencyGlobals(string dbName, string Name)
         {
             JObject global = AgencyGlobal(Name);
-            return global == null ? "null" : global.ToString(Formatting.None);
+            return global == null ? "{}" : global.ToString(Formatting.None);
         }
 
         public void UpdateAgencyGlobals(string dbName, string jString)
@@ -912,6 +943,26 @@ namespace FrontDoor
         {
             return Store.ToXml(store.Where("PropertyQuote", q => Int(q["Property_Id"]) == propertyId && !Deleted(q) && Recent(q, daysOut))
                 .Select(q => Store.To<CyviRix.PropertyQuote>(q)).ToList());
+        }
+
+        // The property quotes made from StartDate up to EndDate, one row a quote, with the quoting user's e-mail first
+        // and the lead's name, county, carrier, premium, date and form type at the places the reports read them.
+        public string GetAllQuotesByDateRange(string dbName, string StartDate, string EndDate)
+        {
+            DateTime start = DateTime.Parse(StartDate, CultureInfo.InvariantCulture), end = DateTime.Parse(EndDate, CultureInfo.InvariantCulture);
+            List<AgencyUser> users = AgencyData.Users;
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "Email", "NameFirst", "NameLast", "County", "SiteName", "Premium", "QuoteDate", "FormType", "Id", "EMailAddress", "Address", "City", "Zip" })
+                table.Columns.Add(column);
+            foreach (JObject q in store.Where("PropertyQuote", q => !Deleted(q) && Date(q["QuoteDateTime"]) >= start && Date(q["QuoteDateTime"]) < end))
+            {
+                JObject ho = store.Get("HO", Int(q["Property_Id"])) ?? new JObject();
+                JObject c = store.Get("Client", Int(ho["Lead_Id"])) ?? new JObject();
+                string email = users.FirstOrDefault(u => Same(q["AgencyUser_Id"], u.AgencyUser_Id.ToString()))?.EmailAddress;
+                table.Rows.Add(email, (string)c["NameFirst"], (string)c["NameLast"], (string)ho["County"], (string)q["SiteName"], (string)q["Premium"],
+                    (string)q["QuoteDate"], (string)ho["FormType"], (string)c["Id"], (string)c["EmailAddress"], (string)ho["Address"], (string)ho["City"], (string)ho["Zip"]);
+            }
+            return JsonConvert.SerializeObject(table);
         }
 
         public string GetPropertyQuoteById_XML(string dbName, int propertyId)

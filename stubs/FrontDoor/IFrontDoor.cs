@@ -181,6 +181,21 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAgencySitesByFormTypeAndState_V2", ReplyAction = "http://tempuri.org/ISecureClient/GetAgencySitesByFormTypeAndState_V2Response")]
         List<string> GetAgencySitesByFormTypeAndState_V2(string agency_Id, string formType, string state, bool handsFree);
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAgencySitesByType_V2", ReplyAction = "http://tempuri.org/ISecureClient/GetAgencySitesByType_V2Response")]
+        List<string> GetAgencySitesByType_V2(string agency_Id, string siteType);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadSourcesFromLeads", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadSourcesFromLeadsResponse")]
+        string GetLeadSourcesFromLeads(string dbName, string formType);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetWebForms", ReplyAction = "http://tempuri.org/ISecureClient/GetWebFormsResponse")]
+        List<WebForm> GetWebForms(string agency_Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/LexisNexisEnabled", ReplyAction = "http://tempuri.org/ISecureClient/LexisNexisEnabledResponse")]
+        bool LexisNexisEnabled(string agencyUniqueId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAllQuotesByDateRange", ReplyAction = "http://tempuri.org/ISecureClient/GetAllQuotesByDateRangeResponse")]
+        string GetAllQuotesByDateRange(string dbName, string StartDate, string EndDate);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAgencyByQRId_J", ReplyAction = "http://tempuri.org/ISecureClient/GetAgencyByQRId_JResponse")]
         string GetAgencyByQRId_J(string qrId);
 

@@ -38,7 +38,7 @@ namespace BelmeRo.Tests
 
         // Clicks the named button of a shown dialog. Returns the caption of the message box that refused the entry (its
         // OK pressed by a timer), or null when the dialog took the entry.
-        private static string Click(Form form, string button)
+        internal static string Click(Form form, string button)
         {
             string caption = null;
             using (Timer timer = new Timer { Interval = 50 })

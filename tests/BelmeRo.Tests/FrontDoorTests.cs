@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CyviRix;
 using CyviRix.EllaNia;
 using Xunit;
@@ -64,6 +65,31 @@ namespace BelmeRo.Tests
             var found = QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Roundtrip");
             Assert.Equal(1, found.Rows.Count);
             Assert.Empty(QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Nobody").Rows.Cast<object>());
+        }
+
+        // The agency-defaults dialog opens a carrier's page before the agency has saved anything for it (the front door
+        // answers an empty setting), and the page shows again what it saved: the American Integrity login, its password kept
+        // encrypted.
+        [Fact]
+        public void AgencyDefaultsPageOpensBeforeAnythingIsSavedAndShowsWhatItSaved()
+        {
+            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
+            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("SAMPLE1", "agent@sample-agency.test");
+            string[] shown = new string[2];
+            for (int i = 0; i < 2; i++)
+                using (FormAgencyDefaults form = new FormAgencyDefaults())
+                {
+                    form.Show();
+                    form.Controls.Find("cboCarrierSelection", true).Single().Text = "American Integrity";
+                    Control user = form.Controls.Find("txtAmericanIntegrityUsername", true).Single();
+                    shown[i] = user.Text;
+                    user.Text = "builder-login";
+                    form.Controls.Find("txtAmericanIntegrityPassword", true).Single().Text = "builder-password";
+                    Assert.Equal("Options Updated", DialogTests.Click(form, "btnAmericanIntegritySave"));
+                }
+            Assert.Equal(new[] { "", "builder-login" }, shown);
+            Assert.Contains("builder-login", QRFrontDoorClient.GetAgencyGlobals("AmericanIntegrity").Value);
+            Assert.DoesNotContain("builder-password", QRFrontDoorClient.GetAgencyGlobals("AmericanIntegrity").Value);
         }
 
         public void Dispose()

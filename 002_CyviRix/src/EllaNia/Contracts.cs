@@ -269,6 +269,9 @@ namespace CyviRix.EllaNia {
         private int IdField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool IsAttomDataApprovedField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private bool IsLexisNexisApprovedField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
@@ -513,6 +516,19 @@ namespace CyviRix.EllaNia {
                 if ((this.IdField.Equals(value) != true)) {
                     this.IdField = value;
                     this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsAttomDataApproved {
+            get {
+                return this.IsAttomDataApprovedField;
+            }
+            set {
+                if ((this.IsAttomDataApprovedField.Equals(value) != true)) {
+                    this.IsAttomDataApprovedField = value;
+                    this.RaisePropertyChanged("IsAttomDataApproved");
                 }
             }
         }
