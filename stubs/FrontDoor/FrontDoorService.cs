@@ -1003,6 +1003,12 @@ namespace FrontDoor
             return new JArray(store.Where("AutoQuote", q => Int(q["AutoPolicy_Id"]) == Id && !Deleted(q))).ToString(Formatting.None);
         }
 
+        // The replacement cost estimates kept for a property (the lead load reads them).
+        public string GetPropertyRCEs(string dbName, int Id)
+        {
+            return new JArray(store.Where("PropertyRCE", r => Int(r["Property_Id"]) == Id)).ToString(Formatting.None);
+        }
+
         public int AddFloodQuote(string dbName, string sFQ)
         {
             return AddQuote("FloodQuote", Store.ToJObject(Store.FromXml<CyviRix.FloodQuote>(sFQ)));

@@ -295,6 +295,9 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAutoQuotes", ReplyAction = "http://tempuri.org/ISecureClient/GetAutoQuotesResponse")]
         string GetAutoQuotes(string dbName, int Id);
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetPropertyRCEs", ReplyAction = "http://tempuri.org/ISecureClient/GetPropertyRCEsResponse")]
+        string GetPropertyRCEs(string dbName, int Id);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAutoQuotesByDate", ReplyAction = "http://tempuri.org/ISecureClient/GetAutoQuotesByDateResponse")]
         string GetAutoQuotesByDate(string dbName, int autoPolicyId, int daysOut);
 
