@@ -7,8 +7,9 @@ namespace CyviRix
 {
     /// <summary>
     /// Opens the web sites of the Open Website menu that are not carriers (agency systems, lead
-    /// vendors, the Citizens wind pool check, the FEMA flood map) in the user's default browser.
-    /// Carrier sites go through OpenCarrierSite, which signs in.
+    /// vendors, the Citizens wind pool check, the FEMA flood map): the vendors with a site class
+    /// sign in with the stored login, the others open in the user's default browser. Carrier
+    /// sites go through OpenCarrierSite.
     /// </summary>
     internal static class OpenWebsite
     {
@@ -26,14 +27,16 @@ namespace CyviRix
             switch (siteName)
             {
                 case "Agency Matrix":
-                    url = "https://agents.agencymatrix.com/index.php";
-                    break;
+                    using (Site_AgencyMatrix site = new Site_AgencyMatrix())
+                        site.OpenWebsite();
+                    return;
                 case "Applied Epic":
                     url = "https://appliedepic.com";
                     break;
                 case "NowCerts":
-                    url = "https://www.nowcerts.com/Login.aspx";
-                    break;
+                    using (Site_NowCerts site = new Site_NowCerts())
+                        site.OpenWebsite();
+                    return;
                 case "PrinoNo":
                     url = QRFrontDoor.QRFrontDoorClient.GetPrinoNoCustomUrl(QRGlobals.agency?.Agency_Id.ToString());
                     break;
@@ -41,8 +44,9 @@ namespace CyviRix
                     url = "https://www.citizensfla.com/web/public/home";
                     break;
                 case "FMAP":
-                    url = "https://fmap.org";
-                    break;
+                    using (Site_FMAP site = new Site_FMAP())
+                        site.OpenWebsite();
+                    return;
                 default:
                     Logging.writeLog("OpenWebsite: no address for " + siteName, "BelmeRo");
                     MessageBox.Show(new Form { TopMost = true }, "Website " + siteName + " Not found.", "No Website Found");

@@ -69,6 +69,25 @@ namespace CyviRix.Automation
       PostTranslator();
     }
 
+    /// <summary>
+    /// Opens the vendor's site for the user and signs in with the stored login, as a carrier's
+    /// OpenWebsite does; the site is left open.
+    /// </summary>
+    public virtual void OpenWebsite()
+    {
+      leaveSiteOpen = true;
+      CreateInfoBox();
+      ClearLogFile();
+      SetBrowserSettings();
+      GetLogins();
+      CreateSite();
+
+      if (LoginsAreEmpty())
+        infoBox.Update(browser.SafehWnd(), "No logins assigned to " + QRGlobals.User.EmailAddress + " for " + IntegrationVendorName + " in BelmeRo.", LogFileName, showXClose: true);
+      else
+        FillLogin();
+    }
+
     protected virtual bool PreTranslator()
     {
       return true;
