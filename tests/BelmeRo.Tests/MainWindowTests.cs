@@ -16,7 +16,8 @@ namespace BelmeRo.Tests
     // own start without the login dialog), and the program's own "don't ask again" settings for its prompts. QRGlobals'
     // profile paths point into a temp folder; https requests go to a closed local port, so the start-up's check of the
     // Chrome components fails without reaching the network. A timer answers every message box (its default button) and
-    // confirms a carrier's auto quote entry (its Add Entry), and keeps their captions.
+    // confirms a carrier's auto quote entry (its Add Entry), and keeps their captions; a fix-field date prompt it answers
+    // with what it holds (its OK), keeping its message.
     public class MainWindow : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
@@ -81,6 +82,12 @@ namespace BelmeRo.Tests
                         {
                             lock (Captions) Captions.Add(entry.Name);
                             entry.btnAddEntry.PerformClick();
+                        }
+                        FormFixDate fix = Application.OpenForms.OfType<FormFixDate>().FirstOrDefault();
+                        if (fix != null)
+                        {
+                            lock (Captions) Captions.Add(fix.txtMessage.Text);
+                            fix.AcceptButton.PerformClick();
                         }
                         Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                         if (box == null) return;
@@ -295,6 +302,47 @@ namespace BelmeRo.Tests
             finally
             {
                 QRGlobals.agency.AgencyServices = services;
+            }
+        }
+
+        // Ticking a home carrier in Run Quotes (one that needs no carrier login, offered as the sample agency offers none) runs
+        // its pre-flight checks on a lead whose tabs are complete: an individual's missing date of birth is asked for (the
+        // fix-field date prompt) and, left unanswered, the carrier is refused; once the pre-flight defaults hold a date of
+        // birth, the check fills it in for the applicant and the co-applicant without asking and the carrier is added.
+        [Fact]
+        public void TickingAHomeCarrierAsksForTheDateOfBirthOrFillsItFromThePreflightDefault()
+        {
+            string defaults = FormPreflightDefaults.PreflightDefaultsFile;
+            FormPreflightDefaults.PreflightDefaultsFile = Path.Combine(m.Dir, "PreflightDefaults.xml");
+            try
+            {
+                string[] boxes = { "txtNameFirst", "txtNameLast", "txtCoApplicantNameFirst", "txtCoApplicantNameLast", "txtMailingAddress", "txtMailingCity", "cboMailingState", "txtMailingZip", "cboMailingCounty", "txtPropertyAddress", "txtPropertyCity", "cboPropertyState", "txtPropertyZip", "cboPropertyCounty", "txtYearBuilt", "txtSquareFeet", "txtRoofUpdateYear", "txtCoverageA", "txtPropertyEffectiveDate" };
+                string[] values = { "Ana", "Preflight", "Ben", "Preflight", "5 Oak St", "ATLANTA", "GA", "30303", "Fulton", "5 Oak St", "ORLANDO", "FL", "32801", "Orange", "1999", "1800", "2015", "250000", DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) };
+                string[] choices = { "cboCoApplicantRelationship", "cboFormType", "cboPropertyNewPurchase", "cboUsageType", "cboStructureType", "cboFamilies", "cboStories", "cboConstructionType", "cboConstruction", "cboFoundation", "cboRoofMaterial", "cboRoofShape", "cboPoolType", "cboCoverageE", "cboCoverageF", "cboAllOtherPerils", "cboHurricaneDeductible", "cboPropertyCurrentlyInsured", "cboAnyLapses", "cboClaims", "cboBurglarAlarm", "cboFireAlarm", "cboFireStationDistance", "cboHydrantDistance", "cboGatedCommunity" };
+                CheckedListBox carriers = m.Get<CheckedListBox>("clbAvailablePropertyCarriers");
+                ListBox selected = m.Get<ListBox>("lstSelectedSites");
+                List<string> captions = m.Run(() =>
+                {
+                    Click("mnuFileNewClient_Click");
+                    for (int i = 0; i < boxes.Length; i++) m.Get<Control>(boxes[i]).Text = values[i];
+                    foreach (ComboBox c in choices.Select(m.Get<ComboBox>)) c.SelectedIndex = c.Items.Contains("No") ? c.Items.IndexOf("No") : 1;
+                    carriers.DataSource = new List<string> { "Miverel Personal Lines" };
+                    carriers.SetItemChecked(0, true);
+                });
+                Assert.Equal(new[] { "For Miverel Personal Lines, the Date of Birth is required for Ana Preflight." }, captions);
+                Assert.False(carriers.GetItemChecked(0));
+                Assert.Empty(selected.Items);
+
+                XMLClass.SetNodeValue(FormPreflightDefaults.PreflightDefaultsFile, "PreflightDefaults/DateOfBirth", "01/15/1970");
+                Assert.Empty(m.Run(() => carriers.SetItemChecked(0, true)));
+                Assert.Equal("01/15/1970", m.Get<TextBox>("txtDateOfBirth").Text);
+                Assert.Equal("01/15/1970", m.Get<TextBox>("txtCoApplicantDateOfBirth").Text);
+                Assert.True(carriers.GetItemChecked(0));
+                Assert.Equal(new[] { "Miverel Personal Lines" }, selected.Items.Cast<string>());
+            }
+            finally
+            {
+                FormPreflightDefaults.PreflightDefaultsFile = defaults;
             }
         }
     }
