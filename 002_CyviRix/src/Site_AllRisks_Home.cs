@@ -32,18 +32,8 @@ namespace CyviRix
             return false;
         }
 
-        /// <summary>
-        /// Only opens the site on the first scan; no page of the site is recognised, so the agent
-        /// continues by hand.
-        /// </summary>
         protected override PageCallback ScanForPage()
         {
-            if (firstRun)
-            {
-                firstRun = false;
-                pageFound = true;
-                return CreateSite;
-            }
             return null;
         }
 
