@@ -18,7 +18,7 @@ namespace FrontDoor
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple,
         IncludeExceptionDetailInFaults = true)]
-    public class FrontDoorService : IFrontDoor
+    public partial class FrontDoorService : IFrontDoor
     {
         internal static string DataFolder;
 

@@ -64,6 +64,8 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddToHandsFreeQueue", ReplyAction = "http://tempuri.org/ISecureClient/AddToHandsFreeQueueResponse")]
         HandsFreeSubmissionResult AddToHandsFreeQueue(HandsFreeSubmission submission);
 
+        // Hands-free trees and bots:
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetHandsFreeQueueByAgencyUser", ReplyAction = "http://tempuri.org/ISecureClient/GetHandsFreeQueueByAgencyUserResponse")]
         List<HandsFreeSubmission> GetHandsFreeQueueByAgencyUser(string agencyUser_Id);
 
@@ -103,6 +105,8 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLead2", ReplyAction = "http://tempuri.org/ISecureClient/GetLead2Response")]
         string GetLead2(string oString, int id);
 
+        // Leads and quotes:
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAllLeadIds", ReplyAction = "http://tempuri.org/ISecureClient/GetAllLeadIdsResponse")]
         string GetAllLeadIds(string dbName);
 
@@ -141,6 +145,8 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetStateCounties", ReplyAction="http://tempuri.org/ISecureClient/GetStateCountiesResponse")]
         string GetStateCounties(string State);
+
+        // Reports and documents:
 
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetStateCities", ReplyAction="http://tempuri.org/ISecureClient/GetStateCitiesResponse")]
         string GetStateCities(string State);
@@ -364,6 +370,8 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAgencyUsers", ReplyAction = "http://tempuri.org/ISecureClient/GetAgencyUsersResponse")]
         List<AgencyUser> GetAgencyUsers(string agencyIdentifier);
 
+        // Users, property look-ups, RCE and carrier sites:
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmounts", ReplyAction = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmountsResponse")]
         CalculatorAmounts GetCurrentCalculatorAmounts(string agencyIdentifier);
 
@@ -411,6 +419,8 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetQuickLinksDisplayInfo", ReplyAction = "http://tempuri.org/ISecureClient/GetQuickLinksDisplayInfoResponse")]
         List<QuickLink> GetQuickLinksDisplayInfo(string agencyIdentifier);
+
+        // Quick links, vehicles, drivers and carrier API keys:
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetMasterQuickLinks", ReplyAction = "http://tempuri.org/ISecureClient/GetMasterQuickLinksResponse")]
         List<QuickLink> GetMasterQuickLinks();

@@ -32,7 +32,7 @@ namespace BelmeRo.Tests
         [Fact]
         public void StartUpGetsTheAgencyAndUserAndTheAgencyMayNotQuote()
         {
-            Agency agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
+            Agency agency = QRFrontDoorClient.GetAgencyByQRId("QR1000000001");
             AgencyUser user = QRFrontDoorClient.GetAgencyUserByEmailAddress(agency.QRId, "agent@sample-agency.test");
 
             Assert.Equal("Sample Agency", agency.AgencyName);
@@ -46,8 +46,8 @@ namespace BelmeRo.Tests
         [Fact]
         public void SavedLeadComesBackWholeAndIsFoundByLastName()
         {
-            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
-            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("SAMPLE1", "agent@sample-agency.test");
+            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("QR1000000001");
+            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("QR1000000001", "agent@sample-agency.test");
             QRGlobals.client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Roundtrip" };
             QRGlobals.ho = new CyviRix.HO { Address = "5 Oak St", City = "Orlando", State = "FL" };
             QRGlobals.autoPolicy = new CyviRix.AutoPolicy();
@@ -73,8 +73,8 @@ namespace BelmeRo.Tests
         [Fact]
         public void AgencyDefaultsPageOpensBeforeAnythingIsSavedAndShowsWhatItSaved()
         {
-            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
-            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("SAMPLE1", "agent@sample-agency.test");
+            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("QR1000000001");
+            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("QR1000000001", "agent@sample-agency.test");
             string[] shown = new string[2];
             for (int i = 0; i < 2; i++)
                 using (FormAgencyDefaults form = new FormAgencyDefaults())

@@ -59,7 +59,7 @@ namespace BelmeRo.Tests
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:9");
 
             Directory.CreateDirectory(QRGlobals.SiteOptionsFolder);
-            File.WriteAllText(QRGlobals.LoginSettingsFile, "<Login><QRId>SAMPLE1</QRId><Name>agent@sample-agency.test</Name><Password>sample-password</Password></Login>");
+            File.WriteAllText(QRGlobals.LoginSettingsFile, "<Login><QRId>QR1000000001</QRId><Name>agent@sample-agency.test</Name><Password>sample-password</Password></Login>");
             File.WriteAllText(QRGlobals.RemoteQuoteFile, "<Options><AutoLogin>True</AutoLogin><NoUpdatePrompt>True</NoUpdatePrompt></Options>");
             File.WriteAllText(QRGlobals.DefaultsFile, "<Defaults><HideYellowIntroduction>True</HideYellowIntroduction></Defaults>");
             File.WriteAllText(QRGlobals.OptionsFile, "<Options><QuoteBotCarrierListPrompt>True</QuoteBotCarrierListPrompt></Options>");

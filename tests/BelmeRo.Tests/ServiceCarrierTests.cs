@@ -26,6 +26,7 @@ namespace BelmeRo.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "servicecarrier-" + Guid.NewGuid().ToString("N"));
         private readonly Process server;
         private readonly string oldJsonFolder = QRGlobals.JSONFileFolder;
+        private readonly string oldXmlFolder = QRGlobals.XMLFileFolder;
         private readonly string oldLoggingFolder = QRGlobals.LoggingFolder;
 
         // The carrier as the program runs it; the run's own steps, which StartQuote calls in turn, are protected.
@@ -56,6 +57,7 @@ namespace BelmeRo.Tests
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(Path.Combine(dir, "JSON", "Request"));
+            Directory.CreateDirectory(Path.Combine(dir, "XML", "Request"));
             Directory.CreateDirectory(Path.Combine(dir, "Logs"));
             File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
             // The stand-in is started at the address that the config names for the program's client.
@@ -69,9 +71,10 @@ namespace BelmeRo.Tests
             Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
 
             QRGlobals.JSONFileFolder = Path.Combine(dir, "JSON");
+            QRGlobals.XMLFileFolder = Path.Combine(dir, "XML");
             QRGlobals.LoggingFolder = Path.Combine(dir, "Logs");
-            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("SAMPLE1");
-            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("SAMPLE1", "agent@sample-agency.test");
+            QRGlobals.agency = QRFrontDoorClient.GetAgencyByQRId("QR1000000001");
+            QRGlobals.User = QRFrontDoorClient.GetAgencyUserByEmailAddress("QR1000000001", "agent@sample-agency.test");
         }
 
         private static Client Insured()
@@ -365,6 +368,7 @@ namespace BelmeRo.Tests
         public void Dispose()
         {
             QRGlobals.JSONFileFolder = oldJsonFolder;
+            QRGlobals.XMLFileFolder = oldXmlFolder;
             QRGlobals.LoggingFolder = oldLoggingFolder;
             if (!server.HasExited) server.Kill();
             server.WaitForExit();
