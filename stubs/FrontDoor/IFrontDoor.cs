@@ -105,7 +105,7 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLead2", ReplyAction = "http://tempuri.org/ISecureClient/GetLead2Response")]
         string GetLead2(string oString, int id);
 
-        // Leads and quotes:
+        // Leads:
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAllLeadIds", ReplyAction = "http://tempuri.org/ISecureClient/GetAllLeadIdsResponse")]
         string GetAllLeadIds(string dbName);
@@ -133,6 +133,8 @@ namespace FrontDoor
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetPropertyQuotesOnly", ReplyAction = "http://tempuri.org/ISecureClient/GetPropertyQuotesOnlyResponse")]
         string GetPropertyQuotesOnly(string dbName, int propertyId);
+
+        // Quotes:
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetPropertyQuotesByDate", ReplyAction = "http://tempuri.org/ISecureClient/GetPropertyQuotesByDateResponse")]
         string GetPropertyQuotesByDate(string dbName, int propertyId, int daysOut);
@@ -370,7 +372,7 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAgencyUsers", ReplyAction = "http://tempuri.org/ISecureClient/GetAgencyUsersResponse")]
         List<AgencyUser> GetAgencyUsers(string agencyIdentifier);
 
-        // Users, property look-ups, RCE and carrier sites:
+        // Users, property look-ups and RCE:
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmounts", ReplyAction = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmountsResponse")]
         CalculatorAmounts GetCurrentCalculatorAmounts(string agencyIdentifier);
@@ -420,7 +422,7 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetQuickLinksDisplayInfo", ReplyAction = "http://tempuri.org/ISecureClient/GetQuickLinksDisplayInfoResponse")]
         List<QuickLink> GetQuickLinksDisplayInfo(string agencyIdentifier);
 
-        // Quick links, vehicles, drivers and carrier API keys:
+        // Carrier sites, quick links, vehicles, drivers and carrier API keys:
 
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetMasterQuickLinks", ReplyAction = "http://tempuri.org/ISecureClient/GetMasterQuickLinksResponse")]
         List<QuickLink> GetMasterQuickLinks();
