@@ -681,13 +681,12 @@ namespace FrontDoor
         }
 
         /// <summary>
-        /// The lead's flood and its flood quotes, or an empty list when the lead has no flood.
+        /// The lead's flood and its flood quotes; a lead without a flood gets an empty one, as the lead load reads
+        /// them by position (GetLead2's parts, then the flood and its quotes, then the underwriting).
         /// </summary>
         public string GetFlood(string dbName, int Id)
         {
-            JObject flood = PartOf("Flood", Id);
-            if (flood == null)
-                return "[]";
+            JObject flood = PartOf("Flood", Id) ?? new JObject { ["Lead_Id"] = Id };
             return new JArray(flood, new JArray(store.Where("FloodQuote", q => Int(q["Lead_Id"]) == Id && !Deleted(q)))).ToString(Formatting.None);
         }
 
@@ -1120,15 +1119,7 @@ namespace FrontDoor
 
         public string GetLeadsByLastName(string dbName, string LastName)
         {
-            DataTable table = new DataTable();
-            foreach (string column in new[] { "Id", "NameFirst", "NameLast", "Address", "City", "State", "Zip" })
-                table.Columns.Add(column);
-            foreach (JObject c in Leads(null).Where(c => Same(c["NameLast"], LastName)))
-            {
-                JObject ho = PartOf("HO", Int(c["Id"])) ?? new JObject();
-                table.Rows.Add((string)c["Id"], (string)c["NameFirst"], (string)c["NameLast"], (string)ho["Address"], (string)ho["City"], (string)ho["State"], (string)ho["Zip"]);
-            }
-            return JsonConvert.SerializeObject(table);
+            return LeadTable(Leads(null).Where(c => Same(c["NameLast"], LastName)));
         }
 
         // The advanced search's categories, as the client's and the property's fields they look in.

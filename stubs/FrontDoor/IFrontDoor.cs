@@ -107,6 +107,33 @@ namespace FrontDoor
 
         // Leads:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SaveQRLead", ReplyAction = "http://tempuri.org/ISecureClient/SaveQRLeadResponse")]
+        int SaveQRLead(string QRId, string QRLead);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadById", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadByIdResponse")]
+        string GetLeadById(string dbName, string Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadsByWebLead", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadsByWebLeadResponse")]
+        string GetLeadsByWebLead(string dbName, string LastName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadByIntegrationKey", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadByIntegrationKeyResponse")]
+        string GetLeadByIntegrationKey(string agency, string Key);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetNewWebLeads", ReplyAction = "http://tempuri.org/ISecureClient/GetNewWebLeadsResponse")]
+        string GetNewWebLeads(string oString, string EmailAddress);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadQuoteInfo", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadQuoteInfoResponse")]
+        string GetLeadQuoteInfo(string dbName, string jQI);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadsAsDataTable2", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadsAsDataTable2Response")]
+        string GetLeadsAsDataTable2(string jString, bool Auto, string StartDate, string EndDate);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetCountyByZip", ReplyAction="http://tempuri.org/ISecureClient/GetCountyByZipResponse")]
+        string GetCountyByZip(string Zip);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetStateByZip", ReplyAction = "http://tempuri.org/ISecureClient/GetStateByZipResponse")]
+        List<string> GetStateByZip(string Zip);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAllLeadIds", ReplyAction = "http://tempuri.org/ISecureClient/GetAllLeadIdsResponse")]
         string GetAllLeadIds(string dbName);
 
