@@ -126,11 +126,16 @@ namespace FrontDoor
             return JsonConvert.SerializeObject(table);
         }
 
-        // A web lead is one whose lead source is "Web" (the lead source every agency has for its web forms); it is new
-        // until it is given a status other than "New".
+        // A web lead is one whose lead source is "Web" (the lead source every agency has for its web forms).
         private static bool WebLead(JObject client)
         {
             return Same(client["LeadSource"], "Web");
+        }
+
+        // A lead is new while its status is blank, "New", or "New Lead" (as the program saves a lead it finds incomplete).
+        private static bool NewLead(JObject client)
+        {
+            return new[] { "", "New", "New Lead" }.Any(s => Same(client["LeadStatus"], s));
         }
 
         public string GetLeadById(string dbName, string Id)
@@ -147,8 +152,7 @@ namespace FrontDoor
 
         public string GetNewWebLeads(string oString, string EmailAddress)
         {
-            return WebLeads(Leads(EmailAddress).Where(c => WebLead(c) && (string.IsNullOrEmpty((string)c["LeadStatus"]) || Same(c["LeadStatus"], "New")))
-                .OrderByDescending(c => Int(c["Id"])));
+            return WebLeads(Leads(EmailAddress).Where(c => WebLead(c) && NewLead(c)).OrderByDescending(c => Int(c["Id"])));
         }
 
         #endregion
