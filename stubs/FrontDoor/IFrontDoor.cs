@@ -136,6 +136,48 @@ namespace FrontDoor
 
         // Quotes:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetPropertyQuotes_XML", ReplyAction = "http://tempuri.org/ISecureClient/GetPropertyQuotes_XMLResponse")]
+        string GetPropertyQuotes_XML(string sPkg);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAutoQuoteById", ReplyAction = "http://tempuri.org/ISecureClient/GetAutoQuoteByIdResponse")]
+        string GetAutoQuoteById(string dbName, int propertyId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetFloodQuoteById", ReplyAction = "http://tempuri.org/ISecureClient/GetFloodQuoteByIdResponse")]
+        string GetFloodQuoteById(string dbName, int floodQuoteID);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetBestPropertyQuote", ReplyAction = "http://tempuri.org/ISecureClient/GetBestPropertyQuoteResponse")]
+        string GetBestPropertyQuote(string agencyIdentifier, int leadId, System.TimeSpan timeSpan);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetBestAutoQuote", ReplyAction = "http://tempuri.org/ISecureClient/GetBestAutoQuoteResponse")]
+        string GetBestAutoQuote(string agencyIdentifier, int leadId, System.TimeSpan timeSpan);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetBestFloodQuote", ReplyAction = "http://tempuri.org/ISecureClient/GetBestFloodQuoteResponse")]
+        string GetBestFloodQuote(string agencyIdentifier, int leadId, System.TimeSpan timeSpan);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/EditAutoQuote", ReplyAction = "http://tempuri.org/ISecureClient/EditAutoQuoteResponse")]
+        void EditAutoQuote(string dbName, string jAQ);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/PropertyQuoteMarkAllAsDeleted", ReplyAction = "http://tempuri.org/ISecureClient/PropertyQuoteMarkAllAsDeletedResponse")]
+        void PropertyQuoteMarkAllAsDeleted(string dbName, int Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AutoQuoteMarkAllAsDeleted", ReplyAction = "http://tempuri.org/ISecureClient/AutoQuoteMarkAllAsDeletedResponse")]
+        void AutoQuoteMarkAllAsDeleted(string dbName, string Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/FloodQuoteMarkAllAsDeleted", ReplyAction = "http://tempuri.org/ISecureClient/FloodQuoteMarkAllAsDeletedResponse")]
+        void FloodQuoteMarkAllAsDeleted(string dbName, int Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/RestoreAllDeletedPropertyQuotesByPropertyId", ReplyAction = "http://tempuri.org/ISecureClient/RestoreAllDeletedPropertyQuotesByPropertyIdResponse")]
+        void RestoreAllDeletedPropertyQuotesByPropertyId(string dbName, int Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/RestoreAllDeletedAutoQuotesByAutoPolicyId", ReplyAction = "http://tempuri.org/ISecureClient/RestoreAllDeletedAutoQuotesByAutoPolicyIdResponse")]
+        void RestoreAllDeletedAutoQuotesByAutoPolicyId(string dbName, string Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/RestoreAllDeletedFloodQuotesByClientId", ReplyAction = "http://tempuri.org/ISecureClient/RestoreAllDeletedFloodQuotesByClientIdResponse")]
+        void RestoreAllDeletedFloodQuotesByClientId(string dbName, int Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddQuoteTimeout", ReplyAction = "http://tempuri.org/ISecureClient/AddQuoteTimeoutResponse")]
+        int AddQuoteTimeout(QuoteTimeout quoteTimeout);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetPropertyQuotesByDate", ReplyAction = "http://tempuri.org/ISecureClient/GetPropertyQuotesByDateResponse")]
         string GetPropertyQuotesByDate(string dbName, int propertyId, int daysOut);
 
