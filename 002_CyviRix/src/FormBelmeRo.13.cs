@@ -507,8 +507,8 @@ namespace CyviRix
                             // later.
                             if (dgvPredictor.Visible)
                                 UpdatePredictorColumns();
+                            dgvPredictor.Sort(dgvPredictor.Columns["Premium"], ListSortDirection.Ascending);
                         }
-                        dgvPredictor.Sort(dgvPredictor.Columns["Premium"], ListSortDirection.Ascending);
                         lblPredictorMatchCount.Text = dtData.Rows.Count.ToString();
                     }
                 }

@@ -120,12 +120,13 @@ namespace FrontDoor
         /// <summary>
         /// The Predictor's search: the property quotes of the last Timeframe days made on dwellings like the one sent (year
         /// built, square feet and Coverage A within their ranges, zip starting with Zip3, the form type, and the
-        /// construction type and carrier when given; no zero premiums when asked), newest first, at most 1,000, as the
-        /// XML of a DataSet whose table the grid shows (Carrier and Premium are read by name).
+        /// construction type and carrier when given), with no zero premiums when asked and below Premium when it is given,
+        /// newest first, at most 1,000, as the XML of a DataSet whose table the grid shows (Carrier and Premium by name).
         /// </summary>
         public string GetPropertyQuotes_XML(string sPkg)
         {
             CyviRix.QuoteHistoryPkg pkg = Store.FromXml<CyviRix.QuoteHistoryPkg>(sPkg);
+            double below = Number(pkg.Premium);
             DataTable table = new DataTable("Quotes");
             table.Columns.Add("Carrier");
             table.Columns.Add("Premium", typeof(double));
@@ -134,7 +135,7 @@ namespace FrontDoor
             foreach (JObject q in store.Where("PropertyQuote", q => !Deleted(q) && Recent(q, pkg.Timeframe)).OrderByDescending(q => Date(q["QuoteDateTime"])))
             {
                 JObject ho = store.Get("HO", Int(q["Property_Id"]));
-                if (ho == null || (pkg.NoZeroPremium && Number(q["Premium"]) <= 0)
+                if (ho == null || (pkg.NoZeroPremium && Number(q["Premium"]) <= 0) || (below > 0 && Number(q["Premium"]) >= below)
                     || Number(ho["YearBuilt"]) < pkg.LowYear || Number(ho["YearBuilt"]) > pkg.HighYear
                     || Number(ho["SquareFeet"]) < pkg.SqFtLow || Number(ho["SquareFeet"]) > pkg.SqFtHigh
                     || Number(ho["CoverageA"]) < pkg.LowCovA || Number(ho["CoverageA"]) > pkg.HighCovA
