@@ -182,6 +182,7 @@ namespace CyviRix
             this.tabQuotes.Controls.Add(this.tabQuotesFlood);
             this.tabQuotes.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabQuotes.Location = new System.Drawing.Point(0, 45);
+            this.tabQuotes.ItemSize = new System.Drawing.Size(0, 18);
             this.tabQuotes.Margin = new System.Windows.Forms.Padding(0);
             this.tabQuotes.Name = "tabQuotes";
             this.tabQuotes.SelectedIndex = 0;

@@ -24,7 +24,8 @@ namespace BelmeRo.Tests
             m.Call(handler, m.Window, EventArgs.Empty);
         }
 
-        // Each tab lists the lead's quotes; Delete All (confirmed) empties it and Restore Deleted (confirmed) brings them back.
+        // Each tab (its header shown, to be clicked) lists the lead's quotes; Delete All (confirmed) empties it and Restore
+        // Deleted (confirmed) brings them back.
         [Fact]
         public void DeleteAllThenRestoreDeletedBringsTheQuotesBack()
         {
@@ -62,6 +63,7 @@ namespace BelmeRo.Tests
                     Click("btnRestoreDeletedQuotes_Click");
                     restored = premiums();
                 });
+                Assert.True(tabs.GetTabRect(tabs.TabPages.IndexOfKey(tab.Item1)).Height > 0);
                 Assert.Equal(new[] { "Just to be sure...", "Just to be sure..." }, captions);
                 Assert.Equal(new[] { 1200.0, 1350.0 }.Select(p => string.Format("{0:c}", p)), listed);
                 Assert.Empty(deleted);
