@@ -8,8 +8,8 @@ using Xunit;
 
 namespace BelmeRo.Tests
 {
-    // Quote History in the main window (its Home, Auto and Flood tabs), on a lead saved from the tabs whose quotes the
-    // program saved through the front door (its stand-in here).
+    // Quote History in the main window (its Home, Auto and Flood tabs) and the Predictor tab, on leads saved from the tabs
+    // whose quotes the program saved through the front door (its stand-in here).
     public class QuoteHistoryTests : IClassFixture<MainWindow>
     {
         private readonly MainWindow m;
@@ -69,6 +69,53 @@ namespace BelmeRo.Tests
                 Assert.Empty(deleted);
                 Assert.Equal(listed, restored);
             }
+        }
+
+        // Click To Refresh Predictor Results lists the quotes made on like dwellings (no zero premiums), and a search that
+        // finds none says so (0 Possibilities Found) without an error.
+        [Fact]
+        public void PredictorListsTheQuotesOfLikeDwellingsAndFindsNoneBelowAPremium()
+        {
+            const string formType = "HO-3: Home Owners Policy";
+            m.Run(() =>
+            {
+                Click("mnuFileNewClient_Click");
+                m.Get<TextBox>("txtNameLast").Text = "Predictor";
+                m.Get<TextBox>("txtPropertyAddress").Text = "7 Elm St";
+                m.Get<TextBox>("txtPropertyZip").Text = "32803";
+                m.Get<TextBox>("txtYearBuilt").Text = "2010";
+                m.Get<TextBox>("txtSquareFeet").Text = "1800";
+                m.Get<TextBox>("txtCoverageA").Text = "250000";
+                m.Get<ComboBox>("cboFormType").Text = formType;
+                Click("btnSaveLead_Click");
+                foreach (double premium in new[] { 1200.0, 0.0 })
+                    QRFrontDoorClient.AddPropertyQuote(QRGlobals.agency.DatabaseName, new PropertyQuote { Property_Id = QRGlobals.ho.Id, SiteName = "Citizens", Premium = premium });
+            });
+
+            DataGridView grid = m.Get<DataGridView>("dgvPredictor");
+            string[] found = null;
+            List<string> captions = m.Run(() =>
+            {
+                string[] boxes = { "txtPredictorYearBuilt", "txtPredictorSqft", "txtPredictorCoverage", "txtPredictorZipCode", "txtPredictorPremium" };
+                string[] values = { "2011", "1700", "240000", "32803", "" };
+                for (int i = 0; i < boxes.Length; i++) m.Get<TextBox>(boxes[i]).Text = values[i];
+                m.Get<ComboBox>("cboPredictorFormType").Text = formType;
+                m.Get<ComboBox>("cboPredictorConstruction").Text = "";
+                m.Get<CheckBox>("chkPredictorOnlyMyCarriers").Checked = false;
+                Click("btnPredictorSearch_Click");
+                found = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Carrier"].Value + " " + r.Cells["Premium"].Value).ToArray();
+            });
+            Assert.Empty(captions);
+            Assert.Equal(new[] { "Citizens 1200" }, found);
+
+            captions = m.Run(() =>
+            {
+                m.Get<TextBox>("txtPredictorPremium").Text = "100";
+                m.Get<NumericUpDown>("numPredictorZipCode").Value = 3;
+                Click("btnPredictorSearch_Click");
+            });
+            Assert.Empty(captions);
+            Assert.Equal("0 Possibilities Found", m.Get<Label>("lblPredictorResultsFound").Text);
         }
     }
 }
