@@ -219,10 +219,11 @@ namespace FrontDoor
             return file.IsAgency(agencyUniqueId) && (file.Agency.AgencyServices?.Any(s => s.Name == "LexisNexis") ?? false);
         }
 
-        // The agency's web forms: none are made here.
+        // The agency's web forms, as agency.json's "WebForms" lists them (none in the sample).
         public List<WebForm> GetWebForms(string agency_Id)
         {
-            return new List<WebForm>();
+            AgencyFile file = AgencyData;
+            return file.IsAgency(agency_Id) ? Store.To<List<WebForm>>(file.Json("WebForms")) ?? new List<WebForm>() : new List<WebForm>();
         }
 
         // The lead's quotable sites are the agency's active sites; none for an unknown agency or lead.

@@ -150,6 +150,30 @@ namespace FrontDoor
 
         // Reports and documents:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetQuoteSummarySettings", ReplyAction = "http://tempuri.org/ISecureClient/GetQuoteSummarySettingsResponse")]
+        QuoteSummarySettings GetQuoteSummarySettings(string agencyUser_Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddQuoteSummarySettings", ReplyAction = "http://tempuri.org/ISecureClient/AddQuoteSummarySettingsResponse")]
+        string AddQuoteSummarySettings(QuoteSummarySettings quoteSummarySettings);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateQuoteSummarySettings", ReplyAction = "http://tempuri.org/ISecureClient/UpdateQuoteSummarySettingsResponse")]
+        bool UpdateQuoteSummarySettings(QuoteSummarySettings quoteSummarySettings);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/LogoSizesFromAgencyDatabase", ReplyAction = "http://tempuri.org/ISecureClient/LogoSizesFromAgencyDatabaseResponse")]
+        string LogoSizesFromAgencyDatabase(string dbName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/LogoSizesToAgencyDatabase", ReplyAction = "http://tempuri.org/ISecureClient/LogoSizesToAgencyDatabaseResponse")]
+        void LogoSizesToAgencyDatabase(string QRId, string Height, string Width);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GenerateQRWebSSOToken", ReplyAction = "http://tempuri.org/ISecureClient/GenerateQRWebSSOTokenResponse")]
+        string GenerateQRWebSSOToken(string agency_Id, string agencyUser_Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetWebFormDefaults", ReplyAction = "http://tempuri.org/ISecureClient/GetWebFormDefaultsResponse")]
+        List<WebFormDefault> GetWebFormDefaults(string webForm_Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SendSystemEmail", ReplyAction = "http://tempuri.org/ISecureClient/SendSystemEmailResponse")]
+        bool SendSystemEmail(SystemEmailRequest systemEmailRequest);
+
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetStateCities", ReplyAction="http://tempuri.org/ISecureClient/GetStateCitiesResponse")]
         string GetStateCities(string State);
 
