@@ -2755,7 +2755,7 @@ namespace CyviRix.EllaNia {
                 return this.FieldField;
             }
             set {
-                if ((this.FieldField.Equals(value) != true)) {
+                if ((object.ReferenceEquals(this.FieldField, value) != true)) {
                     this.FieldField = value;
                     this.RaisePropertyChanged("Field");
                 }
