@@ -584,6 +584,119 @@ namespace CyviRix
 			return list;
 		}
 
+		private void btnHandsFreeAdd_Click(object sender, EventArgs e)
+		{
+			if (!this.AreCriticalPropertyQuoteItemsComplete(true))
+			{
+				return;
+			}
+			if (this.clbAvailablePropertyCarriers.CheckedItems.Count == 0)
+			{
+				this.LoadQuoteBotCarriers(true);
+			}
+			this.AddToQ();
+			if (this.lstQueueLeads.Items.Count > 0)
+			{
+				this.btnStartHandsFree.Enabled = true;
+				this.btnStartHandsFree.BackColor = Color.DodgerBlue;
+				this.btnStartHandsFree.ForeColor = Color.White;
+				this.btnStartHandsFree.Font = new Font("Serif", 10f, FontStyle.Bold);
+			}
+		}
+
+		private void AddToQ()
+		{
+			string text = "";
+			List<string> list = new List<string>();
+			checked
+			{
+				for (int i = 0; i < this.lstSelectedSites.Items.Count; i++)
+				{
+					string item = this.lstSelectedSites.Items[i].ToString();
+					list.Add(item);
+				}
+				if (list.Any((string x) => QRGlobals.MFAHomeCarrierList.Contains(x)) && !QRGlobals.User.IsMfaReady())
+				{
+					if (MessageBox.Show("One or more of the carriers you've selected requires MFA." + Environment.NewLine + Environment.NewLine + "The BelmeRo account, " + QRGlobals.User.EmailAddress + ", is missing information to quote MFA carriers. A BelmeRo MFA preference (this is different from carrier preference) and either a text ready phone or email are needed." + Environment.NewLine + Environment.NewLine + "Would you like to complete this information now?", "Complete Account Information for MFA Quoting", MessageBoxButtons.YesNo) == DialogResult.Yes)
+					{
+						using (FormAgencyUserManager formAgencyUserManager = new FormAgencyUserManager())
+						{
+							formAgencyUserManager.ShowDialog(this);
+						}
+					}
+				}
+				// Keep only the selected sites that can be quoted for this lead, in the order they
+				// were selected.
+				List<string> source = QRFrontDoorClient.GetQuotableSitesForLead(QRGlobals.agency.Agency_Id.ToString(), QRGlobals.client.Id, QRFrontDoor.LineOfBusiness.Home, true);
+				list = list.Where((string x) => source.Any((string y) => y == x)).ToList<string>();
+				// Joined with '*', which is the separator RunClient splits on.
+				text = string.Join("*", list);
+				if (text.Length > 0)
+				{
+					if (this.SaveClient(new string[0]))
+					{
+						// A nonzero result means the queue item was saved.
+						int num = QRFrontDoorClient.SaveQItem(text, QRGlobals.client.Id.ToString());
+						if (num != 0)
+						{
+							try
+							{
+								// Remove first so a lead queued twice appears once.
+								this.lstQueueLeads.Items.Remove(QRGlobals.client.Id.ToString() + " - " + QRGlobals.client.NameFirst + " " + QRGlobals.client.NameLast);
+							}
+							catch
+							{
+							}
+							this.lstQueueLeads.Items.Add(QRGlobals.client.Id.ToString() + " - " + QRGlobals.client.NameFirst + " " + QRGlobals.client.NameLast);
+						}
+					}
+					else
+					{
+						MessageBox.Show(this, "SaveClient to HandsFree", "Error");
+					}
+				}
+				else
+				{
+					MessageBox.Show(this, "None of the carriers selected are available to run in HandsFREE.", "Carrier selection", MessageBoxButtons.OK);
+				}
+				this.lstQueueLeads.ClearSelected();
+			}
+		}
+
+		private void btnHandsFreeRemove_Click(object sender, EventArgs e)
+		{
+			string text = null;
+			if (this.lstQueueLeads.SelectedItem != null)
+			{
+				text = this.lstQueueLeads.SelectedItem.ToString();
+			}
+			if (text != null)
+			{
+				// The lead id is the text before the first dash.
+				string text2 = text.Split(new char[]
+				{
+					'-'
+				})[0].Trim();
+				if (!string.IsNullOrEmpty(text2))
+				{
+					QRFrontDoorClient.RemoveFromQueue(text2);
+				}
+			}
+			this.lstQueueLeads.Items.Remove(this.lstQueueLeads.SelectedItem);
+			if (this.lstQueueLeads.Items.Count > 0)
+			{
+				this.btnStartHandsFree.Enabled = true;
+				this.btnStartHandsFree.BackColor = Color.DodgerBlue;
+				this.btnStartHandsFree.ForeColor = Color.White;
+				this.btnStartHandsFree.Font = new Font("Serif", 10f, FontStyle.Bold);
+				return;
+			}
+			this.btnStartHandsFree.Enabled = false;
+			this.btnStartHandsFree.BackColor = Color.Gainsboro;
+			this.btnStartHandsFree.ForeColor = Color.DimGray;
+			this.btnStartHandsFree.Font = new Font("Serif", 8f, FontStyle.Regular);
+		}
+
 		private void btnAutoHandsFreeAdd_Click(object sender, EventArgs e)
 		{
 			if (this.CheckForDuplicateVehicleVINs(QRGlobals.AutosList, true))

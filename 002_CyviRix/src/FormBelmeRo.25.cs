@@ -134,6 +134,17 @@ namespace CyviRix
             clbFloodAvailableCarriers.DataSource = sites;
             lstSelectedSitesFlood.Items.Clear();
         }
+
+        /// <summary>
+        /// Limits the auto carriers offered to those the agency quotes in the garage state. The
+        /// selection starts over.
+        /// </summary>
+        private void FilterAutoSitesList()
+        {
+            List<string> sites = QRFrontDoorClient.GetAgencySitesByFormTypeAndState_V2(QRGlobals.agency.Agency_Id.ToString(), "Auto", cboAutoPolicyGarageState.Text, false);
+            clbAutoAvailableCarriers.DataSource = sites;
+            lstSelectedSitesAuto.Items.Clear();
+        }
         #endregion
 
         #region RCE and property checks

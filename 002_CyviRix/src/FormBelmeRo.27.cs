@@ -576,6 +576,11 @@ namespace CyviRix
             clbAutoAvailableCarriers.DataSource = sites;
             lstSelectedSitesAuto.Items.Clear();
         }
+
+        private void cboAutoPolicyGarageState_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            FilterAutoSitesList();
+        }
         #endregion
 
         #region Tabs

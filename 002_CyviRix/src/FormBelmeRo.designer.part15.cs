@@ -349,6 +349,7 @@ namespace CyviRix
             this.btnHandsFreeRemove.TabIndex = 0;
             this.btnHandsFreeRemove.Text = "Remove Lead";
             this.btnHandsFreeRemove.UseVisualStyleBackColor = true;
+            this.btnHandsFreeRemove.Click += new System.EventHandler(this.btnHandsFreeRemove_Click);
             //
             // lstQueueLeads
             //
@@ -369,6 +370,7 @@ namespace CyviRix
             this.btnHandsFreeAdd.TabIndex = 0;
             this.btnHandsFreeAdd.Text = "Add/Replace Lead";
             this.btnHandsFreeAdd.UseVisualStyleBackColor = true;
+            this.btnHandsFreeAdd.Click += new System.EventHandler(this.btnHandsFreeAdd_Click);
             //
             // btnOpenFormHandsFree
             //

@@ -216,6 +216,7 @@ namespace CyviRix
             this.cboAutoPolicyGarageState.Size = new System.Drawing.Size(200, 28);
             this.cboAutoPolicyGarageState.TabIndex = 0;
             this.cboAutoPolicyGarageState.Tag = "Garage State";
+            this.cboAutoPolicyGarageState.SelectedIndexChanged += new System.EventHandler(this.cboAutoPolicyGarageState_SelectedIndexChanged);
             this.cboAutoPolicyGarageState.TextChanged += new System.EventHandler(this.CheckControl_TextChanged);
             //
             // lblAutoResidencyType

@@ -56,6 +56,7 @@ namespace CyviRix
             this.chkOnlyMineResults = new System.Windows.Forms.CheckBox();
             this.tvCurrentResults = new System.Windows.Forms.TreeView();
             this.btnExcelExport = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.chkCovBOverride = new System.Windows.Forms.CheckBox();
             this.cboCoverageBPercent = new System.Windows.Forms.ComboBox();
             this.chkCovCOverride = new System.Windows.Forms.CheckBox();
@@ -207,6 +208,7 @@ namespace CyviRix
             this.tabHandsFreeQueue.Controls.Add(this.chkOnlyMineResults);
             this.tabHandsFreeQueue.Controls.Add(this.tvCurrentResults);
             this.tabHandsFreeQueue.Controls.Add(this.btnExcelExport);
+            this.tabHandsFreeQueue.Controls.Add(this.btnClose);
             this.tabHandsFreeQueue.Location = new System.Drawing.Point(4, 29);
             this.tabHandsFreeQueue.Name = "tabHandsFreeQueue";
             this.tabHandsFreeQueue.Size = new System.Drawing.Size(1416, 628);
@@ -336,6 +338,7 @@ namespace CyviRix
             // cboFormType
             // 
             this.cboFormType.FormattingEnabled = true;
+            this.cboFormType.Items.AddRange(new object[] { "HO3", "HO4", "HO6", "HO8", "DP1", "DP3" });
             this.cboFormType.Location = new System.Drawing.Point(120, 10);
             this.cboFormType.Name = "cboFormType";
             this.cboFormType.Size = new System.Drawing.Size(200, 28);
@@ -719,6 +722,16 @@ namespace CyviRix
             this.btnExcelExport.Text = "Export to Excel";
             this.btnExcelExport.UseVisualStyleBackColor = true;
             this.btnExcelExport.Click += new System.EventHandler(this.btnExcelExport_Click);
+            // 
+            // btnClose
+            // 
+            this.btnClose.Location = new System.Drawing.Point(1300, 550);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 32);
+            this.btnClose.TabIndex = 43;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // chkCovBOverride
             // 

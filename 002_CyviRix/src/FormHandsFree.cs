@@ -42,6 +42,7 @@ namespace CyviRix {
         private Button btnGo;
         private ComboBox cboFormType;
         private Button btnExcelExport;
+        private Button btnClose;
         private Panel panel1;
         private GroupBox groupBox2;
         private Panel pnlGaraging;

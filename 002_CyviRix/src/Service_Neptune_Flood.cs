@@ -37,7 +37,6 @@ namespace CyviRix
         private string userName;
         private string password;
         private string token;
-        private bool tokenError;
         private string productType;
         private string agencyId = null;
         private bool hasEC = false;
@@ -113,8 +112,7 @@ namespace CyviRix
                     rError = "Neptune service is down. Try again later.";
                 CreateZeroQuote(rError, "", fqMessages);
                 this.result = "Error retrieving Auth Token";
-                // tokenError is set here so that the caller can stop before submitting a quote
-                // without a token.
+                // PerformWebService stops on tokenError, so no quote is sent without a token.
                 tokenError = true;
             }
             else

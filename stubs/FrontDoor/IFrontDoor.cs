@@ -66,6 +66,33 @@ namespace FrontDoor
 
         // Hands-free trees and bots:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLeadsForHandsFree", ReplyAction = "http://tempuri.org/ISecureClient/GetLeadsForHandsFreeResponse")]
+        string GetLeadsForHandsFree(string DBName, string FormType, string LeadStatus, string LeadSource, string EmailAddress);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetMyHandsFreeItems", ReplyAction="http://tempuri.org/ISecureClient/GetMyHandsFreeItemsResponse")]
+        string GetMyHandsFreeItems(string oString);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetHandsFreeTreeResults", ReplyAction="http://tempuri.org/ISecureClient/GetHandsFreeTreeResultsResponse")]
+        string GetHandsFreeTreeResults(string oString, string QueryType, bool OnlyMine);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/SaveHandsFreeTreeView", ReplyAction="http://tempuri.org/ISecureClient/SaveHandsFreeTreeViewResponse")]
+        void SaveHandsFreeTreeView(string oString, string dbName, string UserId);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/SaveToHandsFreeResultsTree", ReplyAction="http://tempuri.org/ISecureClient/SaveToHandsFreeResultsTreeResponse")]
+        void SaveToHandsFreeResultsTree(string dbName, string oString);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/HandsFreeTreeDeleteById", ReplyAction="http://tempuri.org/ISecureClient/HandsFreeTreeDeleteByIdResponse")]
+        void HandsFreeTreeDeleteById(string dbName, string Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetResultTypes", ReplyAction="http://tempuri.org/ISecureClient/GetResultTypesResponse")]
+        string GetResultTypes(string oString, bool OnlyMine);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/RegisterVirtualBot", ReplyAction="http://tempuri.org/ISecureClient/RegisterVirtualBotResponse")]
+        int RegisterVirtualBot(string sQbot);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/UnregisterVirtualBot", ReplyAction="http://tempuri.org/ISecureClient/UnregisterVirtualBotResponse")]
+        int UnregisterVirtualBot(string sQbot);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetHandsFreeQueueByAgencyUser", ReplyAction = "http://tempuri.org/ISecureClient/GetHandsFreeQueueByAgencyUserResponse")]
         List<HandsFreeSubmission> GetHandsFreeQueueByAgencyUser(string agencyUser_Id);
 

@@ -365,6 +365,19 @@ namespace BelmeRo.Tests
             Assert.Contains("Risk is in a coastal barrier zone", (string)zero["Messages"]);
         }
 
+        // Without a token (the carrier's API can't be reached from here), a Neptune run records one zero quote, which gives
+        // the token's reason, and sends no quote.
+        [Fact]
+        public void NeptuneWithoutATokenRecordsOneZeroQuote()
+        {
+            Client insured = new Client { Id = 64, NameFirst = "June", NameLast = "Token", Address = "9 Mail Rd", City = "Fort Myers", State = "FL", Zip = "33901" };
+            HO home = new HO { Id = 89, Address = "14 Canal St", City = "Cape Coral", State = "FL", Zip = "33904", YearBuilt = "1998", StructureType = "Single Family", FoundationType = "Slab", Stories = "1", Construction = "Concrete Block - Stucco", UsageType = "Primary" };
+            new NeptuneRun(insured, home, new CyviRix.Flood { BuildingCoverage = "$250,000", ContentsCoverage = "$100,000", FloodDeductible = "$1,000", FloodZone = "X", PriorFloodLoss = "No" }).StartQuote();
+            JObject zero = SavedQuotes("FloodQuote").Single();
+            Assert.Equal(0, (double)zero["Premium"]);
+            Assert.Contains("Unable to retrieve Auth Token", (string)zero["Description"]);
+        }
+
         public void Dispose()
         {
             QRGlobals.JSONFileFolder = oldJsonFolder;

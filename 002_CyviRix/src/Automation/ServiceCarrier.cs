@@ -64,6 +64,11 @@ namespace CyviRix.Automation
             get { return Path.Combine(fileFolder, "Response"); }
         }
 
+        /// <summary>
+        /// Set by a GetToken that failed and recorded its zero quote: the quote is then not sent.
+        /// </summary>
+        protected bool tokenError;
+
         protected abstract string GetSubmitURL();
 
         public abstract Guid Endpoint_Id { get; }
@@ -159,6 +164,7 @@ namespace CyviRix.Automation
         protected virtual void PerformWebService()
         {
             var token = GetToken();
+            if (tokenError) return;
             var requestObject = CreateRequestObject();
 
             Log.RequestBody = requestObject;
