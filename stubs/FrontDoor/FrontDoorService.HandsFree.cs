@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -23,7 +24,8 @@ namespace FrontDoor
         /// <summary>
         /// The leads of the form type (its full label) whose status and source match the ones given (a blank one matches
         /// any), of the user given or, with none, of all users; as an XML DataTable whose columns the window reads by
-        /// place: Id, NameFirst, NameLast, LeadStatus, LeadSource, CurrentAnnualPremium, State (the property's).
+        /// place: Id, NameFirst, NameLast, LeadStatus, LeadSource, CurrentAnnualPremium (a number; -1, which the window
+        /// shows as none, when the lead has none) and State (the property's).
         /// </summary>
         public string GetLeadsForHandsFree(string DBName, string FormType, string LeadStatus, string LeadSource, string EmailAddress)
         {
@@ -37,8 +39,9 @@ namespace FrontDoor
                     || (!string.IsNullOrEmpty(LeadStatus) && !Same(c["LeadStatus"], LeadStatus))
                     || (!string.IsNullOrEmpty(LeadSource) && !Same(c["LeadSource"], LeadSource)))
                     continue;
+                double premium;
                 table.Rows.Add((string)c["Id"], (string)c["NameFirst"], (string)c["NameLast"], (string)c["LeadStatus"], (string)c["LeadSource"],
-                    (string)ho["CurrentAnnualPremium"], (string)ho["State"]);
+                    double.TryParse((string)ho["CurrentAnnualPremium"], NumberStyles.Any, CultureInfo.InvariantCulture, out premium) ? premium : -1, (string)ho["State"]);
             }
             return Store.ToXml(table);
         }
