@@ -6,6 +6,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
@@ -41,10 +42,16 @@ namespace FrontDoor
         }
     }
 
-    // Every reply says "Connection: close", so the client never sends a call on a connection that the server has let go
-    // idle and closed (Mono's HttpListener drops a kept-alive connection after 15 s; the client would reuse it and wait).
+    // Every reply closes its connection, a moment after the call. Mono's HttpListener keeps a connection open after a reply
+    // and drops it when it has been idle 15 s, and the client, which keeps it longer, may then send its next call on it and
+    // wait out its timeout. And Mono's client now and then misses a reply (and its close) that arrives within a millisecond
+    // of its request, and waits out its timeout too: seen in about one start in five, and in none of twenty once each reply
+    // waits 20 ms. WCF under Mono does not hand out the listener's response, so it is reached through the request context's
+    // own (internal) members: RequestContext.Context.Source is the HttpListenerContext of the call.
     internal class CloseEachConnection : IEndpointBehavior, IDispatchMessageInspector
     {
+        private const BindingFlags Member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
         public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher dispatcher)
         {
             dispatcher.DispatchRuntime.MessageInspectors.Add(this);
@@ -52,9 +59,10 @@ namespace FrontDoor
 
         public void BeforeSendReply(ref Message reply, object correlationState)
         {
-            HttpResponseMessageProperty http = new HttpResponseMessageProperty { StatusCode = reply.IsFault ? HttpStatusCode.InternalServerError : HttpStatusCode.OK };
-            http.Headers["Connection"] = "close";
-            reply.Properties[HttpResponseMessageProperty.Name] = http;
+            RequestContext request = OperationContext.Current.RequestContext;
+            object info = request.GetType().GetProperty("Context", Member).GetValue(request);
+            ((HttpListenerContext)info.GetType().GetProperty("Source", Member).GetValue(info)).Response.KeepAlive = false;
+            Thread.Sleep(20);
         }
 
         public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext context) { return null; }
