@@ -40,6 +40,7 @@ namespace CyviRix
                 QRGlobals.ho = new HO();
                 QRGlobals.ho.underwriting = new Underwriting();
                 QRGlobals.flood = new Flood();
+                lblFloodId.Text = "";
                 QRGlobals.autoPolicy = new AutoPolicy();
                 QRGlobals.DriversList = new List<Driver>();
                 QRGlobals.AutosList = new List<Auto>();

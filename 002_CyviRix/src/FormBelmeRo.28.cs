@@ -31,6 +31,8 @@ namespace CyviRix
             QRGlobals.flood.Id = 0;
             QRGlobals.ho.underwriting.Id = 0;
             lblFloodId.Text = "";
+            // The garage lines carry their stored ids (*N): *0 makes the save add the new lead's own garages.
+            for (int i = 0; i < lstGarages.Items.Count; i++) lstGarages.Items[i] = lstGarages.Items[i].ToString().Split('*')[0] + "*0";
             ResetPolicyIds();
             if (SaveClient())
                 CloneOtherLeadFiles(oldLeadId, oldNameFirst, oldNameLast, oldMiddle);

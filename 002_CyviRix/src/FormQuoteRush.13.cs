@@ -845,6 +845,8 @@ namespace CyviRix
                     QRGlobals.autoPolicy.Id = 0;
                     QRGlobals.flood.Id = 0;
                     lblFloodId.Text = "";
+                    // The garage lines carry their stored ids (*N): *0 makes the save add the new lead's own garages.
+                    for (int i = 0; i < lstGarages.Items.Count; i++) lstGarages.Items[i] = lstGarages.Items[i].ToString().Split('*')[0] + "*0";
                     ResetPolicyIds();
                     SaveClient();
                     // Runs after SaveClient so the new lead already has its id when the files of
