@@ -738,6 +738,7 @@ namespace CyviRix
             this.mnuHelpSupportToolsOpenXMLFileFolder.Name = "mnuHelpSupportToolsOpenXMLFileFolder";
             this.mnuHelpSupportToolsOpenXMLFileFolder.Size = new System.Drawing.Size(253, 22);
             this.mnuHelpSupportToolsOpenXMLFileFolder.Text = "Open XML File Folder";
+            this.mnuHelpSupportToolsOpenXMLFileFolder.Click += new System.EventHandler(this.mnuHelpOpenXMLFolder_Click);
             // 
             // mnuHelp_Support_Tools_IsAVirtualBot
             // 
@@ -766,12 +767,14 @@ namespace CyviRix
             this.mnuUpdateEarlyAccess.Name = "mnuUpdateEarlyAccess";
             this.mnuUpdateEarlyAccess.Size = new System.Drawing.Size(253, 22);
             this.mnuUpdateEarlyAccess.Text = "Update To Early Access Version";
+            this.mnuUpdateEarlyAccess.Click += new System.EventHandler(this.mnuUpdateEarlyAccess_Click);
             // 
             // mnuUpdateCurrentRelease
             // 
             this.mnuUpdateCurrentRelease.Name = "mnuUpdateCurrentRelease";
             this.mnuUpdateCurrentRelease.Size = new System.Drawing.Size(253, 22);
             this.mnuUpdateCurrentRelease.Text = "Update To Current Release Version";
+            this.mnuUpdateCurrentRelease.Click += new System.EventHandler(this.mnuUpdateCurrentRelease_Click);
             // 
             // mnuDisableChromeSandboxing
             // 
@@ -779,6 +782,7 @@ namespace CyviRix
             this.mnuDisableChromeSandboxing.Name = "mnuDisableChromeSandboxing";
             this.mnuDisableChromeSandboxing.Size = new System.Drawing.Size(253, 22);
             this.mnuDisableChromeSandboxing.Text = "Disable Chrome Sandboxing";
+            this.mnuDisableChromeSandboxing.Click += new System.EventHandler(this.mnuDisableChromeSandboxing_Click);
             // 
             // mnuHelp_LeadFinder
             // 

@@ -169,6 +169,11 @@ namespace CyviRix
             XMLClass.SetNodeValue(QRGlobals.DefaultsFile, "Defaults/OpenBrowserWindowed", chromeWindowedModeToolStripMenuItem.Checked.ToString());
         }
 
+        private void mnuDisableChromeSandboxing_Click(object sender, EventArgs e)
+        {
+            XMLClass.SetNodeValue(QRGlobals.DefaultsFile, "Defaults/DisableChromeSandboxing", mnuDisableChromeSandboxing.Checked.ToString());
+        }
+
         private void muAttomDataRawJSON_Click(object sender, EventArgs e)
         {
             var apiResponseString = PropertyInformationClient.GetPropertyInformation(new CyviRix.EllaNia.Address()

@@ -112,6 +112,24 @@ namespace CyviRix
 
         private void mnuUpdateBelmeRo_Click(object sender, EventArgs e) => btnUpdateQuoteRush_Click(sender, e);
 
+        /// <summary>
+        /// Help > Support Tools: installs the front door's latest early access version.
+        /// </summary>
+        private void mnuUpdateEarlyAccess_Click(object sender, EventArgs e)
+        {
+            if (QRGlobals.LeadChanged && !string.IsNullOrEmpty(txtNameLast.Text)) SaveClient();
+            UpdateBelmeRo(QRFrontDoorClient.GetLatestBelmeRoEarlyAccessVersionInformation().VersionNumber);
+        }
+
+        /// <summary>
+        /// Help > Support Tools: installs the front door's current release version.
+        /// </summary>
+        private void mnuUpdateCurrentRelease_Click(object sender, EventArgs e)
+        {
+            if (QRGlobals.LeadChanged && !string.IsNullOrEmpty(txtNameLast.Text)) SaveClient();
+            UpdateBelmeRo(QRFrontDoorClient.GetLatestBelmeRoReleaseVersionInformation().VersionNumber);
+        }
+
         private void mnuAutoUpdate_Click(object sender, EventArgs e)
         {
             XMLClass.SetNodeValue(QRGlobals.OptionsFile, "Options/AutoUpdate", mnuAutoUpdate.Checked.ToString());

@@ -314,6 +314,9 @@ namespace CyviRix
             // MultiUser always mirrors the checkbox, even when reading the file failed.
             QRGlobals.MultiUser = mnuEnableUserSelection.Checked;
             Logging.writeLog("Multi User Selection is set to: " + QRGlobals.MultiUser, "QuoteRush");
+
+            mnuEnableSaveAsNew.Checked = XMLClass.GetBooleanNodeValue(QRGlobals.OptionsFile, "Options/EnableSaveAsNew");
+            mnuSaveAsNewLead.Visible = mnuEnableSaveAsNew.Checked;
         }
 
         /// <summary>
