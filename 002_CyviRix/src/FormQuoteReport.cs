@@ -594,9 +594,11 @@ namespace CyviRix
                 .GroupBy(x=>x[summaryField])
                 .Select(x => new ad<object, int>(x.Key, x.Count()));
             // The copied table is replaced by a two-column table. The first column is named after
-            // the chosen grid column's DataPropertyName, so that grid column binds to it.
+            // the chosen grid column's DataPropertyName, so that grid column binds to it. It holds the
+            // keys as text (the grid column's ValueType is not always set: Mono's grid leaves it
+            // empty when it binds).
             _SummaryTable = new DataTable();
-            _SummaryTable.Columns.Add(summaryField, ((DataGridViewColumn)cboSummaryModeType.SelectedValue).ValueType);
+            _SummaryTable.Columns.Add(summaryField, typeof(string));
             _SummaryTable.Columns.Add("SummaryTotal", typeof(Int32));
             // Keys are written as strings, and SummaryTotal holds each group's count.
             groupByCountOfJson.ToList().ForEach(x => { var dr = _SummaryTable.NewRow(); dr[summaryField] = x.Key.ToString(); dr["SummaryTotal"] = x.Total; _SummaryTable.Rows.Add(dr); });

@@ -130,8 +130,8 @@ namespace CyviRix
             lastDayOfLastMonth = GetLastDayOfLastMonth(firstOfTheMonth);       
             // The pickers default to the first of this month through today. GetDataByDateRange
             // reads them back through SetDefaultRange, so this must run before it.
-            dateTimePickerRangeFrom.Text = firstOfTheMonth.ToShortDateString();
-            dateTimePickerRangeTo.Text = today.ToShortDateString();
+            dateTimePickerRangeFrom.Value = firstOfTheMonth;
+            dateTimePickerRangeTo.Value = today;
             // finds the index of where the actual quote date is located in the datatable returned from the web service
             GetDataByDateRange();
             GetQuotesByMonthByWeekByDay();
@@ -292,10 +292,12 @@ namespace CyviRix
             lastDayOfLastMonth = GetLastDayOfLastMonth(firstOfTheMonth);
             yesterday = GetYesterday();
             dayOneWeekAgo = GetLastWeek();
-            fromDate = Convert.ToDateTime(dateTimePickerRangeFrom.Text);
-            toDate = Convert.ToDateTime(dateTimePickerRangeTo.Text);
-            dateTimePickerRangeFrom.Text = fromDate.ToShortDateString();
-            dateTimePickerRangeTo.Text = toDate.ToShortDateString();
+            // The pickers' dates are read and set as values: Mono's picker parses a set Text exactly in
+            // the culture's short date pattern, which Program.Main sets to M/d/yyy (four digit years fail).
+            fromDate = dateTimePickerRangeFrom.Value.Date;
+            toDate = dateTimePickerRangeTo.Value.Date;
+            dateTimePickerRangeFrom.Value = fromDate;
+            dateTimePickerRangeTo.Value = toDate;
         }
 
         /// <summary>
