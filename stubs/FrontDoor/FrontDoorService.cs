@@ -357,7 +357,7 @@ namespace FrontDoor
         public List<QuickLink> GetQuickLinksDisplayInfo(string agencyIdentifier)
         {
             AgencyFile file = AgencyData;
-            return file.IsAgency(agencyIdentifier) ? Store.To<List<QuickLink>>(file.Json("QuickLinks")) ?? new List<QuickLink>() : new List<QuickLink>();
+            return file.IsAgency(agencyIdentifier) ? QuickLinks().Select(q => Store.To<QuickLink>(q)).ToList() : new List<QuickLink>();
         }
 
         public List<QuickLink> GetMasterQuickLinks()

@@ -424,6 +424,60 @@ namespace FrontDoor
 
         // Carrier sites, quick links, vehicles, drivers and carrier API keys:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetCarrierURL", ReplyAction = "http://tempuri.org/ISecureClient/GetCarrierURLResponse")]
+        string GetCarrierURL(string carrier_Id, string state, System.Nullable<FormType> formType, string agency_Id, string agencyUser_Id, string carrierLoginUserName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetSiteCookies", ReplyAction = "http://tempuri.org/ISecureClient/GetSiteCookiesResponse")]
+        SiteCookie GetSiteCookies(string SiteLogin_Id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SaveSiteCookies", ReplyAction = "http://tempuri.org/ISecureClient/SaveSiteCookiesResponse")]
+        int SaveSiteCookies(SiteCookie siteCookie);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddQuickLink", ReplyAction = "http://tempuri.org/ISecureClient/AddQuickLinkResponse")]
+        int AddQuickLink(string agencyIdentifier, QuickLink quickLink);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateQuickLink", ReplyAction = "http://tempuri.org/ISecureClient/UpdateQuickLinkResponse")]
+        bool UpdateQuickLink(string agencyIdentifier, QuickLink quickLink);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/DeleteQuickLink", ReplyAction = "http://tempuri.org/ISecureClient/DeleteQuickLinkResponse")]
+        bool DeleteQuickLink(string agencyIdentifier, int quickLinkId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetQuickLinkById", ReplyAction = "http://tempuri.org/ISecureClient/GetQuickLinkByIdResponse")]
+        QuickLink GetQuickLinkById(string agencyIdentifier, int quickLinkId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetDataOneAutoMakes", ReplyAction = "http://tempuri.org/ISecureClient/GetDataOneAutoMakesResponse")]
+        List<string> GetDataOneAutoMakes(string year);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetDataOneAutoModels", ReplyAction = "http://tempuri.org/ISecureClient/GetDataOneAutoModelsResponse")]
+        List<string> GetDataOneAutoModels(string year, string make);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetDataOneAutoStyles", ReplyAction = "http://tempuri.org/ISecureClient/GetDataOneAutoStylesResponse")]
+        List<string> GetDataOneAutoStyles(string year, string make, string model);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetDataOneAutos", ReplyAction = "http://tempuri.org/ISecureClient/GetDataOneAutosResponse")]
+        List<DataOneAuto> GetDataOneAutos(string year, string make, string model, string style);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetDataOneAutosByVIN", ReplyAction = "http://tempuri.org/ISecureClient/GetDataOneAutosByVINResponse")]
+        List<DataOneAuto> GetDataOneAutosByVIN(string vin);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/LexisNexisDriverAndAutoLookUp", ReplyAction = "http://tempuri.org/ISecureClient/LexisNexisDriverAndAutoLookUpResponse")]
+        string LexisNexisDriverAndAutoLookUp(string lexisNexisRequest);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLastLexisNexisDriverAndAutoLookup", ReplyAction = "http://tempuri.org/ISecureClient/GetLastLexisNexisDriverAndAutoLookupResponse")]
+        string GetLastLexisNexisDriverAndAutoLookup(string lexisNexisRequest);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAPINetworkCredentials", ReplyAction = "http://tempuri.org/ISecureClient/GetAPINetworkCredentialsResponse")]
+        string GetAPINetworkCredentials(string SiteName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAPI_Token", ReplyAction = "http://tempuri.org/ISecureClient/GetAPI_TokenResponse")]
+        API_Token GetAPI_Token(System.Guid endpoint_id);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddAPI_Token", ReplyAction = "http://tempuri.org/ISecureClient/AddAPI_TokenResponse")]
+        int AddAPI_Token(API_Token token);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetUGViolationsForLeadAndCarrierByFormTypeAndState", ReplyAction = "http://tempuri.org/ISecureClient/GetUGViolationsForLeadAndCarrierByFormTypeAndStateResponse")]
+        List<string> GetUGViolationsForLeadAndCarrierByFormTypeAndState(string agency_Id, int leadId, string carrier_Id, FormType formType, string state);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetMasterQuickLinks", ReplyAction = "http://tempuri.org/ISecureClient/GetMasterQuickLinksResponse")]
         List<QuickLink> GetMasterQuickLinks();
 
