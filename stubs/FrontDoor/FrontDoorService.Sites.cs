@@ -36,13 +36,8 @@ namespace FrontDoor
                 .Select(c => (string)c["URL"]).FirstOrDefault();
         }
 
-        // A login's cookies, one record per login (none: an empty record, which the program reads as no cookies).
-        public SiteCookie GetSiteCookies(string SiteLogin_Id)
-        {
-            return store.Where("SiteCookie", c => Same(c["SiteLogin_Id"], SiteLogin_Id)).Select(c => Store.To<SiteCookie>(c)).FirstOrDefault()
-                ?? new SiteCookie();
-        }
-
+        // A login's cookies, one record per login, saved after a virtual bot's sign-in. (GetSiteCookies, which would read
+        // them back, is called only from WebSiteCarrier.TryLoadSiteCookies, which nothing calls: it is not served.)
         public int SaveSiteCookies(SiteCookie siteCookie)
         {
             JObject record = Store.ToJObject(siteCookie);

@@ -427,9 +427,6 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetCarrierURL", ReplyAction = "http://tempuri.org/ISecureClient/GetCarrierURLResponse")]
         string GetCarrierURL(string carrier_Id, string state, System.Nullable<FormType> formType, string agency_Id, string agencyUser_Id, string carrierLoginUserName);
 
-        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetSiteCookies", ReplyAction = "http://tempuri.org/ISecureClient/GetSiteCookiesResponse")]
-        SiteCookie GetSiteCookies(string SiteLogin_Id);
-
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SaveSiteCookies", ReplyAction = "http://tempuri.org/ISecureClient/SaveSiteCookiesResponse")]
         int SaveSiteCookies(SiteCookie siteCookie);
 
