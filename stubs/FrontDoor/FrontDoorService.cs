@@ -92,9 +92,10 @@ namespace FrontDoor
             return UsersOf(agencyIdentifier);
         }
 
+        // An address the agency does not hold gets an empty user (Id 0): the program reads the Id unchecked.
         public AgencyUser GetAgencyUserByEmailAddress(string agencyIdentifier, string emailAddress)
         {
-            return UsersOf(agencyIdentifier).FirstOrDefault(u => string.Equals(u.EmailAddress, emailAddress, StringComparison.OrdinalIgnoreCase));
+            return UsersOf(agencyIdentifier).FirstOrDefault(u => string.Equals(u.EmailAddress, emailAddress, StringComparison.OrdinalIgnoreCase)) ?? new AgencyUser();
         }
 
         public AgencyUser GetAgencyUserById(string agencyIdentifier, int userId)
