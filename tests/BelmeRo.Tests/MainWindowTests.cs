@@ -101,7 +101,11 @@ namespace BelmeRo.Tests
                 });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
-                Assert.True(shown.Wait(TimeSpan.FromMinutes(2)), "the main window did not open");
+                if (!shown.Wait(TimeSpan.FromMinutes(2)))
+                {
+                    server.Kill();
+                    Assert.Fail("the main window did not open");
+                }
             }
             lock (Captions) StartCaptions = new List<string>(Captions);
         }
@@ -126,16 +130,23 @@ namespace BelmeRo.Tests
 
         public void Dispose()
         {
-            QRGlobals.LeadChanged = false;
-            Window.Invoke((Action)Window.Close);
-            ui.Join();
-            Window.Dispose();
-            foreach (var f in saved) f.Key.SetValue(null, f.Value);
-            Environment.SetEnvironmentVariable("https_proxy", proxy);
-            if (!server.HasExited) server.Kill();
-            server.WaitForExit();
-            server.Dispose();
-            Directory.Delete(Dir, true);
+            try
+            {
+                QRGlobals.LeadChanged = false;
+                Window.Invoke((Action)Window.Close);
+                ui.Join();
+                Window.Dispose();
+            }
+            finally
+            {
+                // The stand-in goes even when the window has gone before, so the next fixture can take its port.
+                foreach (var f in saved) f.Key.SetValue(null, f.Value);
+                Environment.SetEnvironmentVariable("https_proxy", proxy);
+                if (!server.HasExited) server.Kill();
+                server.WaitForExit();
+                server.Dispose();
+                Directory.Delete(Dir, true);
+            }
         }
     }
 
