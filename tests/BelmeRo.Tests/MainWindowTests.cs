@@ -63,7 +63,7 @@ namespace BelmeRo.Tests
             File.WriteAllText(QRGlobals.RemoteQuoteFile, "<Options><AutoLogin>True</AutoLogin><NoUpdatePrompt>True</NoUpdatePrompt></Options>");
             File.WriteAllText(QRGlobals.DefaultsFile, "<Defaults><HideYellowIntroduction>True</HideYellowIntroduction></Defaults>");
             File.WriteAllText(QRGlobals.OptionsFile, "<Options><QuoteBotCarrierListPrompt>True</QuoteBotCarrierListPrompt></Options>");
-            File.WriteAllText(QRGlobals.ClientSettingsFile, "<ClientSettings />");
+            File.WriteAllText(QRGlobals.ClientSettingsFile, "<Details />");
             File.WriteAllText(Path.Combine(QRGlobals.SiteOptionsFolder, "Monarch.xml"), "<Options><MonarchOnePackageOnlyChecked>True</MonarchOnePackageOnlyChecked></Options>");
             File.WriteAllText(Path.Combine(QRGlobals.SiteOptionsFolder, "BelmeRo.xml"), "<Options><BelmeRoDontShowACVMessage>true</BelmeRoDontShowACVMessage></Options>");
             File.WriteAllText(Path.Combine(QRGlobals.SiteOptionsFolder, "HandsFree.xml"), "<Options><HandsFreeIEKiller>No</HandsFreeIEKiller></Options>");

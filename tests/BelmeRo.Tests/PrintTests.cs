@@ -76,7 +76,6 @@ namespace BelmeRo.Tests
         [Fact]
         public void QuoteSummarySettingsAreSavedAndShownAgain()
         {
-            File.Delete(QRGlobals.ClientSettingsFile);
             bool manage = QRGlobals.User.CanManageAgencyLogo;
             QRGlobals.User.CanManageAgencyLogo = true;
             try
