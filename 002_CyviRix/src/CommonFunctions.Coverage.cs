@@ -380,6 +380,7 @@ namespace CyviRix
             if (!string.IsNullOrEmpty(f.txtRCE.Text))
             {
                 PropertyRCE rce = new PropertyRCE();
+                rce.Property_Id = QRGlobals.ho.Id;
                 rce.SiteName = (string.IsNullOrEmpty(f.cboSites.Text) ? CarrierName : f.cboSites.Text).Trim().Replace(" ", "");
                 rce.RCE = ReturnDoubleFromString(f.txtRCE.Text);
                 QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, rce);

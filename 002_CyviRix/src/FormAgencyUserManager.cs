@@ -386,8 +386,8 @@ namespace CyviRix
               MessageBox.Show((IWin32Window) this, "A user with that email already exists. Please enter a different email before saving again.", "Invalid email");
             return;
           }
-          // AddAgencyUser returning 0 is treated as a failure.
-          if (QRFrontDoorClient.AddAgencyUser(QRGlobals.agency.QRId, agencyUserToSave) == 0)
+          // AddAgencyUser returns the new user's Id; 0 is treated as a failure.
+          if ((agencyUserToSave.Id = QRFrontDoorClient.AddAgencyUser(QRGlobals.agency.QRId, agencyUserToSave)) == 0)
           {
             int num = (int) MessageBox.Show((IWin32Window) this, "There was an issue adding the new user, please confirm all the fields and try again. If the issue persist, contact BelmeRo Support.", "Failed to Save New User");
             return;

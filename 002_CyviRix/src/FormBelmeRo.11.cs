@@ -752,6 +752,7 @@ namespace CyviRix
                 // as "TowerHill".
                 string carrier = f.cboSites.Text.Trim().Replace(" ", "");
                 PropertyRCE rce = new PropertyRCE();
+                rce.Property_Id = QRGlobals.ho.Id;
                 rce.SiteName = carrier;
                 rce.RCE = Convert.ToInt32(f.txtRCE.Text);
                 QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, rce);

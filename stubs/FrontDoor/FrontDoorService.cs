@@ -76,10 +76,13 @@ namespace FrontDoor
             return file.IsAgency(qrId) && file.List("BlockedPCs").Any(x => string.Equals(x, PCName, StringComparison.OrdinalIgnoreCase));
         }
 
+        // The users as the client gets them: without their password (the user manager shows what it gets).
         private List<AgencyUser> UsersOf(string agencyIdentifier)
         {
             AgencyFile file = AgencyData;
-            return file.IsAgency(agencyIdentifier) ? file.Users : new List<AgencyUser>();
+            List<AgencyUser> users = file.IsAgency(agencyIdentifier) ? file.Users : new List<AgencyUser>();
+            users.ForEach(u => u.Password = null);
+            return users;
         }
 
         public List<string> GetAgencyUsersEmails(string agencyIdentifier)
@@ -92,14 +95,15 @@ namespace FrontDoor
             return UsersOf(agencyIdentifier);
         }
 
+        // A user not found comes back empty (Id 0), as the client reads it.
         public AgencyUser GetAgencyUserByEmailAddress(string agencyIdentifier, string emailAddress)
         {
-            return UsersOf(agencyIdentifier).FirstOrDefault(u => string.Equals(u.EmailAddress, emailAddress, StringComparison.OrdinalIgnoreCase));
+            return UsersOf(agencyIdentifier).FirstOrDefault(u => string.Equals(u.EmailAddress, emailAddress, StringComparison.OrdinalIgnoreCase)) ?? new AgencyUser();
         }
 
         public AgencyUser GetAgencyUserById(string agencyIdentifier, int userId)
         {
-            return UsersOf(agencyIdentifier).FirstOrDefault(u => u.Id == userId);
+            return UsersOf(agencyIdentifier).FirstOrDefault(u => u.Id == userId) ?? new AgencyUser();
         }
 
         public AgencyUser GetAgencyUserByAgencyIdandAgencyUserId(string Agency_Id, string AgencyUser_Id)
@@ -109,7 +113,8 @@ namespace FrontDoor
 
         public bool LoginAgencyUser(string agency_Id, string emailAddress, string userPassword)
         {
-            AgencyUser user = GetAgencyUserByEmailAddress(agency_Id, emailAddress);
+            AgencyFile file = AgencyData;
+            AgencyUser user = file.IsAgency(agency_Id) ? UserByEmail(file, emailAddress) : null;
             return user != null && !string.IsNullOrEmpty(user.Password) && user.Password == userPassword;
         }
 

@@ -374,6 +374,57 @@ namespace FrontDoor
 
         // Users, property look-ups and RCE:
 
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AddAgencyUser", ReplyAction = "http://tempuri.org/ISecureClient/AddAgencyUserResponse")]
+        int AddAgencyUser(string agencyIdentifier, AgencyUser agencyUser);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateAgencyUser", ReplyAction = "http://tempuri.org/ISecureClient/UpdateAgencyUserResponse")]
+        bool UpdateAgencyUser(string agencyIdentifier, AgencyUser agencyUser);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/DeleteAgencyUser", ReplyAction = "http://tempuri.org/ISecureClient/DeleteAgencyUserResponse")]
+        bool DeleteAgencyUser(string agencyIdentifier, int userId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateAgencyUserEmail", ReplyAction = "http://tempuri.org/ISecureClient/UpdateAgencyUserEmailResponse")]
+        bool UpdateAgencyUserEmail(string agencyIdentifier, AgencyUser agencyUser);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateAgencyUserPassword", ReplyAction = "http://tempuri.org/ISecureClient/UpdateAgencyUserPasswordResponse")]
+        bool UpdateAgencyUserPassword(string agencyIdentifier, string emailAddress, string password);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GenerateRandomPasswordToAgencyUserEmail", ReplyAction = "http://tempuri.org/ISecureClient/GenerateRandomPasswordToAgencyUserEmailResponse")]
+        bool GenerateRandomPasswordToAgencyUserEmail(string agencyIdentifier, string emailAddress);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/VerifyAdminPassword", ReplyAction="http://tempuri.org/ISecureClient/VerifyAdminPasswordResponse")]
+        bool VerifyAdminPassword(string qrId, string Password);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetFranchiseLogins", ReplyAction = "http://tempuri.org/ISecureClient/GetFranchiseLoginsResponse")]
+        List<CarrierLoginInfo> GetFranchiseLogins(string franchiseService_Id, string siteName);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAppraiserURL", ReplyAction = "http://tempuri.org/ISecureClient/GetAppraiserURLResponse")]
+        string GetAppraiserURL(string State, string County);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetPropertyPermitWebSiteURL", ReplyAction="http://tempuri.org/ISecureClient/GetPropertyPermitWebSiteURLResponse")]
+        string GetPropertyPermitWebSiteURL(string State, string County, string City, string ZipCode);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/AttomDataPropertyInformationLookUp", ReplyAction = "http://tempuri.org/ISecureClient/AttomDataPropertyInformationLookUpResponse")]
+        AttomDataResponse AttomDataPropertyInformationLookUp(AttomDataRequest attomDataRequest);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetAttomDataLatLong", ReplyAction = "http://tempuri.org/ISecureClient/GetAttomDataLatLongResponse")]
+        LatLongResponse GetAttomDataLatLong(LatLongRequest LatLongRequest);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SetPropertyRCE", ReplyAction = "http://tempuri.org/ISecureClient/SetPropertyRCEResponse")]
+        void SetPropertyRCE(string dbName, string jString, string RCESaveType);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/DeletePropertyRCE", ReplyAction = "http://tempuri.org/ISecureClient/DeletePropertyRCEResponse")]
+        void DeletePropertyRCE(string dbName, string SiteName, int PropertyId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/RCEAllExists", ReplyAction = "http://tempuri.org/ISecureClient/RCEAllExistsResponse")]
+        bool RCEAllExists(string dbName, int PropertyId);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/SaveCoverageA", ReplyAction = "http://tempuri.org/ISecureClient/SaveCoverageAResponse")]
+        void SaveCoverageA(string dbName, int Property_Id, int CoverageA);
+
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/UpdateMilesToCoast", ReplyAction = "http://tempuri.org/ISecureClient/UpdateMilesToCoastResponse")]
+        void UpdateMilesToCoast(string dbName, int Id, string MilesToCoast);
+
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmounts", ReplyAction = "http://tempuri.org/ISecureClient/GetCurrentCalculatorAmountsResponse")]
         CalculatorAmounts GetCurrentCalculatorAmounts(string agencyIdentifier);
 
