@@ -27,7 +27,7 @@ namespace BelmeRo.Tests
 
         // Go To Appraiser and Permits ask the front door for the county's addresses; for a county it holds none of (the
         // sample holds Orange and Hillsborough), each says so with the code's own message. (An address on file goes to
-        // Process.Start, which fails under this machine's Mono: see the report.)
+        // Process.Start, which this machine's Mono fails with "Cannot find the specified file": not checked here.)
         [Fact]
         public void GoToAppraiserAndPermitsTellACountyWithoutAddressesOnFile()
         {
