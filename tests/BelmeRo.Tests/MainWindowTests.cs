@@ -27,7 +27,7 @@ namespace BelmeRo.Tests
         private readonly Process server;
         private readonly Dictionary<FieldInfo, object> saved = new Dictionary<FieldInfo, object>();
         private readonly string proxy = Environment.GetEnvironmentVariable("https_proxy");
-        private readonly Thread ui;
+        private Thread ui;
 
         public MainWindow()
         {
@@ -68,44 +68,53 @@ namespace BelmeRo.Tests
             File.WriteAllText(Path.Combine(QRGlobals.SiteOptionsFolder, "BelmeRo.xml"), "<Options><BelmeRoDontShowACVMessage>true</BelmeRoDontShowACVMessage></Options>");
             File.WriteAllText(Path.Combine(QRGlobals.SiteOptionsFolder, "HandsFree.xml"), "<Options><HandsFreeIEKiller>No</HandsFreeIEKiller></Options>");
 
-            using (ManualResetEventSlim shown = new ManualResetEventSlim())
+            // Now and then (two full runs in seven here) the window is gone again just after it showed, before a test
+            // has touched it; then it is started once more.
+            for (int attempt = 1; ; attempt++)
             {
-                ui = new Thread(() =>
+                lock (Captions) Captions.Clear();
+                using (ManualResetEventSlim shown = new ManualResetEventSlim())
                 {
-                    Window = new FormBelmeRo();
-                    Window.Shown += (s, e) => shown.Set();
-                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
+                    ui = new Thread(() =>
                     {
-                        FormQuoteAuto entry = Application.OpenForms.OfType<FormQuoteAuto>().FirstOrDefault();
-                        if (entry != null)
+                        Window = new FormBelmeRo();
+                        Window.Shown += (s, e) => shown.Set();
+                        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                        timer.Tick += (s, e) =>
                         {
-                            lock (Captions) Captions.Add(entry.Name);
-                            entry.btnAddEntry.PerformClick();
-                        }
-                        FormFixDate fix = Application.OpenForms.OfType<FormFixDate>().FirstOrDefault();
-                        if (fix != null)
-                        {
-                            lock (Captions) Captions.Add(fix.txtMessage.Text);
-                            fix.AcceptButton.PerformClick();
-                        }
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (box == null) return;
-                        lock (Captions) Captions.Add(box.Text);
-                        if (box.AcceptButton != null) box.AcceptButton.PerformClick();
-                        else box.DialogResult = DialogResult.OK;
-                    };
-                    timer.Start();
-                    Application.Run(Window);
-                    timer.Dispose();
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                if (!shown.Wait(TimeSpan.FromMinutes(2)))
-                {
-                    server.Kill();
-                    Assert.Fail("the main window did not open");
+                            FormQuoteAuto entry = Application.OpenForms.OfType<FormQuoteAuto>().FirstOrDefault();
+                            if (entry != null)
+                            {
+                                lock (Captions) Captions.Add(entry.Name);
+                                entry.btnAddEntry.PerformClick();
+                            }
+                            FormFixDate fix = Application.OpenForms.OfType<FormFixDate>().FirstOrDefault();
+                            if (fix != null)
+                            {
+                                lock (Captions) Captions.Add(fix.txtMessage.Text);
+                                fix.AcceptButton.PerformClick();
+                            }
+                            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                            if (box == null) return;
+                            lock (Captions) Captions.Add(box.Text);
+                            if (box.AcceptButton != null) box.AcceptButton.PerformClick();
+                            else box.DialogResult = DialogResult.OK;
+                        };
+                        timer.Start();
+                        Application.Run(Window);
+                        timer.Dispose();
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    if (!shown.Wait(TimeSpan.FromMinutes(2)))
+                    {
+                        server.Kill();
+                        Assert.Fail("the main window did not open");
+                    }
                 }
+                Thread.Sleep(2000);
+                if (ui.IsAlive && Window.IsHandleCreated || attempt == 2) break;
+                Window.Dispose();
             }
             lock (Captions) StartCaptions = new List<string>(Captions);
         }
