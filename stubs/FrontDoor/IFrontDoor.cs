@@ -733,7 +733,7 @@ namespace FrontDoor
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISecureClient/GetLoginBySiteLoginId", ReplyAction="http://tempuri.org/ISecureClient/GetLoginBySiteLoginIdResponse")]
         CarrierLoginInfo GetLoginBySiteLoginId(string agency_Id, string siteLogin_Id);
 
-        // Main window (issue 21): Help > Support Tools > Update To Early Access / Current Release Version.
+        // BelmeRo's versions (Help > Support Tools > Update To Early Access / Current Release Version):
         [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/ISecureClient/GetLatestBelmeRoEarlyAccessVersionInformation", ReplyAction = "http://tempuri.org/ISecureClient/GetLatestBelmeRoEarlyAccessVersionInformationResponse")]
         VersionInformation GetLatestBelmeRoEarlyAccessVersionInformation();
 

@@ -1,4 +1,4 @@
-// Tests of the main window's leads, settings, Help and reports jobs (issue 21), through the menu items and buttons a
+// Tests of the main window's leads, settings, Help and reports jobs, through the menu items and buttons a
 // user clicks, on the MainWindow fixture (the main window started against the front-door stand-in, signed in).
 using System;
 using System.Collections.Generic;
