@@ -320,7 +320,7 @@ namespace CyviRix
             }
             else if (ColIndex == 7)
             {
-                using (formQuote frm = new formQuote(this, pq) { StartPosition = FormStartPosition.CenterParent })
+                using (FormPropertyQuote frm = new FormPropertyQuote(pq, QRGlobals.ho.State, QRGlobals.ho.FormType) { StartPosition = FormStartPosition.CenterParent })
                     frm.ShowDialog(this);
                 dgvQuotes.Rows[RowIndex].Cells["btnPropertyQuoteCarrier"].Value = pq.SiteName;
                 dgvQuotes.Rows[RowIndex].Cells["txtPropertyQuoteDescription"].Value = pq.Description;

@@ -601,8 +601,7 @@ namespace CyviRix
                 MessageBox.Show(this, "Please save the lead before adding a quote.", "Add Quote");
                 return;
             }
-            using (formQuote frm = new formQuote(this, txtCoverageA.Text, txtCoverageC.Text) { StartPosition = FormStartPosition.CenterParent })
-                frm.ShowDialog(this);
+            FormSiteInfoHome.AddManualQuote(this, null);
         }
         #endregion
     }

@@ -6,8 +6,8 @@ namespace CyviRix
 {
     /// <summary>
     /// Manual entry of a home quote. The caller passes a PropertyQuote prefilled with the
-    /// policy's coverages; Add fills in the carrier, premium and description, stores the quote
-    /// and hands it to the main form through AddPropertyQuoteToMainForm.
+    /// policy's coverages, or a stored quote to change; Add fills in the carrier, premium and description, stores the
+    /// quote (a new one added, a stored one updated) and hands it to the main form through AddPropertyQuoteToMainForm.
     /// </summary>
     public partial class FormPropertyQuote : Form
     {
@@ -30,6 +30,13 @@ namespace CyviRix
             // Falls back to "ALL" when the state is blank, as the auto quote form does.
             var workingState = !string.IsNullOrWhiteSpace(state) ? state : "ALL";
             var carriers = QRFrontDoorClient.GetAgencySitesByFormTypeAndState_V2(QRGlobals.agency.Agency_Id.ToString(), formType, workingState, false);
+            // A stored quote (from the grid's Edit) shows its own carrier, premium and description.
+            if (pq.Id > 0)
+            {
+                if (!carriers.Contains(pq.SiteName)) carriers.Add(pq.SiteName);
+                txtQuoteAmount.Text = pq.Premium.ToString();
+                txtDescription.Text = pq.Description;
+            }
             carriers.Add("");
             carriers.Sort();
             cboCarriers.DataSource = carriers;
@@ -55,7 +62,10 @@ namespace CyviRix
             else
                 pq.Premium = 0;
 
-            pq.Id = QRFrontDoorClient.AddPropertyQuote(QRGlobals.agency.DatabaseName, pq);
+            if (pq.Id > 0)
+                QRFrontDoorClient.UpdatePropertyQuote(QRGlobals.agency.DatabaseName, pq);
+            else
+                pq.Id = QRFrontDoorClient.AddPropertyQuote(QRGlobals.agency.DatabaseName, pq);
             AddPropertyQuoteToMainForm?.Invoke(this, new AddPropertyQuoteArgs(pq));
             DialogResult = DialogResult.OK;
             Close();

@@ -241,43 +241,51 @@ namespace CyviRix
                     }
                 }
 
-                // The manual quote is prefilled from the current home policy's coverages and
-                // deductibles.
-                PropertyQuote pq = new PropertyQuote()
-                {
-                    Property_Id = QRGlobals.ho.Id,
-                    User_Id = QRGlobals.User.Id,
-                    AgencyUser_Id = QRGlobals.User.AgencyUser_Id,
-                    Agency_Id = QRGlobals.agency.Agency_Id,
-                    DatabaseName = QRGlobals.agency.DatabaseName,
-                    ExecutionType = ExecutionType.ManualEntry,
-                    SiteName = siteName?.Trim(),
-
-                    CoverageA = QRGlobals.ho.CoverageA,
-                    CoverageB = QRGlobals.ho.CoverageB,
-                    CoverageC = QRGlobals.ho.CoverageC,
-                    CoverageD = QRGlobals.ho.CoverageD,
-                    CoverageE = QRGlobals.ho.CoverageE,
-                    CoverageF = QRGlobals.ho.CoverageF,
-
-                    AllOtherPerils = QRGlobals.ho.AllOtherPerilsDeductible,
-                    HurricaneDeductible = QRGlobals.ho.HurricaneDeductible,
-                    WindHailDeductible = QRGlobals.ho.WindHailDeductible,
-                    NamedStormDeductible = QRGlobals.ho.NamedStormDeductible,
-                    OptionalPersonalPropertyReplacementCost = QRGlobals.ho.OptionalPersonalPropertyReplacementCost,
-                    AdditionalLawOrdinance = QRGlobals.ho.AdditionalLawOrdinance,
-                    HaveWindMit = QRGlobals.ho.HaveWindMitForm
-                };
-                using (FormPropertyQuote fpq2 = new FormPropertyQuote(pq, QRGlobals.ho.State, QRGlobals.ho.FormType))
-                {
-                    // The new quote reaches the main form only through this event.
-                    fpq2.AddPropertyQuoteToMainForm += new EventHandler<AddPropertyQuoteArgs>(mainForm.AddPropertyQuoteEventHandler);
-                    fpq2.StartPosition = FormStartPosition.CenterScreen;
-                    fpq2.ShowDialog();
-                }
+                AddManualQuote(mainForm, siteName);
             }
             catch
             { }
+        }
+
+        /// <summary>
+        /// Opens the manual home quote form for the current lead; the Overview's Add Quote comes here too.
+        /// </summary>
+        internal static void AddManualQuote(FormQuoteRush mainForm, string siteName)
+        {
+            // The manual quote is prefilled from the current home policy's coverages and
+            // deductibles.
+            PropertyQuote pq = new PropertyQuote()
+            {
+                Property_Id = QRGlobals.ho.Id,
+                User_Id = QRGlobals.User.Id,
+                AgencyUser_Id = QRGlobals.User.AgencyUser_Id,
+                Agency_Id = QRGlobals.agency.Agency_Id,
+                DatabaseName = QRGlobals.agency.DatabaseName,
+                ExecutionType = ExecutionType.ManualEntry,
+                SiteName = siteName?.Trim(),
+
+                CoverageA = QRGlobals.ho.CoverageA,
+                CoverageB = QRGlobals.ho.CoverageB,
+                CoverageC = QRGlobals.ho.CoverageC,
+                CoverageD = QRGlobals.ho.CoverageD,
+                CoverageE = QRGlobals.ho.CoverageE,
+                CoverageF = QRGlobals.ho.CoverageF,
+
+                AllOtherPerils = QRGlobals.ho.AllOtherPerilsDeductible,
+                HurricaneDeductible = QRGlobals.ho.HurricaneDeductible,
+                WindHailDeductible = QRGlobals.ho.WindHailDeductible,
+                NamedStormDeductible = QRGlobals.ho.NamedStormDeductible,
+                OptionalPersonalPropertyReplacementCost = QRGlobals.ho.OptionalPersonalPropertyReplacementCost,
+                AdditionalLawOrdinance = QRGlobals.ho.AdditionalLawOrdinance,
+                HaveWindMit = QRGlobals.ho.HaveWindMitForm
+            };
+            using (FormPropertyQuote fpq2 = new FormPropertyQuote(pq, QRGlobals.ho.State, QRGlobals.ho.FormType))
+            {
+                // The new quote reaches the main form only through this event.
+                fpq2.AddPropertyQuoteToMainForm += new EventHandler<AddPropertyQuoteArgs>(mainForm.AddPropertyQuoteEventHandler);
+                fpq2.StartPosition = FormStartPosition.CenterScreen;
+                fpq2.ShowDialog();
+            }
         }
     }
 

@@ -194,10 +194,17 @@ namespace FrontDoor
             return JsonConvert.SerializeObject(AgencyData.List("ActiveSites"));
         }
 
+        // The agency's active sites of one line of business (AvailableSites' SiteType: "Auto", "Flood", and "HO" for the
+        // home form types, e.g. HO3) in one state: a site whose Notes name states is offered in those only; "ALL" or no
+        // state asks for every state.
         public List<string> GetAgencySitesByFormTypeAndState_V2(string agency_Id, string formType, string state, bool handsFree)
         {
-            AgencyFile file = AgencyData;
-            return file.IsAgency(agency_Id) ? file.List("ActiveSites") : new List<string>();
+            string type = new[] { "AUTO", "FLOOD" }.Contains((formType ?? "").ToUpper()) ? formType : "HO";
+            Dictionary<string, string> notes = (AgencyData.Json("AvailableSites") ?? new JArray())
+                .GroupBy(x => (string)x["SiteName"] ?? "").ToDictionary(g => g.Key, g => (string)g.First()["Notes"] ?? "");
+            bool anyState = string.IsNullOrWhiteSpace(state) || state.ToUpper() == "ALL";
+            return GetAgencySitesByType_V2(agency_Id, type)
+                .Where(site => anyState || string.IsNullOrWhiteSpace(notes[site]) || notes[site].ToUpper().Contains(state.ToUpper())).ToList();
         }
 
         // The agency's active sites whose type (AvailableSites' SiteType) holds siteType, e.g. "HO".

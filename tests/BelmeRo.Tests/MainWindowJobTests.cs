@@ -220,5 +220,37 @@ namespace BelmeRo.Tests
                 CultureInfo.DefaultThreadCurrentCulture = culture;
             }
         }
+
+        // Run Auto Quotes' carrier list holds the agency's auto carriers of the garage state, and Run Flood Quotes' its
+        // flood carriers: no home carrier, no carrier of another state.
+        [Fact]
+        public void TheCarrierListsHoldTheirOwnLineInTheirState()
+        {
+            m.Sites(new { SiteName = "Citizens", SiteType = "HO", Notes = "FL" }, new { SiteName = "Kemper", SiteType = "Auto", Notes = "FL" },
+                new { SiteName = "Progressive", SiteType = "Auto", Notes = "GA" }, new { SiteName = "Neptune", SiteType = "Flood", Notes = "" });
+            try
+            {
+                Func<string, string[]> listed = name => m.Get<CheckedListBox>(name).Items.Cast<string>().ToArray();
+                string[] georgia = null, florida = null, flood = null;
+                m.Run(() =>
+                {
+                    Click("mnuFileNewClient_Click");
+                    ComboBox garage = m.Get<ComboBox>("cboAutoPolicyGarageState");
+                    garage.SelectedItem = "GA";
+                    georgia = listed("clbAutoAvailableCarriers");
+                    garage.SelectedItem = "FL";
+                    florida = listed("clbAutoAvailableCarriers");
+                    m.Get<ComboBox>("cboPropertyState").SelectedItem = "GA";
+                    flood = listed("clbFloodAvailableCarriers");
+                });
+                Assert.Equal(new[] { "Progressive" }, georgia);
+                Assert.Equal(new[] { "Kemper" }, florida);
+                Assert.Equal(new[] { "Neptune" }, flood);
+            }
+            finally
+            {
+                m.Sites();
+            }
+        }
     }
 }

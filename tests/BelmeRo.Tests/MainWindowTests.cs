@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CyviRix;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BelmeRo.Tests
@@ -125,6 +126,33 @@ namespace BelmeRo.Tests
             lock (Captions) Captions.Clear();
             Window.Invoke(step);
             lock (Captions) return new List<string>(Captions);
+        }
+
+        // Gives the agency these carrier sites ({ SiteName, SiteType, Notes }), all active, in the front door's data file.
+        public void Sites(params object[] available)
+        {
+            string file = Path.Combine(Dir, "frontdoor", "agency.json");
+            JObject agency = JObject.Parse(File.ReadAllText(file));
+            agency["AvailableSites"] = JArray.FromObject(available);
+            agency["ActiveSites"] = new JArray(agency["AvailableSites"].Select(x => x["SiteName"]));
+            File.WriteAllText(file, agency.ToString());
+        }
+
+        // Does a step on the dialog of type T when it opens (shown by the step that Run is doing), as the agent would. When
+        // none has opened in 10 s, the other windows open over the main window are closed, so the step ends.
+        public static void OnOpen<T>(Action<T> step) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            DateTime end = DateTime.Now.AddSeconds(10);
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null && DateTime.Now < end) return;
+                timer.Dispose();
+                if (dialog != null) step(dialog);
+                else Application.OpenForms.Cast<Form>().Where(f => !(f is FormBelmeRo)).ToList().ForEach(f => f.Close());
+            };
+            timer.Start();
         }
 
         public T Get<T>(string name) where T : Control

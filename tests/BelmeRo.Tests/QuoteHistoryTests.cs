@@ -117,5 +117,87 @@ namespace BelmeRo.Tests
             Assert.Empty(captions);
             Assert.Equal("0 Possibilities Found", m.Get<Label>("lblPredictorResultsFound").Text);
         }
+
+        private static void Press(Form dialog, string button)
+        {
+            ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        // The home quotes grid's Edit opens the manual home quote form on the stored quote (its carrier and premium shown);
+        // the premium changed there is that one quote's, in the grid and when the lead is loaded again.
+        [Fact]
+        public void EditChangesTheHomeQuoteInPlace()
+        {
+            DataGridView grid = m.Get<DataGridView>("dgvQuotes");
+            string[] shown = null, edited = null, reloaded = null;
+            List<string> captions = m.Run(() =>
+            {
+                Click("mnuFileNewClient_Click");
+                m.Get<TextBox>("txtNameFirst").Text = "Ana";
+                m.Get<TextBox>("txtNameLast").Text = "Quoteedit";
+                m.Get<TextBox>("txtPropertyAddress").Text = "5 Oak St";
+                Click("btnSaveLead_Click");
+                QRFrontDoorClient.AddPropertyQuote(QRGlobals.agency.DatabaseName, new PropertyQuote { Property_Id = QRGlobals.ho.Id, SiteName = "Universal PC", Premium = 1234.50 });
+                m.Call("LoadLead", QRGlobals.client.Id);
+                MainWindow.OnOpen<FormPropertyQuote>(f =>
+                {
+                    shown = new[] { f.cboCarriers.Text, f.txtQuoteAmount.Text };
+                    f.txtQuoteAmount.Text = "$1,100";
+                    Press(f, "btnAddEntry");
+                });
+                m.Call("dgvQuotes_CellClick", grid, new DataGridViewCellEventArgs(7, 0));
+                edited = Rows(grid);
+                m.Call("LoadLead", QRGlobals.client.Id);
+                reloaded = Rows(grid);
+            });
+            Assert.Empty(captions);
+            Assert.Equal(new[] { "Universal PC", "1234.5" }, shown);
+            Assert.Equal(new[] { "Universal PC " + string.Format("{0:c}", 1100.0) }, edited);
+            Assert.Equal(edited, reloaded);
+        }
+
+        private static string[] Rows(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + " " + r.Cells[2].Value).ToArray();
+        }
+
+        // The Overview's Add Quote opens the manual home quote form on the saved lead: without a carrier it says "Carrier
+        // Required" and stores nothing; with a carrier and a premium the quote is stored and listed.
+        [Fact]
+        public void OverviewAddQuoteNeedsACarrierAndStoresTheQuote()
+        {
+            m.Sites(new { SiteName = "Citizens", SiteType = "HO", Notes = "FL" });
+            try
+            {
+                DataGridView grid = m.Get<DataGridView>("dgvQuotes");
+                List<string> captions = m.Run(() =>
+                {
+                    Click("mnuFileNewClient_Click");
+                    m.Get<TextBox>("txtNameLast").Text = "Overviewquote";
+                    m.Get<TextBox>("txtPropertyAddress").Text = "5 Oak St";
+                    Click("btnSaveLead_Click");
+                    MainWindow.OnOpen<FormPropertyQuote>(f =>
+                    {
+                        Press(f, "btnAddEntry");
+                        Press(f, "btnCancel");
+                    });
+                    Click("btnOverAddQuote_Click");
+                    MainWindow.OnOpen<FormPropertyQuote>(f =>
+                    {
+                        f.cboCarriers.SelectedItem = "Citizens";
+                        f.txtQuoteAmount.Text = "980";
+                        Press(f, "btnAddEntry");
+                    });
+                    Click("btnOverAddQuote_Click");
+                    m.Call("LoadLead", QRGlobals.client.Id);
+                });
+                Assert.Equal(new[] { "Carrier Required" }, captions);
+                Assert.Equal(new[] { "Citizens " + string.Format("{0:c}", 980.0) }, Rows(grid));
+            }
+            finally
+            {
+                m.Sites();
+            }
+        }
     }
 }
