@@ -614,7 +614,7 @@ namespace CyviRix
                             // line, then under PersHomeLineBusiness. Only the last lookup sets
                             // PersHomeLineBusinessNode, which the home-line coverage step needs.
                             Dwell = DwellLocationNode.SelectSingleNode("Dwell");
-                            if (Dwell == null)
+                            if (Dwell == null && HomeLine != null)
                             {
                                 Dwell = HomeLine.SelectSingleNode("Dwell");
                             }
