@@ -173,7 +173,7 @@ namespace CyviRix
             {
                 if (string.IsNullOrEmpty(client.NameFirst) || string.IsNullOrEmpty(client.NameLast))
                 {
-                    MessageBox.Show("You need to open a Client before Exporting to " + siteName.Replace("", ""), "Client required");
+                    MessageBox.Show("You need to open a Client before Exporting to " + siteName, "Client required");
                     return false;
                 }
 
