@@ -458,7 +458,7 @@ namespace CyviRix.Automation
             try
             {
                 string identifier1Name = (identifier1 == "text") ? "text()" : "@" + identifier1;
-                string xPath = args.Contains("NoRegEx", StringComparison.Ordinal) ? "//*[" + identifier1Name + "=\"" + identifier2 + "\"]" : "//*[contains(" + identifier1 + ",\"" + identifier2 + "\")]";
+                string xPath = args.Contains("NoRegEx", StringComparison.Ordinal) ? "//*[" + identifier1Name + "=\"" + identifier2 + "\"]" : "//*[contains(" + identifier1Name + ",\"" + identifier2 + "\")]";
                 ReadOnlyCollection<IWebElement> webElementSpanTextXPath = _driver.FindElements(By.XPath(xPath));
                 if (webElementSpanTextXPath.Count > 0)
                 {
@@ -483,7 +483,7 @@ namespace CyviRix.Automation
             try
             {
                 string identifier1Name = (identifier1 == "text") ? "text()" : "@" + identifier1;
-                string xPath = args.Contains("NoRegEx", StringComparison.Ordinal) ? "//" + type + "[" + identifier1Name + "=\"" + identifier2 + "\"]" : "//" + type + "[contains(" + identifier1 + ",\"" + identifier2 + "\")]";
+                string xPath = args.Contains("NoRegEx", StringComparison.Ordinal) ? "//" + type + "[" + identifier1Name + "=\"" + identifier2 + "\"]" : "//" + type + "[contains(" + identifier1Name + ",\"" + identifier2 + "\")]";
                 ReadOnlyCollection<IWebElement> webElementSpanTextXPath = _driver.FindElements(By.XPath(xPath));
                 if (webElementSpanTextXPath.Count > 0)
                 {
