@@ -598,9 +598,10 @@ namespace CyviRix.Automation
             Logging.writeLog("Attempting to get and set the Li item", LogFileName);
             string xPath = XPathBuilder.Create(fieldID, LogFileName, "input", "@id", 0, false, false);
             ReadOnlyCollection<IWebElement> inputs = GetElementsByxPath(xPath, maxWait, args);
-            if (inputs == null)
+            if (inputs == null || inputs.Count == 0)
             {
                 Logging.writeLog("ERROR: could not find input elements", LogFileName);
+                return;
             }
             List<string> itemTexts = new List<string>();
             // The first input is the one highlighted, read for aria-expanded, and clicked.
@@ -625,7 +626,7 @@ namespace CyviRix.Automation
                 ClickInputElement(inputs);
                 listItems = TryGetListItems(fieldID, "ul", "@id");
             }
-            if (listItems.Count > 0)
+            if (listItems != null && listItems.Count > 0)
             {
                 foreach (IWebElement item in listItems)
                 {
@@ -652,7 +653,7 @@ namespace CyviRix.Automation
                     if (!isExpanded) ClickInputElement(inputs);
                     value = defaultValue;
                     IWebElement fallback = listItems.FirstOrDefault(li => li.Text.Contains(value));
-                    fallback.Click();
+                    fallback?.Click();
                 }
             }
             // "ClickAgain" clicks the input one last time after the selection.
@@ -747,7 +748,7 @@ namespace CyviRix.Automation
                         string clickScript = $"$(\"[id='{Identifier}']\").click();";
                         string changeScript = $"$(\"[id='{Identifier}']\").change();";
                         string blurScript = $"$(\"[id='{Identifier}']\").blur();";
-                        string enterScript = $"var e = jQuery.Event(\"keydown99\"); e.which = 50; $(\"[id='{Identifier}']\").trigger(e);";
+                        string enterScript = $"var e = jQuery.Event(\"keydown\"); e.which = 13; $(\"[id='{Identifier}']\").trigger(e);";
                         string highlightScript = $"$(\"[id='{Identifier}']\").css(\"background-color\", \"yellow\");";
                         // Order is fixed: set value, optional click, change always, then optional
                         // blur, enter and highlight. Change follows the value so page handlers see
@@ -780,11 +781,11 @@ namespace CyviRix.Automation
                     try
                     {
                         // With "PartialMatch" the element is treated as a select. Option texts and
-                        // values come back comma-joined and are paired by index.
-                        string optionTexts = Eval($"$.map($('#{Identifier} option'), function(e) {{ return e.text;}});");
-                        string optionValues = Eval($"$.map($('#{Identifier} option'), function(e) {{ return e.value;}});");
-                        string[] texts = optionTexts.Split(',');
-                        string[] values = optionValues.Split(',');
+                        // values come back joined by a control character and are paired by index.
+                        string optionTexts = Eval($"return $.map($('#{Identifier} option'), function(e) {{ return e.text;}}).join('\\u001f');");
+                        string optionValues = Eval($"return $.map($('#{Identifier} option'), function(e) {{ return e.value;}}).join('\\u001f');");
+                        string[] texts = optionTexts.Split('\u001f');
+                        string[] values = optionValues.Split('\u001f');
                         for (int i = 0; i < texts.Length; i++)
                         {
                             // The first option whose text contains Value, trimmed and
