@@ -141,9 +141,9 @@ namespace CyviRix.Automation
                                     }
                                     Logging.writeLog("Unable to set value " + constructionDataList[i][0] + ". " + err.Message, LogFileName);
                                 }
-                                // All amount inputs in the group receive this row's value on each
-                                // pass, so after the loop every row holds the last entry's amount.
-                                Eval(groupIdStr + ".find(\"input[name = 'amount']\").val(\"" + constructionDataList[i][3] + "\").change();");
+                                // Only the amount input at index i, the row just added, receives
+                                // this row's value, so each row keeps its own entry's amount.
+                                Eval(groupIdStr + ".find(\"input[name = 'amount']:eq(" + i + ")\").val(\"" + constructionDataList[i][3] + "\").change();");
                             }
                         }
                         break;
@@ -505,7 +505,7 @@ namespace CyviRix.Automation
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"img\").click();");
                         // Clicks the delete cell of an existing pool row so re-running does not
                         // add a duplicate pool.
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         Eval("$(\".mat-search\").find(\"input:first\").val(\"" + poolData[0] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name = 'SectionId']\").val(\"" + poolData[1] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name='isSectionMaterialPanelUpdated']\").val(\"true\");");
@@ -522,7 +522,7 @@ namespace CyviRix.Automation
                         break;
                     case "Western World":
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         Eval("$(\".mat-search\").find(\"input:first\").val(\"" + poolData[0] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name = 'SectionId']\").val(\"" + poolData[1] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name='isSectionMaterialPanelUpdated']\").val(\"true\");");
@@ -538,7 +538,7 @@ namespace CyviRix.Automation
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Attached Pools' }).closest(\"table\").find(\"img\").click();");
                         // This carrier's pool group is headed "Attached Pools" and its delete
                         // control is an img rather than a span.
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Attached Pools' }).closest(\"table\").find(\"img[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Attached Pools' }).closest(\"table\").find(\"img[title = 'Delete']\").parent(\"td\").click();");
                         Eval("$(\".mat-search\").find(\"input:first\").val(\"" + poolData[0] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name = 'SectionId']\").val(\"" + poolData[1] + "\");");
                         Eval("$(\".mat-search\").find(\"input[name='isSectionMaterialPanelUpdated']\").val(\"true\");");
