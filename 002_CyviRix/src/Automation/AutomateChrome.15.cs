@@ -95,8 +95,9 @@ namespace CyviRix.Automation
                     catch (Exception ex)
                     {
                         // Any failure ends the loop, and the rows after the failing one are not
-                        // filled. The exception is only read into a local variable.
+                        // filled. The exception is written to the log.
                         string ex_message = ex.Message;
+                        Logging.writeLog("Unable to fill Home Systems. " + ex_message, LogFileName);
                     }
 
                     break;
@@ -270,9 +271,10 @@ namespace CyviRix.Automation
                         }
                         catch (Exception ex)
                         {
-                            // An exception here ends the remaining rows and is kept only in a
-                            // local variable. The outer try sees nothing.
+                            // An exception here ends the remaining rows and is written to the
+                            // log. The outer try sees nothing.
                             string ex_message = ex.Message;
+                            Logging.writeLog("Unable to fill HVAC Systems. " + ex_message, LogFileName);
                         }
                         break;
                 }
@@ -449,14 +451,14 @@ namespace CyviRix.Automation
             {
                 Logging.writeLog("Searching for an element by - XPATH: " + xPath, LogFileName);
 
-                // The list is taken before the wait. Elements that appear while TryWaitForElement
-                // is waiting are not in the returned collection.
+                // The list is taken before the wait. When a wait is used, the list is taken again
+                // after it, so elements that appear while waiting are included.
                 ReadOnlyCollection<IWebElement> listOfElements = _driver.FindElements(By.XPath(xPath));
 
                 if (maxWait > 0)
                 {
                     if (TryWaitForElement(xPath, maxWait, args))
-                        return listOfElements;
+                        return _driver.FindElements(By.XPath(xPath));
                 }
                 else
                     return listOfElements;
@@ -520,9 +522,8 @@ namespace CyviRix.Automation
             {
                 Logging.writeLog("Found ul elements, returning by attribute list items", LogFileName);
 
-                // Once any matching list exists, every li in the whole document is returned, not
-                // only the items inside that list.
-                return _driver.FindElements(By.TagName("li"));
+                // Only the li items inside the matching lists are returned.
+                return ulElements.SelectMany(ul => ul.FindElements(By.TagName("li"))).ToList();
             }
             else
             {
@@ -770,8 +771,8 @@ namespace CyviRix.Automation
                 try
                 {
                     // A driver and browser version mismatch is handled by downloading the matching
-                    // driver and retrying once. The retry leaves out incognito, headless, logging
-                    // and the automation flags.
+                    // driver and retrying once. The retry leaves out incognito, logging and the
+                    // automation flags, and keeps headless.
                     if (ex.Message.Contains("This version of ChromeDriver only supports Chrome version"))
                     {
                         // This browser version is treated as a broken install that a new driver
@@ -806,6 +807,7 @@ namespace CyviRix.Automation
 
                         if (XMLClass.GetBooleanNodeValue(QRGlobals.DefaultsFile, "Defaults/DisableChromeSandboxing")) chromeOptions.AddArgument("--no-sandbox");
                         if (startMaximized) chromeOptions.AddArgument("--start-maximized");
+                        if (headLess) chromeOptions.AddArgument("--headless");
                         chromeOptions.AddLocalStatePreference("browser", new { enabled_labs_experiments = new[] { "calculate-native-win-occlusion@2" } });
 
                         _driver = new ChromeDriver(driverService, chromeOptions, TimeSpan.FromMinutes(3));
@@ -842,6 +844,7 @@ namespace CyviRix.Automation
                         }
                         if (XMLClass.GetBooleanNodeValue(QRGlobals.DefaultsFile, "Defaults/DisableChromeSandboxing")) chromeOptions.AddArgument("--no-sandbox");
                         if (startMaximized) chromeOptions.AddArgument("--start-maximized");
+                        if (headLess) chromeOptions.AddArgument("--headless");
                         chromeOptions.AddLocalStatePreference("browser", new { enabled_labs_experiments = new[] { "calculate-native-win-occlusion@2" } });
 
                         Logging.writeLog("Initializing Chromedriver", LogFileName);
