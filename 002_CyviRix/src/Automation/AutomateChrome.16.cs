@@ -451,11 +451,11 @@ namespace CyviRix.Automation
                  loadScript('https://ajax.googleapis.com/ajax/libs/jqueryui/1.8.16/jquery-ui.js');
                  ".Replace("\r\n", "");
 
-				// Eval catches its own errors, so this inner catch rarely fires. Script tags load
+				// RunScript catches its own errors, so this inner catch rarely fires. Script tags load
 				// asynchronously, so jQuery is not ready when this returns.
 				try
 				{
-					Eval(javascript);
+					RunScript(javascript);
 				}
 				catch
 				{
@@ -690,8 +690,8 @@ namespace CyviRix.Automation
 			try
 			{
 				var path = "";
-				// "UseRegEx" affects only the existence check; the li lookup always uses an exact
-				// id match, so a partial id that exists can still give an empty list.
+				// "UseRegEx" makes both the existence check and the li lookup use a partial id
+				// match; otherwise the id must match exactly.
 				if (args.Contains("UseRegEx"))
 					path = "//ul[contains(@id, '" + identifier + "')]";
 				else
@@ -699,7 +699,7 @@ namespace CyviRix.Automation
 				var list = _driver.FindElements(By.XPath(path));
 				if (list.Count > 0)
 				{
-					var liststList = _driver.FindElements(By.XPath("//ul[@id='" + identifier + "']/li"));
+					var liststList = _driver.FindElements(By.XPath(path + "/li"));
 					var ret = new List<string>();
 					foreach (var el in liststList)
 					{
