@@ -446,7 +446,7 @@ namespace CyviRix.Automation
             try
             {
                 //IF IT CAN FIND THE ELEMENT, IT EXISTS
-                string theNameToUse = args.Contains("NoRegEx", StringComparison.Ordinal) ? $"//img[@name=\"{identifier}\"]" : $"//img[contains(@name, \"{identifier}\")]";
+                string theNameToUse = args.Contains("NoRegEx", StringComparison.Ordinal) ? $"//img[@class=\"{identifier}\"]" : $"//img[contains(@class, \"{identifier}\")]";
                 // The matched element is not used; only whether FindElement throws matters.
                 IWebElement Image = _driver.FindElement(By.XPath(theNameToUse));
                 return true;
