@@ -430,7 +430,7 @@ namespace CyviRix.Automation
                         // The doubled braces are string.Format escapes. Running the assignment
                         // inside $apply lets Angular's digest notice the change. The value goes in
                         // as arguments[0], so it is never quoted into the script text.
-                        var l_val = string.Format(@"var v = arguments[0]; var ov = $('#{0}').scope(); ov.$apply(function() {{ov.{1} = v; }});", Identifier, ngModel);
+                        var l_val = string.Format(@"var v = arguments[0]; var ov = $('#{0}').scope(); ov.$apply(function() {{ov.{1} = v; }});", el.GetAttribute("id"), ngModel);
                         js.ExecuteScript(l_val, Value);
 
                         if (args.Contains("Highlight")) HighlightElement(el);
