@@ -300,7 +300,7 @@ namespace CyviRix.Automation
 									if (text.ToString().ToLower().Trim() == value.ToLower().Trim())
 									{
 										oSelect.SelectByText(text);
-										break;
+										return "";
 									}
 								}
 							}
@@ -313,8 +313,8 @@ namespace CyviRix.Automation
 				}
 
 
-				// This classification still runs after the retry, so the method returns "Failed"
-				// or "NoPage" whatever the retry did.
+				// This classification runs when the retry did not select an option, so the method
+				// then returns "Failed" or "NoPage".
 				if (ex.Message.ToLower().Contains("chrome not reachable") || ex.Message.ToLower().Contains("invalid session id") || ex.Message.ToLower().Contains("no such window: target window already closed") || ex.Message.Contains("The HTTP request to the remote WebDriver server for URL") || ex.Message.Contains("Unable to connect to the remote server"))
 					return "NoPage";
 				else
@@ -529,7 +529,7 @@ namespace CyviRix.Automation
 									if (text.ToString().ToLower().Trim() == value.ToLower().Trim())
 									{
 										oSelect.SelectByText(text);
-										break;
+										return "";
 									}
 								}
 							}
@@ -596,7 +596,7 @@ namespace CyviRix.Automation
 									if (text.ToString().ToLower().Trim() == value.ToLower().Trim())
 									{
 										oSelect.SelectByText(text);
-										break;
+										return "";
 									}
 								}
 							}
