@@ -39,7 +39,7 @@ namespace CyviRix.Automation
                     {
                         // When several links match, each is tried in document order until one
                         // click succeeds. A click that throws is logged, and the loop moves on to
-                        // the next link.
+                        // the next link; an error on the last link is passed to the outer handler.
                         foreach (IWebElement _el in elements)
                         {
                             try
@@ -60,6 +60,7 @@ namespace CyviRix.Automation
                             catch (Exception _ex)
                             {
                                 Logging.writeLog("ERROR " + _ex.Message, LogFileName);
+                                if (_el == elements[elements.Count - 1]) throw;
                             }
                         }
                     }
@@ -490,7 +491,7 @@ namespace CyviRix.Automation
                         ReadOnlyCollection<IWebElement> _tds = _tr.FindElements(By.TagName("td"));
                         // A matched row with no td cells, for example a header row made only of
                         // th, makes _tds[0] throw, which gives "Failed".
-                        ReadOnlyCollection<IWebElement> _followers = _tds[0].FindElements(By.XPath("following-sibling::*"));
+                        ReadOnlyCollection<IWebElement> _followers = (_tds.FirstOrDefault(d => d.Text.Contains(TextToFind)) ?? _tds[0]).FindElements(By.XPath("following-sibling::*"));
                         if (_followers.Count > 0)
                         {
                             if (args.Contains("Highlight")) HighlightElement(_followers[0]);
@@ -518,9 +519,8 @@ namespace CyviRix.Automation
             return "";
         }
         /// <summary>
-        /// Here index picks among the matched cells in the first path. In the fallback path it
-        /// picks the td within the matched row, so the same number has a different meaning in each
-        /// path.
+        /// Here index picks among the matched cells in the first path, and among the matched rows
+        /// in the fallback path.
         /// </summary>
         public string TableCellByTextAndIndexGetNextSiblingText(string TextToFind, int index, params string[] args)
         {
@@ -543,11 +543,11 @@ namespace CyviRix.Automation
                 {
                     //Try another Method
                     ReadOnlyCollection<IWebElement> _trs = _driver.FindElements(By.TagName("tr"));
-                    IWebElement _tr = _trs.FirstOrDefault(t => t.Text.Contains(TextToFind));
+                    IWebElement _tr = _trs.Where(t => t.Text.Contains(TextToFind)).ElementAt(index);
                     if (_tr != null)
                     {
                         ReadOnlyCollection<IWebElement> _tds = _tr.FindElements(By.TagName("td"));
-                        ReadOnlyCollection<IWebElement> _followers = _tds[index].FindElements(By.XPath("following-sibling::*"));
+                        ReadOnlyCollection<IWebElement> _followers = (_tds.FirstOrDefault(d => d.Text.Contains(TextToFind)) ?? _tds[0]).FindElements(By.XPath("following-sibling::*"));
                         if (_followers.Count > 0)
                         {
                             return _followers[0].Text;
