@@ -87,7 +87,7 @@ namespace CyviRix.Automation
                     result = true;
                     // Close acts on whichever tab the driver is on, so the driver returns to the
                     // starting URL first. That way the old page closes, not the new one.
-                    AttachToPageByURL(currentURL, TimeOut, true); 
+                    AttachToPageByURL(currentURL, TimeOut, false); 
                     if (CloseOldSite)
                         Close();
                     // The driver reattaches to the new page after the close, so the method ends on
