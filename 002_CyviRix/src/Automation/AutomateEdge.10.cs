@@ -221,7 +221,7 @@ namespace CyviRix.Automation
                 // "text" is turned into text() because text is a node test in XPath, not an
                 // attribute. Any other name gets an @ prefix. Example: "class" becomes "@class".
                 string trueIdentifier = identifier1 == "text" ? "text()" : "@" + identifier1;
-                string locatorString = args.Contains("NoRegEx") ? "//*[" + trueIdentifier + "=\"" + identifier2 + "\"]" : "//*[contains(" + identifier1 + ",\"" + identifier2 + "\")]";
+                string locatorString = args.Contains("NoRegEx") ? "//*[" + trueIdentifier + "=\"" + identifier2 + "\"]" : "//*[contains(" + trueIdentifier + ",\"" + identifier2 + "\")]";
                 ReadOnlyCollection<IWebElement> oElements = _driver.FindElements(By.XPath(locatorString));
                 if (oElements.Count > 0)
                 {
@@ -248,7 +248,7 @@ namespace CyviRix.Automation
             try
             {
                 string trueIdentifier = identifier1 == "text" ? "text()" : "@" + identifier1;
-                string locatorString = args.Contains("NoRegEx") ? "//" + type + "[" + trueIdentifier + "=\"" + identifier2 + "\"]" : "//" + type + "[contains(" + identifier1 + ",\"" + identifier2 + "\")]";
+                string locatorString = args.Contains("NoRegEx") ? "//" + type + "[" + trueIdentifier + "=\"" + identifier2 + "\"]" : "//" + type + "[contains(" + trueIdentifier + ",\"" + identifier2 + "\")]";
                 ReadOnlyCollection<IWebElement> oElements = _driver.FindElements(By.XPath(locatorString));
                 if (oElements.Count > 0)
                 {
