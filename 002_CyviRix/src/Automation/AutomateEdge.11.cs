@@ -352,12 +352,9 @@ namespace CyviRix.Automation
                     // method still returns "" as success because the element was found.
                     if (!string.IsNullOrEmpty(ngmodelvalue))
                     {
-                        // The scope lookup uses the caller's Identifier as an exact jQuery id,
-                        // while the element was found by XPath, which with the default contains()
-                        // match may have a longer id. A partial Identifier can therefore leave the
-                        // jQuery lookup empty and make scope() fail, which the catch reports as
-                        // "Failed".
-                        string jscriptngmodel = "var v = arguments[0]; var ov = $('#" + Identifier + "').scope(); ov.$apply(function() {ov." + ngmodelvalue + " = v; });";
+                        // The scope lookup uses the full id of the element found by XPath, which
+                        // with the default contains() match may be longer than Identifier.
+                        string jscriptngmodel = "var v = arguments[0]; var ov = $('#" + el.GetAttribute("id") + "').scope(); ov.$apply(function() {ov." + ngmodelvalue + " = v; });";
                         // The value is passed as arguments[0] instead of being joined into the
                         // script text, so quotes in the value cannot break the script.
                         js.ExecuteScript(jscriptngmodel, Value);
@@ -472,6 +469,7 @@ namespace CyviRix.Automation
             {
                 if (!skipLog)
                     Logging.writeLog("Issue while trying to get a text element by tag: " + tag + " attribute: " + attribute + " attributeValue: " + attributeValue + " : " + ex.Message, LogFileName);
+                return "Failed";
             }
 
             CheckStandardTextboxArgumentsAndSendText(value, el, args);
