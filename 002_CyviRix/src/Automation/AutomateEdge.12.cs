@@ -59,10 +59,9 @@ namespace CyviRix.Automation
                 }
 
 
-                // The value is placed inside a single-quoted script literal without escaping, so a
-                // value holding a quote or backslash changes the script; callers must pass plain
-                // text.
-                js.ExecuteScript("document.getElementById('" + identifier + "').value = '" + value + "';");
+                // The value is passed to the script as an argument, so quotes or backslashes in it
+                // are kept as text.
+                js.ExecuteScript("document.getElementById('" + identifier + "').value = arguments[0];", value);
                 // Assigning .value from script fires no events, so a change event is created and
                 // dispatched by hand. It is built with createEvent/initEvent and set to bubble, so
                 // delegated listeners higher in the page also see it.
@@ -262,10 +261,9 @@ namespace CyviRix.Automation
 
                                 if (Enter)
                                 {
-                                    // Fires a custom jQuery event of type "keydown99" with which
-                                    // set to 50, not a real keydown; only handlers bound to that
-                                    // event name react.
-                                    Eval("var e = jQuery.Event(\"keydown99\"); e.which = 50; $(\"[id='" + Identifier + "']\").trigger(e);");
+                                    // Fires a jQuery keydown event with which set to 13, the
+                                    // Enter key.
+                                    Eval("var e = jQuery.Event(\"keydown\"); e.which = 13; $(\"[id='" + Identifier + "']\").trigger(e);");
                                 }
 
                                 if (Highlight)
@@ -291,7 +289,7 @@ namespace CyviRix.Automation
 
                                 if (Enter)
                                 {
-                                    RunScript("var e = jQuery.Event(\"keydown99\"); e.which = 50; $(\"[id='" + Identifier + "']\").trigger(e);");
+                                    RunScript("var e = jQuery.Event(\"keydown\"); e.which = 13; $(\"[id='" + Identifier + "']\").trigger(e);");
                                 }
 
                                 if (Highlight)
@@ -309,17 +307,16 @@ namespace CyviRix.Automation
                     {
                         try
                         {
-                            // PartialMatch reads all option texts and values as two comma-joined
-                            // lists and pairs them up by position.
-                            string JSMap = Eval("$.map($('#" + Identifier + " option'), function(e) { return e.text;});");
+                            // PartialMatch reads all option texts and values as two lists
+                            // joined by a control character and pairs them up by position.
+                            string JSMap = Eval("return $.map($('#" + Identifier + " option'), function(e) { return e.text;}).join('\\u001f');");
 
-                            string JSMapValue = Eval("$.map($('#" + Identifier + " option'), function(e) { return e.value;});");
+                            string JSMapValue = Eval("return $.map($('#" + Identifier + " option'), function(e) { return e.value;}).join('\\u001f');");
 
-                            // Splitting on commas assumes no option text or value contains a
-                            // comma. One comma would shift every later pair, so index k could
-                            // point at the wrong code or run past the end of CodeValues.
-                            string[] Contents = JSMap.Split(new Char[] { ',' });
-                            string[] CodeValues = JSMapValue.Split(new Char[] { ',' });
+                            // The control character does not occur in option texts or values,
+                            // so commas in them do not shift the pairs.
+                            string[] Contents = JSMap.Split(new Char[] { '\u001f' });
+                            string[] CodeValues = JSMapValue.Split(new Char[] { '\u001f' });
 
 
                             if (Contents.Count() > 0)
@@ -651,7 +648,7 @@ namespace CyviRix.Automation
 
                 try
                 {
-                    Eval(stringScript);
+                    RunScript(stringScript);
                 }
                 catch
                 {
@@ -742,7 +739,7 @@ namespace CyviRix.Automation
                         // This layout first clears existing rows in the section by clicking its
                         // Delete controls, then adds a fresh row for each present item.
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Fireplaces & Wood Stoves' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Fireplaces & Wood Stoves' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Fireplaces & Wood Stoves' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
 
                         if ((!string.IsNullOrWhiteSpace(fireplaceStoveData[3]) && fireplaceStoveData[3] != "None") || (!string.IsNullOrEmpty(fireplaceStoveData[4]) && fireplaceStoveData[4] != "None"))
                         {
@@ -849,7 +846,7 @@ namespace CyviRix.Automation
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Floor Coverings' }).closest(\"table\").find(\"img\").click();");
                         // Rows are cleared first, so row i of the list lands in the i-th
                         // emc/amount input.
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Floor Coverings' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Floor Coverings' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                         for (int i = 0; i < floorDataList.Count; i++)
                         {
                             Eval("$(\"a[title = 'Add a feature or material']\").click();");
@@ -957,7 +954,7 @@ namespace CyviRix.Automation
                             // Save.
                             string[] valuesToFind = fullBathData[0].Split(new Char[] { ',' });
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Bathroom' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Bathroom' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Bathroom' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                             Eval("$(\"a[title = 'Add a feature or material']\").click();");
 
                             // Type is set first with change, then a pause, before quality; the
@@ -989,7 +986,7 @@ namespace CyviRix.Automation
 
                         // Save is clicked even when both arrays are null, storing the cleared
                         // section.
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Bathroom' }).closest(\"table\").find(\"input[title = 'Save'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Bathroom' }).closest(\"table\").find(\"input[title = 'Save']\").click();");
 
                         CF.WaitUsingTicks(1);
 
@@ -1054,7 +1051,7 @@ namespace CyviRix.Automation
                     case "Stillwater":
 
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Kitchen' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Kitchen' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Kitchen' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                         Eval("$(\"a[title = 'Add a feature or material']\").click();");
 
                         // Here [2] is given to the ktype select as an option value, not as a map
@@ -1062,7 +1059,7 @@ namespace CyviRix.Automation
                         Eval("$(\"select.ktype\").val(\"" + kitchenInfo[2] + "\").change();");
                         Eval("$(\"input.amount\").val(\"" + kitchenInfo[3] + "\");");
 
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Kitchen' }).closest(\"table\").find(\"input[title = 'Save'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Kitchen' }).closest(\"table\").find(\"input[title = 'Save']\").click();");
                         CF.WaitUsingTicks(1);
 
 
