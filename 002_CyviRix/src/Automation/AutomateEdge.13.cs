@@ -85,7 +85,7 @@ namespace CyviRix.Automation
                         // line clicks Delete on the rows it holds, so existing entries are
                         // replaced, not appended to.
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Porches, Decks & Breezeways' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Porches, Decks & Breezeways' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Porches, Decks & Breezeways' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         // Each "Add" click appends one blank row, so the i-th emc and amount
                         // inputs belong to the i-th item. Example: with two items the second row
                         // is filled through :eq(1). This only holds if the delete above removed
@@ -153,7 +153,7 @@ namespace CyviRix.Automation
                     case "Security First":
                     case "Stillwater":
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Balconies & Columns' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Balconies & Columns' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Balconies & Columns' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         for (int i = 0; i < balconyDataList.Count; i++)
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() == \"Add\u00A0Balconies & Columns\" }).click();");
@@ -212,7 +212,7 @@ namespace CyviRix.Automation
                     case "Security First":
                     case "Stillwater":
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Garages & Carports' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Garages & Carports' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Garages & Carports' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         for (int i = 0; i < garageDataList.Count; i++)
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() == \"Add\u00A0Garages & Carports\" }).click();");
@@ -293,7 +293,7 @@ namespace CyviRix.Automation
                         if (v1 != v2)
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Walls' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Walls' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Walls' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                             for (int j = 0; j < constructionDataList.Count; j++)
                             {
                                 Eval("$(\"a\").filter(function() { return $(this).text() == \"Add\u00A0Exterior Walls\" }).click();");
@@ -339,7 +339,7 @@ namespace CyviRix.Automation
                     case "Security First":
                     case "Stillwater":
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Wall Framing' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Wall Framing' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Exterior Wall Framing' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         // This add link goes through LinkByTextClick, unlike the other sections,
                         // which match the non-breaking-space text through a script.
                         LinkByTextClick("Add Exterior Wall Framing", new[] { LogFileName });
@@ -430,7 +430,7 @@ namespace CyviRix.Automation
                         if (v1 != v2)
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Type' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Type' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Type' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                             Eval("$(\"a\").filter(function() { return $(this).text() == \"Add\u00A0Foundation Type\" }).click();");
 
                             Eval("$(\"input[name = 'emc']\").val(\"" + foundationData[2] + "\").change();");
@@ -512,7 +512,7 @@ namespace CyviRix.Automation
                         if (v1 != v2)
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Materials' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Materials' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Foundation Materials' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                             Eval("$(\"a\").filter(function() { return $(this).text() == \"Add\u00A0Foundation Materials\" }).click();");
                             Eval("$(\"input[name = 'emc']\").val(\"" + foundationMaterialValue + "\").change();");
                             Eval("$(\"input[name = 'amount']\").val(\"100\").change();");
@@ -604,20 +604,20 @@ namespace CyviRix.Automation
                             // so an enclosure row is not lost, and the pool row is appended.
                             if (CF.GetNumbersOnly(screenedEnclosureSqFt) == "0")
                             {
-                                Eval("$(\"a\").filter(function() { return $(this).text() === 'Other Attached Structures' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                                Eval("$(\"a\").filter(function() { return $(this).text() === 'Other Attached Structures' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                             }
 
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Add\u00A0Other Attached Structures' }).click();");
 
-                            Eval("$(\"input[name = 'emc']\").val(\"" + poolData[2] + "\").change();");
-                            Eval("$(\"input[name = 'amount']\").val(\"" + poolData[4] + "\").change();");
+                            Eval("$(\"input[name = 'emc']:last\").val(\"" + poolData[2] + "\").change();");
+                            Eval("$(\"input[name = 'amount']:last\").val(\"" + poolData[4] + "\").change();");
                             Eval("$(\"input[name = 'amount']\").closest(\"form\").submit();");
 
                         }
                         else
                         {
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'Add\u00A0Pools & Sports' }).click();");
 
                             Eval("$(\"input[name = 'emc']\").val(\"" + poolData[2] + "\").change();");
@@ -674,7 +674,7 @@ namespace CyviRix.Automation
                         // enclosure row, so a pool added there before is removed if this runs
                         // after MSB_FillPool.
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Other Attached Structures' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Other Attached Structures' }).closest(\"table\").find(\"span[title = 'Delete'\").parent(\"td\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Other Attached Structures' }).closest(\"table\").find(\"span[title = 'Delete']\").parent(\"td\").click();");
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Add\u00A0Other Attached Structures' }).click();");
 
                         Eval("$(\"input[name = 'emc']\").val(\"020510\").change();");
