@@ -136,7 +136,7 @@ namespace CyviRix.Automation
                     try
                     {
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Home Systems' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Home Systems' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Home Systems' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                         // Each click adds a new editor row. The :eq(i) index assumes the page
                         // holds no other emc or amount inputs, so row i lines up with list entry
                         // i. With two entries, rows 0 and 1 are filled.
@@ -153,6 +153,7 @@ namespace CyviRix.Automation
                     catch (Exception e)
                     {
                         var err = e.Message;
+                        Logging.writeLog("Unable to fill Home Systems. " + err, LogFileName);
                     }
                     break;
             }
@@ -201,11 +202,11 @@ namespace CyviRix.Automation
                     case "Security First":
                     case "Stillwater":
                         Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"img\").click();");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                         Eval("$(\"a[title = 'Add Pools & Sports']\").click();");
                         Eval("$(\"select.ktype\").val(\"" + hotTubJacuzziData[2] + "\").change();");
                         Eval("$(\"input.amount\").val(\"" + hotTubJacuzziData[3] + "\");");
-                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"input[title = 'Save'\").click();");
+                        Eval("$(\"a\").filter(function() { return $(this).text() === 'Pools & Sports' }).closest(\"table\").find(\"input[title = 'Save']\").click();");
                         // Waits briefly so the save can finish before the next section's scripts
                         // run against the page.
                         CF.WaitUsingTicks(1);
@@ -220,8 +221,8 @@ namespace CyviRix.Automation
 
         /// <summary>
         /// The outer catch guards the carrier switch. The Frontline group also has its own catch,
-        /// so a failure there never reaches the outer one. In both cases errors are dropped with no
-        /// log entry.
+        /// so a failure there never reaches the outer one. That inner catch writes the error to
+        /// the log; the outer one drops it with no log entry.
         /// </summary>
         public void MSB_FillHVACSystems(List<string[]> hVACList, string carrier)
         {
@@ -269,7 +270,7 @@ namespace CyviRix.Automation
                         {
 
                             Eval("$(\"a\").filter(function() { return $(this).text() === 'HVAC Systems' }).closest(\"table\").find(\"img\").click();");
-                            Eval("$(\"a\").filter(function() { return $(this).text() === 'HVAC Systems' }).closest(\"table\").find(\"span[title = 'Delete'\").click();");
+                            Eval("$(\"a\").filter(function() { return $(this).text() === 'HVAC Systems' }).closest(\"table\").find(\"span[title = 'Delete']\").click();");
                             for (int i = 0; i < hVACList.Count; i++)
                             {
                                 Eval("$(\"a[title = 'Add a feature or material']\").click();");
@@ -281,6 +282,7 @@ namespace CyviRix.Automation
                         catch (Exception e)
                         {
                             var err = e.Message;
+                            Logging.writeLog("Unable to fill HVAC Systems. " + err, LogFileName);
                         }
                         break;
                 }
@@ -609,7 +611,7 @@ namespace CyviRix.Automation
                 // Looks for input buttons first, then button elements. Returns the attribute of
                 // the first match, null when that attribute is empty, "" when no button is found,
                 // and "NoPage" or "Failed" on error. Callers must handle all four outcomes.
-                string xPath = args.Contains("NoRegEx") ? "//input[text()=\"" + identifier + "\"][@type='button' or @type='submit']" : "//input[contains(text(), \"" + identifier + "\")][@type='button' or @type='submit']";
+                string xPath = args.Contains("NoRegEx") ? "//input[@value=\"" + identifier + "\"][@type='button' or @type='submit']" : "//input[contains(@value, \"" + identifier + "\")][@type='button' or @type='submit']";
 
                 var elements = _driver.FindElements(By.XPath(xPath));
                 if (elements.Count > 0)
@@ -672,11 +674,11 @@ namespace CyviRix.Automation
 
             var inputElements = GetElementsByxPath(xpathAllParentSelectorDivs, maxWait, args);
 
-            // A null here is only logged. The ElementAt call just below then throws on the null,
-            // and SetListItem has no catch for it.
-            if (inputElements == null)
+            // A null or empty result is logged and the method returns without selecting anything.
+            if (inputElements == null || inputElements.Count == 0)
             {
                 Logging.writeLog("ERROR: could not find input elements", LogFileName);
+                return;
             }
 
             List<string> listValues = new List<string>();
@@ -703,7 +705,7 @@ namespace CyviRix.Automation
             var listItemTextValues = TryGetListItems(fieldID);
 
             // If no list showed up and the dropdown was not open, the field is clicked once more
-            // and the list is read again. If it is still null, the Count check below throws.
+            // and the list is read again. If it is still null, nothing is selected.
             if (listItemTextValues == null)
             {
                 if (!isInputDropdownExpanded)
@@ -714,7 +716,7 @@ namespace CyviRix.Automation
 
             }
 
-            if (listItemTextValues.Count > 0)
+            if (listItemTextValues != null && listItemTextValues.Count > 0)
             {
 
                 foreach (var li in listItemTextValues)
@@ -740,7 +742,7 @@ namespace CyviRix.Automation
                         ClickInputElement(inputElements);
 
                     // If neither value nor the default matches, listItem is null. The catch then
-                    // clicks null again and throws out of the method.
+                    // tries the default again and clicks nothing if it is missing.
                     var listItem = listItemTextValues.FirstOrDefault(li => li.Text.Contains(value));
                     listItem.Click();
                 }
@@ -753,7 +755,7 @@ namespace CyviRix.Automation
 
                     value = defaultValue;
                     var listItem = listItemTextValues.FirstOrDefault(li => li.Text.Contains(value));
-                    listItem.Click();
+                    listItem?.Click();
                 }
             }
 
@@ -840,13 +842,13 @@ namespace CyviRix.Automation
             {
                 Logging.writeLog("Searching for an element by - XPATH: " + xPath, LogFileName);
 
-                // The elements are captured before the wait, so the collection returned after
-                // TryWaitForElement succeeds may miss elements that appeared during the wait.
+                // The elements are read again after TryWaitForElement succeeds, so elements that
+                // appeared during the wait are included.
                 var elements = _driver.FindElements(By.XPath(xPath));
                 if (maxWait > 0)
                 {
                     if (TryWaitForElement(xPath, maxWait, args))
-                        return elements;
+                        return _driver.FindElements(By.XPath(xPath));
                 }
                 else
                     return elements;
@@ -900,9 +902,8 @@ namespace CyviRix.Automation
             if (listItemTextValues.Count > 0)
             {
                 Logging.writeLog("Found ul elements, returning by attribute list items", LogFileName);
-                // Once the ul is found, every li on the page is returned, not only the ones in
-                // that list, so text matches can hit items from other lists.
-                return _driver.FindElements(By.TagName("li"));
+                // Once the ul is found, only the li items inside the matched lists are returned.
+                return new ReadOnlyCollection<IWebElement>(listItemTextValues.SelectMany(ul => ul.FindElements(By.TagName("li"))).ToList());
             }
             else
             {
