@@ -756,7 +756,7 @@ namespace CyviRix.Automation
                                         // value, because SelectByText needs the exact text and the
                                         // caller's value differed in case or spacing.
                                         selectList.SelectByText(listItem);
-                                        break;
+                                        return "";
                                     }
                                 }
                             }
