@@ -255,7 +255,7 @@ namespace CyviRix.Automation
                                     if (txt.ToString().ToLower().Trim() == value.ToLower().Trim())
                                     {
                                         thisSelect.SelectByText(txt, false);
-                                        break;
+                                        return "";
                                     }
                                 }
                         
@@ -263,8 +263,8 @@ namespace CyviRix.Automation
                         }
                     }catch { }
                 }
-                // Even after the second pass runs, the method ends here. It returns "NoPage" or
-                // "Failed" whatever the second pass did.
+                // When the second pass selects no option, the method ends here. It returns
+                // "NoPage" or "Failed".
                 if (ex.Message.ToLower().Contains("chrome not reachable") || ex.Message.ToLower().Contains("invalid session id")
                      || ex.Message.ToLower().Contains("no such window: target window already closed") || ex.Message.Contains("The HTTP request to the remote WebDriver server for URL")
                      || ex.Message.Contains("Unable to connect to the remote server"))
@@ -338,7 +338,7 @@ namespace CyviRix.Automation
                                     if (txt.ToString().ToLower().Trim() == value.ToLower().Trim())
                                     {
                                         thisSelect.SelectByText(txt, false);
-                                        break;
+                                        return "";
                                     }
                                 }
 
@@ -648,8 +648,8 @@ namespace CyviRix.Automation
             }
         }
         /// <summary>
-        /// Builds the result from the rendered text of the list, one option per CRLF-separated
-        /// line, with each line followed by "*". For example, options "A" and "B" give "A*B*". A
+        /// Builds the result from the rendered text of the list, one option per CRLF- or
+        /// LF-separated line, with each line followed by "*". For example, options "A" and "B" give "A*B*". A
         /// list that is not found and an error both give "".
         /// </summary>
         public string SelectListByIdGetAllSelections(string identifier, params string[] args)
@@ -670,7 +670,7 @@ namespace CyviRix.Automation
                 if (selectLists.Count > 0)
                 {
                     StringBuilder sb = new StringBuilder();
-                    var options = selectLists[0].Text.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+                    var options = selectLists[0].Text.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.None);
                     foreach (string opt in options)
                     {
                         sb.Append(opt + "*");
