@@ -840,11 +840,11 @@ namespace CyviRix.Automation
                 string queryString;
                 if (args.Contains("NoRegEx"))
                 {
-                    queryString = "//img[@name=\"" + identifier + "\"]";
+                    queryString = "//img[@class=\"" + identifier + "\"]";
                 }
                 else
                 {
-                    queryString = "//img[contains(@name, \"" + identifier + "\")]";
+                    queryString = "//img[contains(@class, \"" + identifier + "\")]";
                 }
                 IWebElement element = _driver.FindElement(By.XPath(queryString));
                 return true;
