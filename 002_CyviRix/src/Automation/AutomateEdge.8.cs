@@ -50,7 +50,8 @@ namespace CyviRix.Automation
                 if (wc.Count > 0)
                 {
                     // With several matches each is tried in turn and the first click that does not
-                    // throw wins; per-element errors are logged and the loop moves on.
+                    // throw wins; per-element errors are logged and the loop moves on, and an error
+                    // on the last one is passed to the outer handler.
                     if (wc.Count > 1)
                     {
                         foreach (IWebElement wce in wc)
@@ -64,6 +65,7 @@ namespace CyviRix.Automation
                             catch (Exception ex)
                             {
                                 Logging.writeLog("ERROR " + ex.Message, LogFileName);
+                                if (wce == wc[wc.Count - 1]) throw;
                             }
                         }
                     }
@@ -72,8 +74,6 @@ namespace CyviRix.Automation
                         HighlightElement(wc[0]);
                         ClickElement(wc[0]);
                     }
-                    // Also reached when every candidate in the loop threw, so "" is returned even
-                    // if no link was clicked.
                     return "";      //Success
                 }
                 else
@@ -644,14 +644,14 @@ namespace CyviRix.Automation
                     var rows = _driver.FindElements(By.TagName("tr"));
 
                     // Fallback for labels whose text is split or nested: takes the first row whose
-                    // full text contains the label and reads the cell after that row's first cell,
-                    // not necessarily the cell after the label. A row without cells throws and
-                    // returns "Failed".
+                    // full text contains the label and reads the cell after the cell holding the
+                    // label (or after the first cell). A row without cells throws and returns
+                    // "Failed".
                     IWebElement row = rows.FirstOrDefault(t => t.Text.Contains(TextToFind));
                     if (row != null)
                     {
                         var columns = row.FindElements(By.TagName("td"));
-                        var isHighlightedColumns = columns[0].FindElements(By.XPath("following-sibling::*"));
+                        var isHighlightedColumns = (columns.FirstOrDefault(c => c.Text.Contains(TextToFind)) ?? columns[0]).FindElements(By.XPath("following-sibling::*"));
                         if (isHighlightedColumns.Count > 0)
                         {
                             if (args.Contains("Highlight")) HighlightElement(isHighlightedColumns[0]);
@@ -680,7 +680,7 @@ namespace CyviRix.Automation
 
         /// <summary>
         /// Same as above but picks the match at a zero-based index; an index beyond the matches, or
-        /// beyond the row's cells in the fallback, throws and returns "Failed".
+        /// beyond the matching rows in the fallback, throws and returns "Failed".
         /// </summary>
         public string TableCellByTextAndIndexGetNextSiblingText(string TextToFind, int index, params string[] args)
         {
@@ -705,11 +705,11 @@ namespace CyviRix.Automation
                     //Get all ROWS
                     var rows = _driver.FindElements(By.TagName("tr"));
 
-                    IWebElement row = rows.FirstOrDefault(t => t.Text.Contains(TextToFind));
+                    IWebElement row = rows.Where(t => t.Text.Contains(TextToFind)).ElementAt(index);
                     if (row != null)
                     {
                         var columns = row.FindElements(By.TagName("td"));
-                        var isHighlightedColumns = columns[index].FindElements(By.XPath("following-sibling::*"));
+                        var isHighlightedColumns = (columns.FirstOrDefault(c => c.Text.Contains(TextToFind)) ?? columns[0]).FindElements(By.XPath("following-sibling::*"));
                         if (isHighlightedColumns.Count > 0)
                         {
                             return isHighlightedColumns[0].Text;
