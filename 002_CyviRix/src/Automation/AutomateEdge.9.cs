@@ -953,9 +953,9 @@ namespace CyviRix.Automation {
                 if (elements.Count > 0) {
                     // GetAttribute("text") reads the element's "text" property or attribute, not
                     // its visible text. It holds a value for elements such as options and anchors
-                    // and is null for most others, so this can return null even when the element
-                    // shows text.
+                    // and is null for most others, so the visible text is used then.
                     var cls = elements[0].GetAttribute("text");
+                    if (string.IsNullOrEmpty(cls)) cls = elements[0].Text;
                     Logging.writeLog($"Returning TEXT of a ELEMENT with an ID of {identifier} = {cls}", LogFileName);
                     return cls;
                 }
@@ -982,6 +982,7 @@ namespace CyviRix.Automation {
                 var elements = _driver.FindElements(By.XPath(myXpath));
                 if (elements.Count > 0) {
                     var cls = elements[0].GetAttribute("text");
+                    if (string.IsNullOrEmpty(cls)) cls = elements[0].Text;
                     Logging.writeLog($"Returning TEXT of an ELEMENT with a NAME of {identifier} = {cls}", LogFileName);
                     return cls;
                 }
