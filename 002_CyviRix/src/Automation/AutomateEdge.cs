@@ -192,7 +192,8 @@ namespace CyviRix.Automation
 					{
 						Logging.writeLog("Attempting fix for error regarding Edge version.", LogFileName);
 						// This downloads a driver that matches the installed Edge, and then the
-						// whole set-up is rebuilt with the same options as the first attempt.
+						// whole set-up is rebuilt with the same options as the first attempt,
+						// plus --start-maximized when requested.
 						VerifyEdgeDriver();
 
 						EdgeDriverService ds = EdgeDriverService.CreateDefaultService();
@@ -210,6 +211,11 @@ namespace CyviRix.Automation
 
 						if (startMaximized)
 							options.AddArgument("--start-maximized");
+
+						if (headLess)
+						{
+							options.AddArgument("headless");
+						}
 
 						Logging.writeLog("Initializing Edgedriver", LogFileName);
 						_driver = new EdgeDriver(ds, options, TimeSpan.FromMinutes(3));
@@ -473,7 +479,7 @@ namespace CyviRix.Automation
 					// To close the old site, the code switches back to it, closes that window, and
 					// then reattaches to the new URL. Close acts on the current window, so this
 					// order must be kept.
-					AttachToPageByURL(before, TimeOut, true);
+					AttachToPageByURL(before, TimeOut, false);
 					if (CloseOldSite)
 						Close();
 					AttachToPageByURL(URL, TimeOut, true);
