@@ -40,7 +40,7 @@ namespace CyviRix.Automation
             {
                 try
                 {
-                    return element.GetAttribute("style")?.Contains(text) ?? true;
+                    return !(element.GetAttribute("style")?.Contains(text) ?? false);
                 }
                 catch (StaleElementReferenceException)
                 {
