@@ -147,7 +147,7 @@ namespace CyviRix.Clearcover
         public double TotalFeesAmount { get; set; }
 
         [JsonProperty("total_taxes_amount")]
-        public long TotalTaxesAmount { get; set; }
+        public double TotalTaxesAmount { get; set; }
 
         [JsonProperty("premiums")]
         public List<Premium> Premiums { get; set; }
