@@ -669,15 +669,22 @@ namespace CyviRix
                 CreateSignOnRQ(),
                 CreateInsuranceSvcRq()));
 
-            // The request is saved to disk and read back, so the posted body is exactly the saved
-            // file's text.
-            request.Save(requestFileName);
-
+            // The request is written to memory and read back for the posted body. The copy saved
+            // to disk has the login fields blanked.
             string requestObject = string.Empty;
-            using (var fileReader = new StreamReader(requestFileName))
+            using (var memoryStream = new MemoryStream())
             {
-                requestObject = fileReader.ReadToEnd();
+                request.Save(memoryStream);
+                memoryStream.Position = 0;
+                using (var fileReader = new StreamReader(memoryStream))
+                {
+                    requestObject = fileReader.ReadToEnd();
+                }
             }
+
+            foreach (var element in request.Descendants().Where(p => p.Name.LocalName == "Pswd" || p.Name.LocalName == "CustLoginId"))
+                element.Value = "";
+            request.Save(requestFileName);
 
             Logging.writeLog(CarrierName + " XML file created:\r\n File Name:  " + requestFileName, LogFileName);
 
