@@ -738,9 +738,13 @@ namespace CyviRix.EllaNia
                         case "GarageList":
                             if (ho.GarageList == null) ho.GarageList = new List<CyviRix.Garages>();
                             // Invalid JSON throws, and the catch discards the entry. JSON that is
-                            // the literal null deserializes to null, and that null is added to the
+                            // the literal null deserializes to null, and nothing is added to the
                             // list.
-                            if (ho.GarageList.Count == 0) ho.GarageList.Add(JsonConvert.DeserializeObject<CyviRix.Garages>(item.Value));
+                            if (ho.GarageList.Count == 0)
+                            {
+                                var garage = JsonConvert.DeserializeObject<CyviRix.Garages>(item.Value);
+                                if (garage != null) ho.GarageList.Add(garage);
+                            }
                             break;
                         default:
                             break;
