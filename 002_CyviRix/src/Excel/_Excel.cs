@@ -16,8 +16,8 @@ namespace CyviRix.Excel
 {
     /// <summary>
     /// Holds per-import reader state in instance fields, so one instance should not run two
-    /// ReadXlsx calls at once; numberFormats and dateStyleIndices are never cleared, so a reused
-    /// instance carries style data from earlier files into later reads.
+    /// ReadXlsx calls at once; numberFormats and dateStyleIndices are cleared at the start of
+    /// each read.
     /// </summary>
     public class ExcelTool
     {
@@ -142,8 +142,8 @@ namespace CyviRix.Excel
                 SharedStringTablePart sharedStringTablePart = workbookPart.GetPartsOfType<SharedStringTablePart>().FirstOrDefault();
                 SharedStringTable sharedStringTable = sharedStringTablePart?.SharedStringTable;
 
-                // Cells are appended in document order, not by column letter, so a row with a
-                // skipped cell shifts every later value one slot to the left.
+                // Cells are placed by the column letter of their reference, so a skipped cell
+                // leaves an empty value in its slot.
                 foreach (Row row in sheetData.Elements<Row>())
                 {
                     List<string> values = new List<string>();
@@ -151,6 +151,13 @@ namespace CyviRix.Excel
                     foreach (Cell cell in row.Elements<Cell>())
                     {
                         string cellValue = GetCellValue(cell, sharedStringTable);
+                        int colIdx = 0;
+                        foreach (char ch in cell.CellReference?.Value ?? string.Empty)
+                        {
+                            if (char.IsLetter(ch)) colIdx = (colIdx * 26) + (ch - 'A' + 1);
+                            else break;
+                        }
+                        while (values.Count < colIdx - 1) values.Add(string.Empty);
                         values.Add(cellValue);
                     }
 
@@ -216,6 +223,9 @@ namespace CyviRix.Excel
             if (!DoesHeaderColumnsHaveDuplicates(filePath))
             {
                 dt = new DataTable();
+                numberFormats.Clear();
+                dateStyleIndices.Clear();
+                string firstSheetEntryName = GetFirstWorksheetEntryName(filePath);
                 #region Arg-Warning #1
                 /// THIS PROCESS IS PING-PONGING BETWEEN FILE READING (fs) (from the OS to memory in RAM)
                 /// AND in-memroy data processing
@@ -309,10 +319,8 @@ namespace CyviRix.Excel
                             #endregion
                         }
 
-                        // Reads the part at this fixed path rather than the first sheet listed in
-                        // the workbook, so this can be a different sheet from the one the
-                        // duplicate check opened.
-                        sheetEntry = archive.GetEntry("xl/worksheets/sheet1.xml");
+                        // Reads the same worksheet part that the duplicate check opened.
+                        sheetEntry = archive.GetEntry(firstSheetEntryName);
                         if (sheetEntry == null) throw new Exception("Worksheet not found.");
 
                         // Never reset between rows, so this is a running total of cells across all
@@ -396,6 +404,8 @@ namespace CyviRix.Excel
                                         }
 
                                         #region Arg-Warning #5
+                                        // Columns missing before this header cell are added blank so positions stay aligned.
+                                        while (dt.Columns.Count < colIndex - 1) dt.Columns.Add();
                                         cellValues[colIndex] = cellValue;
 
                                         // Get the max column index of the current definition
@@ -409,13 +419,11 @@ namespace CyviRix.Excel
                                             // the loop runs once in effect, and a header cell
                                             // whose text is empty adds a column named by
                                             // DataTable.
-                                            if (dt.Columns.IndexOf(cellValue) == -1) dt.Columns.Add(cellValue);
-                                            // The header phase ends when the running cell count
-                                            // equals the highest column index seen, for example
-                                            // after the third cell of a header spanning A to C. If
-                                            // the header has a gap, this may happen late or never,
-                                            // and later rows are then also read as header rows.
-                                            if (countOfCellsInTheRow == maxCell) //set the Columns variables to count to 0 and now start to create the data rows
+                                            if (dt.Columns.Count < colIndex && dt.Columns.IndexOf(cellValue) == -1) dt.Columns.Add(cellValue);
+                                            // The header phase ends after the last cell of the
+                                            // first row, for example after the third cell of a
+                                            // header spanning A to C.
+                                            if (cell.SelectSingleNode("following-sibling::a:c", sheetNs) == null) //set the Columns variables to count to 0 and now start to create the data rows
                                             {
                                                 if (!columnsDefined) columnsDefined = true;
                                             }
@@ -533,6 +541,13 @@ namespace CyviRix.Excel
                 else break;
             }
             return columnIndex;
+        }
+        private static string GetFirstWorksheetEntryName(string filePath)
+        {
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(filePath, false))
+            {
+                return doc.WorkbookPart.WorksheetParts.First().Uri.OriginalString.TrimStart('/');
+            }
         }
         #region Arg-Warning #7
 
@@ -670,9 +685,9 @@ namespace CyviRix.Excel
         public string ExportDataToXLSX(DataTable dt, string destination)
         {
             DataSet ds = new DataSet();
-            // A DataTable can belong to only one DataSet, so passing a table that already has one
-            // throws.
-            ds.Tables.Add(dt);
+            // A DataTable can belong to only one DataSet, so a table that already has one is
+            // exported from a copy.
+            ds.Tables.Add(dt.DataSet == null ? dt : dt.Copy());
 
             return ExportDataToXLSX(ds, destination);
         }
