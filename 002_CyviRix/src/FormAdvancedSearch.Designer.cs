@@ -1239,6 +1239,11 @@ namespace CyviRix
             if (this.numPriorityLevel.Value == 1)
             {
                 GetMessageForSendingAllSelectedLeadsForPriority1();
+                if (cancelAction)
+                {
+                    cancelAction = false;
+                    return;
+                }
             }            
 
             if (!QRGlobals.agency.HasVirtualBot && this.numPriorityLevel.Value == 2)
@@ -1726,6 +1731,9 @@ namespace CyviRix
             {
                 var message = ex.Message;
                 Logging.writeLog("ERROR: " + ex.ToString(), "PL2.log");
+                lblSendToQuoteBot.Text = "Submission stopped due to an error.";
+                this.btnViewLog.Visible = true;
+                MessageBox.Show(new Form { TopMost = true }, message, "Send To BOT Error");
             }
             finally
             {
@@ -1805,7 +1813,7 @@ namespace CyviRix
 
         private void GetMessageForSendingAllSelectedLeadsForPriority1()
         {
-            System.Windows.Forms.MessageBox.Show(this, "This will submit all the selected leads into the normal workflow of your BOTS. Any other leads submitted to your BOTS after these are submitted will have to wait for these quotes to finish. Are you sure you want to do this?", "Heads Up Buckaroo!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            cancelAction = System.Windows.Forms.MessageBox.Show(this, "This will submit all the selected leads into the normal workflow of your BOTS. Any other leads submitted to your BOTS after these are submitted will have to wait for these quotes to finish. Are you sure you want to do this?", "Heads Up Buckaroo!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes;
         }
 
         private void GetMessageForUserNotHavingPermissionToUseVirtualBotBulkQuoting()
