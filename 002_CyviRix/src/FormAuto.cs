@@ -523,12 +523,12 @@ namespace CyviRix
             if (string.IsNullOrEmpty(txtAutoAnnualMileage.Text)) txtAutoAnnualMileage.Text = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "AnnualMileage")?.DefaultValue;
             if (string.IsNullOrEmpty(cboAutoTowing.Text)) cboAutoTowing.Text = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Towing")?.DefaultValue;
             if (string.IsNullOrEmpty(cboAutoRental.Text)) cboAutoRental.Text = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Rental")?.DefaultValue;
-            // Checkboxes are only ever switched on here. A missing default goes to
-            // Convert.ToBoolean as null, which returns false.
-            if (!chkAutoRideShare.Checked) chkAutoRideShare.Checked = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "RideShare")?.DefaultValue);
-            if (!chkAutoTelematics.Checked) chkAutoTelematics.Checked = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Telematics")?.DefaultValue);
-            if (!chkAutoOEMPartsEndorsement.Checked) chkAutoOEMPartsEndorsement.Checked = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "OEMPartsEndorsement")?.DefaultValue);
-            if (!chkEAP.Checked) chkEAP.Checked = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "EAP")?.DefaultValue);
+            // Checkboxes are only ever switched on here. A missing, empty or unparsable default
+            // leaves the box as it is.
+            if (!chkAutoRideShare.Checked) chkAutoRideShare.Checked = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "RideShare")?.DefaultValue, out bool isRideShare) && isRideShare;
+            if (!chkAutoTelematics.Checked) chkAutoTelematics.Checked = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Telematics")?.DefaultValue, out bool isTelematics) && isTelematics;
+            if (!chkAutoOEMPartsEndorsement.Checked) chkAutoOEMPartsEndorsement.Checked = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "OEMPartsEndorsement")?.DefaultValue, out bool isOEMPartsEndorsement) && isOEMPartsEndorsement;
+            if (!chkEAP.Checked) chkEAP.Checked = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "EAP")?.DefaultValue, out bool isEAP) && isEAP;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -569,11 +569,14 @@ namespace CyviRix
 
                 int autoId;
                 // Id 0 means the vehicle is new, so it is added. Otherwise the existing record is
-                // updated. Either way the returned Id replaces the form's Id.
+                // updated. A positive returned Id replaces the form's Id.
                 if (Auto.Id == 0) autoId = QRFrontDoorClient.AddAuto(Auto, true, "");
                 else autoId = QRFrontDoorClient.UpdateAuto(Auto, true);
-                Auto.Id = autoId;
-                lblAutoId.Text = Convert.ToString(autoId);
+                if (autoId > 0)
+                {
+                    Auto.Id = autoId;
+                    lblAutoId.Text = Convert.ToString(autoId);
+                }
 
                 // The shared vehicle list is reloaded after every save attempt so other screens
                 // see the current data.
@@ -595,7 +598,7 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// A conversion failure, such as an empty year, stops the filling at that point. The error
+        /// A conversion failure stops the filling at that point. The error
         /// is logged, and the partly filled object is still returned with its remaining fields at
         /// their defaults.
         /// </summary>
@@ -608,7 +611,7 @@ namespace CyviRix
                 Auto.Id = Convert.ToInt32(lblAutoId.Text);
                 Auto.AutoPolicy_Id = QRGlobals.autoPolicy.Id;
                 Auto.AntiLockBrakes = cboAutoAntiLockBrakes.Text;
-                Auto.Year = Convert.ToInt32(cboAutoYear.Text);
+                Auto.Year = string.IsNullOrWhiteSpace(cboAutoYear.Text) ? 0 : Convert.ToInt32(cboAutoYear.Text);
                 Auto.Make = cboAutoMake.Text;
                 // "/" is stored as "#". This matches the reverse swap made when the form is
                 // filled.
