@@ -688,8 +688,9 @@ namespace CyviRix
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 HD.Address = HD.Address.ToUpper();
-                HD.Address = HD.Address.Replace("PH", "#").Replace("APT", "#").Replace("UNIT", "#").Replace("STE", "#");
-                HD.Address = HD.Address.Remove(HD.Address.IndexOf('#')).Trim();
+                HD.Address = System.Text.RegularExpressions.Regex.Replace(HD.Address, "\\b(PH|APT|UNIT|STE)(?=[0-9]|\\s|#)", "#");
+                if (HD.Address.IndexOf('#') >= 0)
+                    HD.Address = HD.Address.Remove(HD.Address.IndexOf('#')).Trim();
             }
 
             // Determine if Miles To Coast is Already Running
@@ -715,7 +716,7 @@ namespace CyviRix
             MilesToCoastThread.IsBackground = true;
             MilesToCoastThread.Start();
 
-            while (!MilesToCoastThread.IsAlive) { Application.DoEvents(); CF.WaitUsingTicks(.1); }
+            while (!MilesToCoastThread.IsAlive && (MilesToCoastThread.ThreadState & System.Threading.ThreadState.Unstarted) != 0) { Application.DoEvents(); CF.WaitUsingTicks(.1); }
             try
             {
                 try { while (MilesToCoastThread.IsAlive) Application.DoEvents(); }
@@ -754,7 +755,7 @@ namespace CyviRix
                 PropertyRCE rce = new PropertyRCE();
                 rce.Property_Id = QRGlobals.ho.Id;
                 rce.SiteName = carrier;
-                rce.RCE = Convert.ToInt32(f.txtRCE.Text);
+                rce.RCE = Convert.ToInt32(CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(f.txtRCE.Text)));
                 QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, rce);
                 FillRCEData();
             }
@@ -783,15 +784,16 @@ namespace CyviRix
 
             if (rowcount > 0)
             {
-                for (int i = 0; i < rowcount; i++)
+                List<DataGridViewRow> selectedRows = dgvRCE.SelectedRows.Cast<DataGridViewRow>().ToList();
+                for (int i = 0; i < selectedRows.Count; i++)
                 {
-                    int rowselected = dgvRCE.SelectedRows[i].Index;
+                    int rowselected = selectedRows[i].Index;
                     string carrier = dgvRCE.Rows[rowselected].Cells["RCECarrier"].Value.ToString();
                     QRFrontDoorClient.DeletePropertyRCE(QRGlobals.agency.DatabaseName, carrier, QRGlobals.ho.Id);
                     dgvRCE.Rows.RemoveAt(rowselected);
                     dgvRCE.Update();
-                    FillRCEData();
                 }
+                FillRCEData();
             }
         }
 
