@@ -155,7 +155,7 @@ namespace CyviRix
 			{
 				'*'
 			}).ToList<string>();
-			if (this.AddAmwins(QRGlobals.ho.FormType, QRGlobals.ho.State.ToUpper()) && !list.Contains("Amwins"))
+			if (this.AddAmwins(propertyById.FormType, propertyById.State.ToUpper()) && !list.Contains("Amwins"))
 			{
 				list.Insert(0, "Amwins");
 			}
