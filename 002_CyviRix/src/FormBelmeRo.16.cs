@@ -826,9 +826,9 @@ namespace CyviRix
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, "The lead could not be imported." + Environment.NewLine + Environment.NewLine + ex.Message, "Import Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
