@@ -454,7 +454,7 @@ namespace CyviRix
             // form keeping the name "FormAdvancedSearch".
             if (Application.OpenForms.OfType<Form>().Any(x => x.Name == "FormAdvancedSearch"))
             {
-                if (MessageBox.Show("The Advanced Search window is open and only 1 can be open at a time." + Environment.NewLine + "Would you like to use the one already open instead of closing it and opening a new one?", "Advanced Search Already Open", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                if (MessageBox.Show("The Advanced Search window is open and only 1 can be open at a time." + Environment.NewLine + "Would you like to use the one already open instead of closing it and opening a new one?", "Advanced Search Already Open", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     Application.OpenForms.OfType<Form>().First(x => x.Name == "FormAdvancedSearch").BringToFront();
                     return;
