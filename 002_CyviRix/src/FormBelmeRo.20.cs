@@ -262,7 +262,7 @@ namespace CyviRix
             AutoQuote aq = new AutoQuote();
             string s = "";
             Logging.writeLog($"Row = {RowIndex}", logFile);
-            Logging.writeLog($"Column = {ColIndex} - {dgvAutoQuotes.Columns[ColIndex].HeaderText}", logFile);
+            Logging.writeLog($"Column = {ColIndex} - {(ColIndex >= 0 ? dgvAutoQuotes.Columns[ColIndex].HeaderText : string.Empty)}", logFile);
             Logging.writeLog($"User_Id = {QRGlobals.User.Id}", logFile);
 
             if (RowIndex != -1)
@@ -388,7 +388,7 @@ namespace CyviRix
             int RowIndex = e.RowIndex;
             int ColIndex = e.ColumnIndex;
             Logging.writeLog($"Row = {RowIndex}", logFile);
-            Logging.writeLog($"Column = {ColIndex} - {dgvFloodQuotes.Columns[ColIndex].HeaderText}", logFile);
+            Logging.writeLog($"Column = {ColIndex} - {(ColIndex >= 0 ? dgvFloodQuotes.Columns[ColIndex].HeaderText : string.Empty)}", logFile);
             Logging.writeLog($"User_Id = {QRGlobals.User.Id}", logFile);
 
             string s = "";
