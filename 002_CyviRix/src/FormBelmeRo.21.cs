@@ -90,7 +90,7 @@ namespace CyviRix
 
             // The helpers below read browserType when they build their site objects, so it must be
             // set before the switch.
-            browserType = CF.GetBrowserTypeForHome(Carrier);
+            browserType = CF.GetBrowserTypeForFlood(Carrier);
 
             // Several names can map to the same helper, for example the two ASI names and the
             // three Mirabex names.
