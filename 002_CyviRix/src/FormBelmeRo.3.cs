@@ -1136,6 +1136,7 @@ namespace CyviRix
 
                 MessageBox.Show(this, errMsg, "Error Starting BelmeRo - Contact Support @ " + QRGlobals.SupportNumber);
                 Close();
+                return;
             }
 
             
@@ -1266,6 +1267,7 @@ namespace CyviRix
 
                     while (!createTask.IsCompleted && CF.ElapsedTime(start) < 30) CF.WaitUsingTicks(1);
                     this.Close();
+                    return;
                 }
                 if (urlWorks)
                 {
