@@ -314,7 +314,7 @@ namespace CyviRix
             }
             // For integration vendors these buttons, both menus and the quoting tabs are turned
             // off. The Contains checks keep repeated calls from acting on pages already removed.
-            if (QRGlobals.agency.IsIntegrationVendor)
+            if (QRGlobals.agency != null && QRGlobals.agency.IsIntegrationVendor)
             {
                 btnDistanceToCoast.Enabled = false;
                 btnGetPropertyDetails.Enabled = false;
