@@ -135,6 +135,8 @@ namespace CyviRix
           if (confirmResult != DialogResult.OK)      //we don't want a new policy quote, move the file applied as old
           {
             // A declined import is still renamed, so the same file is not offered again.
+            if (File.Exists(destination + ".old"))
+              File.Delete(destination + ".old");
             File.Move(destination, destination + ".old");
             return;
           }
@@ -147,6 +149,8 @@ namespace CyviRix
           // in the Applied folder.
           applied.Import(path);
           applied = null;
+          if (File.Exists(destination + ".old"))
+            File.Delete(destination + ".old");
           File.Move(destination, destination + ".old"); //move file after we imported, applied to old so file doesnt stay on applied folder and imports every time new form comes up
         }
         catch (Exception ex)
