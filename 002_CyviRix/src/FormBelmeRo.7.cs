@@ -336,6 +336,9 @@ namespace CyviRix
             catch (Exception ex)
             {                
                 Logging.writeLog("Error in PopulateFormWithClientInfo Method and setting disableUppercase:" + ex.Message, "BelmeRo");                
+                txtCoApplicantNameFirst.Text = client.CoApplicantNameFirst;
+                txtCoApplicantNameMiddle.Text = client.CoApplicantNameMiddle;
+                txtCoApplicantNameLast.Text = client.CoApplicantNameLast;
             }
 
             // Fix for D.D.S and D.D.S. displaying in the drop down
