@@ -453,7 +453,7 @@ namespace CyviRix
         {
             // The comparison ignores case and requires QRGlobals.ho to be non-null. An empty box
             // or an empty stored address clears nothing.
-            if (!string.IsNullOrEmpty(txtPropertyAddress.Text) && !string.IsNullOrEmpty(QRGlobals.ho.Address) &&
+            if (!string.IsNullOrEmpty(txtPropertyAddress.Text) && !string.IsNullOrEmpty(QRGlobals.ho?.Address) &&
                 txtPropertyAddress.Text.ToUpper() != QRGlobals.ho.Address.ToUpper())
             {
                 QRGlobals.ho.FlPenWSPolicyId = "";
