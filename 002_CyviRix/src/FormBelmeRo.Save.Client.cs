@@ -501,18 +501,20 @@ namespace CyviRix
 
                         // The two lists are disjoint: each carrier is queued either individually
                         // or in the batch.
-                        List<string> webServiceCarriers = results.FindAll(x => CanRunAsThreadedWebServiceSite(x, QRGlobals.client, QRGlobals.ho));
+                        List<string> webServiceCarriers = results.FindAll(x => CanRunAsThreadedWebServiceSite(x, QRGlobals.client, QRGlobals.ho)).Take(3).ToList();
 
                         List<string> noWebServiceCarriers = results.Where(x => !webServiceCarriers.Contains(x)).ToList();
 
                         // Set on the master before it is cloned; the auto branch below reassigns
                         // it to Auto.
-                        masterSubmission.FormType = QRFrontDoorExtensions.ToFormType(QRGlobals.ho.FormType);
+                        var homeFormType = QRFrontDoorExtensions.ToFormType(QRGlobals.ho.FormType);
+                        masterSubmission.FormType = homeFormType;
                         // Runs in the background and is not awaited, so SaveClient returns while
                         // these are still queuing. Their results never reach listWithFailures. At
                         // most three web-service carriers are queued here, in list order.
                         Task t = Task<ParallelLoopResult>.Factory.StartNew(() => Parallel.ForEach(webServiceCarriers.Take(3), web => {
                             BotSubmission botSub = masterSubmission.CloneWithSiteName(web);
+                            botSub.FormType = homeFormType;
                             // When the factory returns a bot name for this site, that bot is
                             // queued as its own clone in addition to the site itself.
                             String sBot = QuoteBotFactory.GetBot(web, false);
