@@ -899,7 +899,7 @@ namespace CyviRix
             // 
             btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             btnCancel.Font = new Font("Calibri", 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            btnCancel.Location = new Point(10, 892);
+            btnCancel.Location = new Point(10, 782);
             btnCancel.Name = "btnCancel";
             btnCancel.Size = new Size(154, 34);
             btnCancel.TabIndex = 4;
