@@ -344,8 +344,9 @@ namespace CyviRix
                     MessageBox.Show(new Form() { TopMost = true, StartPosition = FormStartPosition.CenterParent }, "" + message, "" + title);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "The Carrier List could not be saved." + Environment.NewLine + Environment.NewLine + ex.Message, "Save Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
