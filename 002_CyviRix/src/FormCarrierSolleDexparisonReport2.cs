@@ -118,7 +118,7 @@ namespace CyviRix
 
         public DataTable RunCarrierQuoteDetailComparisonReport(DataTable dtData)
         {
-            for (int i = 0; i < dtData.Rows.Count; i++)
+            for (int i = dtData.Rows.Count - 1; i >= 0; i--)
             {
                 DateTime dt;
                 dt = default(DateTime);
@@ -142,6 +142,7 @@ namespace CyviRix
                 }
 
             }
+            dtData.AcceptChanges();
             return dtData;
         }
 
@@ -164,9 +165,9 @@ namespace CyviRix
                 {
 
                     string strHeader = "Lead Last Name, Quoting Agent Email, Property County, Carrier Name, Quote Premium, Quote Date, Form Type";
-                    // The file opens in append mode, so choosing an existing file adds this header
-                    // after its old contents.
-                    using (StreamWriter clsWrite = new StreamWriter(dlg.FileName, true))
+                    // The file opens in overwrite mode, so choosing an existing file replaces its
+                    // old contents with this header.
+                    using (StreamWriter clsWrite = new StreamWriter(dlg.FileName, false))
                     {
                         clsWrite.WriteLine(strHeader);
                         clsWrite.Flush();
