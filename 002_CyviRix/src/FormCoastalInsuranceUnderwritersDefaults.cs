@@ -43,10 +43,10 @@ public class FormCoastalInsuranceUnderwritersDefaults : Form
 
       try
       {
-         // Name is the same string the constructor loads by, and Id comes from that loaded record.
+         // Name is the same string the constructor loads by, and Id comes from that loaded record when one exists.
          var ag = new AgencyGlobals
          {
-            Id         = this.ag.Id,
+            Id         = this.ag != null ? this.ag.Id : default,
             Name       = "Coastal Insurance Underwriters",
             Value      = strValue,
             AlwaysUse  = true,
