@@ -151,7 +151,7 @@ namespace CyviRix
         /// <summary>
         /// A saved value is parsed as a boolean. "True" checks the box.
         /// </summary>
-        private void LoadDefault(CheckBox checkBox) { if (Convert.ToInt32(checkBox.Tag) > 0) checkBox.Checked = Convert.ToBoolean(defaults.First(x => x.Id == Convert.ToInt32(checkBox.Tag)).DefaultValue); }
+        private void LoadDefault(CheckBox checkBox) { if (Convert.ToInt32(checkBox.Tag) > 0) checkBox.Checked = bool.TryParse(defaults.First(x => x.Id == Convert.ToInt32(checkBox.Tag)).DefaultValue, out bool isChecked) && isChecked; }
 
         /// <summary>
         /// Mirrors LoadDefaultFromTagId, applying the same rules to each control.
