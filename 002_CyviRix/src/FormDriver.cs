@@ -912,17 +912,21 @@ namespace CyviRix
                         retVal = QRFrontDoor.QRFrontDoorClient.AddDriver(QRGlobals.agency.DatabaseName, thisDriver);
                     else
                         retVal = QRFrontDoor.QRFrontDoorClient.UpdateDriver(QRGlobals.agency.DatabaseName, thisDriver);
-                    driverUpdated = false;
+                    driverUpdated = retVal <= 0;
 
                     // The id label is updated so a later close or save treats the driver as
                     // existing. The global list is then reloaded so insured checks see the new
                     // record.
-                    thisDriver.Id = retVal;
-                    lblDriverId.Text = System.Convert.ToString(retVal);
+                    if (retVal > 0)
+                    {
+                        thisDriver.Id = retVal;
+                        lblDriverId.Text = System.Convert.ToString(retVal);
+                    }
                     QRGlobals.DriversList = QRFrontDoor.QRFrontDoorClient.GetDrivers(QRGlobals.agency.DatabaseName, thisDriver.AutoPolicy_Id);
 
                     // If co-app from client, update driver block on the front form
-                    UpdateClientTab();
+                    if (retVal > 0)
+                        UpdateClientTab();
 
                     // The audit is written and the form closed only for a positive id. Otherwise
                     // the form stays open.
@@ -1025,7 +1029,10 @@ namespace CyviRix
                     DialogResult result = MessageBox.Show(message, "DRIVER NOT SAVED!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2
                     );
                     if (result == DialogResult.Yes)
+                    {
                         SaveDriver();
+                        e.Cancel = string.IsNullOrEmpty(lblDriverId.Text) || lblDriverId.Text == "0" || driverUpdated;
+                    }
                     else if (result == DialogResult.Cancel)
                         e.Cancel = true;
                 }
