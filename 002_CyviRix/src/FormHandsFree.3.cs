@@ -53,7 +53,7 @@ namespace CyviRix
             if (string.IsNullOrWhiteSpace(ho.RoofMaterial)) sb.AppendLine("Roof Material");
             // HO-4 and HO-6 forms are checked for Coverage C. All other forms are checked for
             // Coverage A.
-            if (!ho.FormType.Contains("HO-4") && !ho.FormType.Contains("HO-6"))
+            if (!(ho.FormType ?? "").Contains("HO-4") && !(ho.FormType ?? "").Contains("HO-6"))
             {
 
                 // Coverage A may be left out only when the calculate-Coverage-A-from-square-feet
@@ -138,7 +138,7 @@ namespace CyviRix
                 if (string.IsNullOrWhiteSpace(ho.FoundationType)) sb.AppendLine("Foundation Type");
             }
             if (string.IsNullOrWhiteSpace(ho.Pool)) sb.AppendLine("Pool");
-            if (!ho.FormType.Contains("HO-4") && !ho.FormType.Contains("HO-6"))
+            if (!(ho.FormType ?? "").Contains("HO-4") && !(ho.FormType ?? "").Contains("HO-6"))
             {
 
                 if (!(chkCalcCovABySqFt.Checked && !string.IsNullOrWhiteSpace(txtCalcCovABySqFtAmount.Text) && txtCalcCovABySqFtAmount.Text != "0" && !string.IsNullOrWhiteSpace(ho.SquareFeet)) || ho.SquareFeet == "0")
@@ -235,6 +235,8 @@ namespace CyviRix
                             tmpQuoteClass = new QuoteInfo();
                         }
                         tmpQuoteClass.Lead_Id = node.Lead_Id;
+                        tmpQuoteClass.QuoteAmount = node.QuoteAmount;
+                        tmpQuoteClass.NewCarrier = node.Carrier;
 
                     }
                     else
