@@ -950,7 +950,7 @@ namespace CyviRix
             switch (ho.StructureType)
             {
                 case "Dwelling":
-                    if (ho.FormType.Contains("Ho-6"))
+                    if (ho.FormType.ToUpper().Contains("HO-6"))
                     {
                         ho.StructureType = "Condo";
                         goto case "Condo";
