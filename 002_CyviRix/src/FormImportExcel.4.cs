@@ -29,7 +29,7 @@ namespace CyviRix
                 case "M":
                 case "MASONRY":
                 case "1":
-                case "CONRETE BLOCK":
+                case "CONCRETE BLOCK":
                 case "MASONRY NON-COM":
                 case "MASONRY NON-COMBUSTIBLE": { ho.ConstructionType = "Masonry"; ho.Construction = "Concrete Block"; break; }
                 case "CONCRETE BLOCK - STUCCO": { ho.ConstructionType = "Masonry"; ho.Construction = "Concrete Block - Stucco"; break; }
@@ -75,7 +75,7 @@ namespace CyviRix
             switch (constructionType.ToUpper().Trim())
             {
                 // Masonry
-                case "CONRETE BLOCK":
+                case "CONCRETE BLOCK":
                 case "MASONRY NON-COM":
                 case "MASONRY NON-COMBUSTIBLE":
                 case "NON-COMBUSTIBLE": { ho.ConstructionType = "Masonry"; ho.Construction = "Concrete Block"; break; }
