@@ -523,10 +523,9 @@ namespace CyviRix
                 }
             }
 
-            // The file was created above if missing, and this writer appends, so saving onto an
-            // existing CSV adds a second header and all rows below its old content rather than
-            // replacing it.
-            StreamWriter sw = new StreamWriter(csvFilePath, true);
+            // The file was created above if missing, and this writer overwrites it, so saving onto
+            // an existing CSV replaces its old content.
+            StreamWriter sw = new StreamWriter(csvFilePath, false);
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < dgvLeads.Columns.Count; i++)
@@ -544,23 +543,22 @@ namespace CyviRix
             string dealer = QRGlobals.agency.DatabaseName;
             // Only consecutive rows are compared, so a lead is skipped only when its address
             // equals the row directly before it; duplicates separated by another address are still
-            // written. The address cell must be non-null or ToString throws.
+            // written. An empty address cell is read as an empty string.
             for (int i = 0; i < rows; i++)
             {
                 sb = new StringBuilder();
-                string sLead = dgvLeads.Rows[i].Cells[this.indexAddress].Value.ToString().Trim();
+                string sLead = GetCellStringFromCoordinates(i, this.indexAddress);
                 if (string.Compare(lastAddress, sLead) != 0)
                 {
-                    // The bound stops one short of the column count, so the last column is never
-                    // written for data rows although the header includes it, and every data line
-                    // ends with a trailing comma instead.
-                    for (int c = 0; c < dgvLeads.Columns.Count - 1; c++)
+                    // Every column is written for data rows, matching the header, with commas only
+                    // between fields.
+                    for (int c = 0; c < dgvLeads.Columns.Count; c++)
                     {
                         if (c < dgvLeads.Columns.Count)
                         {
                             // Commas inside values become spaces so each cell stays one CSV field;
-                            // no quoting is used. A null cell value throws here.
-                            sb.Append(dgvLeads.Rows[i].Cells[c].Value.ToString().Trim().Replace(',', ' ') + ",");
+                            // no quoting is used. An empty cell is written as an empty field.
+                            sb.Append(GetCellStringFromCoordinates(i, c).Replace(',', ' ') + (c < dgvLeads.Columns.Count - 1 ? "," : ""));
                         }
                     }
                     s = sb.ToString();
@@ -568,7 +566,7 @@ namespace CyviRix
                     sw.WriteLine(s);
                     sw.Close();
 
-                    lastAddress = dgvLeads.Rows[i].Cells[this.indexAddress].Value.ToString().Trim();
+                    lastAddress = GetCellStringFromCoordinates(i, this.indexAddress);
                 }
             }
         }
