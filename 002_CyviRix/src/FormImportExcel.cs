@@ -726,6 +726,7 @@ namespace CyviRix
             indexVehicleAntiLockBrakes = InitializeArray(indexVehicleAntiLockBrakes);
             indexVehicleAntiTheft = InitializeArray(indexVehicleAntiTheft);
             indexVehicleLengthOfOwnership = InitializeArray(indexVehicleLengthOfOwnership);
+            indexVehiclePrimaryDriver = InitializeArray(indexVehiclePrimaryDriver);
             #endregion Init Tracking Vars
 
             // The header check runs only after every index has been set back to -1. That way a
