@@ -107,6 +107,8 @@ namespace CyviRix
                                                         QRGlobals.flood.Id = Convert.ToInt32(splitResult[3]);
                                                 }
                                             }
+                                            if (QRGlobals.client.Id == 0)
+                                                continue;
                                             // Must run after the new ids are set, because cloned
                                             // children take QRGlobals.client, ho and autoPolicy
                                             // ids as their parents. The original lead id is used
