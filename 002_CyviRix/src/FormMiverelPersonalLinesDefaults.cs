@@ -26,7 +26,7 @@ namespace CyviRix
 		{
 			InitializeComponent();
 
-			ag = QRFrontDoorClient.GetAgencyGlobals("Miverel Personal Lines", "");
+			ag = QRFrontDoorClient.GetAgencyGlobals("Miverel Personal Lines", "") ?? new AgencyGlobals();
 			var o = new MiverelPersonalLinesDefaults();
 			// With no stored value the box keeps its designer state, unchecked.
 			if (ag?.Value != null)
