@@ -24,16 +24,6 @@ namespace CyviRix {
         /// agent runs at a time, and CountyThread records it.
         /// </summary>
         private void RunCounty(HomeDetails hdCounty) {
-            // The garage and porch/deck/patio lists start empty on every run. Without this,
-            // results from an earlier lookup would mix with the new ones.
-            hdCounty.GarageList = new List<Garages>();
-            hdCounty.PorchDeckPatio = new List<string>();
-
-            // Finished and Error are reset before the agent starts. Without the reset, a Finished
-            // flag left over from an earlier run would end the wait loop at once.
-            hdCounty.Finished = false;
-            hdCounty.Error = false;
-
             // A second agent is never started while one is still recorded. The user either stops
             // the running one or keeps it, and keeping it leaves this call without doing anything
             // else.
@@ -50,6 +40,16 @@ namespace CyviRix {
                     return;
                 }
             }
+
+            // The garage and porch/deck/patio lists start empty on every run. Without this,
+            // results from an earlier lookup would mix with the new ones.
+            hdCounty.GarageList = new List<Garages>();
+            hdCounty.PorchDeckPatio = new List<string>();
+
+            // Finished and Error are reset before the agent starts. Without the reset, a Finished
+            // flag left over from an earlier run would end the wait loop at once.
+            hdCounty.Finished = false;
+            hdCounty.Error = false;
 
 
             // Only a two-letter state code is handled. With any other length, no agent starts and
@@ -593,9 +593,9 @@ namespace CyviRix {
 
                 // The form waits here until the agent thread sets Finished on hdCounty.
                 // Application.DoEvents keeps the window painting and answering input while it
-                // waits. Only the agent thread can end this loop, so every agent path has to set
-                // Finished, including its failure paths.
-                while (!hdCounty.Finished) {
+                // waits. The loop also ends when the agent thread stops without setting Finished,
+                // as happens on its failure paths.
+                while (!hdCounty.Finished && CountyThread != null && CountyThread.IsAlive) {
                     Application.DoEvents();
                 }
 
