@@ -84,8 +84,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Obtains a token the same way as the Shown handler but does not build serviceQQ.
-        /// Searching depends on serviceQQ having been created in FormQQCatalystPolicyImport_Shown.
+        /// Obtains a token the same way as the Shown handler and builds serviceQQ from it.
+        /// Searching depends on serviceQQ having been created here or in FormQQCatalystPolicyImport_Shown.
         /// </summary>
         private void buttonAuthenticate_Click(object sender, EventArgs e)
         {
@@ -94,6 +94,8 @@ namespace CyviRix
                 qqToken = site.GetAuthTokenForAPI();
                 if (!string.IsNullOrEmpty(qqToken))
                 {
+                    bearerToken = "Bearer " + qqToken;
+                    serviceQQ = new Service_QQCatalyst(bearerToken);
                     panelSearchPolicies.Visible = true;
                     panelAuthenticate.Visible = false;
                 }
@@ -253,7 +255,7 @@ namespace CyviRix
 
             try
             {
-                // Any exception thrown in this block is swallowed by the empty catch, and the
+                // Any exception thrown in this block is logged and reported by the catch, and the
                 // finally block still closes the form.
                 if (dataGridView1.SelectedRows == null)
                 {
@@ -353,8 +355,10 @@ namespace CyviRix
                 dataGridView1.Rows[rowIndex].Selected = false;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logging.writeLog("Import failed: " + ex.Message, LogFileName);
+                MessageBox.Show("Error occurred during the import process: " + ex.Message);
             }
             finally
             {
