@@ -688,8 +688,8 @@ namespace CyviRix
                 return;
             // Matching uses the formatted text, so premiums compare as displayed currency, for
             // example "$0.00".
-            int totalQuotesCount = dgvResults.Rows.OfType<DataGridViewRow>().AsParallel().Count
-                (x => x.Cells[e.ColumnIndex].FormattedValue.Equals(cellValue));
+            int totalQuotesCount = dgvResults.Rows.OfType<DataGridViewRow>().Count
+                (x => cellValue.Equals(x.Cells[e.ColumnIndex].FormattedValue));
             lblSelectedQuotesFound.Text = String.Format
                 ("Quotes Found with {0} of {1}: {2:n0}"
                 , dgvResults.Columns[e.ColumnIndex].HeaderText
