@@ -19,7 +19,6 @@ namespace CyviRix
         private bool AreCriticalPropertyQuoteItemsComplete(bool HandsFree = false, bool QuoteBot = false)
         {
             bool quickQuote = false;
-            HandsFree = false;
             if (!HandsFree && !QuoteBot) quickQuote = true;
 
             // The NoQuoting check tests agency for null first. The next line then returns false
