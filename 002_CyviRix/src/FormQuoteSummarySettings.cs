@@ -157,8 +157,13 @@ namespace CyviRix
             {
                 Image im = Image.FromFile(QRGlobals.BelmeRoFolder + "\\CompanyLogo.jpg");
                 im.Save(ms, ImageFormat.Jpeg);
+                ms.Position = 0;
 
-                Image img = Image.FromStream(ms);
+                Image img;
+                using (Image fromStream = Image.FromStream(ms))
+                {
+                    img = new Bitmap(fromStream);
+                }
                 picbxUploadLogo.SizeMode = PictureBoxSizeMode.StretchImage;
                 picbxUploadLogo.Image = img;
 
