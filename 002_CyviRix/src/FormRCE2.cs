@@ -150,14 +150,22 @@ namespace CyviRix
                     int cov = Convert.ToInt32(s);
                     if (cov > 0)
                     {
-                        // Coverage A is applied in order to the main form, the in-memory policy,
-                        // then the server. The RCE flag is cleared in both local places.
+                        // Coverage A is saved to the server first, then applied to the main form
+                        // and the in-memory policy. The RCE flag is cleared in both local places.
+                        try
+                        {
+                            QRFrontDoor.QRFrontDoorClient.SaveCoverageA(QRGlobals.ho.Id, cov);
+                        }
+                        catch
+                        {
+                            MessageBox.Show(new Form() { TopMost = true }, "Coverage A could not be saved.", "Coverage A Not Saved", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            throw;
+                        }
                         mainForm.txtCoverageA.Text = txtRCE.Text;
                         mainForm.chkRCE.Checked = false;
 
                         QRGlobals.ho.CoverageA = txtRCE.Text;
                         QRGlobals.ho.RCE = false;
-                        QRFrontDoor.QRFrontDoorClient.SaveCoverageA(QRGlobals.ho.Id, cov);
                     }
                 }
                 catch
