@@ -97,6 +97,12 @@ namespace CyviRix
                 if (res == DialogResult.Yes)
                 {
                     SaveLeadReminder();
+                    // A successful save rebinds the editor; if it is still bound to the same
+                    // object, the save did not go through and the edits are kept.
+                    if (ReferenceEquals(selectedReminderBindingSource.DataSource, selectedReminder))
+                    {
+                        return;
+                    }
                 }
             }
 
@@ -153,6 +159,7 @@ namespace CyviRix
                         MessageBox.Show(this, "There was in issue adding the new reminder, please confirm all the fields and try again. If the issue persist, contact BelmeRo Support.", "Failed to Save New Reminder");
                         return;
                     }
+                    leadReminderToSave.Id = newId;
                 }
                 else
                 {
