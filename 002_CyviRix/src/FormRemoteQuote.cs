@@ -57,7 +57,7 @@ namespace CyviRix
 
             // An empty or missing CovAFormula node falls back to "Standard", so a first run with
             // no options file still saves a formula.
-            if (string.IsNullOrWhiteSpace(cboCovAFormula.Text)) cboCovAFormula.Text = "Standard";
+            if (string.IsNullOrWhiteSpace(cboCovAFormula.Text) || cboCovAFormula.Text == "NoFile") cboCovAFormula.Text = "Standard";
             UpdateAvailableUsersList();
             // Runs before PopulateSavedUserList so each saved user can be removed from the
             // available list; the reverse order would show saved users on both sides.
