@@ -232,7 +232,7 @@ namespace CyviRix
             // 
             // saveFileDialog1
             // 
-            this.saveFileDialog1.CheckFileExists = true;
+            this.saveFileDialog1.CheckFileExists = false;
             this.saveFileDialog1.FileName = "BelmeRo Useage Reports";
             this.saveFileDialog1.RestoreDirectory = true;
             // 
