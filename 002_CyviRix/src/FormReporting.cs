@@ -211,7 +211,7 @@ namespace CyviRix
                 quotedDay = Convert.ToDateTime(r[quoteDateIndex].ToString());
                 // Greater than is used because a quote done during the day
                 // would otherwise not be counted.
-                if (quotedDay > Convert.ToDateTime(dateString))
+                if (quotedDay > toDate && quotedDay < toDate.AddDays(1) && quotedDay >= fromDate)
                 {
                     for (int i = 0; i < UserList.Count; i++)
                     {
@@ -233,12 +233,12 @@ namespace CyviRix
                     GetYesterdaysQuotes(r);
                 }
                 // This gets last weeks quote totals
-                if ((quotedDay > dayOneWeekAgo && quotedDay < today) || quotedDay == today)
+                if ((quotedDay > dayOneWeekAgo && quotedDay < today) || quotedDay.Date == today)
                 {
                     GetAWeeksWorthOfQuotes(r);
                 }
                 // This gets last months quote totals
-                if ((quotedDay > firstDayOfLastMonth) && (quotedDay < lastDayOfLastMonth))
+                if ((quotedDay > firstDayOfLastMonth) && (quotedDay < lastDayOfLastMonth.AddDays(1)))
                 {
                     GetAMonthsWorthOfQuotes(r);
                 }
@@ -410,9 +410,9 @@ namespace CyviRix
             {
                 try
                 {
-                    // The second argument true appends to an existing file instead of replacing
-                    // it.
-                    using (StreamWriter sw = new StreamWriter(s.FileName, true))
+                    // The second argument false replaces an existing file instead of appending
+                    // to it.
+                    using (StreamWriter sw = new StreamWriter(s.FileName, false))
                     {
                         sw.WriteLine(report);
                     }
