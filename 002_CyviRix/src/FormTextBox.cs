@@ -53,7 +53,7 @@ namespace CyviRix
 				bBlankEntry = true;
 			}
 			else
-			if(args.Contains("Integer"))
+			if(args.Contains("Integer") && !string.IsNullOrEmpty(sValue))
 			{
 				if(!CF.IsInteger(sValue))
 				{
