@@ -111,7 +111,7 @@ namespace CyviRix
             if (!defaultsDisplayed) defaultsDisplayed = true; else defaultsDisplayed = false;
 
             defaults = QRFrontDoorClient.GetWebFormDefaults(SelectedWebForm.WebForm_Id.ToString());
-            if (defaults.Count > 0)
+            if (defaults != null && defaults.Count > 0)
             {
                 //Display the defaults for the selected webform                 
 
