@@ -65,7 +65,7 @@ namespace CyviRix
 				// new panel takes index defaultIndex.
 				for (int defaultIndex = 0; defaultIndex < loadedDefaults.Count; defaultIndex++)
 				{
-					((Button)Controls[defaultIndex].Controls[1]).PerformClick();
+					btnAddWindMitDefault_Click(Controls[defaultIndex].Controls[1], EventArgs.Empty);
 
 					// Layout of a set panel: Controls[0] holds the five option panels plus Delete,
 					// and Controls[1] holds the condition rows. Each option panel holds its
@@ -88,7 +88,7 @@ namespace CyviRix
 					foreach (KeyValuePair<WindMitDefaultCondition.ConditionalProperty, WindMitDefaultCondition> condition in loadedDefaults[defaultIndex].WindMitConditions)
 					{
 						FlowLayoutPanel wmConditionPanel = (FlowLayoutPanel)wmdPanel.Controls[1];
-						((Button)wmConditionPanel.Controls[0]).PerformClick();
+						AddWindMitConditionButton_Click(wmConditionPanel.Controls[0], EventArgs.Empty);
 
 						((ComboBox)wmConditionPanel.Controls[conditionIndex].Controls[3].Controls[0]).SelectedItem = condition.Value.ConditionProperty.ToStandardForm();
 						((ComboBox)wmConditionPanel.Controls[conditionIndex].Controls[2].Controls[0]).SelectedItem = condition.Value.Condition.ToInequality();
