@@ -236,7 +236,8 @@ namespace CyviRix
                             date = birthDate.SelectSingleNode("BirthDt").InnerText;
                             client.DateOfBirth = ConvertDate(date);
 
-                            maritalStatus = birthDate.SelectSingleNode("MaritalStatusCd").InnerText;
+                            XmlNode maritalNode = birthDate.SelectSingleNode("MaritalStatusCd");
+                            maritalStatus = maritalNode != null ? maritalNode.InnerText : "";
                             client.MaritalStatus = GetMaritalStatus(maritalStatus);
 
                             educationLevel = birthDate.SelectSingleNode("EducationLevelCd").InnerText;
@@ -260,7 +261,8 @@ namespace CyviRix
                             if (coapplicantNameInfo != null)
                             {
                                 client.CoApplicantNameFirst = coapplicantNameInfo.SelectSingleNode("GivenName").InnerText;
-                                client.CoApplicantNameMiddle = coapplicantNameInfo.SelectSingleNode("OtherGivenName").InnerText;
+                                XmlNode coMiddleNode = coapplicantNameInfo.SelectSingleNode("OtherGivenName");
+                                client.CoApplicantNameMiddle = coMiddleNode != null ? coMiddleNode.InnerText : "";
                                 client.CoApplicantNameLast = coapplicantNameInfo.SelectSingleNode("Surname").InnerText;
                             }
 
@@ -272,7 +274,8 @@ namespace CyviRix
                                     date = coBirthDate.SelectSingleNode("BirthDt").InnerText;
                                     client.CoApplicantDateOfBirth = ConvertDate(date);
 
-                                    maritalStatus = coBirthDate.SelectSingleNode("MaritalStatusCd").InnerText;
+                                    XmlNode coMaritalNode = coBirthDate.SelectSingleNode("MaritalStatusCd");
+                                    maritalStatus = coMaritalNode != null ? coMaritalNode.InnerText : "";
                                     client.CoApplicantMaritalStatus = GetMaritalStatus(maritalStatus);
 
                                     educationLevel = coBirthDate.SelectSingleNode("EducationLevelCd").InnerText;
@@ -1233,9 +1236,10 @@ namespace CyviRix
                 coverageCd = "DED";
                 coverageDesc = "";
                 // GetNumbersOnly removes the "%" or "$" formatting added on import, so "2%" is
-                // written as "2" with deductible type "FL".
+                // written as "2" with deductible type "PC".
                 limit = CF.GetNumbersOnly(ho.AllOtherPerilsDeductible);
-                AddCoverageToXML(dwellRoot, coverageCd, coverageDesc, limit, "FL");
+                string dedType = ho.AllOtherPerilsDeductible.Contains("%") ? "PC" : "FL";
+                AddCoverageToXML(dwellRoot, coverageCd, coverageDesc, limit, dedType);
             }
 
             if (!string.IsNullOrEmpty(ho.CoverageA))
@@ -1449,7 +1453,11 @@ namespace CyviRix
 
                 sprinklerCd = SetSprinklers(ho.Sprinklers);
                 AddToNewNode(newNode, "ProtectionDeviceSprinklerCd", sprinklerCd);
+                XmlNode protectionParent = currentNode;
+                XmlNode protectionNode = newNode;
                 AddDistanceToHydrantToXML(RootName + "/BldgProtection");
+                currentNode = protectionParent;
+                newNode = protectionNode;
 
                 currentNode.AppendChild(newNode);
             }
@@ -1553,7 +1561,11 @@ namespace CyviRix
 
                     AddToNewNode(newNode, "NumStories", stories);
                 }
+                XmlNode constructionParent = currentNode;
+                XmlNode constructionNode = newNode;
                 AddRoofingMaterialToXML(constructionRoot);
+                currentNode = constructionParent;
+                newNode = constructionNode;
 
                 currentNode.AppendChild(newNode);
             }
