@@ -275,7 +275,7 @@ namespace CyviRix
             {
                 // While the new-leads banner shows, the user is pushed toward Matched Leads
                 // instead of waiting silently.
-                while (browser.DivByTextExists("New leads matching your criteria are in the Matching Leads section."))
+                while (browser.DivByTextExists("New leads matching your criteria are in the Matching Leads section.") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 {
                     infoBox.Update(browser.SafehWnd(), "Click Matched Leads to see the leads available", siteName, true);
                     CF.WaitUsingTicks(1);
@@ -441,8 +441,7 @@ namespace CyviRix
                             ReadOnlyCollection<OpenQA.Selenium.IWebElement> HeaderElements = RowElements[0].FindElements(By.TagName("th"));
                             // Columns 0 and 1 are skipped, so headerList and every index* value
                             // count from the third cell. Rows read later also start at cell 2,
-                            // which keeps leadInfo positions lined up with the headers, but only
-                            // while no data cell is blank.
+                            // which keeps leadInfo positions lined up with the headers.
                             for (int i = 2; i < HeaderElements.Count; i++)
                             {
                                 if (string.IsNullOrEmpty(HeaderElements[i].Text))
@@ -533,12 +532,11 @@ namespace CyviRix
                                     infoBox.Update(browser.SafehWnd(), "Importing Lead Row " + i.ToString(), siteName);
                                     leadImportCount++;
 
-                                    // The rows are fetched again from the first table on the page
-                                    // after each Back navigation, because elements found before it
-                                    // are stale. This overrides the taggedQuote/property choice
-                                    // just made, so it assumes the lead table is the first table
-                                    // in the document.
-                                    Rows = ch.FindElementsByXPath(@"//table");
+                                    // The rows are fetched again after each Back navigation,
+                                    // because elements found before it are stale. The
+                                    // taggedQuote/property table is preferred, and the first
+                                    // table in the document is the fallback.
+                                    Rows = FindLeadTable(ch);
                                     RowElements = Rows[0].FindElements(By.XPath(".//tr"));
                                     IWebElement row = RowElements[i];
                                     ReadOnlyCollection<OpenQA.Selenium.IWebElement> colElement = row.FindElements(By.XPath(".//th"));
@@ -554,16 +552,16 @@ namespace CyviRix
                                             //Store Lead Row Details
                                             try
                                             {
-                                                // Blank cells are dropped instead of stored as "",
-                                                // so one empty cell shifts every later value one
-                                                // place left in leadInfo. The index* fields then
-                                                // point at the wrong column for that row.
+                                                // Blank cells are stored as "", so every later
+                                                // value keeps its column position in leadInfo.
                                                 if (!String.IsNullOrEmpty(colElement[j].Text.Trim()))
                                                 {
 
                                                     ch.HighlightElement(colElement[j]);
                                                     leadInfo.Add(colElement[j].Text);
                                                 }
+                                                else
+                                                    leadInfo.Add("");
                                             }
                                             catch { }
                                         }
@@ -576,7 +574,7 @@ namespace CyviRix
                                             infoBox.Update(browser.SafehWnd(), "Clicked View Property Details", siteName);
 
                                             //Select row with View Details
-                                            Rows = ch.FindElementsByXPath(@"//table");
+                                            Rows = FindLeadTable(ch);
 
 
                                             RowElements = Rows[0].FindElements(By.XPath(".//tr"));
@@ -769,14 +767,14 @@ namespace CyviRix
 
                     //Get Pool
                     detailStr = GetTextByDivText("Do you have a pool");
-                    // The fence and diving board questions are read only when the pool answer is
-                    // blank and Pool is not already "None". A YES or NO answer skips them.
+                    // The fence and diving board questions are read unless Pool is "None", which
+                    // a NO answer sets.
                     if (!string.IsNullOrWhiteSpace(detailStr))
                     {
                         if (detailStr == "NO") QRGlobals.ho.Pool = "None";
                         else if (detailStr == "YES") QRGlobals.ho.Pool = "Inground - 300 - 600 sq. ft.";
                     }
-                    else if (QRGlobals.ho.Pool != "None")
+                    if (QRGlobals.ho.Pool != "None")
                     {
                         //Get Fence
                         detailStr = GetTextByDivText("pool enclosed by a fence");
@@ -784,7 +782,6 @@ namespace CyviRix
                         {
                             if (detailStr == "YES") QRGlobals.ho.PoolFence = true;
                         }
-                        else
                         {//Get Diving Board
                             detailStr = GetTextByDivText("pool have a diving board");
                             if (!string.IsNullOrWhiteSpace(detailStr))
@@ -919,6 +916,15 @@ namespace CyviRix
             }
 
             return "";
+        }
+
+        private ReadOnlyCollection<IWebElement> FindLeadTable(AutomateChrome ch)
+        {
+            if (browser.TableByIdExists("taggedQuote"))
+                return ch.FindElementsByXPath(@"//table[@id=""taggedQuote""]");
+            if (browser.TableByIdExists("property"))
+                return ch.FindElementsByXPath(@"//table[@id=""property""]");
+            return ch.FindElementsByXPath(@"//table");
         }
 
         private void WaitForElementById(string id, int maxWait = 3)
@@ -1091,8 +1097,8 @@ namespace CyviRix
                 catch { }
                 try
                 {
-                    QRGlobals.client.PhoneNumber = Array[2].Trim();
                     QRGlobals.client.EmailAddress = Array[1].Trim();
+                    QRGlobals.client.PhoneNumber = Array[2].Trim();
                 }
                 catch { }
             }
