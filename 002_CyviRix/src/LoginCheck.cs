@@ -138,23 +138,22 @@ namespace CyviRix
                     CarrierLogin.AgencyId = "";
                 }
                 
-                FormLoginCredentials FormL;
+                FormLoginCredentials FormL = null;
                 if (SiteName.Trim().Contains("Heritage"))
                 {
-                    // Checked again with the current policy State, which may differ from the State
-                    // argument.
-                    bool bNewGuidewireAPI = Service_Heritage_Guidewire_Home.UseNewGuidewireAPI(QRGlobals.ho?.State, GetCarrierDefaults(CF.GetQuotingAgencyUserId(), "a0fec4df-33b1-11ea-b9f6-000d3a7ae61a"));
+                    // Checked again with the same State argument used for the lookup above.
+                    bool bNewGuidewireAPI = Service_Heritage_Guidewire_Home.UseNewGuidewireAPI(State, GetCarrierDefaults(CF.GetQuotingAgencyUserId(), "a0fec4df-33b1-11ea-b9f6-000d3a7ae61a"));
                     if (bNewGuidewireAPI == true)
                     {
                         FormL = new FormLoginCredentials(CarrierLogin, "Heritage Guidewire", Invalid);
                         MessageBox.Show("Heritage and Heritage Guidewire use different credentials, if you see this message it means there are no credentials saved for Heritage Guidewire.\r\n\r\nYour agency administrator will need to add the login credentials in Site Manager.", "Heritage Guidewire Credentials", MessageBoxButtons.OK);
                     }
                 }
-                // Never true after the aliasing above, so the else branch always runs and replaces
-                // any form built for Heritage Guidewire.
-                if (SiteName == "Mirabex Flood (NFIP)" || SiteName == "Mirabex Flood (Hiscox)")
+                // The Mirabex test is never true after the aliasing above; a form already built for
+                // Heritage Guidewire is kept.
+                if (FormL == null && (SiteName == "Mirabex Flood (NFIP)" || SiteName == "Mirabex Flood (Hiscox)"))
                     FormL = new FormLoginCredentials(CarrierLogin, "Mirabex Flood", Invalid);
-                else
+                else if (FormL == null)
                     FormL = new FormLoginCredentials(CarrierLogin, SiteName, Invalid);
                 // Franchise logins cannot be edited by non-enterprise agencies, so the form is
                 // never shown.
