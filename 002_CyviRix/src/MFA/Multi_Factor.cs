@@ -65,9 +65,17 @@ namespace CyviRix.MFA
             Logging.writeLog("Sending MFA Request.", _logFileName);
             string passThroughResponseSerialise = SendRequest(passThroughRequest);
             Logging.writeLog("Response received = " + passThroughResponseSerialise, _logFileName);
-            var passThroughResponse = PassThroughResponse.FromJson(passThroughResponseSerialise);
+            PassThroughResponse passThroughResponse = null;
+            try
+            {
+                passThroughResponse = PassThroughResponse.FromJson(passThroughResponseSerialise);
+            }
+            catch (Exception e)
+            {
+                Logging.writeLog("Error reading MFA response: " + e.Message, _logFileName);
+            }
             // The service must answer "Request Sent"; any other status, or a body that
-            // deserializes to null, ends the attempt before any polling.
+            // deserializes to null or cannot be read, ends the attempt before any polling.
             if (passThroughResponse == null || passThroughResponse.Status != "Request Sent")
             {
                 Logging.writeLog("Response Status: " + passThroughResponse?.Status, _logFileName);
