@@ -287,9 +287,9 @@ namespace CyviRix
                                         var rv = browser.ButtonByTextClick("Agree", "Highlight", "UseRegEx");
                                         if (rv == "NoPage") return;
                                     }
-                                    else if (clickType.Contains("VALUE"))
+                                    else if (split[1].Contains("VALUE"))
                                     {
-                                        var rv = browser.ButtonByValueClick(clickName, "Highlight", "NoRegEx");
+                                        var rv = browser.ButtonByValueClick("Agree", "Highlight", "UseRegEx");
                                         if (rv == "NoPage") return;
                                     }
                                 }
@@ -305,9 +305,9 @@ namespace CyviRix
                                         var rv = browser.ButtonByTextClick("Accept", "Highlight", "UseRegEx");
                                         if (rv == "NoPage") return;
                                     }
-                                    else if (clickType.Contains("VALUE"))
+                                    else if (split[1].Contains("VALUE"))
                                     {
-                                        var rv = browser.ButtonByValueClick(clickName, "Highlight", "NoRegEx");
+                                        var rv = browser.ButtonByValueClick("Accept", "Highlight", "UseRegEx");
                                         if (rv == "NoPage") return;
                                     }
                                 }
@@ -406,10 +406,10 @@ namespace CyviRix
                 {
                     try
                     {
-                        // The third field's value is written to the log in plain text. This
-                        // differs from the password, whose value is never logged.
+                        // As with the password, only the third field's id is logged, never the
+                        // entered value.
                         TextBoxSetValue(ThirdElement, chrome, qLink.LoginThirdFieldEntry);
-                        Logging.writeLog("Entered third of " + qLink.LoginThirdFieldEntry + " in field " + ThirdElement.GetAttribute("id"), siteName);
+                        Logging.writeLog("Entered third field in field " + ThirdElement.GetAttribute("id"), siteName);
 
                         CF.WaitUsingTicks(1);
                     }
