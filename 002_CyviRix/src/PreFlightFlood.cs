@@ -571,6 +571,7 @@ namespace CyviRix
                         QR.txtSquareFeet.Text = txtFix.txtEntry.Text;
                 }
                 if (string.IsNullOrWhiteSpace(QR.txtSquareFeet.Text) ||
+                    QR.txtSquareFeet.Text.Length > 5 ||
                     QR.txtSquareFeet.BackColor == QRGlobals.RequiredBackGroundColor)
                 {
                     return false;
