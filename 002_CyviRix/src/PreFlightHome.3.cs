@@ -478,14 +478,13 @@ namespace CyviRix
             // Only the first five digits are sent, so "12345-6789" becomes "12345".
             if (!string.IsNullOrEmpty(hd.Zip) && hd.Zip.Length > 5) hd.Zip = hd.Zip.Substring(0, 5);
             // Unit designators are cut off before the lookup, e.g. "12 Oak St Apt 4" becomes "12
-            // OAK ST". Every designator is first turned into "#" so one IndexOf finds where to
-            // cut, and the address is upper-cased because Replace is case-sensitive while the
-            // match ignores case.
+            // OAK ST". The cut is made at the first designator that starts a word (or at "#"),
+            // and the address is upper-cased before the cut as before.
             if (System.Text.RegularExpressions.Regex.IsMatch(hd.Address, @"((PH|APT|UNIT|STE|#)([0-9]|\s))", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 hd.Address = hd.Address.ToUpper();
-                hd.Address = hd.Address.Replace("PH", "#").Replace("APT", "#").Replace("UNIT", "#").Replace("STE", "#");
-                hd.Address = hd.Address.Remove(hd.Address.IndexOf('#')).Trim();
+                System.Text.RegularExpressions.Match unitMatch = System.Text.RegularExpressions.Regex.Match(hd.Address, @"(\b(PH|APT|UNIT|STE)|#)([0-9]|\s)");
+                if (unitMatch.Success) hd.Address = hd.Address.Remove(unitMatch.Index).Trim();
             }
             //New Thread
             System.Threading.Thread t = new System.Threading.Thread(() => T_MilesToCoast.OpenSite(hd, false));
@@ -496,7 +495,7 @@ namespace CyviRix
             t.IsBackground = true;
             t.Start();
 
-            while (!t.IsAlive) Application.DoEvents();
+            while (!t.IsAlive && (t.ThreadState & System.Threading.ThreadState.Unstarted) != 0) Application.DoEvents();
             while (t.IsAlive && !hd.Error) Application.DoEvents();
 
             // Abort runs even after a normal exit; when the loop ended on hd.Error, it stops the
