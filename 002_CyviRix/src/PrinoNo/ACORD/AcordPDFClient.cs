@@ -41,8 +41,8 @@ namespace PrinoNo.ACORD
             };
 
             writeLog("Serializing Request", logFileName);
-            // ASCII encoding turns non-ASCII characters in field values into '?'.
-            var content = new StringContent(acordFormInfo.ToJson(), Encoding.ASCII, "application/json");
+            // UTF-8 encoding keeps non-ASCII characters in field values intact.
+            var content = new StringContent(acordFormInfo.ToJson(), Encoding.UTF8, "application/json");
 
             writeLog("Posting Request", logFileName);
             string responseContent;
