@@ -896,7 +896,7 @@ namespace CyviRix
                 else
                     acord80.ResidentialStructure_Fireplace_WoodStoveInsertCount_A = "0";
 
-                if (lead.HO.GarageList.Count > 1)
+                if (lead.HO.GarageList.Count >= 1)
                 {
                     // The first garage whose type does not mention Carport supplies the garage
                     // area.
@@ -963,7 +963,8 @@ namespace CyviRix
                         acord80.ResidentialStructure_OilStorageTank_NoIndicator_A = "1";
                     }
                 }
-                acord80.ResidentialStructure_HeatingUnit_PrimaryHeatSource_A = lead.HO.PrimaryHeatSource;
+                if (lead.HO.PrimaryHeatSource?.Contains("Oil") != true)
+                    acord80.ResidentialStructure_HeatingUnit_PrimaryHeatSource_A = lead.HO.PrimaryHeatSource;
                 // The policy form code is the abbreviation of the lead's form type, the same one
                 // used above to detect HO4 renters.
                 if (!string.IsNullOrWhiteSpace(lead.HO.FormType))
