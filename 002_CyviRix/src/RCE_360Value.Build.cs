@@ -1636,9 +1636,9 @@ namespace CyviRix
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Roof Year", LogFileName);
 
-                        // Here the update year is written as given, with no fallback to the year
-                        // built as in the earlier roof year step.
-                        if (browser.TextBoxByIdSetValue("PRI-AIR_YEAR_ROOF_BUILT-VAL", ho.UpdateRoofYear, new string[] { "Highlight", "DispatchInput", "DispatchChange" }) == "NoPage") return "";
+                        // The update year falls back to the year built, as in the earlier roof
+                        // year step.
+                        if (browser.TextBoxByIdSetValue("PRI-AIR_YEAR_ROOF_BUILT-VAL", String.IsNullOrWhiteSpace(ho.UpdateRoofYear) ? ho.YearBuilt : ho.UpdateRoofYear, new string[] { "Highlight", "DispatchInput", "DispatchChange" }) == "NoPage") return "";
                     }
                 }
             }
