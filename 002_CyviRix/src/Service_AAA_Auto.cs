@@ -773,9 +773,9 @@ namespace CyviRix
                 switch (kvp.Key)
                 {
                     case "AUTOP07":
-                        // Throws if any driver has a null SR22FR44. The match is a substring match
-                        // on "SR-22".
-                        if (driversList.Any(d => d.SR22FR44.Contains("SR-22"))) qa.YesNoCd = "YES";
+                        // A driver with a null SR22FR44 counts as no. The match is a substring
+                        // match on "SR-22".
+                        if (driversList.Any(d => d.SR22FR44?.Contains("SR-22") == true)) qa.YesNoCd = "YES";
                         else qa.YesNoCd = "NO";
                         break;
                     case "AUTOP05":
@@ -897,10 +897,8 @@ namespace CyviRix
                 }
                 if (!string.IsNullOrWhiteSpace(GetAirbagType(a.PassiveRestraints)))
                     persVeh.AirBagTypeCd = GetAirbagType(a.PassiveRestraints);
-                // CostNewAmt is sent only when the cost value itself contains "airbag" or matches
-                // an airbag option in GetAirbagType; an ordinary numeric value yields an empty
-                // string there.
-                if (!string.IsNullOrWhiteSpace(GetAirbagType(a.CostNewValue)))
+                // CostNewAmt is sent only when the cost value contains digits.
+                if (!string.IsNullOrWhiteSpace(CF.GetNumbersOnlyOrReturnEmpty(a.CostNewValue)))
                     persVeh.CostNewAmt = a.CostNewValue;
                 // An original owner is sent as 0 prior owners, and anyone else as 1.
                 if (a.OriginalOwner)
