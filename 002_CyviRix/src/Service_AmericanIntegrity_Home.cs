@@ -187,6 +187,7 @@ namespace CyviRix
         {
             ho3AsDP3 = HO3AsDP3;
             dp3AsDP1 = DP3AsDP1;
+            testingEnv = TestingEnv;
         }
 
         public override ServiceFormat GetServiceFormat()
@@ -1545,7 +1546,8 @@ namespace CyviRix
             // DP3 with less than $5,000 of contents cannot take a burglar alarm credit. This also
             // covers the coverageC value of 0 on DP1 requotes, though those flags are DP1 and not
             // DP3.
-            if(DP3 && coverageC < 5000)
+            int contentsDollars = string.IsNullOrWhiteSpace(covCPct) ? coverageC : coverageA * coverageC / 100;
+            if(DP3 && contentsDollars < 5000)
             {
                 if(!string.IsNullOrEmpty(burglarAlarm))
                 {
@@ -1553,7 +1555,7 @@ namespace CyviRix
                     pqMessages += "Coverage C must be at least $5000 to get the Burglar Alarm discount. Burglar Alarm set to None." + Environment.NewLine;
                 }
             }
-            else if(string.IsNullOrWhiteSpace(burglarAlarm))
+            else if(!DP1 && string.IsNullOrWhiteSpace(burglarAlarm))
             {
                 burglarAlarm = "LOCAL ALARM";
                 pqMessages += "Per carrier, All homes get local burglar alarm credit, even if they have no alarm." + Environment.NewLine;
