@@ -466,7 +466,7 @@ namespace CyviRix
                         // A wind deductible returned as a percentage is cut at the percent sign
                         // with spaces removed, so "10 %" becomes "10". Strings of three characters
                         // or fewer are kept as they are.
-                        if (tpw.Length > 3 && tpw.Contains("%"))
+                        if (tpw != null && tpw.Length > 3 && tpw.Contains("%"))
                             tpw = CF.RemoveAllSpacesInString(tpw.Substring(0, tpw.IndexOf("%")));
                         switch (windPerilType)
                         {
@@ -555,7 +555,7 @@ namespace CyviRix
                     Logging.writeLog("Error Occurred while retrieving Request Error Message: " + exc.Message, LogFileName);
                 }
             }
-            else if (response.Any())
+            else if (response != null && response.Any())
             {
                 // Each declined entry gets its own zero quote here. This branch always returns
                 // false so that eligible entries can still be parsed.
@@ -1422,7 +1422,16 @@ namespace CyviRix
 
             #endregion
 
-            anyOtherRisks = found;
+            anyOtherRisks = otherRisks.IsCoverageLapse == true || otherRisks.InsuredHighProfileOccupation == true
+                || otherRisks.DwellingWithKnobAndTubeWiring == true || otherRisks.NoSmokeDetectors == true
+                || otherRisks.IsUnacceptablePlumbing == true || otherRisks.ExistingDamage == true
+                || otherRisks.AnyMobileHomes == true || otherRisks.FuelTankOnPremise == true
+                || otherRisks.DwellingWithMoreThanTwoMortages == true || otherRisks.IsUnacceptableHeatSource == true
+                || otherRisks.DwellingWithWoodStoveHeat == true || otherRisks.AnyBankruptcyForeclosureRepossession == true
+                || otherRisks.DwellingsWithDaycareOrAssistedLiving == true || otherRisks.BusinessOnPremise == true
+                || otherRisks.DevelopersSpeculationHomes == true || otherRisks.DwellingOnNationalRegistery == true
+                || otherRisks.OwnFarms == true || otherRisks.NotInsuredToFullValue == true
+                || otherRisks.IsNonStandardConstruction == true;
         }
 
         private int GetCoverageA(string coverageA)
@@ -1544,7 +1553,7 @@ namespace CyviRix
                 hasWindPeril = true;
                 windPeril = ho.HurricaneDeductible;
                 windPerilType = "Hurricane";
-                doublePeril = CF.ConvertStringToInteger(ho.HurricaneDeductible) / covA;
+                doublePeril = covA != 0 ? CF.ConvertStringToInteger(ho.HurricaneDeductible) / covA : 0;
             }
             else if (ho.HasWindHailDeductible)
             {
@@ -1557,7 +1566,7 @@ namespace CyviRix
                 hasWindPeril = true;
                 windPeril = ho.WindHailDeductible;
                 windPerilType = "Wind";
-                doublePeril = CF.ConvertStringToInteger(ho.WindHailDeductible) / covA;
+                doublePeril = covA != 0 ? CF.ConvertStringToInteger(ho.WindHailDeductible) / covA : 0;
             }
             else 
             {
@@ -1570,7 +1579,7 @@ namespace CyviRix
                 hasWindPeril = true;
                 windPeril = ho.NamedStormDeductible;
                 windPerilType = "Named Storm";
-                doublePeril = CF.ConvertStringToInteger(ho.NamedStormDeductible) / covA;
+                doublePeril = covA != 0 ? CF.ConvertStringToInteger(ho.NamedStormDeductible) / covA : 0;
             }
 
             // Percentage answers give windDed their digits, so "5%" gives 5. Dollar answers leave
