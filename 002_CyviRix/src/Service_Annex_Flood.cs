@@ -88,7 +88,7 @@ namespace CyviRix
         public Service_Annex_Flood(Client C, HO H, Flood F,
                 bool HandsFree = false,
                 bool Staging = false)
-                : base(C, H, F, false)
+                : base(C, H, F, HandsFree)
         {
             staging = Staging;
 
