@@ -428,10 +428,10 @@ namespace CyviRix
             overrideZeroQuote = true;
             base.ParseForStandardErrors(response, overrideZeroQuote);
             
-            // Carrier errors are parsed only when the status text is "BadRequest", the base check
+            // Carrier errors are parsed only when the status code is BadRequest, the base check
             // left the result invalid, and there is a body. Other failures keep whatever the base
             // produced.
-            if (response?.StatusDescription == "BadRequest" && !valid && !string.IsNullOrWhiteSpace(response?.Content))
+            if (response?.StatusCode == System.Net.HttpStatusCode.BadRequest && !valid && !string.IsNullOrWhiteSpace(response?.Content))
             {
     
                 var resp = Annex.Response.FromJson(response.Content);
