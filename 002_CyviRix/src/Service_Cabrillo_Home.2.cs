@@ -556,7 +556,7 @@ namespace CyviRix
                                 {
                                     string productCodeValue = "";
                                     if (errorStatus2 != null)
-                                        productCodeValue = errorStatus2.FirstOrDefault().FirstAttribute.Value;
+                                        productCodeValue = errorStatus2.FirstOrDefault()?.FirstAttribute?.Value ?? "";
                                     productName = TranslateProductCode(productCodeValue);
                                     string productName2 = productCodeValue + " (" + productName + ")";
 
