@@ -292,7 +292,7 @@ namespace CyviRix
 
         protected override string GetToken()
         {
-            string tokenParams = "grant_type=cr&username=" + CLI?.Username + "&password=" + CLI?.Password + "&vendor=QR&api_key=YOUR_API_KEY";
+            string tokenParams = "grant_type=cr&username=" + Uri.EscapeDataString(CLI?.Username ?? "") + "&password=" + Uri.EscapeDataString(CLI?.Password ?? "") + "&vendor=QR&api_key=YOUR_API_KEY";
             string rawToken = PostXML.SubmitTokenRequest(GetTokenURL(), tokenParams, LogFileName);
 
             if (!string.IsNullOrEmpty(rawToken))
@@ -348,6 +348,8 @@ namespace CyviRix
                 string tempMessage = pqMessages;
                 for (int i = 0; i < allProductNodes.Count; i++)
                 {
+                    quoteText = "";
+                    message = "";
                     // The product code is read from the first attribute and the error count from
                     // the last, so this depends on the attribute order in the carrier response.
                     string productCode = allProductNodes[i].FirstAttribute.Value;
