@@ -1119,8 +1119,9 @@ namespace CyviRix
                 else { windPool = "no"; }
                 if (insuredType == "LLC" || insuredType == "Corp")
                 {
-                    // This reads hoBusinessOnPremises before the NC/SC block below assigns it, so
-                    // it holds whatever value was there before this method set it.
+                    // hoBusinessOnPremises is computed here from the lead, the same way the NC/SC
+                    // block below computes it.
+                    hoBusinessOnPremises = SetTrueFalseToYesOrNo(!string.IsNullOrEmpty(ho.BusinessOnPremises) && ho.BusinessOnPremises != "No");
                     commerce = hoBusinessOnPremises;
                 }
 
