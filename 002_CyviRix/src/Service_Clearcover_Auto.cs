@@ -1517,7 +1517,7 @@ namespace CyviRix
 
         /// <summary>
         /// The claim amount comes from the general amount first, then BI, then PD. If it isn't a
-        /// whole number, the accident is dropped.
+        /// whole number, this returns false.
         /// </summary>
         private bool TryGetClaimAmt(DriverViolation driverViolation, out long claimAmt)
         {
@@ -1613,7 +1613,7 @@ namespace CyviRix
                     policyAddrState = CF.GetAbrevFromState(ho.State);
                     zip = ho.Zip;
                 }
-                else if (vehAddr?.State == state)
+                else if (CF.GetAbrevFromState(vehAddr?.State) == state)
                 {
                     aqMessages += "Using first available Garaging Address that matches Garaging State." + Environment.NewLine + Environment.NewLine;
 
@@ -2194,9 +2194,8 @@ namespace CyviRix
         {
             List<Accident> accidents = new List<Accident>();
 
-            // A null list passes this check, because null < 1 is false, and the foreach then
-            // throws.
-            if (driverViolations?.Count < 1)
+            // A null or empty list returns an empty list.
+            if (driverViolations == null || driverViolations.Count < 1)
                 return accidents;
 
             foreach (DriverViolation dv in driverViolations)
@@ -2216,7 +2215,7 @@ namespace CyviRix
                 bool atFault = dv?.Violation == "Accident - At Fault";
 
                 if (!TryGetClaimAmt(dv, out long claimAmt))
-                    continue;
+                    claimAmt = 0;
 
                 Accident accident = new Accident
                 {
@@ -2235,7 +2234,7 @@ namespace CyviRix
         {
             List<Violation> violations = new List<Violation>();
 
-            if (driverViolations?.Count < 1)
+            if (driverViolations == null || driverViolations.Count < 1)
                 return violations;
 
             foreach (DriverViolation dv in driverViolations)
