@@ -744,9 +744,10 @@ namespace CyviRix
 
         /// <summary>
         /// Snaps a submitted deductible onto the carrier's allowed options. An exact match wins.
-        /// Otherwise it takes the first option, in list order, that is not above the submitted
-        /// value. If every option is above it, it takes the smallest option. With the default AOP
-        /// list, "3000" gives "1000.00" and "500" gives "1000.00". An empty or null list, or a
+        /// Otherwise it takes the largest option of the same kind (percent fraction or dollar
+        /// amount) that is not above the submitted value. If every such option is above it, it
+        /// takes the smallest of them. With the default AOP list, "3000" gives "2500.00" and
+        /// "500" gives "1000.00". An empty or null list, or a
         /// value that converts to 0, returns the input unchanged.
         /// </summary>
         private string GetMatchingDedFromCollection(List<double> deductibleOptions, string originalSubmitted)
@@ -765,7 +766,7 @@ namespace CyviRix
 
             if (string.IsNullOrWhiteSpace(returnDed))
             {
-                foreach (double ded in deductibleOptions)
+                foreach (double ded in deductibleOptions.Where(x => (x < 1) == (numResult < 1)).OrderByDescending(x => x))
                 {
                     if (numResult >= ded)
                     {
@@ -777,7 +778,9 @@ namespace CyviRix
             
             if (string.IsNullOrWhiteSpace(returnDed))
             {
-                List<double> deductibles = deductibleOptions.ToList();
+                List<double> deductibles = deductibleOptions.Where(x => (x < 1) == (numResult < 1)).ToList();
+                if (deductibles.Count < 1)
+                    deductibles = deductibleOptions.ToList();
                 deductibles.Sort();
                 returnDed = deductibles[0].ToString();
             }
