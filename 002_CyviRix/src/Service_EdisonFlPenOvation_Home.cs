@@ -897,6 +897,7 @@ namespace CyviRix
                         {
                             pqMessages += "Coverage not available without Replacement cost on contents. Replacement Cost added and quoted again." + Environment.NewLine;
                             ReplacementCost = "Y";
+                            PQ.OptionalPersonalPropertyReplacementCost = true;
                             requote = true;
                             return;
                         }
@@ -1610,8 +1611,8 @@ namespace CyviRix
 
         /// <summary>
         /// Maps a dollar Coverage C to a percentage band. For example, 90,000 on Coverage A of
-        /// 200,000 is 45, which is below 46, so "45%". Amounts from 3% up to but not including 31%
-        /// all map to "30%". A Coverage A of zero or blank, or text that cannot be parsed, gives
+        /// 200,000 is 45, which is below 46, so "45%". Amounts from 3% up to but not including 26%
+        /// map to "25%", and from 26% up to but not including 31% to "30%". A Coverage A of zero or blank, or text that cannot be parsed, gives
         /// "50%".
         /// </summary>
         public static string GetCoverageCPercentFromAmount(string covA, string covC)
@@ -1626,6 +1627,7 @@ namespace CyviRix
                     if (perc == 0) return "0% - Excluded";
                     if (perc < 2) return "1%";
                     if (perc < 3) return "2%";
+                    if (perc < 26) return "25%";
                     if (perc < 31) return "30%";
                     if (perc < 36) return "35%";
                     if (perc < 41) return "40%";
