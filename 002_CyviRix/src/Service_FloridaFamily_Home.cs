@@ -1765,6 +1765,7 @@ namespace CyviRix
                 try
                 {
                     FloridaFamily.QuoteResponse response = FloridaFamily.QuoteResponse.FromJson(rContent);
+                    roofDeductible = "";
 
                     foreach (var x in response.Coverage)
                     {
@@ -1785,7 +1786,7 @@ namespace CyviRix
                     }
                     // roofDeductible is only set when an RFDED coverage with a non-blank limit was
                     // returned, so the FirstOrDefault lookups below find an entry.
-                    if(!string.IsNullOrWhiteSpace(roofDeductible))//QR-5534
+                    if(!string.IsNullOrWhiteSpace(roofDeductible) && !(response.Company == "Florida Family Insurance" && !resolleDexpany))//QR-5534
                     {
                         addDesc += "Per carrier, quoted with Roof Deductible of " + response.Coverage.Where(x => x.Code == "RFDED").FirstOrDefault().Limit;
                         pqMessages += "Per carrier, quoted with Roof Deductible of " + response.Coverage.Where(x => x.Code == "RFDED").FirstOrDefault().Limit + ".\r\n";//QR-2341
