@@ -363,7 +363,7 @@ namespace CyviRix
                 client.Authenticator = new HttpBasicAuthenticator(clientId, clientSecret);
                 
                 RestRequest request = new RestRequest(Method.POST);
-                request.AddHeader("Authorization", string.Format("Basic {0}", client));
+                request.AddHeader("Authorization", string.Format("Basic {0}", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(clientId + ":" + clientSecret))));
                 request.AddParameter("grant_type", "client_credentials");
                 request.AddParameter("scope", scope);
 
@@ -2463,7 +2463,8 @@ namespace CyviRix
             }
 
             // % or $
-            aopChoiceValue = GetAOPChoiceValue(GetPercentOrDollar(newAopValue));
+            if (!string.IsNullOrWhiteSpace(newAopValue))
+                aopChoiceValue = GetAOPChoiceValue(GetPercentOrDollar(newAopValue));
             if (!string.IsNullOrWhiteSpace(newWindValue))
             {
                 windHailChoiceValue = GetWindHailChoiceValue(GetPercentOrDollar(newWindValue), state, covAC);
