@@ -1131,10 +1131,9 @@ namespace CyviRix
         private void GetToken()
         {
             quoteText = "";
-            // The form body is joined without URL encoding. A '&' or '%' in the password therefore
-            // changes how the server reads the form, which is why the messages below single out
-            // those characters.
-            string urlInfo = "client_id=agentportal&grant_type=password&username=" + userName + "&password=" + password;
+            // The user name and password are URL encoded, so a '&' or '%' in either one does not
+            // change how the server reads the form.
+            string urlInfo = "client_id=agentportal&grant_type=password&username=" + Uri.EscapeDataString(userName ?? "") + "&password=" + Uri.EscapeDataString(password ?? "");
             webServiceResponse = PostXML.SubmitTokenRequest(tokenUrl, urlInfo, siteName);
             if (!string.IsNullOrEmpty(webServiceResponse))
             {
@@ -2599,7 +2598,7 @@ namespace CyviRix
                         }
                         if(NC && DP3)
                         {
-                            dogLiability = coverageL;
+                            dogLiability = coverageE;
                         }
                     }
                 }
@@ -3537,7 +3536,7 @@ namespace CyviRix
                         case "$500":
                         case "$1,000":
                             return "1000";
-                        case "$2,00":
+                        case "$2,000":
                             return "2000";
                         case "$2,500":
                             return "2500";
@@ -3575,7 +3574,7 @@ namespace CyviRix
                                 return "1000";
                         case "$1,000":
                             return "1000";
-                        case "$2,00":
+                        case "$2,000":
                             return "2500";
                         case "$5,000":
                             if (subPct <= 1)
