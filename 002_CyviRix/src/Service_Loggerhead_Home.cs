@@ -265,7 +265,7 @@ namespace CyviRix
             exteriorWallConstruction = GetConstruction(ho.Construction);
             exteriorWallFinish = GetConstructionFinish(ho.Construction);
             numberOfStories = GetNumberOfStories(ho.Stories);
-            yearRoofReplaced = CF.ConvertStringToInteger(ho.UpdateRoofYear);
+            yearRoofReplaced = GetValidatedUpdateYear(ho.UpdateRoofYear, ho.YearBuilt);
             roofMaterial = GetRoofMaterial(ho.RoofMaterial);
             roofType = GetRoofShape(ho.RoofShape);
             // Either this mapping or the next one can set reinforcedConcreteRoofDeck to "Yes" as a
@@ -302,8 +302,8 @@ namespace CyviRix
             animalLiability = GetAnimalLiability(ho.DogLiability);
             sinkhole = ho.SinkholeCoverage ? "Yes" : "No";
             additionalCoverageA = GetAdditionalCoverageA(ho.IncreaseReplacementCostOnDwelling);
-            // The roof year is passed as text of the converted integer, so a blank roof year
-            // reaches the age check as that integer's text.
+            // The roof year is passed as text of the validated integer, so a blank roof year
+            // reaches the age check as the year built.
             roofSurfacePaymentSchedule = GetRoofSurfacePaymentSchedule(ho.RoofLossSettlement, yearRoofReplaced.ToString());
             // Cover C must be mapped first, because a 0% cover C always turns replacement cost
             // off.
