@@ -295,10 +295,10 @@ namespace CyviRix
                 residenceType = GetResidenceType(autoPolicy.ResidenceType);
                 residenceOwnership = GetResidenceOwnership(autoPolicy.ResidenceType);
                 residenceYears = GetYearsAtResidence(autoPolicy.YearsAtCurrentResidence);
-                creditPermission = GetYNFromYesNo(client.CreditPermission);
+                creditPermission = GetYNFromYesNo("Yes");
 
-                // Credit permission is still mapped from the client value, but this message always
-                // tells the agent the carrier quoted with it set to Yes.
+                // Credit permission is always sent as Yes, and this message tells the agent the
+                // carrier quoted with it set to Yes.
                 if(client.CreditPermission != "Yes")
                 {
                     aqMessages += "Carrier requires Credit Permission to quote. Quoted with Credit Permission set to Yes.\r\n";
@@ -1021,7 +1021,7 @@ namespace CyviRix
                 case "10/20": return "10000/20000";
                 case "15/30": return "15000/30000";
                 case "25/50": return "25000/50000";
-                case "30/60": return "50000/50000";
+                case "30/60": return "30000/60000";
                 case "50/100": return "50000/100000";
                 case "100/300": return "100000/300000";
                 case "250/500": return "250000/500000";
