@@ -293,8 +293,9 @@ namespace CyviRix
             }
             effectiveDate = CF.CreateAcordDateTime(polEffDate, true, true, false, false);
             currentExpirationDate = "";
-            // term has not been assigned at this point, so the month count comes from converting a
-            // null string.
+            // The requested term is annual, so the expiration date is twelve months after the
+            // effective date.
+            term = "12";
             expirationDate = AddMonthsToDate(effectiveDate, term);
 
             // CreditPermission must be non-null or ToUpper throws.
@@ -591,7 +592,7 @@ namespace CyviRix
 
         /// <summary>
         /// Side effect: sets aopType, which is "FormatPct" only for "1%". The AOP deductible is
-        /// still written as FormatInteger in CreateCoverageAWithDeductibles.
+        /// written in that format in CreateCoverageAWithDeductibles.
         /// </summary>
         private string GetAOPDeductible(string Submitted)
         {
@@ -1542,11 +1543,11 @@ namespace CyviRix
                             new XElement("FormatInteger", CovAmt)
                         ),
                         new XElement("Deductible",
-                            new XElement("FormatInteger", AOPDeductible),
+                            new XElement(aopType, AOPDeductible),
                             new XElement("DeductibleAppliesToCd", "AllPeril")
                         ),
                         new XElement("Deductible",
-                            new XElement("FormatInteger", windHail),
+                            new XElement(windHail.Length > 2 ? "FormatInteger" : "FormatPct", windHail),
                             new XElement("DeductibleAppliesToCd", "WindHail")
                         ));
                 }
@@ -1558,7 +1559,7 @@ namespace CyviRix
                             new XElement("FormatInteger", CovAmt)
                         ),
                         new XElement("Deductible",
-                            new XElement("FormatInteger", AOPDeductible),
+                            new XElement(aopType, AOPDeductible),
                             new XElement("DeductibleAppliesToCd", "AllPeril")
                         ));
                 }
