@@ -1581,6 +1581,7 @@ private XElement CreateEmailAddress()
         private IEnumerable<XElement> CreateAccidentViolation()
         {
             string prefix = "Vio";
+            int violationNum = 0;
             for (int i = 0; i < driversList.Count; i++)
             {
                 var driver = driversList[i];
@@ -1607,7 +1608,7 @@ private XElement CreateEmailAddress()
                         // ids, so both loops must walk driversList in the same order.
                         yield return new XElement("AccidentViolation",
                             new XAttribute("DriverRef", $"Drv{i + 1}"),
-                            new XAttribute("id", $"{prefix}{i + 1}"),
+                            new XAttribute("id", $"{prefix}{++violationNum}"),
                                 new XElement("AccidentViolationCd", violationCd),
                                 new XElement("AccidentViolationDt", CF.CreateAcordDateTime(violation.ViolationDate, true, true, false, false))
                         );
@@ -1776,8 +1777,8 @@ private XElement CreateEmailAddress()
 
         private XElement CreatePropertyDamageCoverage()
         {
-            // Property damage is left out when bodily injury was chosen as a CSL limit.
-            if (!IsCSL(autoPolicy.BodilyInjury))
+            // Property damage is left out only when bodily injury is sent as a CSL limit.
+            if (!IsCSL(autoPolicy.BodilyInjury) || !string.IsNullOrWhiteSpace(biPerAccident))
                 return CreateCoverageCdLimit("PD", propertyDamage, "PerAcc");
             else
                 return null;
