@@ -357,8 +357,8 @@ namespace CyviRix
         protected sealed override void GetQuotingLogins()
         {
 
-            // The carrier login lookup below always uses the signed-in user's email address and
-            // the upper-cased quoting state.
+            // The carrier login lookup below uses the selected agent's login on a multi-user
+            // install, otherwise the signed-in user's email address, and the upper-cased quoting state.
             string Login = QRGlobals.User.EmailAddress;
 
             if (QRGlobals.MultiUser && QRGlobals.SelectedAgent != null)
@@ -367,7 +367,7 @@ namespace CyviRix
             //Get the credentials to the carrier.
             CLI = LoginToolBox.GetCarrierLogins(
                 "Mirabex Flood",
-                QRGlobals.User.EmailAddress,
+                Login,
                 QuotingState?.ToUpper(),
                 false,
                 ""
@@ -400,7 +400,7 @@ namespace CyviRix
         int contentsCoverageMaxNFIP = 100000;
 
         public Service_Mirabex_Flood(Client C, HO H, Flood F, bool HandsFree = false, bool staging = false, bool requote = false, string carrier = "Mirabex Flood")
-            : base(C, H, F, false)
+            : base(C, H, F, HandsFree)
         {
             stagingEnviornment = staging;
             requoting = requote;
@@ -1231,8 +1231,9 @@ namespace CyviRix
 
                         HiscoxOption[] allOptions = quoteResult.Contents.Quote.Options;
 
-                        // A single option is used whatever its deductible. With several, the first
-                        // match is taken, and without a match the last option is used.
+                        // A single option is used whatever its deductible. With several, a Combined
+                        // Value match is preferred over the first other match, and without a match
+                        // the last option is used.
                         if (allOptions != null && allOptions.Length > 0)
                         {
                             if (allOptions.Length == 1)
@@ -1255,13 +1256,15 @@ namespace CyviRix
                                         }
                                         else
                                         {
-                                            quoteOption = option;
-                                            break;
+                                            if (quoteOption == null || quoteOption.Deductible != deductible)
+                                                quoteOption = option;
+                                            continue;
                                         }
                                     }
-                                    // Runs for every non-matching option, so the last option
-                                    // listed wins when nothing matches.
-                                    quoteOption = option; // to get option with biggest deductible available if no match found.
+                                    // Runs for non-matching options until a match is found, so the
+                                    // last option listed wins when nothing matches.
+                                    if (!deductibleMatch)
+                                        quoteOption = option; // to get option with biggest deductible available if no match found.
                                 }
                             }
                         }
@@ -2835,8 +2838,7 @@ namespace CyviRix
         private bool CheckForPrivateQuoteErrors(PrivateResponse quoteResult)
         {
             // Either a message or a data block counts as a possible error. Only the recognised
-            // messages below make it one, and this throws if Message is null while Data is
-            // present.
+            // messages below, or a data block without a message, make it one.
             if (!string.IsNullOrWhiteSpace(quoteResult.Message) || quoteResult.Data != null)
             {
                 Logging.writeLog($"Errors found in response.", LogFileName);
@@ -2848,7 +2850,7 @@ namespace CyviRix
 
                 // "Unable to rate" is the only case that reads per-message detail. It also keeps
                 // the quote number so the zero quote can link to it.
-                if(quoteResult.Message.Contains("Unable to rate"))
+                if(string.IsNullOrWhiteSpace(quoteResult.Message) || quoteResult.Message.Contains("Unable to rate"))
                 {
                     isError = true;
 
