@@ -700,10 +700,10 @@ namespace CyviRix
         /// <summary>
         /// Returns the caller's string unchanged when there are no options or it parses to 0, so a
         /// failed lookup still sends the requested amount. For an exact match, the option in
-        /// collection form is returned. Otherwise it takes the first option, in collection order,
-        /// that does not exceed the request. Example: options {1000, 2500, 5000, 10000} and request
-        /// 3000 gives 1000, not 2500, because 1000 comes first. If nothing is at or below the
-        /// request, the smallest option is used.
+        /// collection form is returned. Otherwise it takes the largest option of the same kind
+        /// (fraction or dollar amount) that does not exceed the request. Example: options {1000,
+        /// 2500, 5000, 10000} and request 3000 gives 2500. If nothing of that kind is at or below
+        /// the request, the smallest option of that kind is used.
         /// </summary>
         string GetMatchingDedFromCollection(List<double> deductibleOptions, string originalSubmitted)
         {
@@ -717,14 +717,17 @@ namespace CyviRix
                 inPriceList = deductibleOptions?.FirstOrDefault(x => x == numResult).ToString();
             if (string.IsNullOrWhiteSpace(inPriceList))
             {
-                foreach (var item in deductibleOptions)
+                var sameKind = deductibleOptions.Where(x => (x < 1) == (numResult < 1)).ToList();
+                if (sameKind.Count < 1)
+                    sameKind = deductibleOptions.ToList();
+                sameKind.Sort();
+                foreach (var item in sameKind)
                 {
                     if (numResult >= item)
-                    {
                         inPriceList = item.ToString();
-                        break;
-                    }
                 }
+                if (string.IsNullOrWhiteSpace(inPriceList))
+                    inPriceList = sameKind[0].ToString();
             }
             if (string.IsNullOrWhiteSpace(inPriceList))
             {
