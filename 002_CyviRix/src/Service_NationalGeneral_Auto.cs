@@ -61,7 +61,7 @@ namespace CyviRix
             string emailAddress = QRGlobals.User.EmailAddress;
             if (QRGlobals.MultiUser && QRGlobals.SelectedAgent != null)
                 emailAddress = QRGlobals.SelectedAgent;
-            CLI = LoginToolBox.GetCarrierLogins(CarrierName, QRGlobals.User.EmailAddress, QuotingState?.ToUpper(), handsFree, "Auto");
+            CLI = LoginToolBox.GetCarrierLogins(CarrierName, emailAddress, QuotingState?.ToUpper(), handsFree, "Auto");
         }
 
 
