@@ -1282,9 +1282,9 @@ namespace CyviRix
         private string GetIncreasedDeductiblesWindstorm(string submitted)
         {
             var tSubmitted = submitted;
-            // Throws NullReferenceException when the value is null. Callers pass the result of the
+            // A null value falls through to the default choice. Callers pass the result of the
             // search or a deductible field from ho.
-            if (tSubmitted != "Excluded" && !tSubmitted.Contains('$') && !tSubmitted.Contains('%'))
+            if (tSubmitted != null && tSubmitted != "Excluded" && !tSubmitted.Contains('$') && !tSubmitted.Contains('%'))
             {
                 var tDecSubmitted = (decimal)CF.ConvertStringToDouble(CF.GetNumbersAndDecimalOnly(tSubmitted));
                 if (tDecSubmitted < 100)
