@@ -798,7 +798,7 @@ new Guid("d3bb1b6d-0e8b-45c0-9c96-3a0d89849e58");
 
             // Birth-date checks apply to individuals only. After conversion the date must be in
             // yyyy-MM-dd form with no slashes, and the age must be at least 18 and under 115.
-            if (client.EntityType == "Individual" || !entityType)
+            if (client.EntityType == "Individual" || !GetEntityType(client.EntityType))
             {
                 dateOfBirth = CF.ConvertDateFromMiddleEndianToBigEndian(client.DateOfBirth);
                 if (string.IsNullOrEmpty(dateOfBirth))
