@@ -407,10 +407,10 @@ namespace CyviRix
 
             //Building Coverage and HO Coverage Variables
             buildingCoverageInt = CF.ConvertStringToInteger(CF.GetNumbersAndDecimalOnly(!string.IsNullOrWhiteSpace(flood.BuildingCoverage) ? flood.BuildingCoverage : ho.CoverageA));
-            if (string.IsNullOrWhiteSpace(buildingCoverageInt.ToString())) fqMessages += @"Per carrier, Dwelling Limit was set to a default value (sqft * 125)." + "\r\n";
+            if (buildingCoverageInt <= 0) { buildingCoverageInt = null; fqMessages += @"Per carrier, Dwelling Limit was set to a default value (sqft * 125)." + "\r\n"; }
 
             contentsCoverageInt = CF.ConvertStringToInteger(CF.GetNumbersAndDecimalOnly(!string.IsNullOrWhiteSpace(flood.ContentsCoverage) ? flood.ContentsCoverage : ho.CoverageC));
-            if (string.IsNullOrWhiteSpace(contentsCoverageInt.ToString())) fqMessages += @"Per carrier, Contents Coverage was defaulted to $25,000 since a value was not provided." + "\r\n";
+            if (contentsCoverageInt <= 0) { contentsCoverageInt = null; fqMessages += @"Per carrier, Contents Coverage was defaulted to $25,000 since a value was not provided." + "\r\n"; }
 
 
             //Flood Deductible 
