@@ -1072,8 +1072,8 @@ namespace CyviRix
                     reject = coverages.Policy.FirstOrDefault(x => x.Symbol == "umuim").Attributes.Any(x => x.Kind.ToLower() == "declined");
 
                 // The largest UMPD value across all autos is used for the single policy-level UMPD
-                // limit. Max compares the digit strings as text, so "7500" ranks above "25000".
-                string highestUMPD = autosList.Select(x => x.UMPDLimit.GetNumbersOnly()).ToList().Max();
+                // limit. The digit strings are compared by numeric value.
+                string highestUMPD = autosList.Select(x => x.UMPDLimit.GetNumbersOnly()).OrderByDescending(x => x.ConvertStringToInteger()).FirstOrDefault();
                 int roundedUMPD = GetUMPD(highestUMPD);
                 declined = false;
 
@@ -1843,7 +1843,7 @@ namespace CyviRix
                 List<DriverViolation> violations = QRFrontDoorClient.GetDriverViolations(QRGlobals.agency.DatabaseName, driver.Id);
 
                 //how many accidents we have, only applicable ones need to be included
-                int accidentCount = violations.Where(x => x.CompDetail.Contains("Accident")).Count();
+                int accidentCount = violations.Where(x => GetIncidentCategory(x.Violation, x.CompDetail).Contains("Accident")).Count();
 
                 //Time since last accident, we need to determine 3 or 5 years
                 string lastAccidentDate = violations.OrderByDescending(x => x.ViolationDate).Select(x => x.ViolationDate).FirstOrDefault();
@@ -1854,7 +1854,7 @@ namespace CyviRix
                 //how many comprehensive claims we have. In AMS360 we consider Minor comprehensive claims < $1000 as claims and do not require any details on them.We also don't ask for any dates. 
                 //So, if they select Comp < $1000, then their comprehensive claim count should be 1 or more.
                 var compClaims = violations.Where(x => x.Violation.Contains("Comprehensive Claim"));
-                int comprehensiveClaimCount = compClaims.Sum(x => int.Parse(x.ClaimAmount));
+                int comprehensiveClaimCount = compClaims.Count();
 
                 //how many violations we have, only applicable ones need to be included
                 int violationCount = violations.Where(x => GetIncidentCategory(x.Violation, x.CompDetail) == "Violation").Count();
