@@ -628,7 +628,7 @@ namespace CyviRix
                         new XElement("AddrTypeCd", "GaragingAddress"),
                         new XElement("Addr1", garageList[i].Line1),
                         new XElement("Addr2", garageList[i].Line2),
-                        new XElement("City", new object[] {garageList[i].City, 25 }),
+                        new XElement("City", Truncate(garageList[i].City ?? "", 25)),
                         }),
                         new XElement("StateProvCd", garageList[i].State),
                         new XElement("PostalCode", garageList[i].Zip),
@@ -893,7 +893,7 @@ namespace CyviRix
                 // limit becomes a reject option under "UMPD".
                 if (state == "GA")
                 {
-                    if (umLimit != "Rej" && !string.IsNullOrWhiteSpace(umLimit))
+                    if (umLimit != "Rej" && umLimit != "REJ" && !string.IsNullOrWhiteSpace(umLimit))
                     {
                         return new XElement("Coverage",
                             new XElement("CoverageCd", "com.safeco_UMPDA"),
