@@ -853,7 +853,7 @@ namespace CyviRix
                 PQ.urlQuote = quoteResponse?.AgentPortalLink;
             }
             var errors = quoteResponse?.Stages?.Rating?.Errors;
-			if (!String.IsNullOrWhiteSpace(errors?[0]?.Message))
+			if (!String.IsNullOrWhiteSpace(errors?.FirstOrDefault()?.Message))
 			{
 				errorText = "";
                 if (quoteResponse?.Stages?.Prefill?.Errors != null && quoteResponse?.Stages?.Prefill?.Errors.Length > 0)
@@ -1202,7 +1202,8 @@ namespace CyviRix
                 foundationBasementPercentage = "0";
             fullBathType = GetFullBathType(ho.FullBathType);
             garageType = GetGarageType(ho.GarageList);
-            garageSqFt = GetGarageSquareFeet(garageSqFt);
+            int garageTotalSqFt = ho.GarageList.Sum(g => CF.ConvertStringToInteger(g.SquareFeet));
+            garageSqFt = GetGarageSquareFeet(garageTotalSqFt > 0 ? garageTotalSqFt.ToString() : "");
             gatedCommunity = GetGatedCommunity(ho.GatedCommunity);
             gatedCommunitySecurity = GetGatedCommunitySecurity(ho.GatedCommunity);
             if (CF.GetNumbersOnly(client.PhoneNumber).Length >= 10)
