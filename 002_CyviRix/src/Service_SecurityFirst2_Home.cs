@@ -158,6 +158,12 @@ namespace CyviRix
             else
             {
                 ParseForAddressResults(response.Content);
+                if (valid && (addressResult == null || addressResult.Addresses == null || !addressResult.Addresses.Any()))
+                {
+                    quoteText = " Security First is unable to validate the Property address using the API. Risk may be quoted on the site using the Latitude and Longitude. ";
+                    CreateZeroQuote(quoteText, "", "", "");
+                    valid = false;
+                }
                 if (valid)
                 {
                     // The mailing address is verified separately only when it differs from the
@@ -185,7 +191,14 @@ namespace CyviRix
                         ParseForMailingAddressResults(response.Content);
                     }
 
-                    PerformQuoteWebService();
+                    if (valid && (addressMailingResult == null || addressMailingResult.Addresses == null || !addressMailingResult.Addresses.Any()))
+                    {
+                        quoteText = " Security First is unable to validate the Mailing address using the API. Risk may be quoted on the site using the Latitude and Longitude. ";
+                        CreateZeroQuote(quoteText, "", "", "");
+                        valid = false;
+                    }
+                    if (valid)
+                        PerformQuoteWebService();
                 }
             }
         }
