@@ -2296,7 +2296,7 @@ namespace CyviRix
             {
                 //we're going to figure out the number of claims in the last three years that weren't wind/storm related, eventually further down we will limit the number of claims sent to the carrier to three
                 int nonStormClaims = 0;
-                foreach (QRFrontDoor.Claim claim in claimsList)
+                foreach (QRFrontDoor.Claim claim in claimsList ?? new List<QRFrontDoor.Claim>())
                 {
                     //only concerned about claims less then 3 years old
                     if (CF.GetYearsDifferenceFromDate(claim.Date, false) < 3)
