@@ -117,9 +117,9 @@ namespace CyviRix
             File.WriteAllText(jsonResponseFileName, response.Content);
 
             // The first clause can never be true here, because a non-empty ErrorMessage already
-            // returned above, so only the status description decides this branch. Internal Server
+            // returned above, so the status code and description decide this branch. Internal Server
             // Error is matched as a substring, while Unauthorized must match exactly.
-            if ((!string.IsNullOrWhiteSpace(response.ErrorMessage)) || (response.StatusDescription != null && response.StatusDescription.Contains("Internal Server Error")) || (response.StatusDescription == "Unauthorized"))
+            if ((!string.IsNullOrWhiteSpace(response.ErrorMessage)) || (response.StatusDescription != null && response.StatusDescription.Contains("Internal Server Error")) || (response.StatusDescription == "Unauthorized") || ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500))
             {
                 // The order of the checks sets the message precedence: transport error first, then
                 // Unauthorized, then a generic failure text. That text is what is stored against
