@@ -51,13 +51,23 @@ namespace CyviRix
                                      new XElement("ACORD",
                                        CreateSignOnRQ()));
 
-            // The request is written to requestFileName first and read back, so the returned
-            // string is exactly the saved file text, declaration included.
-            requestXML.Save(requestFileName);
+            // The request is saved to a memory stream and read back, so the returned string is
+            // the same text Save produces, declaration included. The copy written to
+            // requestFileName has the login id and password emptied.
+            XDocument fileXML = new XDocument(requestXML);
+            XElement fileSignonPswd = fileXML.Root.Element("SignonRq").Element("SignonPswd");
+            fileSignonPswd.Element("CustId").Element("CustLoginId").Value = "";
+            fileSignonPswd.Element("CustPswd").Element("Pswd").Value = "";
+            fileXML.Save(requestFileName);
             string returnString = String.Empty;
-            StreamReader outputReader = new StreamReader(requestFileName);
-            returnString = outputReader.ReadToEnd();
-            outputReader.Close();
+            using (MemoryStream outputStream = new MemoryStream())
+            {
+                requestXML.Save(outputStream);
+                outputStream.Position = 0;
+                StreamReader outputReader = new StreamReader(outputStream);
+                returnString = outputReader.ReadToEnd();
+                outputReader.Close();
+            }
             // The file name is logged only when QRGlobals.IsQRMaster is set; CarrierName must no
             // longer throw before this line is reached.
             if (QRGlobals.IsQRMaster) Logging.writeLog(CarrierName + " XML file created:\r\n File Name:  " + requestFileName, LogFileName);
