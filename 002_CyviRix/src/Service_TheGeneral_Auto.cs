@@ -279,7 +279,7 @@ namespace CyviRix
                 aqMessages += "The submitted " + messageChange + " of " + messageFrom + " was changed by the carrier to complete the quote." + Environment.NewLine;
             }
 
-            double paymentPlanBest = 0;
+            double paymentPlanBest = -1;
             string paymentPlanName = "";
             var payments = perspolicy?.Descendants().Where(e => e.Name.LocalName == "PaymentOption");
             foreach (var payment in payments ?? Enumerable.Empty<XElement>())
@@ -288,10 +288,10 @@ namespace CyviRix
                 if (downPaymentPct == -1) continue;
 
                 // Keeps the plan with the lowest parseable down payment percentage; an option
-                // whose percentage cannot be parsed comes back as -1 and is skipped. The check on
-                // zero means a true 0% plan is overwritten by whatever comes next, so with options
-                // 0, 20 and 10 the loop ends on 10.
-                if (paymentPlanBest == 0 || downPaymentPct <= paymentPlanBest) paymentPlanBest = downPaymentPct;
+                // whose percentage cannot be parsed comes back as -1 and is skipped. The first
+                // parseable option seeds the best value, so with options 0, 20 and 10 the loop
+                // keeps 0.
+                if (paymentPlanBest < 0 || downPaymentPct <= paymentPlanBest) paymentPlanBest = downPaymentPct;
                 // Runs after the best value may have just been lowered, so an option equal to the
                 // new best falls through and overwrites premium and plan name; on ties the later
                 // option in document order wins.
@@ -639,9 +639,8 @@ namespace CyviRix
                 List<DriverViolation> driverViolations = driver.DriverViolationsList;
                 string exlPrefix = "";
                 
-                // With a null list, null < 1 is false, so the loop is entered and foreach over
-                // null would throw; only an empty list is skipped here.
-                if (driverViolations?.Count < 1) continue;
+                // A null or empty list is skipped here.
+                if (driverViolations == null || driverViolations.Count < 1) continue;
 
                 // The reference must match the id built in CreateDrivers, including the EXCLUDED
                 // prefix, or the violation will not link to its driver.
