@@ -88,7 +88,7 @@ namespace CyviRix
           "34997", "33602", "33131", "34223", "34229"
         };
 
-        private List<string> gaCountyListHurricaneOptions = new List<string>(5) { "Bryan", "Camden", "Chatham", "Glyn", "McIntosh" };
+        private List<string> gaCountyListHurricaneOptions = new List<string>(5) { "Bryan", "Camden", "Chatham", "Glynn", "McIntosh" };
 
         public Service_UniversalNorthAmerica_Home(Client C, HO H, bool HandsFree = false, TreeNodeClass TreeNode = null) : base(C, H, HandsFree, TreeNode) { }
         /// <summary>
@@ -2058,7 +2058,7 @@ namespace CyviRix
                     }
                     else
                     {
-                        hurricaneDeductible = GetHurricaneDeductible(ho.WindHailDeductible, coverageA, windHailExcludedQuestion, ho.County);
+                        hurricaneDeductible = GetHurricaneDeductible(ho.HurricaneDeductible, coverageA, windHailExcludedQuestion, ho.County);
                     }
                     
                     bestHurrOptions = GetHurricaneOptions(ho.County);
@@ -2216,9 +2216,9 @@ namespace CyviRix
                         double convertedPct = (Convert.ToDouble(CF.GetNumbersOnly(Submitted)) / covA) * 100;
                         if (convertedPct <= 1)
                             return "1";
-                        else if (convertedPct == 2)
+                        else if (convertedPct <= 2)
                             return "2";
-                        else if (convertedPct == 3)
+                        else if (convertedPct <= 3)
                             return "3";
                         else if (convertedPct <= 5)
                             return "5";
@@ -3082,9 +3082,9 @@ namespace CyviRix
         }
         private string GetDistanceToWater(string Submitted)
         {
-            // The mileage is read as an integer, so a fractional distance such as 1.4 becomes 1
-            // and never reaches the 1.5 bands. Under 1 it reads as 0 feet, which gives "0TO500".
-            double amount = CF.ConvertStringToInteger(Submitted);
+            // The mileage is read as a decimal, so a fractional distance such as 1.4 reaches the
+            // 1.5 bands. Under 1 mile it is converted to feet.
+            double amount = CF.ConvertStringToDouble(Submitted);
 
             if (amount >= 75)
                 return "75ORMORE";
