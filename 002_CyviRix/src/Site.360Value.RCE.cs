@@ -501,6 +501,7 @@ namespace CyviRix
                 switch (Submitted)
                 {
                     case "Concrete Block":
+                        return "None - Included In Ext. Wall Construction";
                     case "Concrete Block - Stucco":
                         return "Stucco - Traditional Hard Coat";
                     case "Solid Brick":
