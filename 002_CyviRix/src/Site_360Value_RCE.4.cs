@@ -92,7 +92,7 @@ namespace CyviRix
 
                 // The estimator runs either as its own page or inside a carrier page's frame. A
                 // configured frame name or id wins over the two known frame ids, which are tried
-                // in order. Note that frameId is passed to FrameAttachByName, not FrameAttachById.
+                // in order. A configured frameId is passed to FrameAttachById.
                 if (!rceInFrame)
                 {
 
@@ -108,7 +108,7 @@ namespace CyviRix
 
                     else if (!string.IsNullOrWhiteSpace(frameId))
                     {
-                        browser.FrameAttachByName(frameId);
+                        browser.FrameAttachById(frameId);
                     }
                     else if (browser.CheckFrameExistsById("valuation_iframe"))
                     {
