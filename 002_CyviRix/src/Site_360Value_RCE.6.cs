@@ -72,7 +72,7 @@ namespace CyviRix
                     }//if doesn't exist
                 }//if Index > 0
 
-                foreach (string s in porchList)
+                foreach (string s in new string[] { porchList[i] })
                 {
                     rcePorchType = "Concrete Porch";
                     if (s.Contains("Screened") || s.Contains("Enclosed"))
