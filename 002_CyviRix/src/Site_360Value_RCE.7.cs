@@ -616,8 +616,8 @@ namespace CyviRix
                                     {
                                         //collect the text of the warnings that are still open
                                         var warningTexts = driver._driver.FindElements(By.XPath("//div[contains(@id, \"-warning-row\")]"))
-                                            .Where(x => x.FindElement(By.XPath("//button[contains(@id, \"warning-button\")]")).Enabled)
-                                            .Select(x => x.FindElement(By.XPath("//div[contains(@id, \"-warning-text\")]")));
+                                            .Where(x => x.FindElement(By.XPath(".//button[contains(@id, \"warning-button\")]")).Enabled)
+                                            .Select(x => x.FindElement(By.XPath(".//div[contains(@id, \"-warning-text\")]")));
                                         // Warnings still open are joined with ", " and reported as
                                         // part of the error message when the errors cannot be
                                         // resolved.
@@ -645,7 +645,7 @@ namespace CyviRix
                             try
                             {
                                 infoBox.Update(browser.SafehWnd(), "Attempting to solve the errors detected", LogFileName);
-                                var errorText = errorElements[i].FindElement(By.XPath("//div[contains(@id, \"-error-text\")]")).Text;
+                                var errorText = errorElements[i].FindElement(By.XPath(".//div[contains(@id, \"-error-text\")]")).Text;
                                 {
                                     // Page text is checked as well as the row text, so any quality
                                     // grade message on the page is treated as this row's cause.
@@ -786,20 +786,20 @@ namespace CyviRix
                         //let the user fix or ignore the errors
                         infoBox.Update(browser.SafehWnd(), "Click Fix Now or Ignore", LogFileName, true);
                         // In manual mode the user resolves the errors, so the result is success
-                        // once the ignore and error buttons have gone. These waits do not check
+                        // once the ignore and error buttons have gone. These waits also end on
                         // NextSite or CancelQuoting.
                         success = true;
-                        while (browser.ButtonByIdExists("ignore-warning", new string[] { "UseRegEx" }) || browser.ButtonByIdExists("error-button", new string[] { "UseRegEx" })) CF.WaitUsingTicks(1);
+                        while ((browser.ButtonByIdExists("ignore-warning", new string[] { "UseRegEx" }) || browser.ButtonByIdExists("error-button", new string[] { "UseRegEx" })) && (!QRGlobals.NextSite && !QRGlobals.CancelQuoting)) CF.WaitUsingTicks(1);
 
                         if (browser.ButtonByIdExists("iv360-optional_questions_navigation_text", new string[] { "Highlight", "NoRegEx" }))
                         {
                             infoBox.Update(browser.SafehWnd(), "Fix Error then Click Enter More Details", LogFileName, true);
-                            while (browser.ButtonByIdExists("iv360-optional_questions_navigation_text", new string[] { "Highlight", "NoRegEx" })) CF.WaitUsingTicks(1);
+                            while (browser.ButtonByIdExists("iv360-optional_questions_navigation_text", new string[] { "Highlight", "NoRegEx" }) && (!QRGlobals.NextSite && !QRGlobals.CancelQuoting)) CF.WaitUsingTicks(1);
                         }
                         else if (browser.LinkByTextExists("Calculate") || browser.ButtonByIdExists("iv360-calculate_now"))
                         {
                             infoBox.Update(browser.SafehWnd(), "Fix Error then Click Calculate", LogFileName, true);
-                            while (browser.LinkByTextExists("Calculate") || browser.ButtonByIdExists("iv360-calculate_now")) CF.WaitUsingTicks(1);
+                            while ((browser.LinkByTextExists("Calculate") || browser.ButtonByIdExists("iv360-calculate_now")) && (!QRGlobals.NextSite && !QRGlobals.CancelQuoting)) CF.WaitUsingTicks(1);
                         }
                     }
                 } //if(browser is AutomateChrome))
