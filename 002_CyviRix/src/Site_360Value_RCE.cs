@@ -106,11 +106,12 @@ namespace CyviRix
         protected override bool RCESpecificTranslator()
         {
             String htmlPoolSmallValue = XMLClass.GetNodeValue(DefaultsFileLocation, "Options", "RCEPoolSmall"); ;
-            if (CF.ConvertStringToInteger(poolSqFt) > 299)
+            if (CF.ConvertStringToInteger(htmlPoolSmallValue) > 299)
             {
                 XMLClass.AppendXML(DefaultsFileLocation, "Options", "RCEPoolSmall", "");
                 XMLClass.AppendXML(DefaultsFileLocation, "Options", "RCEPoolMedium", htmlPoolSmallValue);
             }
+            poolSqFt = "";
             switch (ho.Pool)
             {
                 case "Inground - small < 300 sq. ft.":
@@ -134,11 +135,11 @@ namespace CyviRix
                     break;
             }
 
-            if (ho.Pool.Contains("300"))
+            if (string.IsNullOrEmpty(poolSqFt) && ho.Pool != "None" && ho.Pool.Contains("300"))
             {
                 poolSqFt = XMLClass.GetNodeValue(DefaultsFileLocation, "Options", "RCEPoolSmall");
                 if (string.IsNullOrEmpty(poolSqFt)) poolSqFt = "400";
-            } else
+            } else if (string.IsNullOrEmpty(poolSqFt) && ho.Pool != "None")
             {
                 poolSqFt = XMLClass.GetNodeValue(DefaultsFileLocation, "Options", "RCEPoolLarge");
                 if (string.IsNullOrEmpty(poolSqFt)) poolSqFt = "650";
@@ -303,6 +304,10 @@ namespace CyviRix
             // contains, checked in the order Porch, Deck, Patio, Balcony. An entry naming both
             // "Porch" and "Deck" lands only in porchList. An entry with none of the keywords is
             // dropped. An empty field splits into one empty entry, which is ignored.
+            porchList.Clear();
+            deckList.Clear();
+            patioList.Clear();
+            balconyList.Clear();
             string[] porchDeckPatioSplit = ho.PorchDeckPatio.Split('*');
             foreach (string s in porchDeckPatioSplit)
             {
@@ -583,7 +588,7 @@ namespace CyviRix
                     else if (browser.LinkByTextExists("Residental", "UseRegEx"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Clicked Residental", LogFileName);
-                        browser.LinkByTextClick("Residential", "UseRegEx");
+                        browser.LinkByTextClick("Residental", "UseRegEx");
                         while (browser.Exists && !browser.RadioButtonByIdExists(typeOfHome, "NoRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(0.1);
                     }
                 }
