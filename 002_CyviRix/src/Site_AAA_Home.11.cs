@@ -30,9 +30,9 @@ namespace CyviRix
                     double dCovA = Convert.ToDouble(CF.GetNumbersOnly(CovA));
                     // Included amount, e.g. CovA 200000 with PctIncluded 10 gives 20000.
                     double dCovAProperAmount = (dCovA * PctIncluded) / 100;
-                    // When Coverage does not exceed the included amount, the included amount
-                    // itself is returned, not zero. E.g. Coverage 15000 against an included 20000
-                    // returns "20000".
+                    // When Coverage does not exceed the included amount, nothing is added, so ""
+                    // is returned. E.g. Coverage 15000 against an included 20000
+                    // returns "".
                     if (dCoverage > dCovAProperAmount)
                     {
                         // Only the excess is returned, rounded up. E.g. Coverage 25000.4 minus
@@ -42,7 +42,7 @@ namespace CyviRix
                     }
                     else
                     {
-                        return dCovAProperAmount.ToString();
+                        return "";
                     }
                 }
                 catch { }
