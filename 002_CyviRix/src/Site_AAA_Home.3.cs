@@ -197,7 +197,7 @@ namespace CyviRix
                 if (browser.SelectListByIdExists("InsuredResidentAddr.County"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting County", LogFileName, false);
-                    if (browser.TextBoxByIdSetValue("InsuredResidentAddr.County", ho.County, new String[] { "Highlight" }) == "NoPage") return "NoPage";
+                    if (browser.SelectListByIdSetBySelection("InsuredResidentAddr.County", ho.County, new String[] { "Highlight" }) == "NoPage") return "NoPage";
                 }
                 //click Verify Address
                 infoBox.Update(browser.SafehWnd(), "Clicked Verify Address", LogFileName, false);
@@ -417,9 +417,9 @@ namespace CyviRix
                     if (browser.SpanByTextExists("Error in Address Verification"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Clicked Use Address as Entered", LogFileName, false);
-                        // If the page is gone after the click, this returns at once and skips
-                        // reattaching to the quote page.
-                        if (browser.LinkByIdClick("Select", new String[] { "Highlight" }) == "NoPage") return;
+                        // If the page is gone after the click, the quote page is still
+                        // reattached below.
+                        _ = browser.LinkByIdClick("Select", new String[] { "Highlight" });
                         CF.WaitUsingTicks(1);
                     }
                 }
