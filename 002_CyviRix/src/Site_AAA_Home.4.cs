@@ -141,7 +141,7 @@ namespace CyviRix
                     if (browser.SelectListByIdSetBySelection("Building.ExteriorWallFinishOne", masonryWallFinish, "Highlight") == "NoPage") return "NoPage";
                     if (browser.SelectListByIdSetBySelection("Building.ExteriorWallFinishTwo", frameWallFinish, "Highlight") == "NoPage") return "NoPage";
                     // The 75/25 split sets both the construction and the wall finish percentages.
-                    // The 67/33 branch below sets only the wall finish percentages. Any other
+                    // The 67/33 branch below does the same. Any other
                     // "Mixed" value leaves the percentages at the site's defaults.
                     if (ho.Construction == "Masonry 75% - Frame 25%")
                     {
@@ -155,6 +155,9 @@ namespace CyviRix
                     else if (ho.Construction == "Masonry 67% - Frame 33%")
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Mixed Construction %'s", LogFileName);
+                        if (browser.SelectListByIdSetBySelection("Building.ConstructionCdPercentageOne", "67", "Highlight") == "NoPage") return "NoPage";
+                        if (browser.SelectListByIdSetBySelection("Building.ConstructionCdPercentageTwo", "33", "Highlight") == "NoPage") return "NoPage";
+                        infoBox.Update(browser.SafehWnd(), "Setting Mixed Wall Finish %'s", LogFileName);
                         if (browser.SelectListByIdSetBySelection("Building.ExteriorWallFinishPercentageOne", "67", "Highlight") == "NoPage") return "NoPage";
                         if (browser.SelectListByIdSetBySelection("Building.ExteriorWallFinishPercentageTwo", "33", "Highlight") == "NoPage") return "NoPage";
                     }
