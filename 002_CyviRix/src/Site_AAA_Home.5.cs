@@ -505,8 +505,7 @@ namespace CyviRix
             }
 
             // With no match the agent picks the vehicle in a modal dialog placed on the browser
-            // window. The preset choice at index 1 throws if the page lists fewer than two
-            // options.
+            // window. The choice at index 1 is preset when the page lists two or more options.
             if (string.IsNullOrEmpty(primarilyDrives))
             {
                 SetCoordinates();
@@ -520,7 +519,7 @@ namespace CyviRix
                     cboComboBox =
                     {
                         DataSource = browser.SelectListByIdGetAllSelectionsReturnList("DriverInfo.AttachedVehicleRef"),
-                        SelectedItem = vehiclesDriven[1]
+                        SelectedItem = vehiclesDriven.Count > 1 ? vehiclesDriven[1] : null
                     },
                     lblEntry = 
                     {
@@ -711,9 +710,9 @@ namespace CyviRix
             try
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Comprehensive (Other than Collision)", LogFileName);
-                // The first call sets the first list with this id, which is the first vehicle's;
-                // the indexed call then sets vehicle x. For x = 0 both calls hit the same list.
-                if (browser.SelectListByIdSetBySelection("_ComprehensiveDed", comprehensive, new string[] { "Highlight", "Change" }) == "NoPage") return "NoPage";
+                // The first call, made only for x = 0, sets the first list with this id, which is the
+                // first vehicle's; the indexed call then sets vehicle x. For x = 0 both calls hit the same list.
+                if (x == 0 && browser.SelectListByIdSetBySelection("_ComprehensiveDed", comprehensive, new string[] { "Highlight", "Change" }) == "NoPage") return "NoPage";
                 browser.SelectListByIdAndByIndexSetBySelection("_ComprehensiveDed", comprehensive, x);
             }
             catch
