@@ -367,6 +367,7 @@ namespace CyviRix
                                     // into the index passed to the delete link. The loop's own
                                     // increment then brings i back, so the same slot is checked
                                     // again once the rows below have shifted up.
+                                    string vinBefore = browser.TextBoxByIdGetValue(vinId);
                                     i--;  // Delete and re-loop
                                     try
                                     {
@@ -376,6 +377,10 @@ namespace CyviRix
                                         CF.WaitUsingTicks(1);
                                     }
                                     catch { }
+                                    // A row that was not removed is passed over instead of being
+                                    // checked again.
+                                    if (browser.TextBoxByIdExists(vinId) && browser.TextBoxByIdGetValue(vinId) == vinBefore)
+                                        i++;
                                 }
                             }
                             else
