@@ -142,11 +142,10 @@ namespace CyviRix
                 if (browser.TextBoxByIdSetValue("Vehicle_" + (x + 1) + "_MilestoWorkSchool", a.MilesOneWay, "Highlight", "Change") == "NoPage")
                     return "NoPage";
 
-                // When daysPerWeek is still empty from earlier vehicles, it becomes 5 days
-                // regardless of this vehicle's value; for example, an a.DaysPerWeek of "1" gives
-                // "1 day per week" and "3" gives "3 days per week" only once the field already
-                // holds a value.
-                if (String.IsNullOrEmpty(daysPerWeek))
+                // When daysPerWeek is still empty from earlier vehicles and this vehicle has no
+                // value, it becomes 5 days; for example, an a.DaysPerWeek of "1" gives
+                // "1 day per week" and "3" gives "3 days per week".
+                if (String.IsNullOrEmpty(daysPerWeek) && String.IsNullOrWhiteSpace(a.DaysPerWeek))
                     daysPerWeek = "5 days per week";
                 else if (a.DaysPerWeek == "1")
                     daysPerWeek = a.DaysPerWeek + " day per week";
@@ -374,15 +373,16 @@ namespace CyviRix
                                     //Ignore Named Insured and Spouse
                                     if (driverFirstName.ToUpper() != client.NameFirst.ToUpper() && driverFirstName.ToUpper() != client.CoApplicantNameFirst.ToUpper())
                                     {
-                                        // The loop index is stepped back so the next pass rereads
-                                        // the same slot, which the rows after it move into once
-                                        // this driver is deleted; it also turns the 1-based field
-                                        // suffix into the 0-based index the delete link expects.
-                                        i--;
+                                        // The delete link expects the 0-based index of the slot.
+                                        // Once this driver is deleted the rows after it move into
+                                        // the same slot, so the loop index is stepped back and the
+                                        // next pass rereads it.
                                         try
                                         {
-                                            browser.LinkByIdAndIndexClick("DeleteDriver", i);
+                                            browser.LinkByIdAndIndexClick("DeleteDriver", i - 1);
                                             CF.WaitUsingTicks(1);
+                                            if (browser.TextBoxByIdGetValue("NameInfo_GivenName_" + i) != driverFirstName)
+                                                i--;
                                         }
                                         catch
                                         { 
