@@ -160,15 +160,15 @@ namespace CyviRix
                         "Select Vehicle Driver " + driver.NameFirst + " " + driver.NameLast + " Primarily Drives",
                         LogFileName, true);
 
-                    // SelectedItem reads vehicles[1], so the dialog expects at least one option
-                    // besides index 0. Fewer options would throw here, outside any try block.
+                    // SelectedItem reads vehicles[1] when there is an option besides index 0.
+                    // Otherwise nothing is preselected.
                     CB = new FormFixComboBox(xCoordinate, yCoordinate, false)
                     {
                         txtMessage = {Text = "Please Select Vehicle Driver Primarily Drives"},
                         cboComboBox =
                         {
                             DataSource = vehicles,
-                            SelectedItem = vehicles[1]
+                            SelectedItem = vehicles.Count > 1 ? vehicles[1] : null
                         },
                         lblEntry = {Text = @"Primary Vehicle for Driver"},
                         TopMost = true
