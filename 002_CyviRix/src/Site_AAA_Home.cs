@@ -467,7 +467,7 @@ namespace CyviRix
                     {
                         //  Agent has to update password...again...ugh...
                         infoBox.Update(browser.SafehWnd(), "Password has Expired. Update Password and continue or close site to continue with next quote.", LogFileName, true);
-                        while (browser.TextBoxByIdExists("j_username") || browser.ButtonByTextExists("Login") || browser.TextBoxByIdExists("logonIdentifier")) CF.WaitUsingTicks(1);
+                        while ((browser.TextBoxByIdExists("j_username") || browser.ButtonByTextExists("Login") || browser.TextBoxByIdExists("logonIdentifier")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1);
                     }
                 }
             }
