@@ -337,7 +337,7 @@ namespace CyviRix
                     contentsCoverage = CF.GetNumbersOnly(ho.CoverageC);
                 if (CF.ConvertStringToInteger(contentsCoverage) > 100000)
                     contentsCoverage = "100000";
-                if (CF.ConvertStringToInteger(CF.GetNumbersOnly(buildingCoverage)) > 250000)
+                if (CF.ConvertStringToInteger(CF.GetNumbersOnly(ho.CoverageA)) > 250000)
                     replacementCost = CF.GetNumbersOnly(ho.CoverageA);
                 else replacementCost = CF.GetNumbersOnly(buildingCoverage);
                 // Replacement cost is never sent below the building coverage.
