@@ -196,13 +196,14 @@ namespace CyviRix
                 if (pg != "0")
                     PQ.CoverageF = pg;
                 // AOP Deductible
-                pg = CF.GetNumbersOnly(browser.SelectListByIdGetSelection("ContentPlaceHolderBody_QuoteBody_PolicyLevelDetailsPanel_DeductibleAllOtherPerils"));
+                string aopSelection = browser.SelectListByIdGetSelection("ContentPlaceHolderBody_QuoteBody_PolicyLevelDetailsPanel_DeductibleAllOtherPerils");
+                pg = CF.GetNumbersOnly(aopSelection);
                 if (pg != "0")
                 {
-                    // Values below 100 are taken as a percentage of Coverage A and converted. 100
-                    // and above are already dollar amounts.
-                    if (int.Parse(pg) < 100)
-                        PQ.AllOtherPerils = CF.GetCoverageDFromPercent(PQ.CoverageA, pg);
+                    // Values shown with a percent sign, or below 100, are taken as a percentage of
+                    // Coverage A and converted. Other values are already dollar amounts.
+                    if (aopSelection.Contains("%") || int.Parse(pg) < 100)
+                        PQ.AllOtherPerils = CF.GetCoverageDFromPercent(PQ.CoverageA, aopSelection);
                     else
                         PQ.AllOtherPerils = pg;
                 }
