@@ -96,9 +96,11 @@ namespace CyviRix
                 if (driver != null)
                 {
                     infoBox.Update(browser.SafehWnd(), "Waiting for the spinner to load...", LogFileName);
-                    // If the loading image never appears within 20 seconds, the wait throws. That
-                    // timeout is handled below the same way as a slow site.
-                    var element = (new WebDriverWait(driver._driver, TimeSpan.FromSeconds(20))).Until(ExpectedConditions.ElementIsVisible(By.XPath("//img[@src = \"/Images/loading6.gif\"]")));
+                    // If the loading image never appears within 20 seconds, the request is taken
+                    // as already processed and only a short pause follows.
+                    IWebElement element = null;
+                    try { element = (new WebDriverWait(driver._driver, TimeSpan.FromSeconds(20))).Until(ExpectedConditions.ElementIsVisible(By.XPath("//img[@src = \"/Images/loading6.gif\"]"))); }
+                    catch (WebDriverTimeoutException) { }
                     if (element != null)
                     {
                         infoBox.Update(browser.SafehWnd(), "Loading...", LogFileName);
@@ -109,8 +111,9 @@ namespace CyviRix
             }
             catch
             {
-                // A timeout in either wait is recorded as a decline with a zero quote, and the
-                // browser is closed. Callers must check valid after calling this method.
+                // A timeout while waiting for the loading image to go away is recorded as a decline
+                // with a zero quote, and the browser is closed. Callers must check valid after
+                // calling this method.
                 infoBox.Update(browser.SafehWnd(), "The site took long to process the request please try again or continue with next quote", LogFileName);
                 //Mark it as a decline and move on
                 valid = false;
@@ -293,6 +296,7 @@ namespace CyviRix
                                     if (col.Count < 3) msg = ""; else msg = col[2].Text;
                                     if (!string.IsNullOrEmpty(msg) && !string.IsNullOrEmpty(sev))
                                     {
+                                        callvalidate = true;
                                         // The branches are matched with Contains, so their order
                                         // matters. The specific wind/hail texts ("Tier 2 ... 1%"
                                         // and "less than 2%") must stay before the general "The
@@ -807,7 +811,7 @@ namespace CyviRix
                     return "2%"; // no lower
                 case "5%":
                 case "10%":
-                    return "10% (Std)";
+                    if (ho.State == "LA") return "10%"; else return "10% (Std)";
                 case "15%":
                     return "15%";
                 case "20%":
