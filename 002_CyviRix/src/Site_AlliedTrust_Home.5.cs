@@ -667,7 +667,7 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Address Validation Window is taking longer than expected to load, trying again",
                                                 LogFileName, false);
-                    this.ValidateAddress(chrome: chrome, control: control);
+                    return this.ValidateAddress(chrome: chrome, control: control);
                 }
                 else
                 {
