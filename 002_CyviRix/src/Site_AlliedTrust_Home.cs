@@ -272,7 +272,7 @@ namespace CyviRix
             if (formType == "DP3") return QuickQuoteDP;
           }
           //Action Item page
-          if (browser.LinkByTextExists("Quote") || browser.SpanByTextExists("Quote") && !ActionVisited) return ActionItems;
+          if ((browser.LinkByTextExists("Quote") || browser.SpanByTextExists("Quote")) && !ActionVisited) return ActionItems;
 
           else
           {
