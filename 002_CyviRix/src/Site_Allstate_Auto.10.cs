@@ -238,7 +238,7 @@ namespace CyviRix
                                         var v = driversList[i].GoodStudent;
                                         // The boolean answer is written as its ToString() text
                                         // ("True" or "False") and used as the radio value.
-                                        if (browser.RadioButtonByNameAndValueClick("auto#109_QuoteOrPolicy.PersDriver[0].PersDriverInfo.GoodStudentInd", v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
+                                        if (browser.RadioButtonByNameAndValueClick(String.Format("auto#109_QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.GoodStudentInd", i), v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
                                         break;
                                     }
                                 }
@@ -251,7 +251,7 @@ namespace CyviRix
                                     {
                                         infoBox.Update(browser.SafehWnd(), "Setting Resident Student", LogFileName);
                                         var v = driversList[i].StudentOver100MilesAway;
-                                        if (browser.RadioButtonByNameAndValueClick("auto#109_QuoteOrPolicy.PersDriver[0].PersDriverInfo.GoodStudentInd", v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
+                                        if (browser.RadioButtonByNameAndValueClick(String.Format("auto#109_QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.GoodStudentInd", i), v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
                                         break;
                                     }
                                 }
