@@ -600,8 +600,8 @@ namespace CyviRix
             if (browser.RadioButtonByIdExists("clientRadio"))
             {
                 // The five-second wait lets the verified-address radio button show up if it is
-                // still rendering; the second loop then blocks until that page is left, with no
-                // time limit and no cancel check.
+                // still rendering; the second loop then blocks until that page is left or quoting
+                // is skipped or cancelled.
                 CF.WaitUsingTicks(1);
 
                 //wait for verified address page to appear or just return
@@ -610,7 +610,7 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
 
                 //wait for verified address page to load
-                while (browser.RadioButtonByIdExists("clientRadio"))
+                while (browser.RadioButtonByIdExists("clientRadio") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     CF.WaitUsingTicks(1);
             }
 
