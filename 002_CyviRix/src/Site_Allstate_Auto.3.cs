@@ -292,10 +292,10 @@ namespace CyviRix
                         }
                         if (browser.SelectListByNameExists("driverInfo[" + i.ToString() + "].defensiveDriverInd") && !browser.SelectListByNameIsDisabled("driverInfo[" + i.ToString() + "].defensiveDriverInd"))
                         {
-                            // A valid defensive-course date gives "No" here and a missing or
-                            // invalid one gives "Yes". Keep this mapping in step with the site's
+                            // A valid defensive-course date gives "Yes" here and a missing or
+                            // invalid one gives "No". Keep this mapping in step with the site's
                             // wording if it changes.
-                            string defensiveDriverCourse = CF.IsDate(driversList[i].DefensiveDriverCourseDate) ? "No" : "Yes";
+                            string defensiveDriverCourse = CF.IsDate(driversList[i].DefensiveDriverCourseDate) ? "Yes" : "No";
                             infoBox.Update(browser.SafehWnd(), "Setting Driver passed Defensive Driver Course", LogFileName);
                             if (browser.SelectListByNameSetBySelection("driverInfo[" + i.ToString() + "].defensiveDriverInd", defensiveDriverCourse, new string[] { "Highlight", "NoRegEx" }) == "NoPage")
                                 return "Closed Unexpectedly";
