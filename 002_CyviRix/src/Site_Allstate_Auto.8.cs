@@ -746,10 +746,8 @@ namespace CyviRix
 			{
 			}))
 			{
-				// This reads driversList with the possibly reassigned i, while driver came from
-				// updatedDriversList; the two lists must line up at that index or an out-of-range
-				// exception is thrown.
-				string value = (this.driversList[i].GoodStudent ? "true" : "false");
+				// The flag is read from driver itself, so a reassigned i only selects the page field.
+				string value = (driver.GoodStudent ? "true" : "false");
 				infoBox.Update(browser.SafehWnd(),"Setting Driver a Good Student", LogFileName, false);
 				if (this.browser.RadioButtonByNameAndValueClick(string.Format("QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.GoodStudentInd", i), value, new string[]
 				{
@@ -763,7 +761,7 @@ namespace CyviRix
 			{
 			}))
 			{
-				string value2 = (this.driversList[i].StudentOver100MilesAway ? "true" : "false");
+				string value2 = (driver.StudentOver100MilesAway ? "true" : "false");
 				infoBox.Update(browser.SafehWnd(),"Setting Driver a Resident Student", LogFileName, false);
 				if (this.browser.RadioButtonByNameAndValueClick(string.Format("QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.DistantStudentInd", i), value2, new string[]
 				{
