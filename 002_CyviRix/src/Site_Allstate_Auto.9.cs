@@ -30,8 +30,8 @@ namespace CyviRix
         {
             Auto site_Auto = this.siteAutosList[i];
 
-            // Make is only set when the first vehicle was started from the empty-page card, so
-            // every later vehicle relies on the VIN lookup to fill the make.
+            // Make is set when the first vehicle was started from the empty-page card or when no
+            // VIN is given; otherwise a later vehicle relies on the VIN lookup to fill the make.
             bool AddButtonClicked = false;
             // Starts true and is cleared only when a vehicle with the same VIN is already listed
             // and gets opened; while true, the year is typed and the add-vehicle path is taken.
@@ -209,7 +209,7 @@ namespace CyviRix
             {
                 if (browser.SelectListByIdGetSelection("CommonComponent.Vehicle[0].Manufacturer", "NoRegEx") == "Select One")
                 {
-                    if (AddButtonClicked)
+                    if (AddButtonClicked || string.IsNullOrWhiteSpace(site_Auto.VIN))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Make", LogFileName);
                         if (browser.SelectListByIdSetBySelection("CommonComponent.Vehicle[0].Manufacturer", site_Auto.Make.ToUpper(), "Highlight", "NoRegEx") == "NoPage")
