@@ -780,8 +780,8 @@ namespace CyviRix.Automation
         }
 
         /// <summary>
-        /// The texts of the li items of the ul with this id. "UseRegEx" affects only the check that
-        /// the list exists; the items are read by exact id.
+        /// The texts of the li items of the ul with this id. "UseRegEx" makes both the check that
+        /// the list exists and the item lookup use a partial id match.
         /// </summary>
         public List<string> UnorderedListByGetListItemsText(string id, params string[] args)
         {
@@ -789,7 +789,7 @@ namespace CyviRix.Automation
             {
                 string xpath = args.Contains("UseRegEx") ? "//ul[contains(@id, '" + id + "')]" : "//ul[@id='" + id + "']";
                 if (_driver.FindElements(By.XPath(xpath)).Count > 0)
-                    return _driver.FindElements(By.XPath("//ul[@id='" + id + "']/li")).Select(el => el.Text).ToList();
+                    return _driver.FindElements(By.XPath(xpath + "/li")).Select(el => el.Text).ToList();
             }
             catch
             {
