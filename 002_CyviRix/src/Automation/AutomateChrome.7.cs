@@ -544,7 +544,7 @@ namespace CyviRix.Automation
             try
             {
                 Logging.writeLog("Attempting to GET ATTIBUTE of BUTTON with a TEXT of " + identifier, LogFileName);
-                string xPath = args.Contains("NoRegEx") ? "//input[text()=\"" + identifier + "\"][@type='button' or @type='submit']"  : "//input[contains(text(), \"" + identifier + "\")][@type='button' or @type='submit']";
+                string xPath = args.Contains("NoRegEx") ? "//input[@value=\"" + identifier + "\"][@type='button' or @type='submit']"  : "//input[contains(@value, \"" + identifier + "\")][@type='button' or @type='submit']";
                 ReadOnlyCollection<IWebElement> CollectionOfItems = _driver.FindElements(By.XPath(xPath));
 
                 if (CollectionOfItems.Count > 0)
