@@ -132,10 +132,10 @@ namespace CyviRix.Automation
                 if (selectBoxElements.Count > 0)
                 {
                     StringBuilder str = new StringBuilder();
-                    // Splits the element's rendered text on CRLF only, so each visible option line
+                    // Splits the element's rendered text on CRLF or LF, so each visible option line
                     // becomes one entry and the result carries a trailing "*" after every item.
                     // For example, options "Yes" and "No" give "Yes*No*".
-                    string[] comboBoxValues = selectBoxElements[0].Text.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+                    string[] comboBoxValues = selectBoxElements[0].Text.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.None);
                     foreach (string item in comboBoxValues)
                     {
                         str.Append(item + "*");
