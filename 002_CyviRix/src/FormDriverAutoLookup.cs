@@ -262,8 +262,7 @@ namespace CyviRix
 
         /// <summary>
         /// Each value comes from the first user default whose field name matches; a missing entry
-        /// leaves a string null and a boolean false. Convert.ToBoolean throws FormatException on
-        /// text other than "True" or "False".
+        /// leaves a string null and a boolean false, as does an empty or unparsable boolean value.
         /// </summary>
         private void GetDefaults()
         {
@@ -278,18 +277,18 @@ namespace CyviRix
             vehicleUseDefault = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "UseType")?.DefaultValue;
             vehicleTowingDefault = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Towing")?.DefaultValue;
             vehicleRentalDefault = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Rental")?.DefaultValue;
-            vehicleRideShareDefault = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "RideShare")?.DefaultValue);
-            vehicleTelematicsDefault = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Telematics")?.DefaultValue);
-            vehicleOEMPartsEndorsementDefault = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "OEMPartsEndorsement")?.DefaultValue);
-            vehicleEAPDefault = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "EAP")?.DefaultValue);
+            vehicleRideShareDefault = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "RideShare")?.DefaultValue, out bool rideShare) && rideShare;
+            vehicleTelematicsDefault = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Telematics")?.DefaultValue, out bool telematics) && telematics;
+            vehicleOEMPartsEndorsementDefault = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "OEMPartsEndorsement")?.DefaultValue, out bool oemParts) && oemParts;
+            vehicleEAPDefault = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "EAP")?.DefaultValue, out bool eap) && eap;
             driverLicenseStatus = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "LicenseStatus")?.DefaultValue;
             driverAgeFirstLicense = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "AgeFirstLicensed")?.DefaultValue;
             driverRated = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "RatedDriver")?.DefaultValue;
             driverPoints = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Points")?.DefaultValue;
             driverSuspendRevoked = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "SuspendRevoked5")?.DefaultValue;
             driverSr22Fr44 = QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "SR22FR44")?.DefaultValue;
-            driverGoodStudent = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "GoodStudent")?.DefaultValue);
-            driverTraining = Convert.ToBoolean(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Training")?.DefaultValue);
+            driverGoodStudent = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "GoodStudent")?.DefaultValue, out bool goodStudent) && goodStudent;
+            driverTraining = bool.TryParse(QRGlobals.AgencyUserDefaults.FirstOrDefault(x => x.Field.Name == "Training")?.DefaultValue, out bool training) && training;
         }
 
         private void lnkViewDefaults_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
