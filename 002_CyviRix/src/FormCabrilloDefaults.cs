@@ -19,6 +19,7 @@ namespace CyviRix
         public FormCabrilloDefaults()
         {
             InitializeComponent();
+            ag = QRFrontDoorClient.GetAgencyGlobals("Cabrillo", "");
         }
 
         /// <summary>
