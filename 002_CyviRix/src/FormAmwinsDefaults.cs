@@ -20,7 +20,7 @@ namespace CyviRix
 
 			// Loaded once here. The save sends back the Id kept in ag, so both places must use the
 			// name "Amwins".
-			ag = QRFrontDoorClient.GetAgencyGlobals("Amwins", "");
+			ag = QRFrontDoorClient.GetAgencyGlobals("Amwins", "") ?? new AgencyGlobals();
 			var o = new AmwinsDefaults();
 			if (ag?.Value != null)
 			{
