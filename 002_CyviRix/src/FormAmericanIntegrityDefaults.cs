@@ -11,7 +11,7 @@ namespace CyviRix
         public FormAmericanIntegrityDefaults()
         {
             InitializeComponent();
-            ag = QRFrontDoor.QRFrontDoorClient.GetAgencyGlobals("AmericanIntegrity", "");
+            ag = QRFrontDoor.QRFrontDoorClient.GetAgencyGlobals("AmericanIntegrity", "") ?? new AgencyGlobals();
             AmericanIntegrityDefaults ageri = new AmericanIntegrityDefaults();
             // With no stored value, both boxes stay empty and a later save still sends ag.Id.
             if (ag.Value != null)
