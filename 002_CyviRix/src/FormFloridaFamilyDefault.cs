@@ -17,7 +17,7 @@ namespace CyviRix
         {
             InitializeComponent();
             
-            ag = QRFrontDoorClient.GetAgencyGlobals("FloridaFamily", "");
+            ag = QRFrontDoorClient.GetAgencyGlobals("FloridaFamily", "") ?? new AgencyGlobals();
             FloridaFamilyDefaults ffd = new FloridaFamilyDefaults();
             // A null Value means nothing has been saved yet, so the checkbox keeps its designer
             // default (unchecked).
