@@ -16,7 +16,7 @@ namespace CyviRix
         {
             InitializeComponent();
             //Get the Agency Globals from Front Door using the name "GeoVera"
-            ag = QRFrontDoorClient.GetAgencyGlobals("GeoVera", "");
+            ag = QRFrontDoorClient.GetAgencyGlobals("GeoVera", "") ?? new AgencyGlobals();
 
             //Create the GeoVera defaults object to hold the agency globals. 
             GeoVeraDefaults gvd = new GeoVeraDefaults();
