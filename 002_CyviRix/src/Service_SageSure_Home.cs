@@ -667,8 +667,8 @@ namespace CyviRix
                 GetCredentials();
             tokenURL = GetTokenURL();
 			SetTokenIdAndSecret();
-			tokenData = "username=" + networkUser +
-					   "&password=" + networkPass +
+			tokenData = "username=" + Uri.EscapeDataString(networkUser ?? "") +
+					   "&password=" + Uri.EscapeDataString(networkPass ?? "") +
 					   "&grant_type=password" +
 					   "&client_id=" + tokenClientId +
 					   "&client_secret=" + tokenClientSecret +
@@ -689,8 +689,8 @@ namespace CyviRix
                 if (webServiceResponse.Contains("Bad Request"))
                 {
                     GetCredentials();
-                    tokenData = "username=" + networkUser +
-                       "&password=" + networkPass +
+                    tokenData = "username=" + Uri.EscapeDataString(networkUser ?? "") +
+                       "&password=" + Uri.EscapeDataString(networkPass ?? "") +
                        "&grant_type=password" +
                        "&client_id=" + tokenClientId +
                        "&client_secret=" + tokenClientSecret +
