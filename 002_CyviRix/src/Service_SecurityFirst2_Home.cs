@@ -2021,7 +2021,7 @@ namespace CyviRix
                 Method = Method.POST
             };
             request.AddHeader("Content-Type", "application/json");
-            request.AddHeader("Authorization", string.Format("Basic {0}", client));
+            request.AddHeader("Authorization", string.Format("Basic {0}", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(CLI.Username + ":" + CLI.Password))));
             request.AddHeader("Cookie", "JSESSIONID=<session-id>; x-gwre-session=<session-token>");
             request.AddParameter("application/json; charset=utf-8", requestObject, ParameterType.RequestBody);
             return request;
@@ -2033,7 +2033,7 @@ namespace CyviRix
                 Method = Method.GET
             };
             request.AddHeader("Content-Type", "application/json");
-            request.AddHeader("Authorization", string.Format("Basic {0}", client));
+            request.AddHeader("Authorization", string.Format("Basic {0}", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(CLI.Username + ":" + CLI.Password))));
             request.AddHeader("Cookie", "JSESSIONID=<session-id>; x-gwre-session=<session-token>");
             request.AddParameter("application/json; charset=utf-8", "", ParameterType.RequestBody);
             return request;
@@ -2045,7 +2045,7 @@ namespace CyviRix
                 Method = Method.POST
             };
             request.AddHeader("Content-Type", "application/json");
-            request.AddHeader("Authorization", string.Format("Basic {0}", client));
+            request.AddHeader("Authorization", string.Format("Basic {0}", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(CLI.Username + ":" + CLI.Password))));
             request.AddHeader("Cookie", "JSESSIONID=<session-id>; x-gwre-session=<session-token>");
             request.AddParameter("application/json; charset=utf-8", requestObject, ParameterType.RequestBody);
             return request;
