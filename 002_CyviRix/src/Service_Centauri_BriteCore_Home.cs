@@ -1218,7 +1218,7 @@ namespace CyviRix
                 var _client = new RestClient(GetTokenURL());
                 _client.Authenticator = new HttpBasicAuthenticator(clientId, clientSecret);
                 var request = new RestRequest(Method.POST);
-                request.AddHeader("Authorization", string.Format("Basic {0}", _client));
+                request.AddHeader("Authorization", string.Format("Basic {0}", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(clientId + ":" + clientSecret))));
                 // grant_type and scope go in the POST body as form parameters. scope is the API
                 // base, subdomain plus "/api", set in the translator.
                 request.AddParameter("grant_type", "client_credentials");
