@@ -812,6 +812,9 @@ namespace CyviRix
             StreamReader sr = new StreamReader(requestFileName);
             requestData = sr.ReadToEnd();
             sr.Close();
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in requestObject.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            requestObject.Save(requestFileName);
             if (QRGlobals.IsQRMaster)
                 Logging.writeLog(CarrierName + " XML file created:" + Environment.NewLine +
                     " File Name: " + requestFileName, LogFileName);
