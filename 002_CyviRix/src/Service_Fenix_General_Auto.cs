@@ -279,6 +279,9 @@ namespace CyviRix
                 requestObject = reader.ReadToEnd();
                 reader.Close();
             }
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in XmlDoc.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            XmlDoc.Save(requestFileName);
             if (QRGlobals.IsQRMaster) Logging.writeLog($"{CarrierName} XML file created:\r\n File Name:  " + requestFileName, LogFileName);
             return requestObject;
         }
