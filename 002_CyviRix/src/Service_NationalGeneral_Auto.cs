@@ -197,6 +197,9 @@ namespace CyviRix
             StreamReader sReader = new StreamReader(requestFileName);
             requestData = sReader.ReadToEnd();
             sReader.Close();
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in request.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            request.Save(requestFileName);
             if (QRGlobals.IsQRMaster)
                 Logging.writeLog(CarrierName + " XML file created:\r\n" + " File Name:  " + requestFileName, this.LogFileName);
 
