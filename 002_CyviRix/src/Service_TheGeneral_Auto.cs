@@ -186,6 +186,9 @@ namespace CyviRix
             StreamReader streamReader = new StreamReader(requestFileName);
             temp = streamReader.ReadToEnd();
             streamReader.Close();
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in requestXmlDoc.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            requestXmlDoc.Save(requestFileName);
             Logging.writeLog(CarrierName + " XML file created:\r\n File Name:  " + requestFileName, LogFileName);
 
             return temp;
