@@ -3614,6 +3614,9 @@ namespace CyviRix
                 xmlString = sr.ReadToEnd();
                 sr.Close();
             }
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in xDoc.Descendants().Where(x => x.Name.LocalName == "Username" || x.Name.LocalName == "Password")) e.Value = "";
+            xDoc.Save(requestFileName);
 
             // Logging the file name is limited to master installs; the request is built the same
             // way either way.
