@@ -239,6 +239,9 @@ namespace CyviRix
             StreamReader sr = new StreamReader(this.requestFileName);
             ret = sr.ReadToEnd();
             sr.Close();
+            // The copy kept on disk has the login fields blanked; the string sent was read above.
+            foreach (XElement e in doc.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            doc.Save(this.requestFileName);
             if (QRGlobals.IsQRMaster) Logging.writeLog(this.CarrierName + " XML file created:\r\n File Name:  " + this.requestFileName, this.LogFileName);
             return ret; 
         }
