@@ -384,9 +384,9 @@ namespace CyviRix
                 }
 
                 // This loop runs until the customer selection page is gone. It does nothing unless
-                // the confirmation text is shown. It has no cancel check, so it keeps waiting as
-                // long as clientRadio remains.
-                while (browser.RadioButtonByIdExists("clientRadio"))
+                // the confirmation text is shown. It also ends when quoting is skipped or
+                // cancelled.
+                while (browser.RadioButtonByIdExists("clientRadio") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 {
                     CF.WaitUsingTicks(1);
 
