@@ -54,6 +54,9 @@ namespace BelmeRo.Tests
                 browser.GoTo(new Uri(page));
                 Assert.Equal("Quote", browser.GetPageTitle());
                 Assert.Equal("", browser.TextBoxByIdSetValue("txtName", "Jane Doe", "NoRegEx"));
+                // Text in another case is matched on the second attempt, and that counts as done.
+                Assert.Equal("", browser.SelectListByIdSetBySelection("cboState", "florida", "NoRegEx"));
+                Assert.Equal("Florida", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
                 Assert.Equal("", browser.SelectListByIdSetBySelection("cboState", "Texas", "NoRegEx", "DispatchChange"));
                 Assert.Equal("Texas", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
                 Assert.Equal("", browser.ButtonByIdClick("btnQuote", "NoRegEx"));

@@ -112,6 +112,12 @@ namespace BelmeRo.Tests
                     }
                 }
             }
+
+            // A sheet whose header starts at column B: the header ends with its last cell, and the row below is data.
+            string shifted = Path.Combine(dir, "shifted.xlsx");
+            WriteXlsx(shifted, new[] { new[] { "", "First Name", "Last Name" }, new[] { "", "Dan", "Reyes" } });
+            DataRow dan = new CyviRix.Excel.ExcelTool().ReadXlsx(shifted).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { "Dan", "Reyes" }, new[] { dan["First Name"], dan["Last Name"] });
         }
 
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its

@@ -209,8 +209,8 @@ namespace BelmeRo.Tests
                         usage.Close();
                     }
                 });
-                // Agent, quotes of the year, and (index 4) of the last week.
-                Assert.Equal(new[] { "agent@sample-agency.test", "2" }, counts.Take(2));
+                // Agent, quotes of the year, of the date range (counted once), and (index 4) of the last week.
+                Assert.Equal(new[] { "agent@sample-agency.test", "2", "2" }, counts.Take(3));
                 Assert.Equal("2", counts[4]);
                 Assert.Equal(new[] { new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today }, range);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CyviRix;
@@ -46,30 +47,40 @@ namespace BelmeRo.Tests
                 m.Get<TextBox>("txtPropertyAddress").Text = "5 Oak St";
             });
 
-            ManualResetEventSlim added = new ManualResetEventSlim();
-            m.Window.BeginInvoke((Action)(() => { try { Click("btnRCEAdd"); } finally { added.Set(); } }));
-            FormRCE2 form = null;
-            for (int i = 0; i < 600 && form == null; i++)
+            Action<string, string, bool> add = (site, value, enter) =>
             {
-                Thread.Sleep(100);
-                form = (FormRCE2)m.Window.Invoke((Func<FormRCE2>)(() => Application.OpenForms.OfType<FormRCE2>().FirstOrDefault(f => f.Visible)));
-            }
-            Assert.NotNull(form);
-            Thread.Sleep(300);
-            m.Window.Invoke((Action)(() =>
-            {
-                form.cboSites.Text = "Tower Hill";
-                form.txtRCE.Text = "312000";
-                ((Button)form.Controls.Find("btnSubmit", true).Single()).PerformClick();
-            }));
-            Assert.True(added.Wait(TimeSpan.FromMinutes(1)));
+                ManualResetEventSlim added = new ManualResetEventSlim();
+                m.Window.BeginInvoke((Action)(() => { try { Click("btnRCEAdd"); } finally { added.Set(); } }));
+                FormRCE2 form = null;
+                for (int i = 0; i < 600 && form == null; i++)
+                {
+                    Thread.Sleep(100);
+                    form = (FormRCE2)m.Window.Invoke((Func<FormRCE2>)(() => Application.OpenForms.OfType<FormRCE2>().FirstOrDefault(f => f.Visible)));
+                }
+                Assert.NotNull(form);
+                Thread.Sleep(300);
+                m.Window.Invoke((Action)(() =>
+                {
+                    form.cboSites.Text = site;
+                    form.txtRCE.Text = value;
+                    if (enter) form.GetType().GetMethod("txtRCE_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form.txtRCE, new KeyPressEventArgs('\r') });
+                    else ((Button)form.Controls.Find("btnSubmit", true).Single()).PerformClick();
+                }));
+                Assert.True(added.Wait(TimeSpan.FromMinutes(1)));
+            };
+            add("Tower Hill", "312000", false);
 
             Assert.True(QRGlobals.ho.Id > 0);
-            Assert.Equal(new[] { new[] { "Tower Hill", "312000", DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) } }, Rows());
+            string today = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            Assert.Equal(new[] { new[] { "Tower Hill", "312000", today } }, Rows());
 
+            // An amount with cents, taken with Enter (which stores the text as typed), is kept in whole dollars; both
+            // rows selected are deleted.
+            add("Citizens", "298500.5", true);
+            Assert.Contains(new[] { "Citizens", "298500", today }, Rows());
             m.Run(() =>
             {
-                m.Get<DataGridView>("dgvRCE").Rows[0].Selected = true;
+                foreach (DataGridViewRow row in m.Get<DataGridView>("dgvRCE").Rows) row.Selected = !row.IsNewRow;
                 Click("btnDeleteRCE_Click");
             });
             Assert.Empty(Rows());
