@@ -151,12 +151,7 @@ namespace CyviRix.Excel
                     foreach (Cell cell in row.Elements<Cell>())
                     {
                         string cellValue = GetCellValue(cell, sharedStringTable);
-                        int colIdx = 0;
-                        foreach (char ch in cell.CellReference?.Value ?? string.Empty)
-                        {
-                            if (char.IsLetter(ch)) colIdx = (colIdx * 26) + (ch - 'A' + 1);
-                            else break;
-                        }
+                        int colIdx = GetColumnIndexFromCellReference(cell.CellReference?.Value ?? string.Empty);
                         while (values.Count < colIdx - 1) values.Add(string.Empty);
                         values.Add(cellValue);
                     }
@@ -527,7 +522,7 @@ namespace CyviRix.Excel
         /// </summary>
         /// <param name="cellReference"></param>
         /// <returns></returns>
-        private int GetColumnIndexFromCellReference(string cellReference)
+        private static int GetColumnIndexFromCellReference(string cellReference)
         {
             int columnIndex = 0;
             foreach (char c in cellReference)
