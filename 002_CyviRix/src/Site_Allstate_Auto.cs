@@ -167,10 +167,13 @@ namespace CyviRix
 			if (!string.IsNullOrWhiteSpace(phoneNumber))
 			{
 				// Assumes at least ten digits once non-digits are stripped. A shorter number
-				// throws here; an eleven-digit number with a leading 1 would split in the wrong
+				// is not split; an eleven-digit number with a leading 1 would split in the wrong
 				// place.
-				phoneFirst3 = phoneNumber.Substring(0, 3);
-				phoneNext7 = phoneNumber.Substring(3, 7);
+				if (phoneNumber.Length >= 10)
+				{
+					phoneFirst3 = phoneNumber.Substring(0, 3);
+					phoneNext7 = phoneNumber.Substring(3, 7);
+				}
 			}
 
 			yearsAtCurrentAddress = GetYearsAtCurrentAddress(autoPolicy.YearsAtCurrentResidence);
@@ -190,10 +193,10 @@ namespace CyviRix
 				if (previousAddress != null)
 				{
 					// Reaches here only when a previous address record exists. An incomplete
-					// previous address (no street, second line or city, or no zip) is treated as
+					// previous address (no street or city, or no zip) is treated as
 					// none and gives "5 Years or More". Only a complete one gives "Less than 2
 					// Years".
-					if (!(!string.IsNullOrWhiteSpace(previousAddress.Address) && !string.IsNullOrWhiteSpace(previousAddress.Address2)
+					if (!(!string.IsNullOrWhiteSpace(previousAddress.Address)
 						&& !string.IsNullOrWhiteSpace(previousAddress.City)) || string.IsNullOrWhiteSpace(previousAddress.Zip))
 						yearsAtCurrentAddress = "5 Years or More";
 					else
