@@ -443,6 +443,12 @@ namespace CyviRix
                 if (insuredDriver == null)
                     insuredDriver = driversList.Where(x => x.NameFirst == client.NameFirst && x.NameLast == client.NameLast && x.NameMiddle == client.NameMiddle && x.DateOfBirth == client.DateOfBirth).FirstOrDefault();
 
+                if (insuredDriver == null)
+                    insuredDriver = driversList.FirstOrDefault();
+
+                if (insuredDriver == null)
+                    return "";
+
                 infoBox.Update(browser.SafehWnd(), "Setting First Name", LogFileName);
                 if (browser.TextBoxByIdSetValue("ConsumerData.People[0].Name.GivenName", insuredDriver.NameFirst, "Highlight", "NoRegEx").Equals("NoPage")) return "Closed Unexpectedly";
 
