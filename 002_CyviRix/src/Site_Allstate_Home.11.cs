@@ -218,10 +218,10 @@ namespace CyviRix
 
                     CF.WaitUsingTicks(5);
                     try { browser.WaitForComplete(30); } catch { }
-                    // Whenever an estimate came back, coverage A is set to it at this point, so
-                    // the raise-only rule above does not hold by the time B, C and D are
+                    // When the estimate was requested and came back, coverage A is set to it again
+                    // at this point, so the raise-only rule above still holds when B, C and D are
                     // recalculated.
-                    if (!String.IsNullOrEmpty(QRGlobals.RCEValue)) coverageA = CF.RoundUp(QRGlobals.RCEValue, 1000);
+                    if (ho.RCE && !String.IsNullOrEmpty(QRGlobals.RCEValue)) coverageA = CF.RoundUp(QRGlobals.RCEValue, 1000);
 
                     // temporarily recalculate coverageb and coveragec percentage of coveragea after RCE is run //
                     if (product == "Landlords")
