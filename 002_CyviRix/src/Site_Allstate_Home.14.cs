@@ -108,6 +108,7 @@ namespace CyviRix
             if (!string.IsNullOrWhiteSpace(CF.RemoveSpecialCharactersAndNumbers(client.CoApplicantNameMiddle)))
                 coAppMiddleInitial = CF.RemoveDiacritics(CF.RemoveSpecialCharactersAndNumbers(client.CoApplicantNameMiddle)).Substring(0, 1);
 
+            maritalStatus = GetMaritalStatus(client.MaritalStatus);
             // The co-applicant section is filled only when the first name, last name, birth date,
             // gender and marital status are all present.
             if (!string.IsNullOrWhiteSpace(client.CoApplicantNameFirst) && !string.IsNullOrWhiteSpace(client.CoApplicantNameLast) && !string.IsNullOrWhiteSpace(client.CoApplicantDateOfBirth) && !string.IsNullOrWhiteSpace(client.CoApplicantGender) && !string.IsNullOrWhiteSpace(client.CoApplicantMaritalStatus))
@@ -224,17 +225,15 @@ namespace CyviRix
             unitsInFirewall = GetUnitsInFirewall(ho.UnitsInFirewall);
             usageType = GetUsageType(ho.UsageType);
 
-            // This reads primaryResidence before it is set from ho.UsageType a few lines below.
-            // The weeks rented therefore depend on the value primaryResidence already held when
-            // this method started.
-            if (primaryResidence == "No")
-                weeksRented = GetWeeksRented(ho.MonthsOwnerOccupied);
-            else
-                weeksRented = "0";
+            // Weeks rented are counted only when the property is not the primary residence.
             if (ho.UsageType == "Primary")
                 primaryResidence = "Yes";
             else
                 primaryResidence = "No";
+            if (primaryResidence == "No")
+                weeksRented = GetWeeksRented(ho.MonthsOwnerOccupied);
+            else
+                weeksRented = "0";
             if (ho.UnderConstruction)
                 underConstruction = "Yes";
             else
@@ -353,7 +352,6 @@ namespace CyviRix
             else
                 fireplace = "No";
 
-            maritalStatus = GetMaritalStatus(client.MaritalStatus);
             policyNumber = CF.RemoveSpecialCharacters(ho.CurrentPolicyNumber);
             if (string.IsNullOrWhiteSpace(policyNumber))
                 policyNumber = "unknown";
@@ -434,10 +432,9 @@ namespace CyviRix
                 AOP = combo.Item1;
                 hurricaneDeductible = combo.Item2;
 
-                // A one-character result is read as a percent and anything longer as dollars. For
-                // example "5" becomes "5%" and "2000" becomes "$2000". A two-digit percentage such
-                // as 10 would get the dollar sign here.
-                if (hurricaneDeductible.Length == 1)
+                // A result of one or two characters is read as a percent and anything longer as
+                // dollars. For example "5" becomes "5%", "10" becomes "10%" and "2000" becomes "$2000".
+                if (hurricaneDeductible.Length <= 2)
                     hurricaneDeductible = hurricaneDeductible + "%";
                 else
                     hurricaneDeductible = "$" + hurricaneDeductible;
@@ -468,7 +465,7 @@ namespace CyviRix
                     coverageB = ho.CoverageB;
                     // For condos coverage C is always at least $10,000 as per Allstate
                     coverageC = product == "Condominium" && CF.ConvertStringToInteger(ho.CoverageC) < 10000 ? "10000" : ho.CoverageC;
-                    coverageD = GetCoverageDPct(ho.CoverageDPercent, coverageA);
+                    coverageD = GetCoverageDPct(ho.CoverageDPercent, product == "Landlords" ? coverageA : coverageC);
 
                     coverageE = GetCoverageE(ho.CoverageE);
                     coverageF = GetCoverageF(ho.CoverageF);
@@ -625,7 +622,7 @@ namespace CyviRix
                 AOP = combo.Item1;
                 windHail = combo.Item2;
 
-                // This uses the same one-character rule as the Florida path: "2" becomes "2%" and
+                // This uses a one-character rule: "2" becomes "2%" and
                 // "2500" becomes "$2500".
                 if (windHail.Length == 1)
                     windHail = windHail + "%";
