@@ -380,16 +380,16 @@ namespace CyviRix
                 case "Bachelors":
                     return "Bachelors Degree";
 
-                // Masters, PhD and medical degrees all map to "Doctorate Degree", while a law
-                // degree maps to "Masters Degree". The keys are the site's option text, so they
-                // must match exactly.
+                // Masters maps to "Masters Degree", while PhD, medical and law degrees map to
+                // "Doctorate Degree". The keys are the site's option text, so they must match
+                // exactly.
                 case "Masters":
+                    return "Masters Degree";
+
                 case "Phd":
                 case "Medical Degree":
-                    return "Doctorate Degree";
-
                 case "Law Degree":
-                    return "Masters Degree";
+                    return "Doctorate Degree";
 
                 default:
                     return "High School, GED or Less";
@@ -1388,13 +1388,14 @@ namespace CyviRix
             Tuple<string, string> xdedResult = CF.GetBestAOPWindCombo(AC_hurricaneINC, AC_WindInc,
                                                                       coverageA, windHail, hurricaneDeductible);
 
-            // A wind result longer than one character is treated as a dollar amount, otherwise as
-            // a percent. So a percent answer must be a single digit, and a two-digit value such as
-            // "10" would be sent as "$10". The hurricane result is always sent as a percent.
-            if (xdedResult.Item1.Length > 1) windHail = "$" + xdedResult.Item1;
+            // A wind or hurricane result over 100 is treated as a dollar amount, otherwise as a
+            // percent, matching the convention of the allowed lists above.
+            if (xdedResult.Item1.Length > 1 && !(double.TryParse(xdedResult.Item1, out double windValue) && windValue <= 100)) windHail = "$" + xdedResult.Item1;
             else windHail = xdedResult.Item1 + "%";
 
-            hurricaneDeductible = xdedResult.Item2 + "%";
+            hurricaneDeductible = double.TryParse(xdedResult.Item2, out double hurricaneValue) && hurricaneValue > 100
+                ? "$" + xdedResult.Item2
+                : xdedResult.Item2 + "%";
         }
     }
 }
