@@ -48,7 +48,7 @@ namespace CyviRix
                             case "$1,000":
                                 return "$1000 Other Peril Deductible";
                             case "$2,500":
-                                return "2500 Other Peril Deductible";
+                                return "$2500 Other Peril Deductible";
                             case "$5,000":
                                 return "$5000 Other Peril Deductible";
                             default:
@@ -91,7 +91,7 @@ namespace CyviRix
                         case "$5,000":
                             return "$2500 Other Peril Deductible";
                         default:
-                            return "1000 Other Peril Deductible";
+                            return "$1000 Other Peril Deductible";
                     }
                 case "SC":
                     if (product == "Condominium")
@@ -113,7 +113,7 @@ namespace CyviRix
                                 }
                                 if (percent < 500)
                                 {
-                                    return "250 All Peril";
+                                    return "$250 All Peril";
                                 }
                                 if (percent < 750)
                                 {
