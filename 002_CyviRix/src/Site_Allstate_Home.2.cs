@@ -256,15 +256,14 @@ namespace CyviRix
                             // On Edge, Coverage C is taken from the select's displayed text. The
                             // third space-separated word holds the amount, and only its digits are
                             // kept.
-                            if (coverageCSelection.Contains(" "))
+                            if (coverageCSelection.Split(' ').Length > 2)
                             {
                                 string[] selectionParts = coverageCSelection.Split(' ');
                                 coverageCValue = CF.GetNumbersOnly(selectionParts[2].Trim());
                             }
 
-                            coverageAAmount = Convert.ToInt32(coverageAText);
-                            coverageCAmount = Convert.ToInt32(coverageCValue);
-                            if (!(coverageCAmount * 2 == coverageAAmount))
+                            int.TryParse(coverageCValue, out coverageCAmount);
+                            if (int.TryParse(coverageAText, out coverageAAmount) && !(coverageCAmount * 2 == coverageAAmount))
                             {
                                 try
                                 {
@@ -274,8 +273,9 @@ namespace CyviRix
                                     string newCoverageC = (coverageAAmount * 0.5).ToString();
 
                                     pqMessages += string.Format("Coverage C was adjusted from {0} to {1}\r\n", coverageCAmount, newCoverageC);
-                                    // SendKeys types into the field as it stands and does not
-                                    // clear it first.
+                                    // A text box is cleared first, since SendKeys types into the
+                                    // field as it stands (a select list cannot be cleared).
+                                    if (browser.TextBoxByIdExists("DWELL_COVERAGES_DESCRIPTION_003_UID")) edge._driver.FindElement(By.Id("DWELL_COVERAGES_DESCRIPTION_003_UID")).Clear();
                                     edge._driver.FindElement(By.Id("DWELL_COVERAGES_DESCRIPTION_003_UID")).SendKeys(newCoverageC);
                                 }
                                 catch { }
@@ -301,6 +301,7 @@ namespace CyviRix
                                     string newCoverageC = (coverageAAmount * 0.5).ToString();
 
                                     pqMessages += string.Format("Coverage C was adjusted from {0} to {1}\r\n", coverageCAmount, newCoverageC);
+                                    if (browser.TextBoxByIdExists("DWELL_COVERAGES_DESCRIPTION_003_UID")) chrome._driver.FindElement(By.Id("DWELL_COVERAGES_DESCRIPTION_003_UID")).Clear();
                                     chrome._driver.FindElement(By.Id("DWELL_COVERAGES_DESCRIPTION_003_UID")).SendKeys(newCoverageC);
                                 }
                             }
@@ -718,7 +719,7 @@ namespace CyviRix
                     // turn. The handle list is read again on every pass.
                     if (edge._driver.WindowHandles.Count > 0)
                     {
-                        for (int i = 0; i < edge._driver.WindowHandles.Count; i++)
+                        for (int i = edge._driver.WindowHandles.Count - 1; i >= 0; i--)
                         {
                             edge._driver.SwitchTo().Window(edge._driver.WindowHandles[i]);
                             edge.Close();
@@ -731,7 +732,7 @@ namespace CyviRix
                     AutomateChrome chrome = browser as AutomateChrome;
                     if (chrome._driver.WindowHandles.Count > 0)
                     {
-                        for (int i = 0; i < chrome._driver.WindowHandles.Count; i++)
+                        for (int i = chrome._driver.WindowHandles.Count - 1; i >= 0; i--)
                         {
                             chrome._driver.SwitchTo().Window(chrome._driver.WindowHandles[i]);
                             chrome.Close();
