@@ -582,15 +582,15 @@ namespace CyviRix
                         AutomateChrome chrome = browser as AutomateChrome;
                         if (chrome._driver.WindowHandles.Count > 0)
                         {
-                            // WindowHandles is read again on every pass while Close and Quit run
-                            // inside the loop. Quit ends the whole driver session on the first
-                            // pass, so later reads of WindowHandles would throw.
-                            for (int windowIndex = 0; windowIndex < chrome._driver.WindowHandles.Count; windowIndex++)
+                            // The window handles are read once before the loop, each window is
+                            // closed in turn, and the driver session is ended after the loop.
+                            IList<string> windowHandles = chrome._driver.WindowHandles;
+                            for (int windowIndex = 0; windowIndex < windowHandles.Count; windowIndex++)
                             {
-                                chrome._driver.SwitchTo().Window(chrome._driver.WindowHandles[windowIndex]);
+                                chrome._driver.SwitchTo().Window(windowHandles[windowIndex]);
                                 chrome._driver.Close();
-                                chrome._driver.Quit();
                             }
+                            chrome._driver.Quit();
                         }
                     }
                 }
