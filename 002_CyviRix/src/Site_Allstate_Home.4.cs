@@ -169,10 +169,11 @@ namespace CyviRix
                 }
             }
 
-            // The wait ends only when the spinner is hidden and the first-name box is gone.
+            // The wait ends when the spinner is hidden and the first-name box is gone, or when
+            // the user skips to the next site or cancels quoting.
             // Waiting on the spinner alone can return while the entry screen is still shown,
             // because that screen refreshes after Continue.
-            while (browser.DivByIdIsVisible("aia__spinner--div") || browser.TextBoxByIdExists("HO_CQ_First_Name"))//pages seems to need to refresh so adding first name to force new check
+            while ((browser.DivByIdIsVisible("aia__spinner--div") || browser.TextBoxByIdExists("HO_CQ_First_Name")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)//pages seems to need to refresh so adding first name to force new check
             {
                 CheckForError();
                 CF.WaitUsingTicks(1);
