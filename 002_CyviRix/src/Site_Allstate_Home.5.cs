@@ -528,10 +528,10 @@ namespace CyviRix
                     occupationDescriptionCoApplicant = client.CoApplicantOccupation;
                     // A blank description becomes "Other" before it is written to the co-applicant
                     // row.
-                    if (string.IsNullOrWhiteSpace(occupationDescription))
-                        occupationDescription = "Other";
+                    if (string.IsNullOrWhiteSpace(occupationDescriptionCoApplicant))
+                        occupationDescriptionCoApplicant = "Other";
                     infoBox.Update(browser.SafehWnd(), "Setting Occupation Description", LogFileName);
-                    if (browser.TextBoxByIdSetValue("QuoteOrPolicy.Occupant[1].OccupantInfo.PersonInfo.OccupationInfo[0].OccupationDesc", occupationDescription, "Highlight", "NoRegEx") == "NoPage")
+                    if (browser.TextBoxByIdSetValue("QuoteOrPolicy.Occupant[1].OccupantInfo.PersonInfo.OccupationInfo[0].OccupationDesc", occupationDescriptionCoApplicant, "Highlight", "NoRegEx") == "NoPage")
                         return "Closed Unexpectedly";
                     infoBox.Update(browser.SafehWnd(), "Clicked Additional Insured", LogFileName);
                     if (browser.RadioButtonByIdClick("QuoteOrPolicy.Occupant[1].OccupantInfo.AdditionalInsuredInd", "Highlight", "UseRegEx") == "NoPage")
@@ -909,15 +909,14 @@ namespace CyviRix
                     }
                 }
                 // This runs after the earlier business-activity question and writes the same radio
-                // again. Whatever the agent or the unattended default chose is replaced here by
-                // the value of the business field: "true" only when it contains "Yes" and the
-                // radio exists, otherwise "false".
+                // again. It is set to "true" when the business field contains "Yes" and the radio
+                // exists; otherwise an unattended run sets it to "false".
                 if (business.Contains("Yes") && browser.RadioButtonByIdExists("QuoteOrPolicy.Dwell[0].BusinessActivityInd"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Is there any business or professional activity at this residence or at any additional premises owned by the applicant? to Yes", LogFileName);
                     ClickRadioButton("id", "QuoteOrPolicy.Dwell[0].BusinessActivityInd", "true");
                 }
-                else
+                else if (handsFree)
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Is there any business or professional activity at this residence or at any additional premises owned by the applicant? to No", LogFileName);
                     ClickRadioButton("id", "QuoteOrPolicy.Dwell[0].BusinessActivityInd", "false");
@@ -1592,7 +1591,8 @@ namespace CyviRix
                         return "Closed Unexpectedly";
                 }
                 //Intercoasted waterway question
-                if (browser.RadioButtonByIdExists("QuoteOrPolicy.Dwell[0].BldgProtection[0].GeographicalAreaCd.SrcCd", "UseRegEx"))
+                // An attended run sets it here only when the agent was not asked above.
+                if ((handsFree || !pqMessages.Contains("West Bank")) && browser.RadioButtonByIdExists("QuoteOrPolicy.Dwell[0].BldgProtection[0].GeographicalAreaCd.SrcCd", "UseRegEx"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Located East of West Bank", LogFileName);
                     ClickRadioButton("id", "QuoteOrPolicy.Dwell[0].BldgProtection[0].GeographicalAreaCd.SrcCd", "N");
@@ -1662,9 +1662,8 @@ namespace CyviRix
             {
 
                 infoBox.Update(browser.SafehWnd(), "Is this the Primary Residence?", LogFileName);
-                // On later passes Primary Residence is always "true", regardless of
-                // primaryResidence.
-                ClickRadioButton("id", "QuoteOrPolicy.Dwell[0].PrimaryResidenceInd", "true");
+                // On every pass Primary Residence is set again from primaryResidence.
+                ClickRadioButton("id", "QuoteOrPolicy.Dwell[0].PrimaryResidenceInd", (primaryResidence == "Yes").ToString().ToLower());
             }
             //UNITS BETWEEN FIREWALLS
             if (browser.TextBoxByIdExists("QuoteOrPolicy.Dwell[0].NumUnitsBetweenFirewalls"))
@@ -1685,10 +1684,11 @@ namespace CyviRix
                 {
                     var chrome = (Automation.AutomateChrome)browser;
                     infoBox.Update(browser.SafehWnd(), "Policy to insure same property?", LogFileName);
-                    // The policy number box is found through its label's for attribute. SendKeys
-                    // adds to any text already in the box, and this block runs on every call.
+                    // The policy number box is found through its label's for attribute. The box is
+                    // cleared before SendKeys, since this block runs on every call.
                     var currentlabel = chrome._driver.FindElement(By.XPath("//label[contains(text(), 'Current Policy Number')]"));
                     var currentlabelid = currentlabel.GetAttribute("for");
+                    chrome._driver.FindElement(By.Id(currentlabelid)).Clear();
                     chrome._driver.FindElement(By.Id(currentlabelid)).SendKeys(policyNumber);
 
                     var radioelements = chrome._driver.FindElements(By.TagName("radio"));
@@ -1717,6 +1717,7 @@ namespace CyviRix
                     infoBox.Update(browser.SafehWnd(), "Policy to insure same property?", LogFileName);
                     var currentlabel = edge._driver.FindElement(By.XPath("//label[contains(text(), 'Current Policy Number')]"));
                     var currentlabelid = currentlabel.GetAttribute("for");
+                    edge._driver.FindElement(By.Id(currentlabelid)).Clear();
                     edge._driver.FindElement(By.Id(currentlabelid)).SendKeys(policyNumber);
 
                     var radioelements = edge._driver.FindElements(By.TagName("radio"));
@@ -1770,7 +1771,7 @@ namespace CyviRix
                                 try
                                 {
                                     var undefinecontent = chrome._driver.FindElement(By.Id("undefined-content"));
-                                    if (undefinecontent.FindElements(By.TagName("radio")).Count > 1)
+                                    if (undefinecontent.FindElements(By.CssSelector("input[type='radio']")).Count > 1)
                                     {
                                         var winCount = chrome._driver.WindowHandles.Count;
                                         if (winCount > 1)
@@ -1798,7 +1799,7 @@ namespace CyviRix
                                                 }
                                                 // Stops at the first window that shows more than one
                                                 // radio.
-                                                if (chrome._driver.FindElements(By.TagName("radio")).Count > 1)
+                                                if (chrome._driver.FindElements(By.CssSelector("input[type='radio']")).Count > 1)
                                                 {
                                                     break;
                                                 }
