@@ -248,10 +248,10 @@ namespace CyviRix
                             CB.TopMost = true;
                             CB.ShowDialog();
 
-                            // The combo text is stored as-is, with no "No"/"false" mapping as done
-                            // for violations, and passed straight to ClickRadioButton as the radio
-                            // value.
-                            anyAccidents = CB.cboComboBox.Text;
+                            // The combo text is mapped to the radio's "true"/"false" values as done
+                            // for violations: only "No" becomes "false", and any other choice
+                            // becomes "true".
+                            anyAccidents = CB.cboComboBox.Text == "No" ? "false" : "true";
                             if (CB.chkbxAlwaysUse.Checked)
                             {
                                 var CarrierDefaults = new List<CarrierDefault>();
@@ -293,7 +293,7 @@ namespace CyviRix
                             CB.TopMost = true;
                             CB.ShowDialog();
 
-                            anyAccidents = CB.cboComboBox.Text;
+                            anyAccidents = CB.cboComboBox.Text == "No" ? "false" : "true";
                             if (CB.chkbxAlwaysUse.Checked)
                             {
                                 var CarrierDefaults = new List<CarrierDefault>();
