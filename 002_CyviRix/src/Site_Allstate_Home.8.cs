@@ -104,7 +104,7 @@ namespace CyviRix
 							// expects the match list there. If fewer than two tables exist, the
 							// indexer throws and the empty catch below skips customer selection.
 							var table = chrome.FindElementsByXPath("//table[@class=\"table table--responsive aia__listViewTable\"]")[1];
-							var rows = table.FindElements(By.TagName("radio"));
+							var rows = table.FindElements(By.CssSelector("input[type='radio']"));
 							// A customer is only picked when more than one radio is found. With
 							// zero or one, nothing is clicked and the wait loop below holds until
 							// the page moves on.
@@ -139,7 +139,7 @@ namespace CyviRix
 							break;
 						case Automation.AutomateEdge edge:
 							table = edge.FindElementsByXPath("//table[@class=\"table table--responsive aia__listViewTable\"]")[1];
-							rows = table.FindElements(By.TagName("radio"));
+							rows = table.FindElements(By.CssSelector("input[type='radio']"));
 							if (rows.Count > 1)
 							{
 								if (handsFree)
