@@ -282,7 +282,7 @@ namespace CyviRix
 
                             var rowData = cME.Parent(cME.ContainingTableRow(kkk), 1, "*");
 
-                            var checkBoxes = rowData.FindElements(By.TagName("radio"));
+                            var checkBoxes = rowData.FindElements(By.CssSelector("input[type='radio']"));
 
                             if (checkBoxes.Count > 1)
                             {
@@ -329,7 +329,7 @@ namespace CyviRix
 
                                 var rowData = cMEe.Parent(cMEe.ContainingTableRow(kkk), 1, "*");
 
-                                var checkBoxes = rowData.FindElements(By.TagName("radio"));
+                                var checkBoxes = rowData.FindElements(By.CssSelector("input[type='radio']"));
 
                             if (checkBoxes.Count > 1)
                             {
@@ -403,7 +403,7 @@ namespace CyviRix
 
                                 var rowData = cuu.Parent(cuu.ContainingTableRow(kkk), 1, "*");
 
-                                var checkBoxes = rowData.FindElements(By.TagName("radio"));
+                                var checkBoxes = rowData.FindElements(By.CssSelector("input[type='radio']"));
 
                                 if (checkBoxes.Count > 1)
                                 {
@@ -446,7 +446,7 @@ namespace CyviRix
 
                                         var rowData = cattu.Parent(cattu.ContainingTableRow(kkk), 1, "*");
 
-                                        var checkBoxes = rowData.FindElements(By.TagName("radio"));
+                                        var checkBoxes = rowData.FindElements(By.CssSelector("input[type='radio']"));
 
                                     if (checkBoxes.Count > 1)
                                     {
