@@ -753,9 +753,11 @@ namespace CyviRix
                         else if (package == "Diamond") return "20%";
                         else return "5%";
                     case "10%":
-                        return "10%";
+                        if (package == "Diamond") return "20%";
+                        else return "10%";
                     case "15%":
-                        return "15%";
+                        if (package == "Diamond") return "20%";
+                        else return "15%";
                     case "20%":
                         return "20%";
                     default:
