@@ -122,9 +122,9 @@ namespace CyviRix
             if (handsFree)
             {
                 infoBox.Update(browser.SafehWnd(), "Selecting Program", LogFileName);
-                // Hands-free always selects 211, even for rentals, because the program radios
+                // Hands-free selects 211, or 311 for rentals, because the program radios
                 // reappear here after the RCE pass.
-                if (browser.RadioButtonByNameAndValueClick("selectedProgram", "211", "NoRegEx", "Highlight") == "NoPage") return "Closed Unexpectedly";
+                if (browser.RadioButtonByNameAndValueClick("selectedProgram", ho.UsageType == "Rental" ? "311" : "211", "NoRegEx", "Highlight") == "NoPage") return "Closed Unexpectedly";
             }
             else
             {
