@@ -413,7 +413,7 @@ namespace CyviRix
                     WaitForLoadingDiv();
                 }
 
-                if (ho.WaterDamageFoundation && browser.SpanByTextExists("Water Damage"))
+                if (ho.WaterDamageFoundation && formType.Trim() != "Homeowners" && browser.SpanByTextExists("Water Damage"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Checking Water Damage", LogFileName);
                     if (browser.SpanByTextClick("Water Damage", "Highlight", "Change") == "NoPage") return "Closed Unexpectedly";
