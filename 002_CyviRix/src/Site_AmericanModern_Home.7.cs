@@ -46,11 +46,13 @@ namespace CyviRix
 				ReadOnlyCollection<IWebElement> spans = c._driver.FindElements(By.XPath(path));
 				// Only the first visible span with text is kept; hidden or empty spans are passed
 				// over.
+				IWebElement errSpan = null;
 				foreach(IWebElement span in spans)
 				{
 					if (!String.IsNullOrWhiteSpace(span.Text) && span.Displayed)
 					{
 						equoteMessage = span.Text;
+						errSpan = span;
 						break;
 					}
 				}
@@ -278,7 +280,7 @@ namespace CyviRix
 						//if the content didn't change we should stop at an error show the message here to update the site
 						CreateZeroQuote(equoteMessage);
 						infoBox.Update(browser.SafehWnd(), "There was an error getting data from MSB, click 'View MSB' and update the information required.", LogFileName, true);
-						while (errMessageNG.Displayed) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
+						while ((errMessageNG ?? errSpan).Displayed && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
 						return false;
 					}
 					else if (equoteMessage.Contains("Insurer requires consent to view and obtain Claims/Loss History records"))
@@ -297,7 +299,7 @@ namespace CyviRix
 						//if the content didn't change we should stop at an error show the message here to update the site
 						CreateZeroQuote(equoteMessage);
 						infoBox.Update(browser.SafehWnd(), "Insurer requires consent to view and obtain Claims/Loss History records. Credit Permission may need to be set to Yes in BelmeRo to quote.", LogFileName, true);
-						while (errMessageNG.Displayed) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
+						while ((errMessageNG ?? errSpan).Displayed && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
 						return false;
 					}
 					else if (equoteMessage.Contains("Based on the name, it appears more than one person is being entered. Please enter one person at a time."))
@@ -316,7 +318,7 @@ namespace CyviRix
 						//if the content didn't change we should stop at an error show the message here to update the site
 						CreateZeroQuote(equoteMessage);
 						infoBox.Update(browser.SafehWnd(), "The site is detecting that multiple names are being input. Please verify the names and contact the carrier if this is in error.", LogFileName, true);
-						while (errMessageNG.Displayed) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
+						while ((errMessageNG ?? errSpan).Displayed && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1); //have to wait on the error disappearing since an error here will stop quote from continuing - this semi-sets up for continued manual intervention
 						return false;
 					}
 					// Any other message becomes the zero-quote reason as the site shows it.
