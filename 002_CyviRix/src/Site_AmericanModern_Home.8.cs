@@ -138,7 +138,7 @@ namespace CyviRix
             browser.AttachToPageByURL(@"www.southandwestern.com/", AttachToPageTimeoutLength);
             // Falls back to the amsuite page, with a one-second timeout, when the first attach
             // fails or the browser no longer exists.
-            if (!(String.IsNullOrEmpty(browser.GETURL()) || !(browser.GETURL() != "www.southandwestern.com/")) || !browser.Exists)
+            if (String.IsNullOrEmpty(browser.GETURL()) || !browser.GETURL().Contains("www.southandwestern.com/") || !browser.Exists)
                 browser.AttachToPageByURL(@"amsuite.amig.com", 1);
         }
 
