@@ -247,8 +247,8 @@ namespace CyviRix
             }
 
             infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName, false);
-            // Waits until the sign-in link is gone or a UserName box appears.
-            while (browser.LinkByIdExists("quick_sign_in") && !browser.TextBoxByIdExists("UserName") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+            // Waits until the sign-in link is gone or a Username or username box appears.
+            while (browser.LinkByIdExists("quick_sign_in") && !browser.TextBoxByIdExists("Username") && !browser.TextBoxByIdExists("username") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 CF.WaitUsingTicks(1);
 
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName, false);
