@@ -343,6 +343,7 @@ namespace CyviRix
             // to advance.
             if (!appInfoPageVisited)
             {
+                appInfoPageVisited = true;
                 // Loss details are entered only when the lead reports claims and the front door
                 // service returns claim records. The popup opens in the "help" frame.
                 if (ho.Claims == "Yes")
@@ -2082,10 +2083,9 @@ namespace CyviRix
 
                     if (du || ag)
                     {
-                        // The square footage must be a plain integer string here, because
-                        // int.Parse throws on anything else. The outer catch then turns that into
-                        // an empty return.
-                        var intSquareFeet = int.Parse(ho.SquareFeet);
+                        // Separators such as commas and a decimal part do not stop the
+                        // correction. A blank value counts as zero.
+                        var intSquareFeet = CF.ConvertStringToInteger(ho.SquareFeet);
                         if (du && ag)
                         {
                             // The dwelling limit is capped at 250 per square foot and also at one
