@@ -837,13 +837,14 @@ namespace CyviRix
             {
                 PolicyDocumentsFirstVisit = true;
                 testError = null;
+                bool errorReported = false;
                 while (browser.ElementByIdExists("lblPolicyID"))
                 {
                     CF.WaitUsingTicks(1);
                     if (browser.SpanByIdExists("lblErrors"))
                     {
                         string error = browser.SpanByIdGetText("lblErrors");
-                        if (!string.IsNullOrWhiteSpace(error))
+                        if (!string.IsNullOrWhiteSpace(error) && !errorReported)
                         {
                             // Unattended runs close the browser and mark the quote invalid so the
                             // next carrier can proceed. Manual runs keep waiting for the user to
@@ -860,6 +861,7 @@ namespace CyviRix
                             infoBox.Update(browser.SafehWnd(), error, LogFileName);
                             CreateZeroQuote(error);
                             infoBox.Update(browser.SafehWnd(), "Close " + CarrierName + " site to continue with next quote", LogFileName, true);
+                            errorReported = true;
                         }
                     }
                 }
