@@ -372,16 +372,16 @@ namespace CyviRix
                     }
                 }
 
-                // The canceled or non-renewed answer ticks chkEligibilityRefer, which is the same
-                // id as the refer list's "none of these" box below. When this flag is set,
-                // eligibilityReferChecked becomes false, so that box is not ticked a second time.
+                // The canceled or non-renewed answer ticks blEligibleRefer_3. When this flag is
+                // set, eligibilityReferChecked becomes false, so the refer list's "none of these"
+                // box below is not ticked.
                 if (canceledNonRenewed)
                 {
-                    if (browser.CheckBoxByIdExists("chkEligibilityRefer"))
+                    if (browser.CheckBoxByIdExists("blEligibleRefer_3"))
                     {
                         eligibilityReferChecked = false;
                         infoBox.Update(browser.SafehWnd(), "Checking Canceled, Non-renewed or Declined", LogFileName);
-                        if (browser.CheckBoxByIdCheck("chkEligibilityRefer", "Highlight", "NoRegEx") == "NoPage") return "Closed Unexpectedly";
+                        if (browser.CheckBoxByIdCheck("blEligibleRefer_3", "Highlight", "NoRegEx") == "NoPage") return "Closed Unexpectedly";
                     }
                 }
 
