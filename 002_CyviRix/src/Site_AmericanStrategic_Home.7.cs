@@ -806,7 +806,7 @@ namespace CyviRix
 				{
 					case "None": return "";
 					case "Local Burglar Alarm": return "Local Alarm";
-					case "Rep to Central Station": return "Rep to Central Stationn";
+					case "Rep to Central Station": return "Rep to Central Station";
 					default: return "";
 				}
 			}
