@@ -66,24 +66,22 @@ namespace CyviRix
                         {
                             var CovA = CF.ConvertStringToDouble(this.coverageA);
                             var CovC = CF.ConvertStringToDouble(this.ho.CoverageC);
-                            // For "Custom", CoverageA is divided by CoverageC and rounded. For
-                            // example, CoverageA 100000 and CoverageC 25000 give 4. A CoverageC of
-                            // 0 makes a double division give Infinity or NaN, not an exception.
-                            var Pct = Math.Round(CovA / CovC);
+                            // For "Custom", CoverageC is divided by CoverageA as a percent and
+                            // rounded. For example, CoverageC 25000 and CoverageA 100000 give 25%.
+                            // A CoverageA of 0 makes a double division give Infinity or NaN, not an exception.
+                            var Pct = Math.Round(CovC / CovA * 100);
 
                             this.infoBox.Update(this.browser.SafehWnd(), "Set Coverage C Amount", this.LogFileName, false);
-                            if (this.browser.TextBoxByIdSetValue("ctl00_phContent_04A", Pct.ToString(), "Highlight") == "NoPage") return "Closed Unexpectedly";
+                            if (this.browser.TextBoxByIdSetValue("ctl00_phContent_04A", Pct.ToString() + "%", "Highlight") == "NoPage") return "Closed Unexpectedly";
                         }
                         else
                         {
-                            // The digits of the percent are put after "1." to make a multiplier.
-                            // For example, "50%" gives "1.50", and then 1.5 × CoverageA 80000 =
-                            // 120000. A single digit such as "5%" gives 1.5 as well, and more than
-                            // two digits shift the value, so this depends on the percent having
-                            // exactly two digits.
-                            var UsePct = "1." + CF.GetNumbersOnly(this.ho.CoverageCPercent);
+                            // The digits of the percent are divided by 100 to make a multiplier.
+                            // For example, "50%" gives 0.5, and then 0.5 × CoverageA 80000 =
+                            // 40000.
+                            var UsePct = CF.GetNumbersOnly(this.ho.CoverageCPercent);
 
-                            var PCt = CF.ConvertStringToDouble(UsePct);
+                            var PCt = CF.ConvertStringToDouble(UsePct) / 100;
                             var CovA = CF.ConvertStringToDouble(this.coverageA);
 
                             var CalArray = PCt * CovA;
