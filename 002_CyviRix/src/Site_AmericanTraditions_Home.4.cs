@@ -444,6 +444,7 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Policy Rating page complete. Verify Entries and Click Next", LogFileName, true);
             }
 
+            string shownErrors = null;
             // The page is treated as still open while either the alarm proof select or the secured
             // community select exists. The wait also stops when the user skips to the next site or
             // cancels quoting.
@@ -488,6 +489,14 @@ namespace CyviRix
                         }
                     }
 
+                    string currentErrors = string.Join(Environment.NewLine, errorList);
+                    if (currentErrors == shownErrors)
+                    {
+                        CF.WaitUsingTicks(1);
+                        continue;
+                    }
+                    shownErrors = currentErrors;
+
                     string errorString = "";
                     // One error is shown as it is. Zero or several errors get a generic message,
                     // and the full list is appended to the messages, with blank lines between the
@@ -515,8 +524,8 @@ namespace CyviRix
                     }
                     else
                     {
-                        // In interactive mode a zero quote is recorded on every loop pass that
-                        // finds errors, while the user is asked to fix them or close the site.
+                        // In interactive mode a zero quote is recorded each time a new set of
+                        // errors is found, while the user is asked to fix them or close the site.
                         CreateZeroQuote(errorString, "", pqMessages);
                         infoBox.Update(browser.SafehWnd(), "Fix errors or Close site to continue with next quote", LogFileName, true);
                     }
