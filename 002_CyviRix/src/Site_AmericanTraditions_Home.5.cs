@@ -467,7 +467,7 @@ namespace CyviRix
                 case "$25,000": return "$25,000 Each covered loss / $50,000 Policy Aggregate";
                 case "$50,000":
                     // This check is always true inside the case. It appends a note to the
-                    // description and an underwriting message, but the $50,000 option is still
+                    // description and an underwriting message, and the $25,000 option is
                     // returned.
                     if (Submitted == "$50,000")
                     {
@@ -475,7 +475,7 @@ namespace CyviRix
                         pqMessages += @"Fungi & Mold Coverage of " + Submitted + @" requires underwriting approval." + Environment.NewLine;
                     }
 
-                    return "$50,000 Each covered loss / $50,000 Policy Aggregate";
+                    return "$25,000 Each covered loss / $50,000 Policy Aggregate";
                 default: return "$10,000 each covered loss / $20,000 Policy aggregate";
             }
         }
