@@ -351,7 +351,7 @@ namespace CyviRix
                     coverageA = "15000";
 
                 if (!formType.Contains("MDP"))  
-                    aopHurricane = "$1000 / " + combo.Item2 + " Hurricane Deductible";
+                    aopHurricane = "$1000 / " + windAmt + " Hurricane Deductible";
 
                 // For small mobile home amounts the hurricane deductible is raised: 5% becomes 10%
                 // below 20000, and 2% becomes 5% below 50000.
@@ -678,11 +678,12 @@ namespace CyviRix
 
         public string GetCovAFromRCE(string rceValue, List<int> percentages)
         {
-            // TryParse leaves the value at 0 when the text has a decimal point or is empty, so a
-            // cents amount or a blank estimate falls through to the else branch with a result of
-            // 0.
+            // TryParse leaves the value at 0 when the text is empty, so a blank estimate falls
+            // through to the else branch with a result of 0; cents are dropped.
             int rce = 0;
-            Int32.TryParse(CF.GetNumbersAndDecimalOnly(rceValue), out rce);
+            double rceAmount = 0;
+            double.TryParse(CF.GetNumbersAndDecimalOnly(rceValue), out rceAmount);
+            rce = (int)rceAmount;
             int cov = 0;
             Int32.TryParse(CF.GetNumbersAndDecimalOnly(coverageA), out cov);
 
