@@ -1134,9 +1134,9 @@ namespace CyviRix
 
             // theQuote is reset so the loop reads a fresh Policy Total for each visit.
             theQuote = "";
-            // This loop keeps running while the rating page is up, or while the browser is open at
-            // any URL. A zero total keeps polling because rating may not have finished.
-            while ((browser.ButtonByValueExists("Rate Quote") || (browser.Exists && !string.IsNullOrWhiteSpace(browser.GETURL()))) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+            // This loop keeps running while the rating page is up. A zero total keeps polling
+            // because rating may not have finished.
+            while (browser.ButtonByValueExists("Rate Quote") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
             {
                 if (browser.ButtonByValueExists("Rate Quote"))
                 {
@@ -2089,10 +2089,13 @@ namespace CyviRix
                         }
                         infoBox.Update(browser.SafehWnd(), "Fix errors or close site to continue with the next quote.", LogFileName, true);
                         // errorDiv[0] is the element found before the wait. If the page reloads,
-                        // Displayed can throw a stale element exception, which is not caught
-                        // inside this method.
-                        while (errorDiv[0].Displayed && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
-                            CF.WaitUsingTicks(1);
+                        // Displayed can throw a stale element exception, which ends the wait.
+                        try
+                        {
+                            while (errorDiv[0].Displayed && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                                CF.WaitUsingTicks(1);
+                        }
+                        catch (StaleElementReferenceException) { }
                     }
                 }
             }
@@ -2307,7 +2310,7 @@ namespace CyviRix
             // "0".
             foreach (Claim claim in claims)
             {
-                if (!CF.IsClaimWeatherRelated(claim))
+                if (CF.IsClaimWeatherRelated(claim))
                     weatherClaims++;
 
                 if (claim.ClaimDetail == "Plumbing")
