@@ -771,10 +771,10 @@ namespace CyviRix
                         {
                             var trimValues = browser.SelectListByIdGetAllSelectionsReturnList("selectedModelTrim");
                             // The first non-blank trim is taken.
-                            string trim = trimValues.First(d => !String.IsNullOrWhiteSpace(d));
+                            string trim = trimValues.FirstOrDefault(d => !String.IsNullOrWhiteSpace(d));
 
                             infoBox.Update(browser.SafehWnd(), "Setting trim", LogFileName);
-                            if (browser.SelectListByIdSetBySelection("selectedModelTrim", trim, new String[] { "Highlight", "NoRegEx", "FireJQChg" }) == "NoPage")
+                            if (trim != null && browser.SelectListByIdSetBySelection("selectedModelTrim", trim, new String[] { "Highlight", "NoRegEx", "FireJQChg" }) == "NoPage")
                                 return;
                             CF.WaitUsingTicks(1);
 
