@@ -475,7 +475,7 @@ namespace CyviRix
                                                     // initial is dropped.
                                                     string driverChosen = " " + driverName + " - Age " + age + " ";
                                                     if (!odl.Contains(driverChosen) && !string.IsNullOrWhiteSpace(dv.NameMiddle))
-                                                        driverChosen = driverChosen.Replace(" " + dv.NameMiddle.Substring(0, 1), "");
+                                                        driverChosen = " " + dv.NameFirst.Trim() + " " + dv.NameLast.Trim() + " - Age " + age + " ";
 
                                                     primaryDriversUsedList.Add(driverChosen);
                                                     if (browser.SelectListByNameSetBySelection(elementsID, driverChosen, new string[2] { "Highlight", "NoRegEx" }) == "NoPage") return "";
@@ -588,9 +588,9 @@ namespace CyviRix
                         if (driverName.ToUpper() == autosList[x].PrimaryDriver.ToUpper().Replace("  ", " ").Trim())
                         {
                             int age = CF.GetYearsDifferenceFromDate(dvr.DateOfBirth, false, false);
-                            // The suffix is cut to four characters and throws if it is shorter;
-                            // the exception is caught and the driver is skipped.
-                            string suffix = !string.IsNullOrWhiteSpace(dvr.NameSuffix) ? " " + dvr.NameSuffix.Substring(0, 4) : "";
+                            // The suffix is cut to at most four characters; an exception here is
+                            // caught and the driver is skipped.
+                            string suffix = !string.IsNullOrWhiteSpace(dvr.NameSuffix) ? " " + dvr.NameSuffix.Substring(0, Math.Min(4, dvr.NameSuffix.Length)) : "";
                             driverChosen = " " + CF.FirstLetterUpperCase(autosList[x].PrimaryDriver.Trim())+ suffix +" - Age " + age + " ";
                             // When the middle-initial form is not an option, the initial and one
                             // space are removed.
@@ -640,13 +640,13 @@ namespace CyviRix
                                             return;
                                         }
                                     }
-
-                                    driverChosen = od;
-                                    break;
                                 }
+
+                                driverChosen = od;
+                                break;
                             }
 
-                            if (!String.IsNullOrWhiteSpace(driverChosen))
+                            if (!String.IsNullOrWhiteSpace(driverChosen) && !primaryDriversUsedList.Contains(driverChosen))
                             {
                                 break;
                             }
