@@ -155,6 +155,7 @@ namespace CyviRix
               if (browser.SelectListByIdSetBySelection("policyCoverageDropDown7", wageLoss, "Highlight", "NoRegEx") == "NoPage") return "Closed Unexpectedly";
             }
           }
+        }
 
           //Medical Payments
           id = GetFieldIdByLabel("Medical Payments:");
@@ -252,7 +253,6 @@ namespace CyviRix
             }
             FillAutoCoverages(x);
           }
-        }
       }
       // Hands-free mode clicks Continue itself; otherwise the agent reviews the page and continues
       // by hand.
@@ -285,9 +285,8 @@ namespace CyviRix
       string id = "";
       // y is the vehicle's position among the labels on the current page, while x still picks the
       // auto from the list.
-      int y = x;
-      // Only 3 and 6 are mapped back to 0. For vehicles 4 and 5, y stays 4 and 5 while the page
-      // holds fewer matching labels, so the label lookup yields an empty id.
+      int y = x % 3;
+      // Each page holds three vehicles, so y wraps back to 0 at 3 and 6.
       if (x == 3 || x == 6) y = 0;
     //Comprehensive
     string comprehensive = GetComprehensive(autosList[x].Comprehensive);
