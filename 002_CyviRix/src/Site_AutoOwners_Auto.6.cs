@@ -75,7 +75,7 @@ namespace CyviRix
 
                         // In reality, searching for "Other" yields not only the other option, but also others maybe containing that name
                         // So, a way to make sure the right corresponding dropdown document was opened is to add the proper xpath to the search
-                        string resultDiv = "//li[contains(@class, select2-result-selectable)]/div[contains(@class,select2-result-label)]/span[contains(@text, Other)]";
+                        string resultDiv = "//li[contains(@class, \"select2-result-selectable\")]/div[contains(@class,\"select2-result-label\")]/span[contains(text(), \"Other\")]";
                         c.GetElementByxPath(resultDiv).Click();
 
                         CF.WaitUsingTicks(1);
