@@ -197,9 +197,9 @@ namespace CyviRix
         {
             effectiveDate = CF.GetNumbersOnly(CF.DateSetPolicyEffectiveDate(ho.PolicyEffectiveDate, LogFileName));
             expDate = CF.GetNumbersOnly(ho.PropertyCurrentPolicyExpDate);
-            // The expiration date is kept only when it has exactly 10 digits. Any other length is
+            // The expiration date is kept only when it has exactly 8 digits. Any other length is
             // blanked so the prior-carrier date boxes are skipped.
-            if (expDate.Length != 10)
+            if (expDate.Length != 8)
                 expDate = "";
 
             formType = GetFormType(ho.FormType);
@@ -222,7 +222,7 @@ namespace CyviRix
                 // Uses the earlier of the two birth dates as the oldest insured. A date that
                 // cannot be parsed leaves oldestDOB unset. In hands-free mode it then falls back
                 // to the client's birth date below.
-                if (!string.IsNullOrWhiteSpace(client.CoApplicantDateOfBirth) && DateTime.Compare(Convert.ToDateTime(client.DateOfBirth), Convert.ToDateTime(client.CoApplicantDateOfBirth)) < 0)
+                if (!string.IsNullOrWhiteSpace(client.CoApplicantDateOfBirth) && DateTime.Compare(Convert.ToDateTime(client.DateOfBirth), Convert.ToDateTime(client.CoApplicantDateOfBirth)) > 0)
                     oldestDOB = CF.GetNumbersOnly(client.CoApplicantDateOfBirth);
                 else
                     oldestDOB = CF.GetNumbersOnly(client.DateOfBirth);
@@ -483,7 +483,7 @@ namespace CyviRix
 			browser.AttachToPageByURL("aoins.com/V5/CommonRating");
 			if (!browser.Exists)
 				browser.AttachToPageByURL("aoins.com");
-			else
+			if (!browser.Exists)
 				browser.AttachToPageByURL("aoins.com/V5/AgencyPortal");
 
 			// An existing session found on the first scan is closed before a hands-free run,
@@ -1021,7 +1021,7 @@ namespace CyviRix
                     }
 
                     infoBox.Update(browser.SafehWnd(), "Setting Prior Policy Expiration Date", LogFileName);
-                    // Skipped when the expiration date was blanked for not having 10 digits.
+                    // Skipped when the expiration date was blanked for not having 8 digits.
                     if (!string.IsNullOrWhiteSpace(expDate))
                     {
                         if (browser.TextBoxByIdSetValue("priorCarrierExpDateMonth", expDate.Substring(0, 2), "Highlight") == "NoPage")
@@ -2176,7 +2176,7 @@ namespace CyviRix
                         return "NoPage";
                 }
                 CF.WaitUsingTicks(2);
-                if (browser.SelectListByIdIsVisible("assignScor"))
+                if (browser.SelectListByIdIsVisible("assignScore"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Assign Score", LogFileName);
                     if (browser.SelectListByIdSetBySelection("assignScore", "Yes", "Highlight", "NoRegEx", "FireJQChg") == "NoPage")
@@ -5404,7 +5404,7 @@ namespace CyviRix
                             chrome.HighlightElement(selectList);
                             chrome.js.ExecuteScript("arguments[0].focus(); arguments[0].focus(); return true", selectList);
                             CF.WaitUsingTicks(.5);
-                            for (int y = 0; y < 9; y++)
+                            for (int y = 0; y < chgElement.Options.Count; y++)
                             {
                                 Keyboard.PressArrowUp();
                             }
