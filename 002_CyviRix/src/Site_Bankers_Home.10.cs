@@ -68,16 +68,16 @@ namespace CyviRix
                         }
 
                         oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Personal Liability");
-                        // FirstOrDefault returns null when no cell matches, so this throws. The
-                        // outer catch then logs it, and every read below for this quote is
-                        // skipped.
-                        if (oneTime.Displayed)
+                        // FirstOrDefault returns null when no cell matches, and the coverage rows
+                        // are then skipped while the reads below still run.
+                        if (oneTime != null && oneTime.Displayed)
                         {
                             // Two levels up from the label cell reaches the table body, so every
                             // coverage row is scanned.
                             quoteElements = oneTime.FindElement(By.XPath("./..")).FindElement(By.XPath("./.."));
                             if (quoteElements.Displayed)
                             {
+                                double bPercent = -1;
                                 foreach (IWebElement row in quoteElements.FindElements(By.TagName("tr")))
                                 {
                                     var text = row.FindElements(By.TagName("td"));
@@ -99,15 +99,14 @@ namespace CyviRix
                                             {
                                                 // A percent value is turned into dollars. With an
                                                 // HO3 form and A = 300000, "10%" gives 0.10 * 300000
-                                                // = 30000. Other forms scale from C as it stands at
-                                                // that moment, which depends on whether the Personal
-                                                // Property row has already been read.
+                                                // = 30000. Other forms scale from C once every row
+                                                // has been read.
                                                 double percent = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageB)) / 100;
                                                 double newvalue;
                                                 if (formType == "HO3")
                                                     newvalue = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageA)) * percent;
                                                 else
-                                                    newvalue = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageC)) * percent;
+                                                { bPercent = percent; continue; }
                                                 PQ.CoverageB = newvalue.ToString();
                                             }
                                         }
@@ -152,6 +151,7 @@ namespace CyviRix
                                     else if (text[0].Text.Contains("Personal Liability")) PQ.CoverageE = CF.GetNumbersOnly(text[1].Text);
                                     else if (text[0].Text.Contains("Medical Payments to Others")) PQ.CoverageF = CF.GetNumbersOnly(text[1].Text);
                                 }
+                                if (bPercent >= 0) PQ.CoverageB = (CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageC)) * bPercent).ToString();
                             }
                         }
 
@@ -166,11 +166,11 @@ namespace CyviRix
                             else
                             {
                                 oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Hurricane Deductible");
-                                if (!oneTime.Displayed)
+                                if (oneTime == null || !oneTime.Displayed)
                                 {
                                     // Some states label the same deductible "Named Storm", so that
-                                    // label is tried when the hurricane label is not shown. Either
-                                    // lookup returning null throws into the catch, and the
+                                    // label is tried when the hurricane label is not shown. If that
+                                    // lookup also returns null, it throws into the catch, and the
                                     // previous value is kept.
                                     oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Named Storm Deductible");
                                 }
@@ -204,7 +204,7 @@ namespace CyviRix
                         try
                         {
                             oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Ordinance or Law Coverage");
-                            if (oneTime.Displayed)
+                            if (oneTime != null && oneTime.Displayed)
                             {
                                 // The site shows a percent, and the "%" sign is put back after the
                                 // digits are extracted.
@@ -219,8 +219,8 @@ namespace CyviRix
                             // The replacement-cost option may appear under either label. Its
                             // presence alone marks it as selected, and the value next to it is not
                             // read.
-                            if (!oneTime.Displayed) oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Personal Property Rplmt Cost");
-                            if (oneTime.Displayed) 
+                            if (oneTime == null || !oneTime.Displayed) oneTime = sitePointer._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == "Personal Property Rplmt Cost");
+                            if (oneTime != null && oneTime.Displayed) 
                             { 
                                 PQ.OptionalPersonalPropertyReplacementCost = true; 
                             } 
