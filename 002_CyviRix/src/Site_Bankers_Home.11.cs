@@ -135,7 +135,7 @@ namespace CyviRix
             occupancyUse = GetUsageType(ho.UsageType);
             maritalStatus = GetMaritalStatus(client.MaritalStatus);
             martialStatusCoApplicant = GetMaritalStatus(client.CoApplicantMaritalStatus);
-            if (age2002OrNewer)
+            if (age2002OrNewer || CF.ConvertStringToInteger(CF.GetNumbersOnly(ho.YearBuilt)) >= 2002)
                 roofInstalledYear = "Y";
             else if(!String.IsNullOrEmpty(ho.UpdateRoofYear))
             {
@@ -433,7 +433,7 @@ namespace CyviRix
             // Without a numeric roof update year, the roof year falls back to the year built.
             if (CF.IsNumeric(ho.UpdateRoofYear))
                 yearRoof = Convert.ToInt16(ho.UpdateRoofYear);
-            else
+            else if (CF.IsNumeric(ho.YearBuilt))
                 yearRoof = Convert.ToInt16(ho.YearBuilt);
             if (ho.State == "NC" || ho.State == "SC")
             {
@@ -620,7 +620,7 @@ namespace CyviRix
                 else
                 {
                     if (ho.State == "TX")
-                        coverageCPct = covCPct.Replace("%", " Percent");
+                        coverageCPct = covCPct + " Percent";
                     else
                         coverageCPct = covCPct + " Percent";
                 }
