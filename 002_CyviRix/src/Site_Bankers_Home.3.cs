@@ -71,7 +71,7 @@ namespace CyviRix
                         else
                         {
                             infoBox.Update(browser.SafehWnd(), "There was an issue retrieving the address, Select 'New Search' or 'Continue Anyway'", LogFileName, true);
-                            while (browser.DivByTextExists("Please verify your address")) CF.WaitUsingTicks(1);
+                            while (browser.DivByTextExists("Please verify your address") || browser.ElementByTagAndTextExists("h3", "One Sec! Looks Like There is an Issue")) CF.WaitUsingTicks(1);
                         }
                     }
 
