@@ -178,8 +178,8 @@ namespace CyviRix
                                     // row 2 uses inputs 4 and 5.
                                     var div = cd._driver.FindElement(By.XPath("//div[@class=\"popover-content popover-body\"]"));
                                     var select = new SelectElement(div.FindElements(By.TagName("select"))[i]);
-                                    var date = div.FindElements(By.XPath("//input[@type=text]"))[i * 2];
-                                    var amount = div.FindElements(By.XPath("//input[@type=text]"))[i * 2 + 1];
+                                    var date = div.FindElements(By.XPath(".//input[@type='text']"))[i * 2];
+                                    var amount = div.FindElements(By.XPath(".//input[@type='text']"))[i * 2 + 1];
                                     // The lead's claim detail is mapped to an option value of the
                                     // type list. SelectByValue throws if no option has that value,
                                     // and the catch below then skips the rest of that row.
@@ -551,6 +551,7 @@ namespace CyviRix
                                 {
                                     _chrome._driver.FindElements(By.TagName("label")).FirstOrDefault(x => x.Text == "24-Hour Security Guard (Limited Access)")?.Click();
                                 }
+                                needToClickContinue = true;
                             }
                             else
                             {
