@@ -344,7 +344,7 @@ namespace CyviRix
                             List<string> aops = allAops.Select(t => t.Text).ToList();
 
                             //Find Deductible Index
-                            int hurricaneIndex = GetIndex(ho.HurricaneDeductible, hurricaneArray);
+                            int hurricaneIndex = windExcluded == true || ho.HurricaneDeductible == "Excluded" ? hurricaneDeductible.ConvertStringToInteger() : GetIndex(ho.HurricaneDeductible, hurricaneArray);
                             int aopIndex = GetIndex(ho.AllOtherPerilsDeductible, aops);
 
                             int selectedIndex = 0;
@@ -369,7 +369,7 @@ namespace CyviRix
 
                             //Return Wind and AOP
                             PQ.AllOtherPerils = aops[aopIndex];
-                            PQ.HurricaneDeductible = hurricaneArray[hurricaneIndex];
+                            PQ.HurricaneDeductible = windExcluded == true || ho.HurricaneDeductible == "Excluded" ? "Excluded" : hurricaneArray[hurricaneIndex];
                         }
 
                     }
@@ -457,7 +457,8 @@ namespace CyviRix
         /// Maps a requested deductible to a position in valueArray. A percentage is first turned
         /// into dollars of coverageA: "2%" with coverageA 300000 gives 0.02 * 300000 = 6000. An
         /// exact match returns its own index. Otherwise the index just before the first larger
-        /// entry is returned, so 6000 against {2500, 5000, 10000} gives 1 (the 5000 entry). Returns
+        /// entry is returned (0 when the first entry is already larger), so 6000 against
+        /// {2500, 5000, 10000} gives 1 (the 5000 entry). Returns
         /// 0 when no entry is equal or larger.
         /// </summary>
         private int GetIndex(string value, List<string> valueArray)
@@ -477,7 +478,7 @@ namespace CyviRix
                 }
                 else if (f.GetNumbersOnly().ConvertStringToInteger() > findDeductible)
                 {
-                    return valueArray.IndexOf(f) - 1;
+                    return Math.Max(valueArray.IndexOf(f) - 1, 0);
                 }
             }
             return 0;
@@ -518,8 +519,8 @@ namespace CyviRix
                     {
                         try
                         {
-                            // Only displayed spans advance the column index, so the stored
-                            // positions count displayed spans.
+                            // Every span, shown or not, advances the column index, so the stored
+                            // positions are span positions in the row.
                             IWebElement deductibleElm = hurricaneRow.FindElements(By.TagName("span"))[deductibleColIndex];
                             if (deductibleElm.Displayed)
                             {
@@ -530,10 +531,10 @@ namespace CyviRix
                                     item = new Tuple<string, string>(deductible, deductibleColIndex.ToString());
                                     deductibles.Add(item);
                                 }
-                                deductibleColIndex++;
                             }
                         }
                         catch { }
+                        deductibleColIndex++;
                     }
                     while (!string.IsNullOrWhiteSpace(deductible) && deductible != "Failed" && hurricaneRow.FindElements(By.TagName("span")).Count > deductibleColIndex);
                 }
