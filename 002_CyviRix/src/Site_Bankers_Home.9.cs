@@ -418,9 +418,9 @@ namespace CyviRix
                     IWebElement eTd = cb._driver.FindElements(By.TagName("td")).FirstOrDefault(t => t.Text == Text);
                     if (eTd != null)
                     {
-                        // The XPath starts with "//", so it searches the whole page and not just
-                        // this cell. It returns the first check box on the page.
-                        returnValue = eTd.FindElements(By.XPath("//input[@type=\"checkbox\"]"))[0].GetAttribute("id");
+                        // The XPath searches the row that holds this cell. It returns the first
+                        // check box in that row.
+                        returnValue = eTd.FindElements(By.XPath("./..//input[@type=\"checkbox\"]"))[0].GetAttribute("id");
                         return returnValue;
                     }
                 }
@@ -472,9 +472,9 @@ namespace CyviRix
                     if (eTd != null)
                     {
                         eTd = eTd.FindElement(By.XPath("following-sibling::*"));
-                        // This uses the same page-wide "//" search, so the result is the first
-                        // radio button on the page, wherever the cell is.
-                        returnValue = eTd.FindElements(By.XPath("//input[@type=\"radio\"]"))[0].GetAttribute("name");
+                        // The search is relative to the sibling cell, so the result is the first
+                        // radio button inside that cell.
+                        returnValue = eTd.FindElements(By.XPath(".//input[@type=\"radio\"]"))[0].GetAttribute("name");
                         return returnValue;
                     }
                 }
@@ -499,7 +499,7 @@ namespace CyviRix
                     if (eTd != null)
                     {
                         ReadOnlyCollection<IWebElement> r = eTd.FindElements(By.XPath("following-sibling::*"));
-                        returnValue = r[0].FindElements(By.XPath("//input[@type=\"checkbox\"]"))[0].GetAttribute("name");
+                        returnValue = r[0].FindElements(By.XPath(".//input[@type=\"checkbox\"]"))[0].GetAttribute("name");
                         return returnValue;
                     }
                 }
