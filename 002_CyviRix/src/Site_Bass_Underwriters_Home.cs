@@ -378,7 +378,7 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                     browser.SpanByTextClick("Log Out", "NoRegEx");
                     CF.WaitUsingTicks(1);
-                    if (!browser.TextBoxByIdExists("mat-input-0", LogFileName))
+                    if (!browser.TextBoxByIdExists("username-input", LogFileName))
                     {
                         CreateZeroQuote("Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
                         browser.Close();
@@ -1066,9 +1066,9 @@ namespace CyviRix
                     return "Closed Unexpectedly";
 
                 WaitForSpinner();
-                // Waits for the save to finish. This loop does not check NextSite or
-                // CancelQuoting, so it keeps waiting until a Save button appears.
-                while (!browser.ButtonByTextExists("Save", "UseRegEx"))
+                // Waits for the save to finish. It keeps waiting until a Save button appears,
+                // the browser closes, or the site is skipped or cancelled.
+                while (!browser.ButtonByTextExists("Save", "UseRegEx") && browser.Exists && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -1095,7 +1095,7 @@ namespace CyviRix
             }
 
             WaitForSpinner();
-            while (!browser.ButtonByTextExists("Save", "UseRegEx"))
+            while (!browser.ButtonByTextExists("Save", "UseRegEx") && browser.Exists && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
             {
                 CF.WaitUsingTicks(1);
             }
@@ -1695,9 +1695,9 @@ namespace CyviRix
 
             }
 
-            // This waits until the rated result offers "This Quote". These two loops do not check
+            // This waits until the rated result offers "This Quote". These two loops also end on
             // NextSite or CancelQuoting.
-            while (!browser.ButtonByTextExists("This Quote", "UseRegEx"))
+            while (!browser.ButtonByTextExists("This Quote", "UseRegEx") && browser.Exists && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
             {
                 CF.WaitUsingTicks(1);
             }
@@ -1705,7 +1705,7 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Select This Quote", LogFileName, true);
 
             // The user chooses the quote; the code only waits for the button to go away.
-            while (browser.ButtonByTextExists("This Quote", "UseRegEx"))
+            while (browser.ButtonByTextExists("This Quote", "UseRegEx") && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
             {
                 CF.WaitUsingTicks(1);
             }
@@ -1951,14 +1951,14 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Verify Entries and Click Save and Update", LogFileName, true);
 
-                    while (!browser.ButtonByTextExists("This Quote", "UseRegEx"))
+                    while (!browser.ButtonByTextExists("This Quote", "UseRegEx") && browser.Exists && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
                     {
                         CF.WaitUsingTicks(1);
                     }
 
                     infoBox.Update(browser.SafehWnd(), "Select This Quote", LogFileName, true);
 
-                    while (browser.ButtonByTextExists("This Quote", "UseRegEx"))
+                    while (browser.ButtonByTextExists("This Quote", "UseRegEx") && !(QRGlobals.NextSite || QRGlobals.CancelQuoting))
                     {
                         CF.WaitUsingTicks(1);
                     }
@@ -3462,7 +3462,7 @@ namespace CyviRix
             {
                 try
                 {
-                    carrierCard.FindElement(By.XPath("//button[text()='VIEW INDICATION']")).Click();
+                    carrierCard.FindElement(By.XPath(".//button[text()='VIEW INDICATION']")).Click();
                     WaitForSpinner();
                     CF.WaitUsingTicks(2);
                     PQ.CoverageA = CF.GetNumbersOnly(ba._driver.FindElements(By.XPath("//span[contains(text(), \"$\")]"))[0].Text);
@@ -3562,6 +3562,8 @@ namespace CyviRix
                     var carriers = new List<string>(4) { "VAVE", "GUARD", "HDI", "LLOYDS" };
                     foreach (string carrier in carriers)
                     {
+                        try
+                        {
                         var carrierCard = GetSelectedCarrierCard(carrier);
 
                         if(carrierCard == null)
@@ -3650,6 +3652,10 @@ namespace CyviRix
                             pqError = "Quoted as " + carrier + ". " + GetDecline(carrier, false);
                             CreateZeroQuote(pqError);
                         }
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
             }
@@ -3693,16 +3699,17 @@ namespace CyviRix
                 if (browser is Automation.AutomateChrome ba)
                 {
                     if (card.FindElements(By.TagName("span")).Count > 0)
-                        status = card.FindElement(By.XPath("//div[contains(@class,\"mat-menu-trigger\")]/span")).Text;
+                        status = card.FindElement(By.XPath(".//div[contains(@class,\"mat-menu-trigger\")]/span")).Text;
                     else if (card.FindElements(By.TagName("button")).Count > 0)
-                        status = card.FindElement(By.XPath("//div[contains(@class,\"mat-menu-trigger\")]/button")).Text;
+                        status = card.FindElement(By.XPath(".//div[contains(@class,\"mat-menu-trigger\")]/button")).Text;
                     else
-                        status = card.FindElement(By.XPath("//div[contains(@class,\"mat-menu-trigger\")]")).Text;
+                        status = card.FindElement(By.XPath(".//div[contains(@class,\"mat-menu-trigger\")]")).Text;
                 }
             }
             catch
             {
-                status = card.FindElement(By.XPath("//div[contains(@class,\"mat-menu-trigger\")]")).Text;
+                if (card != null)
+                    status = card.FindElement(By.XPath(".//div[contains(@class,\"mat-menu-trigger\")]")).Text;
             }
             return status;
         }
