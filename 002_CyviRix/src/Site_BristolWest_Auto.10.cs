@@ -89,9 +89,8 @@ namespace CyviRix
                 if (searchForPrompt != null)
                 {
                     Logging.writeLog(id + "-panel items: " + searchForPrompt.Text, LogFileName);
-                    // The split is on "\r\n" only, with empty entries kept. Text separated by a
-                    // bare "\n" would come back as a single entry.
-                    items = searchForPrompt.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                    // The split is on "\r\n" or a bare "\n", with empty entries kept.
+                    items = searchForPrompt.Text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 }
                 return items;
             }
