@@ -70,7 +70,7 @@ namespace CyviRix
                         case "25/50": return ">10/20 but <50/100";
                         case "50 CSL": return ">10/20 but <50/100";
                         case "50/100": return ">=50/100 but <100/300";
-                        case "100/300": return ">=50/100 but <100/300";
+                        case "100/300": return ">=100/300 including 100CSL";
                         case "250/500": return ">=100/300 including 100CSL";
                         case "500/500": return ">=100/300 including 100CSL";
                         case "100 CSL": return ">=100/300 including 100CSL";
