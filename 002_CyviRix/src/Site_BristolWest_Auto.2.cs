@@ -143,7 +143,7 @@ namespace CyviRix
                                 // picks the email factor.
                                 if(mfaDeliveryMethod == "Text Message")
                                 {
-                                    if(el.FindElements(By.PartialLinkText("Phone")) != null)
+                                    if(el.FindElements(By.PartialLinkText("Phone")).Count > 0)
                                     {
                                         el.FindElement(By.PartialLinkText("Select")).Click();
                                         break;
@@ -151,7 +151,7 @@ namespace CyviRix
                                 }
                                 else if(String.IsNullOrWhiteSpace(mfaDeliveryMethod) || mfaDeliveryMethod == "Email" || (mfaDeliveryMethod.Contains("@") && mfaDeliveryMethod.Contains(".")))
                                 {
-                                    if (el.FindElements(By.PartialLinkText("Email")) != null)
+                                    if (el.FindElements(By.PartialLinkText("Email")).Count > 0)
                                     {
                                         el.FindElement(By.PartialLinkText("Select")).Click();
                                         break;
@@ -236,12 +236,12 @@ namespace CyviRix
                             IList<IWebElement> elementsToVerify = ((AutomateChrome)browser)._driver.FindElements(By.ClassName("authenticator-description"));
                             foreach (IWebElement elementToVerify in elementsToVerify)
                             {
-                                if (elementToVerify.FindElements(By.PartialLinkText("Phone")) != null && mfaDeliveryMethod == "Text Message")
+                                if (elementToVerify.FindElements(By.PartialLinkText("Phone")).Count > 0 && mfaDeliveryMethod == "Text Message")
                                 {
                                     elementToVerify.FindElement(By.PartialLinkText("Select")).Click();
                                     break;
                                 }
-                                else if (elementToVerify.FindElements(By.PartialLinkText("Email")) != null && (String.IsNullOrWhiteSpace(mfaDeliveryMethod) || mfaDeliveryMethod == "Email" || (mfaDeliveryMethod.Contains("@") && mfaDeliveryMethod.Contains("."))))
+                                else if (elementToVerify.FindElements(By.PartialLinkText("Email")).Count > 0 && (String.IsNullOrWhiteSpace(mfaDeliveryMethod) || mfaDeliveryMethod == "Email" || (mfaDeliveryMethod.Contains("@") && mfaDeliveryMethod.Contains("."))))
                                 {
                                     elementToVerify.FindElement(By.PartialLinkText("Select")).Click();
                                     break;
@@ -578,24 +578,23 @@ namespace CyviRix
                                 if (!String.IsNullOrEmpty(driverInformation))
                                 {
                                     string driverString = String.Join(",", checkList.ToArray());
-                                    // A panel counts as a duplicate when its birth date text
-                                    // appears anywhere in the comma-joined list of panels already
-                                    // kept. Matching is on the date alone, so two drivers sharing
-                                    // a birth date are treated as the same driver.
-                                    if (!driverString.Contains(driverDOB))
+                                    // A panel counts as a duplicate when its first*last*birthdate
+                                    // text matches a panel already kept.
+                                    if (!checkList.Contains(driverInformation))
                                     {
                                         checkList.Add(driverInformation);
                                     }
                                     else
                                     {
-                                        if (driverString.Contains(driverDOB))
+                                        if (checkList.Contains(driverInformation))
                                         {
                                             infoBox.Update(browser.SafehWnd(), "Duplicate Driver detected. Fixing it now..", LogFileName, false);
                                             // Delete buttons are found by the panel's index, so
-                                            // "delete2" belongs to the third panel. The panel list
-                                            // is read once before the loop and is not read again
-                                            // after a delete.
+                                            // "delete2" belongs to the third panel. After a delete
+                                            // the panel list is read again and the index steps
+                                            // back so the next panel is not skipped.
                                             string buttonSelector = "delete" + i;
+                                            int panelCount = inputs.Count;
                                             if (((AutomateChrome)browser)._driver.FindElements(By.Id(buttonSelector)).Count > 0)
                                                 ((AutomateChrome)browser)._driver.FindElements(By.Id(buttonSelector))[0].Click();
                                             CF.WaitUsingTicks(1);
@@ -618,6 +617,11 @@ namespace CyviRix
                                                     }
                                                 }
                                             }
+                                            CF.WaitUsingTicks(1);
+                                            elDrivers = ((AutomateChrome)browser)._driver.FindElements(By.ClassName("driver-flex-container"))[0];
+                                            inputs = elDrivers.FindElements(By.TagName("mat-expansion-panel"));
+                                            if (inputs.Count < panelCount)
+                                                i--;
                                             //Reset these variables to check vehicle page, policy info page, coverages page for changes
                                             ViolationsPageVisited = false;
                                             VehiclePageVisited = false;
