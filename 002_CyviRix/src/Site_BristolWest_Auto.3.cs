@@ -81,7 +81,8 @@ namespace CyviRix
                                         // FindElement throw, and the outer empty catch then ends
                                         // all remaining violation entry silently.
                                         string driverNameKey = driver.NameFirst.ToUpper() + " " + driver.NameLast.ToUpper();
-                                        IWebElement driverNameElement = chrome._driver.FindElement(By.XPath("//h5[contains(text(), '" + driverNameKey + "')]"));
+                                        string driverNameLiteral = driverNameKey.Contains("'") ? "\"" + driverNameKey + "\"" : "'" + driverNameKey + "'";
+                                        IWebElement driverNameElement = chrome._driver.FindElement(By.XPath("//h5[contains(text(), " + driverNameLiteral + ")]"));
                                         string inputId = "addNew" + vehicleIndex;
                                         // The Add New button is clicked only when present. If it
                                         // is absent, the type, date and Add fields are still set,
@@ -615,9 +616,8 @@ namespace CyviRix
 
                         if (parent2 != null)
                         {
-                            // The element text is split on CRLF only, so text that uses bare LF
-                            // line breaks stays as one row.
-                            string[] tables = parent2.Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+                            // The element text is split on CRLF or bare LF line breaks.
+                            string[] tables = parent2.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
                             foreach (string row in tables)
                             {
                                 if (row.Contains("$"))
