@@ -308,10 +308,9 @@ namespace CyviRix {
                     infoBox.Update(browser.SafehWnd(), "Click Continue at the bottom right side of this page to proceed", LogFileName, true);
                 }
 
-                // Blocks while the mailing street-number box is still shown, polling once a
-                // second, so the outer checks do not run again until that box is gone or quoting
-                // is stopped.
-                while (browser.TextBoxByIdExists("ctl00_MainContent_ClientControl_MailingAddressControl_txtStreetNo") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) { CF.WaitUsingTicks(1); }
+                // Pauses one tick while the mailing street-number box is still shown, then the
+                // outer checks run again unless quoting is stopped.
+                if (browser.TextBoxByIdExists("ctl00_MainContent_ClientControl_MailingAddressControl_txtStreetNo") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) { CF.WaitUsingTicks(1); }
             }
 
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
@@ -494,9 +493,9 @@ namespace CyviRix {
                 try {
                     //Check for Errors on the page
                     string error = browser.SpanByIdGetText("ctl00_cphBWIQuote_lblErrors");
-                    // Any non-blank text in the error label counts as an error. This form has no
-                    // status-string filter like the other one.
-                    if (!string.IsNullOrWhiteSpace(error)) {
+                    // Any non-blank text in the error label counts as an error, apart from the
+                    // "Failed" and "NoPage" status strings of the lookup.
+                    if (!string.IsNullOrWhiteSpace(error) && error != "Failed" && error != "NoPage") {
                         if (error.Contains("re-enter effective date")) {
                             infoBox.Update(browser.SafehWnd(), "Setting Effective Date Again", LogFileName);
                             // Here the retry types the date into the box by keyboard, not by
@@ -546,9 +545,10 @@ namespace CyviRix {
                             CF.WaitUsingTicks(1);
 
                             infoBox.Update(browser.SafehWnd(), "Applicant Page Completed.  Clicked Continue after selecting Mailing Address", LogFileName);
-                            // After the pick list this form clicks the exit link rather than
-                            // Continue.
-                            rv = browser.LinkByIdClick("ctl00_btnExit", "Highlight", "NoRegEx", "NoWait");
+                            // After the pick list this form returns to the "main" frame and
+                            // clicks Continue.
+                            AttachToPage(); browser.FrameAttachByName("main");
+                            rv = browser.ButtonByIdClick("ctl00_cphBWIQuote_btnContinue", "Highlight", "NoRegEx");
                             if (rv == "NoPage") { return "Closed Unexpectedly"; }
                         }
                     } catch { }
