@@ -206,7 +206,11 @@ namespace CyviRix
                 if (!String.IsNullOrWhiteSpace(driver.SR22FR44) && driver.SR22FR44 == "SR-22 Required")
                 {
                     // SC state has filing required in their own section instead of at the driver level
-                    responseState = "ctl00_MainContent_rptrDrivers_ctl0" + driverElementNumber.ToString() + "_DriverContainer_pBarDriver_i0_i0" + driverContainer + "ddlSR22";
+                    responseState = "ctl00_MainContent_rptrDrivers_ctl0" + driverElementNumber.ToString() + driverContainer + "ddlSR22";
+                    if (!browser.SelectListByIdExists(responseState))
+                    {
+                        responseState = "ctl00_MainContent_rptrDrivers_ctl0" + driverElementNumber.ToString() + "_DriverContainer_pBarDriver_i0_i0" + driverContainer + "ddlSR22";
+                    }
                     infoBox.Update(browser.SafehWnd(), "Setting Filing Required", LogFileName);
                     if (browser.SelectListByIdSetBySelection(responseState, "Yes", new string[] { "Highlight", "NoRegEx", "Change" }) == NoPage) return;
                 }
@@ -376,9 +380,8 @@ namespace CyviRix
                 if (browser.SelectListByIdSetBySelection(responseState, maritalStatus, new string[] { "Highlight", "NoRegEx", "Change" }) == NoPage) return;
             }
 
-            // responseState still names the marital status list here, so this reads that list's
-            // value rather than an age box.
-            var driverAgeText = browser.TextBoxByIdGetValue(responseState);
+            // The age is worked out from the driver's date of birth.
+            var driverAgeText = CF.GetYearsDifferenceFromDate(driver.DateOfBirth).ToString();
 
             responseState = "ctl00_cphBWIQuote_QSDrv" + d.ToString() + "_cmbRated";
             infoBox.Update(browser.SafehWnd(), "Setting Rated Driver", LogFileName);
