@@ -182,7 +182,7 @@ namespace CyviRix
                                                 // attributes, check digit and model year, so small
                                                 // differences in the serial part still count as the
                                                 // same vehicle.
-                                                if (siteVehVIN.ToUpper().Substring(0, 10) == autosList[x].VIN.ToUpper().Substring(0, 10))
+                                                if (siteVehVIN.Length >= 10 && autosList[x].VIN.Length >= 10 && siteVehVIN.ToUpper().Substring(0, 10) == autosList[x].VIN.ToUpper().Substring(0, 10))
                                                 {
                                                     vehIndex[a] = x;
                                                     siteCount++;
@@ -210,7 +210,7 @@ namespace CyviRix
                                                 // Either VIN shorter than 10 leaves matchCount at 0,
                                                 // which can never reach 8, so short VINs never
                                                 // partially match.
-                                                if (siteVehVIN.Length >= 10 && autosList[x].VIN.Length >= 10)
+                                                if (siteVehVIN.Length >= 10 && autosList[x].VIN != null && autosList[x].VIN.Length >= 10)
                                                     matchCount = CF.CompareStringsByCharacter(siteVehVIN.Substring(0, 10), autosList[x].VIN.Substring(0, 10));
 
                                                 if (matchCount >= 8)
@@ -690,12 +690,12 @@ namespace CyviRix
                                         List<string> options = browser.SelectListByIdGetAllSelectionsReturnList("VinLookupNewControl_ddlPickTrim", new string[] { "NoRegEx" });
                                         // Trim has no field of its own on our vehicle, so body
                                         // style is used to pick it. Otherwise the option at index
-                                        // 1, the first after index 0, is taken. This assumes the
-                                        // list holds at least two entries.
+                                        // 1, the first after index 0, is taken when the list
+                                        // holds at least two entries.
                                         if (!string.IsNullOrWhiteSpace(auto.BodyStyle))
                                             option = GetOptionFromList(options, auto.BodyStyle.ToUpper());
                                         if (string.IsNullOrWhiteSpace(option) || option == "-Please Select-")
-                                            option = options[1];
+                                            option = options.Count > 1 ? options[1] : "";
                                         if (!string.IsNullOrWhiteSpace(option))
                                         {
                                             infoBox.Update(browser.SafehWnd(), "Setting Trim", LogFileName, false);
