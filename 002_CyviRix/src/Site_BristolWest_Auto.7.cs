@@ -214,7 +214,7 @@ namespace CyviRix
                                         // the two VINs, ignoring case. Two vehicles that differ
                                         // only after the tenth character are treated as the same
                                         // vehicle.
-                                        if (vin.ToUpper().Substring(0, 10) == autosList[a].VIN.ToUpper().Substring(0, 10))
+                                        if (vin.Length >= 10 && autosList[a].VIN.Length >= 10 && vin.ToUpper().Substring(0, 10) == autosList[a].VIN.ToUpper().Substring(0, 10))
                                         {
                                             vehIndex[c] = a;
                                             siteCount++;
@@ -238,7 +238,7 @@ namespace CyviRix
                                     for (int a = 0; a < autosList.Count; a++)
                                     {
                                         int matchCount = 0;
-                                        if (vin.Length >= 10 && autosList[a].VIN.Length >= 10)
+                                        if (vin.Length >= 10 && autosList[a].VIN != null && autosList[a].VIN.Length >= 10)
                                            matchCount = CF.CompareStringsByCharacter(vin.Substring(0, 10), autosList[a].VIN.Substring(0, 10));
 
                                         // At least 8 of the first 10 characters must agree to
@@ -627,14 +627,19 @@ namespace CyviRix
 
                     }
                     catch { }
+
+                    // Control goes back to the main frame after the lookup frame, before the
+                    // remaining vehicle fields are set.
+                    AttachToPage();
+                    browser.FrameAttachByName("main");
                 }
 
                 #endregion
 
 
-                // The slot number here is already 1-based. The ownership control IDs in
-                // FillAdditionalAutoFieldsAL are built from whatever number they are given.
-                FillAdditionalAutoFieldsAL(auto, a);
+                // The slot number here is already 1-based, while the ownership control IDs in
+                // FillAdditionalAutoFieldsAL are zero-based, so the slot goes back by one.
+                FillAdditionalAutoFieldsAL(auto, a - 1);
                 
 
                 // use type
