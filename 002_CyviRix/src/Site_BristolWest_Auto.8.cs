@@ -314,11 +314,11 @@ namespace CyviRix
                                                 browser.Close();
                                                 return;
                                             }
-                                            // elems2 is a collection read once, so its count never
-                                            // changes inside this wait. The loop only ends on
-                                            // cancel or next-site.
+                                            // The messages are read again on each pass, so the wait
+                                            // ends once they clear and Next exists, or on cancel or
+                                            // next-site.
                                             infoBox.Update(browser.SafehWnd(), "Errors found, please fix them and try again or continue with next quote", LogFileName, true);
-                                            while ((elems2.Count > 0 || !browser.ButtonByIdExists("next")) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite) CF.WaitUsingTicks(1);
+                                            while ((browserChrome._driver.FindElements(By.TagName("app-messages")).Count > 0 || !browser.ButtonByIdExists("next")) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite) CF.WaitUsingTicks(1);
                                         }
                                     }
                                 }
@@ -477,7 +477,7 @@ namespace CyviRix
             try
             {
                 string message2 = browser.SpanByIdGetText("ctl00_MainContent_MessagesControl_HardErrorList_ctl01_lblMessage");//this is in case site errors out.  CD you normally see is ctl00_MainContent_MessagesControl_SoftErrorList_ctl01_lblMessage
-                if (!String.IsNullOrWhiteSpace(message2))
+                if (!String.IsNullOrWhiteSpace(message2) && message2 != "Failed" && message2 != "NoPage")
                 {
                     // The hard error list means the site refused the quote, so a zero quote is
                     // recorded before trying to exit.
@@ -530,7 +530,7 @@ namespace CyviRix
                 if (browser.SelectListByIdGetSelection("ctl00_cphBWIQuote_ddlPriorCarrier2") == "-Select-")//this is a hack to take care of carriers not yet in the list
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Prior Carrier to Other", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("ctl00_MainContent_DiscountsControl_ddlPriorCarrier", "Other Insurance Carrier", "Highlight", "NoRegEx", "Change") == "NoPage") return "Closed Unexpectedly";
+                    if (browser.SelectListByIdSetBySelection("ctl00_cphBWIQuote_ddlPriorCarrier2", "Other Insurance Carrier", "Highlight", "NoRegEx", "Change") == "NoPage") return "Closed Unexpectedly";
                 }
 
                 infoBox.Update(browser.SafehWnd(), "Setting Prior Insurance", LogFileName);
