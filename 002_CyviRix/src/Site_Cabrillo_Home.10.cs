@@ -84,8 +84,9 @@ namespace CyviRix
                 mobileHome = true;
                 mh = QRFrontDoor.QRFrontDoorClient.GetMobileHomeDetails(QRGlobals.agency.DatabaseName, client.Id.ToString());
                 mhManufacturer = GetMhManufacturer(mh.Manufacturer);
-                // This reads allOtherPerils as it stands at this point. The value is not yet set
-                // from this record, which happens in the deductibles region further down.
+                // allOtherPerils is taken from this record here. The deductibles region further
+                // down sets it again.
+                allOtherPerils = GetAllOtherPerils(ho.AllOtherPerilsDeductible);
                 if (allOtherPerils == "2500")
                 {
                     iwl = "NC";
@@ -612,7 +613,6 @@ namespace CyviRix
             sinkholeActivity = "false";
             circuitBreaker = "false";
             polybutylene = "false";
-            subGradeLivingArea = "false";
             overWater = "false";
             if (ho.underwriting != null)
             {
@@ -1164,7 +1164,7 @@ namespace CyviRix
             if ((currentYear - int.Parse(ho.YearBuilt) > 30))
             {
                 waterDeductibleAmt = 2500;
-                if (waterDeductibleAmt >= (int.Parse(allOtherPerils)))
+                if ((int.Parse(allOtherPerils)) >= waterDeductibleAmt)
                 {
                     if (NJ)
                         return "NONE";
