@@ -304,7 +304,7 @@ namespace CyviRix
 							default: return "OWNER";
 						}
 					}
-					if (formType == "MHO")
+					if (formType == "MHO3")
 					{
 						switch (Submitted)
 						{
