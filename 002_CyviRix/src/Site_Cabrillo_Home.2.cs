@@ -50,6 +50,7 @@ namespace CyviRix
                     result = "Password Expired";
                     valid = false;
                     browser.Close();
+                    return "";
                 }
                 else
                 {
@@ -225,9 +226,11 @@ namespace CyviRix
                             string emsg = "Carrier Form Type selected is not available to quote.";
                             CreateZeroQuote(emsg);
                             this.result = "Form Type Selected can not be quoted at this time.";
+                            this.valid = false;
                             browser.SpanByTextClick("Logout");
                             CF.WaitUsingTicks(1);
                             this.browser.Close();
+                            return "";
                         }
                         else if (listOfResults != null && listOfResults.Count > 0)
                         {
