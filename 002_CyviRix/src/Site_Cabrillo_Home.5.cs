@@ -312,11 +312,10 @@ namespace CyviRix
                                     elements = elements[0].FindElements(By.XPath("./.."));
                                     if (elements.Count > 0)
                                     {
-                                        // The XPath starts with "//", so it searches the whole
-                                        // document rather than only under the parent div. The
-                                        // first text input on the page is taken, whichever control
-                                        // it belongs to.
-                                        var txtArray = elements[0].FindElements(By.XPath("//input[@type=\"text\"]"));
+                                        // The XPath starts with ".//", so it searches only under
+                                        // the parent div. The first text input found there is
+                                        // taken.
+                                        var txtArray = elements[0].FindElements(By.XPath(".//input[@type=\"text\"]"));
                                         //No matter the position of the control in the array, the only txtbox with "Value of C2a (ft)" in front of it is the one we want.
                                         //Will not match anything if there are multiple instances of the text, which shouldn't happen unless they change the site.
                                         if (txtArray.Count > 0)
@@ -572,7 +571,7 @@ namespace CyviRix
                     // The amount select is used only when water backup is wanted. Otherwise the
                     // sump_1 radio gets waterBackup, which was forced to "false" above when flood
                     // already covers it.
-                    if (!string.IsNullOrEmpty(controlId) && ho.WaterBackup)
+                    if (!string.IsNullOrEmpty(controlId) && ho.WaterBackup && waterBackup != "false")
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Water backup or sump overflow", LogFileName);
                         if (browser.ControlByIdSetByValueUsingJQuery(controlId, waterBackupAmount, new[] { "Highlight", "NoRegEx" }) == "NoPage")
