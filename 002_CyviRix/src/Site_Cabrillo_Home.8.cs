@@ -23,11 +23,11 @@ namespace CyviRix
             int intCoverageC = int.Parse(coverageC), intCoverageA = int.Parse(coverageA);
             if (formType.Contains("MDP"))
             {
-                // Both MDP checks read the original intCoverageC, which is never updated here. So
-                // with C=8000 and A=3000 the first check sets "3000", but the second check still
-                // sees 8000 and overwrites it with "5000".
+                // The first MDP check also lowers intCoverageC, so the second check sees the capped
+                // value. With C=8000 and A=3000 the first check sets "3000", and the second check
+                // leaves it.
                 if (intCoverageC > intCoverageA)
-                    coverageC = intCoverageA.ToString();
+                    coverageC = (intCoverageC = intCoverageA).ToString();
                 if (intCoverageC > 5000)
                     coverageC = "5000";
             }
@@ -380,9 +380,9 @@ namespace CyviRix
                 if (browser.RadioButtonByNameAndValueClick("animals_1", badDog, "Highlight").Equals("NoPage")) return "";
             }
             infoBox.Update(browser.SafehWnd(), "Underwriting page complete. Verify Entries and Click Next", LogFileName, true);
-            // This wait has no cancel or next-site exit. It ends only when the pool question
-            // leaves the page.
-            while (browser.RadioButtonByNameExists("uw10b_1"))
+            // This wait ends when the pool question leaves the page, or when quoting is cancelled
+            // or skipped to the next site.
+            while (browser.RadioButtonByNameExists("uw10b_1") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
             {
                 CF.WaitUsingTicks(1);
             }
@@ -393,7 +393,7 @@ namespace CyviRix
 
         /// <summary>
         /// Second underwriting page, for rentals. The written-lease answer is always "true". Like
-        /// the first page, this wait ends only when its own radio disappears.
+        /// the first page, this wait ends when its own radio disappears, or on cancel or next site.
         /// </summary>
         private string MHUnderwriting2()
         {
@@ -407,7 +407,7 @@ namespace CyviRix
                 if (browser.RadioButtonByNameAndValueClick("rent6_1", annualRental, "Highlight").Equals("NoPage")) return "";
             }
             infoBox.Update(browser.SafehWnd(), "Underwriting page complete. Verify Entries and Click Next", LogFileName, true);
-            while (browser.RadioButtonByNameExists("MH21UW26_1"))
+            while (browser.RadioButtonByNameExists("MH21UW26_1") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
             {
                 CF.WaitUsingTicks(1);
             }
