@@ -21,7 +21,7 @@ namespace CyviRix
             if (String.IsNullOrEmpty(PQ.CoverageD) || PQ.CoverageD == "0") PQ.CoverageD = CF.GetNumbersOnly(ho.CoverageD);
             if (String.IsNullOrEmpty(PQ.CoverageE) || PQ.CoverageE == "0") PQ.CoverageE = CF.GetNumbersOnly(coverageE);
             if (String.IsNullOrEmpty(PQ.CoverageF) || PQ.CoverageF == "0") PQ.CoverageF = CF.GetNumbersOnly(coverageF);
-            if (String.IsNullOrEmpty(PQ.AllOtherPerils) || PQ.AllOtherPerils == "0") PQ.AllOtherPerils = String.Format(new DeductibleFormatter(), "{0}", PQ.AllOtherPerils);
+            if (String.IsNullOrEmpty(PQ.AllOtherPerils) || PQ.AllOtherPerils == "0") PQ.AllOtherPerils = String.Format(new DeductibleFormatter(), "{0}", ho.AllOtherPerilsDeductible);
             // Florida uses a hurricane deductible, and NC, SC and TX use a wind/hail deductible.
             // Other states touch neither.
             if (FL)
@@ -36,7 +36,7 @@ namespace CyviRix
                     }
                     else
                     {
-                        PQ.HurricaneDeductible = String.Format(new DeductibleFormatter(), "{0}", PQ.HurricaneDeductible);
+                        PQ.HurricaneDeductible = String.Format(new DeductibleFormatter(), "{0}", ho.HurricaneDeductible);
                     }
 
                 }
@@ -51,7 +51,7 @@ namespace CyviRix
                     }
                     else
                     {
-                        PQ.WindHailDeductible = String.Format(new DeductibleFormatter(), "{0}", PQ.WindHailDeductible);
+                        PQ.WindHailDeductible = String.Format(new DeductibleFormatter(), "{0}", ho.WindHailDeductible);
                     }
                 }
             }
