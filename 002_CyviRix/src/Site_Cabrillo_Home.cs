@@ -437,7 +437,7 @@ namespace CyviRix
 								return Home;
 							else if (browser.DivByTextExists("Policy Form", new[] { "NoRegEx" }))
 								return QuoteType;
-							else if (browser.DivByTextExists("Date of Birth", new[] { "NoRegEx" }) || browser.DivByTextExists("Type of Insured"))
+							else if (browser.DivByTextExists("Date of Birth", new[] { "NoRegEx" }) || (!PreQualifyVisited && browser.DivByTextExists("Type of Insured")))
 								return PreQualify;
 							else if (browser.DivByTextExists("Complex Verification", new[] { "NoRegEx" }))
 								return Complex;
@@ -636,6 +636,7 @@ namespace CyviRix
             bool clicked = false;
 			while (browser.TextBoxByIdExists("username") && !NextSite && !CancelQuoting)  //Still on login page
 			{
+				CF.WaitUsingTicks(1);
 				if (browser.SpanByTextExists("Login failed. The username or password you entered is incorrect."))
 				{
 					if (runRCEOnly)
@@ -670,8 +671,18 @@ namespace CyviRix
 					}
 					else
                     {
-						infoBox.Update(browser.SafehWnd(), "Unable to Login. Invalid Credentials", LogFileName,true);
-                        Logging.writeLog("Unable to open policy. Invalid Login Credentials.", LogFileName);
+						if (handsFree)
+						{
+							result = "Invalid Logins";
+							valid = false;
+							browser.Close();
+						}
+						else if (!clicked)
+						{
+							clicked = true;
+							infoBox.Update(browser.SafehWnd(), "Unable to Login. Invalid Credentials", LogFileName,true);
+							Logging.writeLog("Unable to open policy. Invalid Login Credentials.", LogFileName);
+						}
 
                         //* THIS check for credentials IS REMOVED BECAUSE CAB DOES NOT ALLOW SWITCHING FRANCHISES IN ONE SESSION.
                         //* UNTIL THIS IS CHANGED, WE WILL NOT BE ABLE TO RUN LOGIN CREDENTIALS CHECK ONCE WE ARE IN A SESSION.
