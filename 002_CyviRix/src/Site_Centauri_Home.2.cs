@@ -68,7 +68,7 @@ namespace CyviRix
         {
             // On the 31st, or on the 29th to 31st when the target month is February, the month is
             // first set to December. December has 31 days, so the day field accepts any value
-            // before the real month is entered. The year is not set on this path.
+            // before the real month is entered. The year is set while the month is December.
             if (currentDay == 31 || ((effectiveDate[0] == "02") && (currentDay == 29 || currentDay == 30 || currentDay == 31)))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Policy Effective Month", LogFileName, false);
@@ -78,6 +78,14 @@ namespace CyviRix
                 // Checking for the prompt right after the first field is set catches the
                 // inactive-agency dialog before more fields are typed into a dead session.
                 if (CheckForInactiveAgencyPrompt()) return "";
+                if (effectiveDate.Length >= 3)
+                {
+                    infoBox.Update(browser.SafehWnd(), "Setting Policy Effective Year", LogFileName, false);
+                    if (browser.TextBoxByIdSetValue(@"txtEffDateYear", effectiveDate[2], @"Highlight", "NoRegEx", "KeyPress", "KeyUP", "FireJQChg") == @"NoPage")
+                        return "Closed Unexpectedly";
+                    WaitForSpinner(2);
+                }
+
                 // effectiveDate is month, day, year by index. Parts are set only when present, so
                 // a shorter array leaves the missing fields as the site filled them.
                 if (effectiveDate.Length >= 2)
