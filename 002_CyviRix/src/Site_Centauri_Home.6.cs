@@ -69,10 +69,11 @@ namespace CyviRix
                             // re-rates the page.
                             theQuote = GetQuote();
                             GetCurrentCoverages();
+                            testError = browser.DivByIdGetText("errorsContainer");
                         }
 
                         // This check runs even after the Coverage A raise above, against the error
-                        // text read before that raise. An error that names ineligibility, a range
+                        // text read again after that raise. An error that names ineligibility, a range
                         // or exposure management ends the quote as a zero-premium entry.
                         if (testError.Contains("Risk Ineligible") || testError.Contains("must be between") || testError.Contains("Exposure Management"))
                         {
