@@ -429,11 +429,15 @@ namespace CyviRix
 					}
 					else if (formType == "DP-3")
 					{
-						if (ho.County == "Palm Beach" || ho.County == "Saint Lucie")
+						try
 						{
-							if (Convert.ToDouble(CF.GetNumbersOnly(coverageA)) < 300000)
-								coverageA = "300000";
+							if (ho.County == "Palm Beach" || ho.County == "Saint Lucie")
+							{
+								if (Convert.ToDouble(CF.GetNumbersOnly(coverageA)) < 300000)
+									coverageA = "300000";
+							}
 						}
+						catch { }
 					}
 					if (formType == "HO-3" || formType == "DP-3")
 					{
