@@ -16,9 +16,9 @@ namespace CyviRix
         {
             if (ho.State == "TX")
             {
-                if (!string.IsNullOrWhiteSpace(Submitted) && Submitted.Contains("$"))
+                if (!string.IsNullOrWhiteSpace(Submitted) && Submitted.Contains("$") && !ho.FormType.Contains("DP-3"))
                 {
-                    // A dollar amount is turned into a percent of Coverage A. For example, $2,000
+                    // Outside DP-3, a dollar amount is turned into a percent of Coverage A. For example, $2,000
                     // on $200,000 is 1.0, which gives "1%", and $3,000 on $200,000 is 1.5, which
                     // gives "1.5%". Any value between tiers rounds up to the next tier offered,
                     // and anything above 4 becomes "5%". A coverage of zero divides to infinity
