@@ -372,20 +372,21 @@ namespace CyviRix
                                     {
                                         strOptions.Add(option.Text);
                                     }
+                                    string agencyToMatch = (agency ?? "").Replace(" ", "");
                                     agency = "";
                                     // Index 0 is skipped throughout because the first option is
                                     // the "Select Agency" placeholder. With only the placeholder
                                     // present, agency stays empty.
                                     if (strOptions.Count > 1)
                                     {
-                                        if (!string.IsNullOrWhiteSpace(agency))
+                                        if (!string.IsNullOrWhiteSpace(agencyToMatch))
                                         {
                                             for (int i = 1; i < strOptions.Count; i++)
                                             {
                                                 // Spaces are removed from the option text before
                                                 // comparing, so "A - B" is tested as "A-B".
                                                 var replacementString = strOptions[i].Replace(" ", "");
-                                                if (replacementString.Contains(agency))
+                                                if (replacementString.Contains(agencyToMatch))
                                                 {
                                                     agency = strOptions[i];
                                                     break;
@@ -426,6 +427,7 @@ namespace CyviRix
                                                     if (browser.DialogBoxExist("Message from webpage"))
                                                     {
                                                         script = browser.GetDialogText(browser.Title);
+                                                        browser.CloseDialogNoTitle();
                                                         if (script != "The agency cannot be used because it is no longer active")
                                                         {
                                                             addDesc += " The agency was set to \"" + agency + "\" in order to quote. Run in Execute to save a default agency.";
@@ -703,7 +705,7 @@ namespace CyviRix
                 // "Yes" or "New Purchase".
                 if (priorInsurance == "Yes" || priorInsurance == "New Purchase")
                 {
-                    if (!String.IsNullOrWhiteSpace(accreditedBuilder) && browser.SelectListByIdExists("ddhope15"))
+                    if (!String.IsNullOrWhiteSpace(accreditedBuilder) && browser.SelectListByIdExists(accreditedBuilderID))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Accredited Builder", LogFileName);
                         if (browser.SelectListByIdSetBySelection(accreditedBuilderID, accreditedBuilder, "Highlight", "NoRegEx", "Change") == "NoPage") return "Closed Unexpectedly";
