@@ -453,13 +453,13 @@ namespace CyviRix
 						CF.WaitUsingTicks(1);
 					}
 					// siteTerritoryCode is read from the prefill popup. A value of "0" makes the
-					// territory get set even when the box is filled, and an empty code falls back
-					// to ho.Territory.
+					// territory get set even when the box is filled, and an empty or "0" code falls
+					// back to ho.Territory.
 					if (string.IsNullOrWhiteSpace(browser.TextBoxByNameGetValue("PersonalMultiTerritory", new string[1] { "UseRegEx" })) || siteTerritoryCode == "0")
 					{
 						infoBox.Update(browser.SafehWnd(), "Setting Territory Code", LogFileName, false);
 						var territoryCd = siteTerritoryCode;
-						if (string.IsNullOrEmpty(siteTerritoryCode))
+						if (string.IsNullOrEmpty(siteTerritoryCode) || siteTerritoryCode == "0")
 						{
 							territoryCd = ho.Territory;
 						}
@@ -594,6 +594,10 @@ namespace CyviRix
 							while (!browser.DivByIdExists("PrefillPopup-ttlBar", new string[1] { "UseRegEx" }) && CF.ElapsedTime(dtTop2) < 30.0 && !(QRGlobals.CancelQuoting || QRGlobals.NextSite))
 							{
 								CF.WaitUsingTicks(1);
+							}
+							if (browser.DivByIdExists("PrefillPopup-ttlBar", new string[1] { "UseRegEx" }))
+							{
+								PropertyInformationResultsPage();
 							}
 							break;
 						}
