@@ -95,16 +95,16 @@ namespace CyviRix
 
             propertyAddress = ho.Address;
             #region Address 2 logic
-            // The pattern matches PH, APT, UNIT, STE or # anywhere in the text, including inside
-            // words. For example, "PH" inside "Joseph" or "STE" inside "Stetson" would split the
-            // street line at that point.
-            if (Regex.IsMatch(propertyAddress, @"((PH|APT|UNIT|STE|#))", RegexOptions.IgnoreCase))
+            // The pattern matches PH, APT, UNIT or STE only where they start a word and are not
+            // followed by another letter, or # anywhere in the text. For example, "PH" inside
+            // "Joseph" or "STE" inside "Stetson" does not split the street line.
+            if (Regex.IsMatch(propertyAddress, @"(\b(PH|APT|UNIT|STE)(?![A-Z])|#)", RegexOptions.IgnoreCase))
             {
                 try
                 {
                     int posofRegex = -1;
                     string regexmatched = "";
-                    Match m = Regex.Match(propertyAddress, @"((PH|APT|UNIT|STE|#))", RegexOptions.IgnoreCase);
+                    Match m = Regex.Match(propertyAddress, @"(\b(PH|APT|UNIT|STE)(?![A-Z])|#)", RegexOptions.IgnoreCase);
                     if (m.Success)
                     {
                         posofRegex = m.Index;
@@ -129,9 +129,10 @@ namespace CyviRix
 
                     // Any exception in this block is swallowed. propertyAddress and address2 keep
                     // whatever values they had reached when it was thrown.
-                    if (!string.IsNullOrEmpty(ho.Address2) || (posofRegex == -1))
+                    if (!string.IsNullOrEmpty(ho.Address2) && (posofRegex != -1))
                     {
                         propertyAddress = propertyAddress.Remove(posofRegex);
+                        address2 = ho.Address2.Trim().Length <= 5 ? "Unit " + ho.Address2.Trim() : ho.Address2.Trim();
                     }
                 }
                 catch
@@ -924,6 +925,7 @@ namespace CyviRix
             switch (hurricaneDeductible)
             {
                 case "Excluded":
+                case "Wind Excluded":
                     return "Wind Excluded";
                 case "500":
                     return "500";
