@@ -639,7 +639,7 @@ namespace CyviRix
                     startTime = DateTime.Now;
                     while (!browser.ButtonByIdExists("continue", "UseRegEx") && CF.ElapsedTime(startTime) < 30 && !QRGlobals.CancelQuoting && !QRGlobals.NextSite) CF.WaitUsingTicks(1);
 
-                    if (browser.ButtonByIdExists("continue"))
+                    if (browser.ButtonByIdExists("continue", "UseRegEx"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Clicked Continue", LogFileName);
                         if (browser.ButtonByIdClick("continue", "Highlight", "UseRegEx") == "NoPage") return "";
