@@ -219,6 +219,8 @@ namespace CyviRix
                 // The captcha steps go straight to the underlying Selenium driver, so they need
                 // the browser to be the Chrome automation class.
                 var driver = browser as Automation.AutomateChrome;
+                if (driver == null)
+                    return;
                 var windowHandle = driver._driver.CurrentWindowHandle;
 
                 infoBox.Update(browser.SafehWnd(), "Click Captcha CheckBox and Solve Puzzle..", LogFileName, true);
