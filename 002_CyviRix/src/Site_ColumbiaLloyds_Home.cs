@@ -122,10 +122,10 @@ namespace CyviRix
                             hasBeenValidatedAlready = true;
                             infoBox.Update(browser.SafehWnd(), "INVALID LOGIN.  Update Login Credentials or close site to continue with next quote.", LogFileName, true);
 
-                            LoginCheck.CheckForCredentials(carrier, true, ho.State.ToUpper(), false);
-                            // Reloads the credentials after the check dialog. FillLogin reads CLI
-                            // directly, so it sends the refreshed values.
-                            CLI = LoginToolBox.GetCarrierLogins(carrier, QRGlobals.User.EmailAddress, "", false);
+                            LoginCheck.CheckForCredentials(CarrierName, true, ho.State.ToUpper(), false);
+                            // Reloads the credentials after the check dialog. FillLogin reads userName
+                            // and password, which are updated below, so it sends the refreshed values.
+                            CLI = LoginToolBox.GetCarrierLogins(CarrierName, QRGlobals.User.EmailAddress, "", false);
                             bool UpdateAgntAccount = false;
 
                             if (userName != CLI.Username)
@@ -317,11 +317,11 @@ namespace CyviRix
         protected override void FillLogin()
         {
             infoBox.Update(browser.SafehWnd(), "Setting User Name", LogFileName);
-            if (browser.TextBoxByIdSetValue("tbxUserId", CLI.Username, LogFileName, "Highlight", "NoRegEx") == "NoPage")
+            if (browser.TextBoxByIdSetValue("tbxUserId", userName, LogFileName, "Highlight", "NoRegEx") == "NoPage")
                 return;
 
             infoBox.Update(browser.SafehWnd(), "Setting Password", LogFileName);
-            if (browser.TextBoxByIdSetValue("tbxPassword", CLI.Password, LogFileName, "Highlight", "NoRegEx", "Password") == "NoPage")
+            if (browser.TextBoxByIdSetValue("tbxPassword", password, LogFileName, "Highlight", "NoRegEx", "Password") == "NoPage")
                 return;
 
             CF.WaitUsingTicks(1);
@@ -722,17 +722,19 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Verify Entries and Click Rate This", LogFileName, true);
                     // In manual mode this waits for the agent to rate the quote. It reattaches
-                    // every second, and it stops only when the summary appears or the browser
-                    // reference is null.
-                    while (!browser.SpanByTextExists("Quote Summary"))
+                    // every second, and it stops when the summary appears, the browser is
+                    // closed, or quoting moves on.
+                    while (!browser.SpanByTextExists("Quote Summary") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         browser.AttachToPageByURL("agentree.com", 1, true);
 
-                        if (browser != null)
+                        if (browser.Exists)
                             CF.WaitUsingTicks(1);
                         else
                             return "";
                     }
+                    if (QRGlobals.NextSite || QRGlobals.CancelQuoting)
+                        return "";
                 }
                 CheckForError();
 
@@ -790,11 +792,12 @@ namespace CyviRix
                     infoBox.Update(browser.SafehWnd(), "Verify and Fix errors or Close Columbia Lloyds site to continue with next quote", LogFileName, true);
                     var spanWithClassSuccess = browser.SpanByClassGetText("NotificationMessageText");
                     // This waits until the agent fixes the error and the site reports a successful
-                    // insert or update. The browser != null test runs after Contains has been
-                    // called on the span text.
-                    while (!spanWithClassSuccess.Contains("Successfully Inserted") && !spanWithClassSuccess.Contains("Successfully Updated") && browser != null)
+                    // insert or update, the site is closed, or quoting moves on.
+                    while (!spanWithClassSuccess.Contains("Successfully Inserted") && !spanWithClassSuccess.Contains("Successfully Updated") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         browser.AttachToPageByURL("agentree.com", 1, true);
+                        if (!browser.Exists)
+                            break;
                         spanWithClassSuccess = browser.SpanByClassGetText("NotificationMessageText");
                         CF.WaitUsingTicks(1);
                     }
@@ -1726,16 +1729,16 @@ namespace CyviRix
                 PQ.CoverageC = browser.TextBoxByIdGetValue("tbxContentsLimit", "Highlight");
                 PQ.CoverageD = ho.CoverageD;
 
-                //DP 3 coverages if landlord property.  match what is on policy if not tenant occupied.
+                //DP 3 coverages if landlord property.  match what is on policy if tenant occupied.
                 if (occupancy == "TENANT OCCUPIED")
-                {
-                    PQ.CoverageE = "$0";
-                    PQ.CoverageF = "$0";
-                }
-                else
                 {
                     PQ.CoverageE = browser.SelectListByIdGetSelection("ddlCL_TDP_LIAB_LiabilityLimit", "Highlight");
                     PQ.CoverageF = browser.SelectListByIdGetSelection("ddlCL_TDP_LIAB_MedPayLimit", "Highlight");
+                }
+                else
+                {
+                    PQ.CoverageE = "$0";
+                    PQ.CoverageF = "$0";
 
                 }
 
