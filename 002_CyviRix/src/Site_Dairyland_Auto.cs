@@ -1338,7 +1338,7 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Setting Garaging Zip", LogFileName, false);
             if (browser.TextBoxByIdSetValue("GaragingZip", garageAddress.Zip, "NoRegEx", "Highlight", "FireChange") == "NoPage") return "Closed Unexpectedly";   //Carrier Site Closed??
             infoBox.Update(browser.SafehWnd(), "Setting Garaging City", LogFileName, false);
-            if (browser.TextBoxByIdSetValue("GaragingCity", garageAddress.Zip, "NoRegEx", "Highlight", "FireChange") == "NoPage") return "Closed Unexpectedly";   //Carrier Site Closed??
+            if (browser.TextBoxByIdSetValue("GaragingCity", garageAddress.City, "NoRegEx", "Highlight", "FireChange") == "NoPage") return "Closed Unexpectedly";   //Carrier Site Closed??
             infoBox.Update(browser.SafehWnd(), "Setting Garaging State", LogFileName, false);
             if (browser.SelectListByIdSetBySelection("GaragingState", CF.GetStateFromAbrev(garageAddress.State), "Highlight", "NoRegEx", "FireChange") == "NoPage") return "Closed Unexpectedly";   //Carrier Site Closed??
          }
