@@ -455,9 +455,10 @@ namespace CyviRix
                         //Loop through trs
                         for (int i = 0; i < trsToCheck.Count; i++)
                         {
-                            // Rows need at least two cells. ElementAt(0) and ElementAt(1) throw on
-                            // shorter rows once fieldsToEnter is not empty.
+                            // Rows need at least two cells. Shorter rows are skipped.
                             IReadOnlyCollection<IWebElement> currTr = trsToCheck[i].FindElements(By.TagName("td"));
+                            if (currTr.Count < 2)
+                                continue;
 
                             foreach (KeyValuePair<string, string> item in fieldsToEnter)
                             {
@@ -512,6 +513,7 @@ namespace CyviRix
                         chrome._driver.FindElement(By.Id("ctl00_MainContent_btn_update_additionalinfo")).Click();
                         CF.WaitUsingTicks(4);
                     }
+                }
 
                     if (chrome._driver.FindElements(By.Id("ctl00_MainContent_btn_update")).Count > 0)
                     {
@@ -609,7 +611,6 @@ namespace CyviRix
                             CF.WaitUsingTicks(.1);
                         }
                     }
-                }
             }
 
             return "";
@@ -722,9 +723,9 @@ namespace CyviRix
                     // page.
                     if (!string.IsNullOrEmpty(value))
                     {
-                        // Dictionary.Add throws ArgumentException if two scanned rows carry the
-                        // same label. This can happen because rows from both tables are combined.
-                        fieldsToUse.Add(labelText, value);
+                        // Two scanned rows can carry the same label because rows from both tables
+                        // are combined. The label is then kept once.
+                        fieldsToUse[labelText] = value;
                     }
                 }
             }
