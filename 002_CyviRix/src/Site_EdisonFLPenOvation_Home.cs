@@ -2071,7 +2071,7 @@ namespace CyviRix
 
 						if (CB.chkbxAlwaysUse.Checked)
 						{
-							string DefaultName = "EdisonFloridaPenPackage";
+							string DefaultName = "EdisonPackage";
 							QRFrontDoorClient.SaveCarrierDefaults(new List<CarrierDefault>() { new CarrierDefault { AgencyUser_Id = QRGlobals.User.AgencyUser_Id, Carrier_Id = Carrier_Id, DefaultName = DefaultName, DefaultValue = CB.cboComboBox.Text, Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == DefaultName)?.Id ?? default(int) } });
 						}
 
