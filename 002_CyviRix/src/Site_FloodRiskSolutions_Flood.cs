@@ -41,6 +41,7 @@ namespace CyviRix
         private List<Claim> claimsList;
         private MobileHome mh;
         private string underConstruction;
+        private string reportedErrors;
 
         public Site_FloodRiskSolutions_Flood(FormBelmeRo belmeRo, Client C, HO H, Flood F, bool HandsFree = false, BrowserType BrowserType = BrowserType.Chrome)
             : base(belmeRo, C, H, F, HandsFree, BrowserType)
@@ -73,11 +74,12 @@ namespace CyviRix
 
             buildingDiagram = GetFoundationType(ho.FoundationType);
 
-            // finishedBasement is set only when the basement is exactly "100%" finished. Any other
-            // percentage leaves it null, so the Finished Basement dropdown gets no "No" answer.
+            // finishedBasement is "Yes" only when the basement is exactly "100%" finished. Any other
+            // percentage answers "No".
             if (buildingDiagram == "Basement")
             {
                 if (ho.BasementPercentFinished == "100%") { finishedBasement = "Yes"; }                
+                else { finishedBasement = "No"; }
             }
 
             int plc_count = 0;
@@ -97,9 +99,8 @@ namespace CyviRix
                     if (CF.ConvertStringToInteger(CF.GetNumbersOnly(C.Amount)) > 25000) moreThanLimit = true;
                 }
 
-                // With "Yes" but no flood claims found, plc_count is 0 and priorFloodLoss stays
-                // null. The property page then treats it as "not No" and fills loss details from
-                // the first claim of any kind.
+                // With "Yes" but no flood claims found, plc_count is 0 and priorFloodLoss is
+                // "No", so no loss details are filled.
                 if (plc_count == 1)
                 {
                     if (moreThanLimit) priorFloodLoss = "One over $25,000";
@@ -108,6 +109,10 @@ namespace CyviRix
                 else if (plc_count > 1)
                 {
                     priorFloodLoss = "Two or more claims";
+                }
+                else
+                {
+                    priorFloodLoss = "No";
                 }
                 floodClaimsAmount = plc_count.ToString();
             }
@@ -329,7 +334,7 @@ namespace CyviRix
                         
                         browser.LinkByTextClick("Log out", LogFileName);
                         CF.WaitUsingTicks(1);
-                        if (!this.browser.TextBoxByIdExists("frmLogin_UserName", LogFileName)) 
+                        if (!this.browser.TextBoxByIdExists("userEmail", LogFileName)) 
                         {
                             CreateZeroQuote(@"Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
                             this.browser.Close();
@@ -457,7 +462,7 @@ namespace CyviRix
                             // Other rows are parsed from their text split into lines. Limits come
                             // from lines labelled "Building Limit:" and "Contents Limit:". The
                             // deductible comes from the line after "Building Deductible".
-                            List<string> quoteSplit = row.Text.Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
+                            List<string> quoteSplit = row.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).ToList();
                             FQ.EffectiveDate = policyEffectiveDate;
                             FQ.FloodZone = flood.FloodZone;
                             this.addDesc = addDesc;
@@ -837,7 +842,7 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// When required-field messages are visible, this records a zero quote listing the missing
+        /// When new required-field messages are visible, this records a zero quote listing the missing
         /// fields and waits until the attention banner clears or quoting moves on. Errors during
         /// the check are ignored.
         /// </summary>
@@ -866,8 +871,9 @@ namespace CyviRix
                         }
                     }
 
-                    if (anErrorExists)
+                    if (anErrorExists && errorsExist != reportedErrors)
                     {
+                        reportedErrors = errorsExist;
                         this.infoBox.Update(this.browser.SafehWnd(), "Please solve the errors or continue with next quote", LogFileName, true);
                         CreateZeroQuote(errorsExist);
                         while (this.browser.DivByTextIsVisible("Some of the items above require your attention", ActionOptions.UseRegEx) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite) CF.WaitUsingTicks(1);
