@@ -10,6 +10,7 @@ namespace CyviRix
 {
     public sealed partial class Site_ForemostStar_Home : WebSitePropertyCarrier, IDisposable
     {
+        private bool textBoxSetValueRetrying;
         private string CheckYearBuilt()
         {
             infoBox.Update(browser.SafehWnd(), "Searching for Fields to set. . .", LogFileName);
@@ -573,10 +574,14 @@ namespace CyviRix
                 }
                 catch (Exception x)
                 {
-                    // When the element still exists, the whole sequence is retried by recursion.
-                    // Nothing limits the number of retries, so an element that keeps throwing
-                    // repeats without end.
-                    if (ac._driver.FindElement(By.Id(fieldId)) != null) TextBoxSetValue(fieldId, infoText, value, args);
+                    // When the element still exists, the whole sequence is retried once by recursion.
+                    // A failure during that retry is logged instead of being retried again.
+                    if (!textBoxSetValueRetrying && ac._driver.FindElements(By.Id(fieldId)).Count > 0)
+                    {
+                        textBoxSetValueRetrying = true;
+                        try { TextBoxSetValue(fieldId, infoText, value, args); }
+                        finally { textBoxSetValueRetrying = false; }
+                    }
                     else writeLog(x.Message, LogFileName);
                 }
             }
