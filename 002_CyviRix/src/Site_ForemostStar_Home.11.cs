@@ -9,9 +9,9 @@ namespace CyviRix
     public sealed partial class Site_ForemostStar_Home : WebSitePropertyCarrier, IDisposable
     {
         /// <summary>
-        /// Clears the first input with this id. It clicks the box first and then forces the checked
-        /// attribute to "false", so the attribute ends up false whether or not the click toggled
-        /// it. It does nothing outside AutomateChrome, and missing fields or errors are only
+        /// Clears the first input with this id. It clicks the box only when it is checked and then
+        /// forces the checked attribute to "false", so the box ends up unchecked either way.
+        /// It does nothing outside AutomateChrome, and missing fields or errors are only
         /// logged.
         /// </summary>
         private void SetCheckBoxToUnChecked(string fieldId)
@@ -23,7 +23,10 @@ namespace CyviRix
                     ReadOnlyCollection<IWebElement> list = automateChrome.FindElementsById("input", fieldId);
                     if (list.Count > 0)
                     {
-                        automateChrome.ClickElement(list[0]);
+                        if (list[0].Selected)
+                        {
+                            automateChrome.ClickElement(list[0]);
+                        }
                         automateChrome.SetAttribute(list[0], "checked", "false");
                         // Highlights the parent rather than the input itself, so the mark is
                         // visible around the box.

@@ -152,7 +152,7 @@ namespace CyviRix
                 else if (!browser.CheckBoxByIdChecked(fieldId))
                 {
                     infoBox.Update(browser.SafehWnd(), "Checking Mailing Address same as Location", LogFileName, false);
-                    SetCheckBoxToUnChecked(fieldId);
+                    SetCheckBoxToChecked(fieldId);
                     CF.WaitUsingTicks(2);
                     if (!browser.CheckBoxByIdChecked(fieldId))
                     {
