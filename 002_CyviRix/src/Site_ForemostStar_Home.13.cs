@@ -126,6 +126,7 @@ namespace CyviRix
                 {
                     if (browser.TextBoxByNameSetValue("noOfRental", "1", new string[] { LogFileName, "Highlight", "NoRegEx" }) == "NoPage")
                         return;
+                    return;
                 }
                 if (browser.TextBoxByNameSetValue("noOfRental", numberOfProperties, new string[] { LogFileName, "Highlight", "NoRegEx" }) == "NoPage")
                     return;
