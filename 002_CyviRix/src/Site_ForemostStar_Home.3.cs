@@ -29,10 +29,12 @@ namespace CyviRix
                     if (browser.ElementByTextExists("Your password has expired"))
                     {
                         infoBox.Update(browser.SafehWnd(), "Password has expired, please update your password on the website and then update it in BelmeRo.", LogFileName);
-                        // Hands-free runs record a zero quote, but the wait loop below still runs,
-                        // so the method returns only once the message is gone or the run is
-                        // skipped or cancelled.
+                        // Hands-free runs record a zero quote, close the browser and return
+                        // without waiting for the password to be changed.
                         CreateZeroQuote("Password has expired and needs to be updated in order to run a Quote");
+                        browser.Close();
+                        valid = false;
+                        return "";
                     }
                 }
                 // Blocks until the expiry message leaves the page, or until the run is skipped or
