@@ -397,13 +397,14 @@ namespace CyviRix
                                 return "NoPage";
                             }
 
-                            // The old message is removed, then the same elements are read again
+                            // The old message is removed, then the page messages are found again
                             // after the reload. Texts that still show are added again, so the list
-                            // may hold duplicates. Stale elements throw here with no catch in this
-                            // loop.
+                            // may hold duplicates.
                             sl.Remove("Enter Year dwelling was built");
 
                             WaitForLoadingWindow();
+
+                            eles = chrome2.FindElementsByXPath("//div[contains(@fieldRef, \"PageRulePageMessagesForDisplay_\")]");
 
                             foreach (IWebElement ele in eles)
                             {
@@ -601,6 +602,14 @@ namespace CyviRix
                     }
                 }
                 catch { }
+                finally
+                {
+                    try
+                    {
+                        if (browser is Automation.AutomateChrome chrome4) chrome4._driver.SwitchTo().DefaultContent();
+                    }
+                    catch { }
+                }
 
                 // The same warning may also appear outside the iframe, on the main page. It is
                 // handled here in the same way.
