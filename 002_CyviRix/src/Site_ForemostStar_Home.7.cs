@@ -168,9 +168,9 @@ namespace CyviRix
                 if (!string.IsNullOrWhiteSpace(fieldId))
                 {
                     // The dropdown can ignore a single attempt and still read "Select", so the
-                    // value is re-sent until it changes; this loop only ends once the field reads
-                    // something other than "Select", and a "NoPage" result is the only other exit.
-                    while (browser.TextBoxByIdGetValue(fieldId) == "Select")
+                    // value is re-sent until it changes; the loop also ends on "NoPage", next site
+                    // or cancel.
+                    while (browser.TextBoxByIdGetValue(fieldId) == "Select" && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         if (browser.TextBoxByIdSetValue(fieldId, payInFull, "Highlight", "NoRegEx", "Focus-Click-Fill-Blur", "KeyPress", "PressTab") == "NoPage") return "NoPage";
                     }
@@ -213,9 +213,9 @@ namespace CyviRix
                             CB = null;
                         }
                         // Same retry as the pay-in-full question. If the user left the dialog
-                        // blank, autoPol is empty and the field may keep reading "Select", so the
-                        // loop only ends once the field changes or "NoPage" comes back.
-                        while (browser.TextBoxByIdGetValue(fieldId) == "Select")
+                        // blank, autoPol is empty and nothing is sent, so the field is left for the
+                        // user; the loop also ends on "NoPage", next site or cancel.
+                        while (!string.IsNullOrEmpty(autoPol) && browser.TextBoxByIdGetValue(fieldId) == "Select" && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                         {
                             if (browser.TextBoxByIdSetValue(fieldId, autoPol, "Highlight", "NoRegEx", "Focus-Click-Fill-Blur", "KeyPress", "PressTab") == "NoPage") return "NoPage";
                         }
