@@ -616,12 +616,14 @@ namespace CyviRix
 
                     // Underwriting ineligibility messages and warning pop-ups are in the first
                     // iframe, so the driver switches into it before they are searched; the driver
-                    // is not switched back here.
+                    // is switched back to the main document afterwards.
                     ReadOnlyCollection<IWebElement> allFrames = thisBrowser.FindElementsByXPath("//iframe");
 
                     if (allFrames.Count > 0)
                     {
                         thisBrowser._driver.SwitchTo().Frame(allFrames[0]);
+                        try
+                        {
 
                         errorDivs = thisBrowser.FindElementsByXPath("//div[@fieldRef=\"AllUWRulesUnderwritingIneligibles.IneligibleEditText\"]");
 
@@ -732,6 +734,11 @@ namespace CyviRix
                             {
                                 infoBox.Update(browser.SafehWnd(), "Verify Entries And Click Continue", LogFileName, true);
                             }
+                        }
+                        }
+                        finally
+                        {
+                            thisBrowser._driver.SwitchTo().DefaultContent();
                         }
                     }
                 }
