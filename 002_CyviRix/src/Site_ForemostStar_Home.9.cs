@@ -266,9 +266,9 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Does the dwelling have a fortified roof?", LogFileName);
                     // Loops until the list no longer reads "Select", since a single keyed entry
-                    // does not always stick. There is no retry cap, so this keeps going for as
-                    // long as the field stays at "Select".
-                    while (browser.TextBoxByIdGetValue(fieldId) == "Select")
+                    // does not always stick, for at most 10 seconds.
+                    dtNow = System.DateTime.Now;
+                    while (browser.TextBoxByIdGetValue(fieldId) == "Select" && CF.ElapsedTime(dtNow) <= 10)
                     {
                         if (browser.TextBoxByIdSetValue(fieldId, "No", new[] { "Highlight", "NoRegEx", "KeyPress", "PressTab" }) == "NoPage") // Set Default to No if Not Set
                             return "NoPage";
@@ -288,7 +288,8 @@ namespace CyviRix
                         return "NoPage";
                     // Same retry pattern as the fortified roof loop: the first set can be dropped
                     // while the page refreshes.
-                    while (browser.TextBoxByIdGetValue(fieldId) == "Select")
+                    dtNow = System.DateTime.Now;
+                    while (browser.TextBoxByIdGetValue(fieldId) == "Select" && CF.ElapsedTime(dtNow) <= 10)
                     {
                         if (browser.TextBoxByIdSetValue(fieldId, roofBeenUpdated, new[] { "Highlight", "NoRegEx", "KeyPress", "PressTab" }) == "NoPage")
                             return "NoPage";
@@ -302,10 +303,9 @@ namespace CyviRix
                         if (!String.IsNullOrWhiteSpace(fieldId))
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Roof Year", LogFileName);
-                            // Retries while the year box is empty, and like the other loops has no
-                            // cap. If ho.UpdateRoofYear is empty, the box can stay empty and the
-                            // loop will not end on its own.
-                            while (browser.TextBoxByIdGetValue(fieldId) == "")
+                            // Retries while the year box is empty. If ho.UpdateRoofYear is empty,
+                            // the loop is not entered.
+                            while (browser.TextBoxByIdGetValue(fieldId) == "" && !String.IsNullOrWhiteSpace(ho.UpdateRoofYear))
                             {
                                 if (browser.TextBoxByIdSetValue(fieldId, ho.UpdateRoofYear, new[] { "Highlight", "NoRegEx", "KeyPress", "PressTab" }) == "NoPage")
                                     return "NoPage";
@@ -720,8 +720,8 @@ namespace CyviRix
                         if (frames.Count > 0)
                         {
                             string fieldIdWarning = GetDivIDByFieldRefFrame(frames[0], "AllUWRulesUnderwritingWarnings.WarningText");
-                            // The driver is left switched into the frame. Any error in this block
-                            // is ignored so the loop can keep polling.
+                            // The driver is switched back to the main page afterwards. Any error in
+                            // this block is ignored so the loop can keep polling.
                             ac._driver.SwitchTo().Frame(frames[0]);
                             if (browser.DivByIdExists(fieldIdWarning))
                             {
@@ -741,6 +741,14 @@ namespace CyviRix
                 }
                 catch
                 { }
+                finally
+                {
+                    try
+                    {
+                        if (browser is AutomateChrome ac2) ac2._driver.SwitchTo().DefaultContent();
+                    }
+                    catch { }
+                }
 
                 activeTab = GetActiveTab();
             }
