@@ -511,9 +511,9 @@ namespace CyviRix
                 coverageD = ho.CoverageD;
 
             coverageE = GetCoverageE();
-            // SC expects Coverage E with a "$" prefix. Because of that prefix, an SC value never
-            // equals "No Coverage" in the check below.
-            if (SC)
+            // SC expects Coverage E with a "$" prefix. A "No Coverage" value is left without the
+            // prefix, so the check below still sees it.
+            if (SC && coverageE != "No Coverage")
                 coverageE = "$" + coverageE;
 
             // Coverage F follows Coverage E. When E has no coverage, F is given none too.
