@@ -249,8 +249,8 @@ namespace CyviRix
                         // The loop repeats until the dropdown no longer shows "Select", because
                         // the page can redraw the field and drop the value. A stale element is
                         // retried once inside the same pass. If the value never sticks, this loop
-                        // does not end by itself.
-                        while (browser.TextBoxByIdGetValue(fieldId) == "Select")
+                        // runs until quoting moves on or is cancelled.
+                        while (browser.TextBoxByIdGetValue(fieldId) == "Select" && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                         {
                             try
                             {
@@ -404,11 +404,12 @@ namespace CyviRix
                                     {
                                         fieldId = loss.GetAttribute("id");
                                         // The location text is read from the div whose id is the
-                                        // input id with "6_5_n" replaced by "1_5_n". Commas are
-                                        // removed so the text can be compared with the address
-                                        // written in capitals and without spaces. For example, for
-                                        // the second loss, "x6_5_2" becomes "x1_5_2".
-                                        var s = browser.DivByIdGetText(fieldId.Replace("6_5_" + ind.ToString(), "1_5_" + ind.ToString())).Replace(",","");
+                                        // input id with "6_5_n" replaced by "1_5_n". Commas and
+                                        // spaces are removed and the text is put in capitals so it
+                                        // can be compared with the address written in capitals and
+                                        // without spaces. For example, for the second loss,
+                                        // "x6_5_2" becomes "x1_5_2".
+                                        var s = browser.DivByIdGetText(fieldId.Replace("6_5_" + ind.ToString(), "1_5_" + ind.ToString())).Replace(",","").Replace(" ","").ToUpper();
                                         string pp = "";                                        
                                         if (s.Contains(ho.Address.ToUpper().Replace(" ", "")))                                        
                                             pp = "Yes";
@@ -496,6 +497,9 @@ namespace CyviRix
                     else
                     {                      
                         lossesfound=true;
+                        var automateChrome = browser as AutomateChrome;
+                        if (automateChrome != null)
+                            ind = automateChrome.FindElementsByXPath("//input[@fieldRef=\"LossInput.IsLossLocationSameAsDwellingLocation\"]").Count;
                     }
                     
                 }
