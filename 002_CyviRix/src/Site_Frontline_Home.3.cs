@@ -259,11 +259,12 @@ namespace CyviRix
                             {
                                 // In manual mode the error is recorded, and then the code waits
                                 // for the user to fix it. The wait ends when the exception block
-                                // disappears or the user cancels or moves on.
+                                // (or the validation rules panel, when there is no exception
+                                // block) disappears or the user cancels or moves on.
                                 infoBox.Update(browser.SafehWnd(), errors, LogFileName);
                                 CreateZeroQuote(message);
                                 infoBox.Update(browser.SafehWnd(), "Resolve Errors or close website", LogFileName);
-                                while (elems.Count>0 && elems[0].Displayed && QRGlobals.CancelQuoting == false && QRGlobals.NextSite == false) CF.WaitUsingTicks(1);
+                                while (((elems.Count>0 && elems[0].Displayed) || (elems.Count == 0 && c.FindElementsByXPath("//h3[text()=\"Validation Rules\"]").Any(e => e.Displayed))) && QRGlobals.CancelQuoting == false && QRGlobals.NextSite == false) CF.WaitUsingTicks(1);
                             }
                         }
                     }
