@@ -349,7 +349,7 @@ namespace CyviRix
                         }
                         WaitForCoverageSpinner();
                     }
-                    else if (browser.CheckBoxByIdExists(xReturnValue))
+                    else
                     {
                         // Falls back to the Ordinance Or Law endorsement checkbox when there is no
                         // select. It is only ever checked here, never unchecked.
