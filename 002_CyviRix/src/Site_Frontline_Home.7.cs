@@ -33,7 +33,7 @@ namespace CyviRix
 
             // wo holds the premium that was last saved. Comparing against it stops the same
             // premium from being saved twice, and "0" means no premium has been rated yet.
-            if (theQuote != "0" && theQuote != wo)
+            if (!String.IsNullOrWhiteSpace(theQuote) && theQuote != "0" && theQuote != wo)
             {
 
                 wo = theQuote;
@@ -129,17 +129,20 @@ namespace CyviRix
                         CheckForErrors();
                         WaitForCoverageSpinner(0, 1.0);
 
-                        // The re-rated premium overwrites wo and PQ, so the second CreateQuote
+                        // A re-rated premium that is read overwrites wo and PQ, so the second CreateQuote
                         // saves the package quote as well as the first one.
                         theQuote = GetQuoteBoxInfo();
-                        wo = theQuote;
-                        PQ.PremiumText = wo;
-                        PQ.PolicyId = pid;
+                        if (!String.IsNullOrWhiteSpace(theQuote))
+                        {
+                            wo = theQuote;
+                            PQ.PremiumText = wo;
+                            PQ.PolicyId = pid;
 
-                        GetCurrentCoverages();                       
+                            GetCurrentCoverages();                       
 
-                        CreateQuote();
-                        result = theQuote;
+                            CreateQuote();
+                            result = theQuote;
+                        }
 
                         // Clearing the flag keeps the package re-rate from running again on a
                         // later call.
