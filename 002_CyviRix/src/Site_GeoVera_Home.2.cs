@@ -66,8 +66,8 @@ namespace CyviRix
                     }
                 }
 
-                // Waits for the new quote page to load. There is no timeout or cancel check here.
-                while (browser.GETURL() == "about:blank")
+                // Waits for the new quote page to load, or until quoting moves on or is cancelled.
+                while (browser.GETURL() == "about:blank" && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -221,12 +221,12 @@ namespace CyviRix
                                         try
                                         {
                                             // Fallback when the label text is not found: inserts a
-                                            // space one character before the first hyphen, so a
+                                            // space just before the first hyphen, so a
                                             // stored name like "Acme- Agency" is tried as "Acme -
                                             // Agency". If the agency has no hyphen, IndexOf
-                                            // returns -1, Insert gets -2 and throws, which the
+                                            // returns -1, Insert gets -1 and throws, which the
                                             // inner catch logs.
-                                            agency = agency.Insert(agency.IndexOf('-') - 1, " ");
+                                            agency = agency.Insert(agency.IndexOf('-'), " ");
                                             var agencyRadio = chrome._driver.FindElement(By.XPath("//label[contains(text(), \"" + agency + "\")]/preceding-sibling::input"));
                                             agencyRadio.Click();
                                         }
@@ -360,12 +360,12 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Setting Address", LogFileName, false);
                 if (browser.TextBoxByIdSetValue("txtZip", propertyZip, "Highlight") == "NoPage") return "Closed Unexpectedly";
 
-                // When a zip+4 is present, it is written into the same txtZip box and replaces the
+                // When a zip+4 is present, it is written into its own txtZip4 box, next to the
                 // 5-digit value.
                 if (!string.IsNullOrWhiteSpace(propertyZip4))
                 {
-                    infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName, false);
-                    if (browser.TextBoxByIdSetValue("txtZip", propertyZip4, "Highlight") == "NoPage") return "Closed Unexpectedly";
+                    infoBox.Update(browser.SafehWnd(), "Setting Zip4", LogFileName, false);
+                    if (browser.TextBoxByIdSetValue("txtZip4", propertyZip4, "Highlight") == "NoPage") return "Closed Unexpectedly";
                 }
 
                 if (browser.SelectListByIdExists("ddlLevels", "UseRegEx"))
@@ -402,9 +402,9 @@ namespace CyviRix
             bool suggestedAddress = false;
             var startDate = DateTime.Now;
             // The address form stays in this loop while any zip box is shown. The cancel and
-            // next-site flags only guard the rdoOriginal branch, so a zip box that never
-            // disappears keeps the loop running.
-            while ((browser.TextBoxByIdExists("txtZip", "UseRegEx") || browser.TextBoxByIdExists("txtResubmitZip", "UseRegEx")) || (browser.RadioButtonByIdExists("rdoOriginal") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting))
+            // next-site flags end the loop in every case, including a zip box that never
+            // disappears.
+            while (((browser.TextBoxByIdExists("txtZip", "UseRegEx") || browser.TextBoxByIdExists("txtResubmitZip", "UseRegEx")) || browser.RadioButtonByIdExists("rdoOriginal")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
             {
                 CF.WaitUsingTicks(1);
                 
