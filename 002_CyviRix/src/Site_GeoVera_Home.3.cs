@@ -551,9 +551,9 @@ namespace CyviRix
 				CheckForError();
 			}
 
-			// This second wait has no NextSite or Cancel exit. It keeps polling for errors until
-			// the renovation page is gone, even after the user has moved on.
-			while (browser.TextBoxByIdExists("txtWiringYear", "UseRegEx"))
+			// This second wait keeps polling for errors until the renovation page is gone, and
+			// stops early when quoting moves to the next site or is cancelled.
+			while (browser.TextBoxByIdExists("txtWiringYear", "UseRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
 			{
 				CheckForError();
 				CF.WaitUsingTicks(1);
