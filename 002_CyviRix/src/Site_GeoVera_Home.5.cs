@@ -247,12 +247,12 @@ namespace CyviRix
                         infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName);
                         if (browser.TextBoxByIdSetValue("txtZip", mailingZip, "Highlight") == "NoPage") return "Closed Unexpectedly";
 
-                        // When a ZIP+4 value exists, it is written into the same "txtZip" box, so
-                        // it replaces the five-digit ZIP typed just before.
+                        // When a ZIP+4 value exists, it is written into its own "txtZip4" box,
+                        // next to the five-digit ZIP typed just before.
                         if (!string.IsNullOrWhiteSpace(mailingZip4))
                         {
-                            infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName);
-                            if (browser.TextBoxByIdSetValue("txtZip", mailingZip4, "Highlight") == "NoPage") return "Closed Unexpectedly";
+                            infoBox.Update(browser.SafehWnd(), "Setting Zip4", LogFileName);
+                            if (browser.TextBoxByIdSetValue("txtZip4", mailingZip4, "Highlight") == "NoPage") return "Closed Unexpectedly";
                         }
                     }
 
