@@ -582,7 +582,7 @@ namespace CyviRix
                 // UnfencedPool is "No" only when there is no pool or the pool is fenced or
                 // screened. Every other case, including missing underwriting data, defaults to
                 // "Yes" below.
-                if (string.IsNullOrWhiteSpace(ho.Pool) || ho.Pool == "None" || (!ho.PoolFence && !ho.PoolScreenedEnclosure))
+                if (string.IsNullOrWhiteSpace(ho.Pool) || ho.Pool == "None" || ho.PoolFence || ho.PoolScreenedEnclosure)
                     UnfencedPool = "No";
                 // Log or asbestos siding is answered "Yes" to the wood-siding question.
                 if (ho.Construction == "Logs" || ho.FrameConstruction == "Logs" || ho.Construction == "Asbestos" || ho.FrameConstruction == "Asbestos")
