@@ -264,12 +264,12 @@ namespace CyviRix
                     {
                         // Waits with no time limit until the user picks a delivery method and the
                         // option list goes away.
-                        while (browser.ElementByTagAndAttributeValueExists("div", "data-se", byianXPath))
+                        while (browser.ElementByTagAndAttributeValueExists("div", "data-se", byianXPath) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                             CF.WaitUsingTicks(1);
                     }
                     else if (browser.ElementByTagAndAttributeValueExists("div", "data-se", byemailXPath))
                     {
-                        while (browser.ElementByTagAndAttributeValueExists("div", "data-se", byemailXPath))
+                        while (browser.ElementByTagAndAttributeValueExists("div", "data-se", byemailXPath) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                             CF.WaitUsingTicks(1);
                     }
 
@@ -389,6 +389,10 @@ namespace CyviRix
                     {
                         Logging.writeLog("Physical click was intercepted, trying a javascript click.", LogFileName);
                         tryJavaClick = true;
+                    }
+                    catch (StaleElementReferenceException)
+                    {
+                        Logging.writeLog($"Element was detached after the physical click: {element}", LogFileName);
                     }
                     catch (ElementNotInteractableException ex)
                     {
