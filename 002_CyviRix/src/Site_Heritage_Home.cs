@@ -712,6 +712,8 @@ namespace CyviRix
 					windHailDeductible = CF.GetFormattedDollarAmount(windHailDeductible) + " ";
 				else
 					windHailDeductible += "%";
+				if (hurricaneDeductible != "Excluded")
+					hurricaneDeductible = windHailDeductible;
 			}
 			else if ((ho.State == "AL" && ho.FormType.Contains("HO-3")) || ho.State == "SC")
 			{
@@ -1202,7 +1204,7 @@ namespace CyviRix
 							}
 							infoBox.Update(browser.SafehWnd(), countyMessage + " Close Site to continue with next quote.", LogFileName, true);
 							CreateZeroQuote(countyMessage);
-							while (browser.GETURL().ToLower().Contains("www.hpciportal.net"))
+							while (browser.GETURL().ToLower().Contains("hpciportal.net"))
 								CF.WaitUsingTicks(1);
 						}
 					}
@@ -2879,6 +2881,10 @@ namespace CyviRix
 						else
 							package = "Done";
 					}
+					else
+					{
+						package = "Done";
+					}
 				}
 				else if (ho.State == "SC" && preferredCondominiumPillarEndorsement == "Yes" && package != "Done")
 				{
@@ -3185,6 +3191,7 @@ namespace CyviRix
 						while (browser.GETURL().ToLower().Contains("Heritageig.com"))
 							CF.WaitUsingTicks(0.1);
 						infoBox.Update(browser.SafehWnd(), "", LogFileName, false);
+						break;
 					}
 					else
 					{
@@ -3749,7 +3756,7 @@ namespace CyviRix
 				case "$2,500":
 				case "$5,000":
 					if (FormType == "HO-4")
-						return "1,000 ";
+						return "$1,000 ";
 					return "$2,500 ";
 				default: return "$1,000 ";
 			}
@@ -3786,7 +3793,7 @@ namespace CyviRix
 					}
 					switch (Submitted)
 					{
-						case "$500": return "500";
+						case "$500": return "$500 ";
 						case "$1,000": return "$1,000 ";
 						case "$2,500":
 						case "$5,000":
@@ -3818,6 +3825,7 @@ namespace CyviRix
 						case "$500":
 						case "$1,000": return "$1,000";
 						case "$2,000":
+						case "$2,500":
 						case "$5,000": return "$2,500";
 						case "1%": return "1%";
 						case "2%": return "2%";
