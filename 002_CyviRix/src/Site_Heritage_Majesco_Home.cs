@@ -127,7 +127,7 @@ namespace CyviRix
             SetBrowserSettings();
             // A given uri is only honoured when it points at the carrier's own agent domain. Any
             // other link falls back to the normal site.
-            if (uri != null && uri.ToString().Contains("hrtgagents.com") && !(CLI?.UserAccessList == "FRANCHISE" && !QRGlobals.agency.IsEnterprise))
+            if (uri != null && uri.IsAbsoluteUri && (uri.Host.Equals("hrtgagents.com", StringComparison.OrdinalIgnoreCase) || uri.Host.EndsWith(".hrtgagents.com", StringComparison.OrdinalIgnoreCase)) && !(CLI?.UserAccessList == "FRANCHISE" && !QRGlobals.agency.IsEnterprise))
                 CreateSiteWithURL(uri);
             else
                 CreateSite();
@@ -233,14 +233,13 @@ namespace CyviRix
             if (i < 1) families = "1";
             else if (i > 4) families = "4";
             fireHydrantDist = GetFireHydrant(ho.FireHydrant);
-            // A hot tub alone also counts as a pool. Then ho.Pool may be empty or "None", and
-            // Contains on a null ho.Pool would throw.
+            // A hot tub alone also counts as a pool. Then ho.Pool may be empty or "None".
             poolOrHotTub = !string.IsNullOrWhiteSpace(ho.Pool) && ho.Pool != "None" || ho.HotTub;
             if (poolOrHotTub)
             {
                 // Any pool text without "Inground" is treated as above ground, and this includes
                 // the hot-tub-only case.
-                poolType = ho.Pool.Contains("Inground") ? "In ground" : "Above Ground";
+                poolType = ho.Pool != null && ho.Pool.Contains("Inground") ? "In ground" : "Above Ground";
                 // A fence wins over a screened enclosure when both are set.
                 if (ho.PoolFence) poolEnclosureType = "Fenced";
                 else if (ho.PoolScreenedEnclosure) poolEnclosureType = "Screened";
@@ -293,7 +292,7 @@ namespace CyviRix
             {
                 // For a custom Coverage B or C, the lead's dollar amount is turned into a
                 // percentage of Coverage A and then snapped to the site's options.
-                var x = CF.GetCoverageBPercent(coverageA, ho.CoverageB);
+                var x = CF.GetCoverageBPercent(string.IsNullOrWhiteSpace(coverageA) ? ho.CoverageA : coverageA, ho.CoverageB);
                 coverageBPct = GetCoverageBPct(x);
             }
             else
@@ -302,7 +301,7 @@ namespace CyviRix
             }
             if (ho.CoverageCPercent == "Custom")
             {
-                var x = CF.GetCoverageCPercent(coverageA, ho.CoverageC);
+                var x = CF.GetCoverageCPercent(string.IsNullOrWhiteSpace(coverageA) ? ho.CoverageA : coverageA, ho.CoverageC);
                 coverageCPct = GetCoverageCPct(x);
             }
             else
@@ -843,10 +842,10 @@ namespace CyviRix
 
                 infoBox.Update(browser.SafehWnd(), "Setting Roof Updated Year", LogFileName);
                 // The installed-year box is written only when Year Built is known, and it gets the
-                // update year.
+                // roof year, which falls back to Year Built.
                 if (!string.IsNullOrEmpty(ho.YearBuilt))
                 {
-                    browser.TextBoxByIdSetValue("_objWindMitigationInfo_0_txtRoofInstalledYear_0", ho.UpdateRoofYear, new[] { "Highlight" });
+                    browser.TextBoxByIdSetValue("_objWindMitigationInfo_0_txtRoofInstalledYear_0", roofYear, new[] { "Highlight" });
                 }
 
                 infoBox.Update(browser.SafehWnd(), "Setting Roof Renovation Status", LogFileName);
@@ -3275,7 +3274,9 @@ namespace CyviRix
                     // to the next option the site offers. For example, $5,000 on $250,000 is 2%,
                     // which gives "2%", and $10,000 on $250,000 is 4%, which gives "5%". Anything
                     // above 10% falls back to "2%".
-                    double deductible = Convert.ToDouble(CF.GetNumbersOnly(Submitted)) / Convert.ToDouble(CF.GetNumbersOnly(coverageA)) * 100;
+                    double covA;
+                    double.TryParse(CF.GetNumbersOnly(string.IsNullOrWhiteSpace(coverageA) ? ho.CoverageA : coverageA), out covA);
+                    double deductible = Convert.ToDouble(CF.GetNumbersOnly(Submitted)) / covA * 100;
                     if (deductible <= 2)
                         return "2%";
                     if (deductible <= 5)
