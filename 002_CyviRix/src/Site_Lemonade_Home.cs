@@ -232,7 +232,7 @@ namespace CyviRix
         /// <summary>
         /// Turns the lead record into the site's wording before any page is filled. GetFormType
         /// must run first because the renters flag it sets decides the household and car lookups
-        /// below. This method always returns true, even when it has just recorded a zero quote for
+        /// below. This method returns false when it has just recorded a zero quote for
         /// an invalid name.
         /// </summary>
         protected override bool CarrierSpecificTranslator()
@@ -333,11 +333,11 @@ namespace CyviRix
             if (!string.IsNullOrWhiteSpace(client.NameLast))
             {
                 var invalidLastName = client.NameLast.Replace(" ", "").Trim();
-                // The last-name zero quote is only created when the first name has already failed
-                // the check.
-                if (invalidLastName.Any(x => !Char.IsLetter(x)) && cancelQuote) CreateZeroQuote("Last Name can not contain numbers in a Name field. Please Correct the name and then resubmit");
+                // The last-name zero quote is only created when the first name has not already
+                // failed the check.
+                if (invalidLastName.Any(x => !Char.IsLetter(x)) && !cancelQuote) { CreateZeroQuote("Last Name can not contain numbers in a Name field. Please Correct the name and then resubmit"); cancelQuote = true; }
             }
-            return true;
+            return !cancelQuote;
         }
 
         /// <summary>
@@ -1257,7 +1257,7 @@ namespace CyviRix
                     SetCoverage("WATER BACK-UP", CF.ConvertStringToInteger(CF.GetNumbersOnly(ho.WaterBackupAmount)));
                     
                     if (browser.LinkByTextClick("add", "UseRegEx") == "NoPage") return "Closed Unexpectedly";
-                    while(browser.LinkByTextExists("add", "UseRegEx")) CF.WaitUsingTicks(1);
+                    while(browser.LinkByTextExists("add", "UseRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1);
                 }
 
                 //  Swimming Pool
@@ -3408,9 +3408,9 @@ namespace CyviRix
                 }
                 else if (browser.DivByTextExists("Create new Quote"))
                 {
-                    // When the dashboard shows a div, the click uses the "Create a Quote" wording,
-                    // not "Create new Quote".
-                    if (browser.DivByTextClick("Create a Quote") == "NoPage") return "Closed Unexpectedly";
+                    // When the dashboard shows a div, the click uses the same "Create new Quote"
+                    // wording that was found.
+                    if (browser.DivByTextClick("Create new Quote") == "NoPage") return "Closed Unexpectedly";
                 }
                 else if (browser.SpanByTextExists("Create new quote"))
                 {
@@ -3481,7 +3481,7 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Page Completed", LogFileName);
 
             bool LoginCheckDone = false;
-            while (browser.ButtonByTextExists("Log In") || browser.ButtonByTextExists("Log in") || browser.ButtonByTextExists("NEXT") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+            while ((browser.ButtonByTextExists("Log In") || browser.ButtonByTextExists("Log in") || browser.ButtonByTextExists("NEXT")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
             {
                 CF.WaitUsingTicks(1);
 
