@@ -303,7 +303,7 @@ namespace CyviRix
             plumbingUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdatePlumbingYear) && ho.UpdatePlumbingYear != ho.YearBuilt);
             wiringUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdateElectricalYear) && ho.UpdateElectricalYear != ho.YearBuilt);
             roofUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdateRoofYear) && ho.UpdateRoofYear != ho.YearBuilt);
-            wiringPanel = BoolToString(!string.IsNullOrWhiteSpace(ho.ElectricalType) || ho.ElectricalType == "Circuit Breaker");
+            wiringPanel = BoolToString(!string.IsNullOrWhiteSpace(ho.ElectricalType) && ho.ElectricalType == "Circuit Breaker");
             centralHeating = BoolToString(ho.CentralHeatAndAir != "No");
             plumbingSystem = BoolToString(ho.PlumbingType != "Galvanized" && ho.PlumbingType != "Polybutylene");
 
@@ -347,7 +347,7 @@ namespace CyviRix
             windHail = GetWindHailDeductible(ho.WindHailDeductible, coverageA);
             // A 1% wind/hail deductible raises hurricane to 2%. An "Excluded" request leaves the
             // hurricane list at its placeholder. Any other value copies windHail.
-            hurricaneDeductible = windHail == "1%" ? "2%" : ho.WindHailDeductible == "Excluded" ? "<none selected>" : windHail;
+            hurricaneDeductible = ho.WindHailDeductible == "Excluded" ? "<none selected>" : windHail == "1%" ? "2%" : windHail;
 
             smokeAlarms = BoolToString(!string.IsNullOrWhiteSpace(ho.FireAlarm) && ho.FireAlarm != "None"); //Smoke Alarm, Local Fire Alarm, or Rep to Central Station are Revised to True
             fireAlarm = GetFireAlarm(ho.FireAlarm);
@@ -855,6 +855,7 @@ namespace CyviRix
 
                     elemText = null;
                     elemFor = null;
+                    bool primaryNameEntered = false;
 
                     ReadOnlyCollection<IWebElement> labels = browserChrome._driver.FindElements(By.TagName("label"));
                     for (int i = 0; i < labels.Count; i++)
@@ -873,23 +874,26 @@ namespace CyviRix
                             switch (elemText)
                             {
                                 case "First Name":
-                                    // With a co-applicant, the name fields are filled only when
-                                    // they are still empty, so the first block keeps the primary
-                                    // applicant and the next block gets the co-applicant.
-                                    if (!isThereACoApplicant)
+                                    // With a co-applicant, the first name block keeps the primary
+                                    // applicant and the next block, filled only when still empty,
+                                    // gets the co-applicant.
+                                    if (!isThereACoApplicant || !primaryNameEntered)
                                         TextBoxSetValue("id", elemFor, client.NameFirst);
                                     else if (isThereACoApplicant && string.IsNullOrEmpty(browser.TextBoxByIdGetValue(elemFor)))
                                         TextBoxSetValue("id", elemFor, client.CoApplicantNameFirst);
                                     break;
                                 case "MI":
-                                    if (!string.IsNullOrEmpty(client.NameMiddle) && !isThereACoApplicant)
+                                    if (!string.IsNullOrEmpty(client.NameMiddle) && (!isThereACoApplicant || !primaryNameEntered))
                                         TextBoxSetValue("id", elemFor, client.NameMiddle);
-                                    else if (isThereACoApplicant && string.IsNullOrEmpty(browser.TextBoxByIdGetValue(elemFor)))
+                                    else if (isThereACoApplicant && primaryNameEntered && string.IsNullOrEmpty(browser.TextBoxByIdGetValue(elemFor)))
                                         TextBoxSetValue("id", elemFor, client.CoApplicantNameMiddle);
                                     break;
                                 case "Last Name":
-                                    if (!isThereACoApplicant)
+                                    if (!isThereACoApplicant || !primaryNameEntered)
+                                    {
                                         TextBoxSetValue("id", elemFor, client.NameLast);
+                                        primaryNameEntered = true;
+                                    }
                                     else if (isThereACoApplicant && string.IsNullOrEmpty(browser.TextBoxByIdGetValue(elemFor)))
                                         TextBoxSetValue("id", elemFor, client.CoApplicantNameLast);
                                     break;
@@ -1161,7 +1165,7 @@ namespace CyviRix
                                     listElement = chrome._driver.FindElement(By.Id(listElementString));
                                     for (int i2 = 0; i2 < listElement.FindElements(By.TagName("li")).Count; i2++)
                                     {
-                                        if (listElement.FindElements(By.TagName("li"))[i2].Text.ToString().Contains(coverageC))
+                                        if (listElement.FindElements(By.TagName("li"))[i2].Text.ToString().Contains(coverageE))
                                         {
                                             listElement.FindElements(By.TagName("li"))[i2].Click();
                                             break;
@@ -1176,7 +1180,7 @@ namespace CyviRix
                                     listElement = chrome._driver.FindElement(By.Id(listElementString));
                                     for (int i2 = 0; i2 < listElement.FindElements(By.TagName("li")).Count; i2++)
                                     {
-                                        if (listElement.FindElements(By.TagName("li"))[i2].Text.ToString().Contains(medicalPay))
+                                        if (listElement.FindElements(By.TagName("li"))[i2].Text.ToString().Contains(coverageF))
                                         {
                                             listElement.FindElements(By.TagName("li"))[i2].Click();
                                             break;
@@ -1300,7 +1304,7 @@ namespace CyviRix
                 }
                 // The radio ids are fixed portal ids. Each branch sets the matching Yes option and
                 // the other reporting options to No.
-                if (burglarAlarm.Contains("Central Station"))
+                if (burglarAlarm.Contains("Central"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Central Reporting Burglar Alarm to Yes", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3353-inputEl", "Highlight");
@@ -1308,7 +1312,7 @@ namespace CyviRix
                     browser.RadioButtonByIdChecked("osradiofield-3356-inputEl", "Highlight");
                     browser.RadioButtonByIdChecked("osradiofield-3364-inputEl", "Highlight");
                 }
-                else if (burglarAlarm.Contains("Local Burglar Alarm"))
+                else if (burglarAlarm.Contains("Local"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Local Reporting Burglar Alarm to Yes", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3365-inputEl", "Highlight");
@@ -1316,7 +1320,7 @@ namespace CyviRix
                     browser.RadioButtonByIdChecked("osradiofield-3352-inputEl", "Highlight");
                     browser.RadioButtonByIdChecked("osradiofield-3356-inputEl", "Highlight");
                 }
-                else if (burglarAlarm.Contains("None"))
+                else if (burglarAlarm.Contains("No"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Central Reporting Burglar Alarm to No", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3352-inputEl", "Highlight");
@@ -1325,7 +1329,7 @@ namespace CyviRix
                     browser.RadioButtonByIdChecked("osradiofield-3356-inputEl", "Highlight");
                 }
 
-                if (fireAlarm.Contains("Central Station"))
+                if (fireAlarm.Contains("Central"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Central Reporting Fire Alarm to Yes", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3349-inputEl", "Highlight");
@@ -1334,7 +1338,7 @@ namespace CyviRix
                     browser.RadioButtonByIdChecked("osradiofield-3364-inputEl", "Highlight");
                     browser.RadioButtonByIdChecked("osradiofield-3364-inputEl", "Highlight");
                 }
-                else if (fireAlarm.Contains("Local Fire Alarm"))
+                else if (fireAlarm.Contains("Local"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Local Reporting Fire Alarm to Yes", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3365-inputEl", "Highlight");
@@ -1343,7 +1347,7 @@ namespace CyviRix
                     browser.RadioButtonByIdChecked("osradiofield-3348-inputEl", "Highlight");
                     browser.RadioButtonByIdChecked("osradiofield-3379-inputEl", "Highlight");
                 }
-                else if (fireAlarm.Contains("None"))
+                else if (fireAlarm.Contains("No"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Central Reporting Fire Alarm to No", LogFileName);
                     browser.RadioButtonByIdChecked("osradiofield-3352-inputEl", "Highlight");
@@ -1521,9 +1525,9 @@ namespace CyviRix
                                     {
                                         AgencyUser_Id = QRGlobals.User.AgencyUser_Id,
                                         Carrier_Id = Carrier_Id,
-                                        DefaultName = "MercuryAgency",
+                                        DefaultName = "MercuryHomeAgency",
                                         DefaultValue = CB.cboComboBox.Text,
-                                        Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == "MercuryAgency")?.Id ?? 0
+                                        Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == "MercuryHomeAgency")?.Id ?? 0
                                     });
 
                                     QRFrontDoor.QRFrontDoorClient.SaveCarrierDefaults(cds);
@@ -1549,6 +1553,7 @@ namespace CyviRix
                                 if (browser.DialogBoxExist("Message from webpage"))
                                     browser.CloseDialogNoTitle();
                                 infoBox.Update(browser.SafehWnd(), "", LogFileName);
+                                return "";
                             }
                             else
                             {
@@ -1592,6 +1597,7 @@ namespace CyviRix
                         if (browser.DialogBoxExist("Message from webpage"))
                             browser.CloseDialogNoTitle();
                         infoBox.Update(browser.SafehWnd(), "", LogFileName);
+                        return "";
                     }
                     else
                     {
@@ -1603,7 +1609,7 @@ namespace CyviRix
                             CF.WaitUsingTicks(1);
                             if (browser.RadioButtonByValueExists(formType.Replace("’", "")) &&
                                     browser.DivByIdGetText
-("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState") == CF.GetStateFromAbrev(state))
+("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState").Replace("\r\n", "") == CF.GetStateFromAbrev(state))
                                 break;
                         }
 
@@ -1708,7 +1714,7 @@ namespace CyviRix
 
                 CF.WaitUsingTicks(1);
 
-                if (!String.IsNullOrWhiteSpace(client.Address2))
+                if (!String.IsNullOrWhiteSpace(ho.Address2))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Address Line 2", LogFileName);
                     if (browser.TextBoxByNameSetValue("AddressLine2", ho.Address2, "Highlight") == "NoPage")
@@ -2098,11 +2104,11 @@ namespace CyviRix
                                 return "NoPage";
                             CF.WaitUsingTicks(1);
                            
-                            if (browser.SelectListByNameExists("HOAddPriorLossesPopup-PriorLossesScreen-ClaimTypeID"))
+                            if (browser.SelectListByNameExists("HOAddPriorLossesPopup-PriorLossesScreen-ClaimCauseID"))
                             {
                                 infoBox.Update(browser.SafehWnd(), "Setting Claim Cause", LogFileName);
                                 if (browser.SelectListByNameSetBySelection("HOAddPriorLossesPopup-PriorLossesScreen-ClaimCauseID", 
-                                    claim.ClaimDetail, "Highlight") == "NoPage")
+                                    claimCause, "Highlight") == "NoPage")
                                     return "NoPage";
                             }
                         }
@@ -2458,6 +2464,7 @@ namespace CyviRix
                                 CreateZeroQuote(resultMessage, policyNumber);
                                 infoBox.Update(browser.SafehWnd(), "Fix the errors or Close Mercury to continue with next quote", LogFileName, true);
                                 while (browser.GETURL().Contains("mercury") && (browser.DivByTextExists("Errors on current page:", "DontRunSecondCheck") ||
+                                                                                 browser.DivByTextExists("Errors:", "DontRunSecondCheck") ||
                                                                                  browser.DivByTextExists("Ineligible Risk", "DontRunSecondCheck", "UseRegEx"))
                                     && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                                     CF.WaitUsingTicks(1);
@@ -3015,7 +3022,7 @@ namespace CyviRix
             }
             else
             {
-                Garages maxCarGarage = null;
+                Garages maxCarGarage = garageList[0];
                 double garageCarCount = 0;
 
                 foreach (Garages garage in garageList)
