@@ -187,13 +187,14 @@ namespace CyviRix
                                 valid = false;
                                 CF.WaitUsingTicks(3);
                                 // In hands-free mode the browser is closed and the quote is marked
-                                // invalid. Execution still falls through to the steps below.
+                                // invalid. The method then returns without the steps below.
                                 browser.Close();
                                 if (browser.DialogBoxExist("Message from webpage"))
                                 {
                                     browser.CloseDialogNoTitle();
                                 }
                                 infoBox.Update(browser.SafehWnd(), "", LogFileName);
+                                return "";
                             }
                             else
                             {
@@ -254,6 +255,7 @@ namespace CyviRix
                             browser.CloseDialogNoTitle();
                         }
                         infoBox.Update(browser.SafehWnd(), "", LogFileName);
+                        return "";
                     }
                     else
                     {
@@ -266,7 +268,7 @@ namespace CyviRix
                         {
                             CF.WaitUsingTicks(1);
                             if (browser.RadioButtonByValueExists("PersonalAuto") 
-                                && (browser.DivByIdGetText("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState")) == CF.GetStateFromAbrev(state))
+                                && (browser.DivByIdGetText("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState").Replace("\r\n", "")) == CF.GetStateFromAbrev(state))
                             {
                                 break;
                             }
