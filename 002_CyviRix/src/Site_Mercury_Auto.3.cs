@@ -405,11 +405,13 @@ namespace CyviRix {
 
 				int i1 = 0, i2 = 0;
 				List<Driver> driverListCopy = new List<Driver>();
-				driverListCopy = driversList;
+				driverListCopy.AddRange(driversList);
+				bool panelUnmatched = false;
 				// Panels are numbered from zero; the loop stops at the first index whose title
-				// text is empty. Each panel is matched to the first remaining driver whose first
+				// text is empty, once no drivers remain, or at a panel that matches none of them.
+				// Each panel is matched to the first remaining driver whose first
 				// and last names both appear, upper-cased, in the panel title.
-				while (browser.DivByIdGetText($"DriverPanelSet-{i1}-tital", "UseRegEx") != "") {
+				while (!panelUnmatched && driverListCopy.Count > 0 && browser.DivByIdGetText($"DriverPanelSet-{i1}-tital", "UseRegEx") != "") {
 					string getText = browser.DivByIdGetText($"DriverPanelSet-{i1}-tital", "UseRegEx").ToUpper();
 
 					while (driverListCopy.Count > 0) {
@@ -428,8 +430,12 @@ namespace CyviRix {
 							i2 = 0;
 							i1++;
 							break;
-						} else if (driverListCopy.Count >= (i2 + 1))
+						} else if (driverListCopy.Count > (i2 + 1))
 							i2++;
+						else {
+							panelUnmatched = true;
+							break;
+						}
 					}
 				}
 				// Drivers that matched no panel are appended with keys that continue after the
