@@ -207,16 +207,15 @@ namespace CyviRix
                 VehiclePageVisited = true;
                 int vehicleCount = 0;
                 int vehicleMatched = 0;
+                bool slotUnmatched = false;
                 List<Auto> updatedAutoList = new List<Auto>();
 
-                // This makes updatedAutoList the same list object as autosList, so every RemoveAt
-                // below also removes the auto from autosList; the new list created above is
-                // dropped.
-                updatedAutoList = autosList;
+                // A copy of autosList, so the RemoveAt calls below leave autosList whole.
+                updatedAutoList.AddRange(autosList);
 
                 // Site slots are numbered from 0 in their div ids, and the loop stops at the first
                 // index whose title text is empty.
-                while (browser.DivByIdGetText("-" + vehicleCount + "-PPAVehicleSidebySideDV-title", "UseRegEx") != "")
+                while (!slotUnmatched && updatedAutoList.Count > 0 && browser.DivByIdGetText("-" + vehicleCount + "-PPAVehicleSidebySideDV-title", "UseRegEx") != "")
                 {
                     string firstTrySubtitle = browser.DivByIdGetText("-" + vehicleCount + "-PPAVehicleSidebySideDV-title", "UseRegEx").ToUpper();
 
@@ -227,14 +226,14 @@ namespace CyviRix
                         // down.
                         Auto slotedAuto = updatedAutoList[vehicleMatched];
                         int auToyear = slotedAuto.Year;
-                        string auToMake = slotedAuto.Make.ToUpper();
-                        string auToModel = slotedAuto.Model.ToUpper();
-                        string auToVin = slotedAuto.VIN.ToUpper();
+                        string auToMake = (slotedAuto.Make ?? "").ToUpper();
+                        string auToModel = (slotedAuto.Model ?? "").ToUpper();
+                        string auToVin = (slotedAuto.VIN ?? "").ToUpper();
 
 
                         // A slot matches only when its upper-cased title holds the year, make and
                         // model all together; VIN is read but not compared here.
-                        if (firstTrySubtitle.Contains(auToyear.ToString()) && firstTrySubtitle.Contains(auToMake) && firstTrySubtitle.Contains(auToModel))
+                        if (auToMake != "" && auToModel != "" && firstTrySubtitle.Contains(auToyear.ToString()) && firstTrySubtitle.Contains(auToMake) && firstTrySubtitle.Contains(auToModel))
                         {
                             // autoDictionary is keyed by the site slot index, so FillVehicle later
                             // gets the auto meant for that slot.
@@ -244,8 +243,13 @@ namespace CyviRix
                             vehicleCount++;
                             break;
                         }
-                        else if (!(updatedAutoList.Count < vehicleMatched + 1))
+                        else if (vehicleMatched + 1 < updatedAutoList.Count)
                             vehicleMatched++;
+                        else
+                        {
+                            slotUnmatched = true;
+                            break;
+                        }
                     }
                 }
 
