@@ -59,9 +59,8 @@ namespace CyviRix
 
                 if (browser.TextBoxByNameExists(elemIdentity, new[] { "UseRegEx" }))
                 {
-                    // A zero or negative Year is never typed, but the check below still compares
-                    // the field to auto.Year.ToString(), so a zero Year is typed there if the site
-                    // shows anything else.
+                    // A zero or negative Year is never typed, here or in the check below, so a
+                    // year the site decoded from the VIN is kept.
                     if (auto.Year > 0)
                     {
                         if (browser.TextBoxByNameExists(elemIdentity, new[] { "UseRegEx" }))
@@ -79,7 +78,7 @@ namespace CyviRix
                     if (browser.TextBoxByNameExists(elemIdentity, new[] { "UseRegEx" }))
                     {
                         string YearObtained = browser.TextBoxByNameGetValue(ve + "-PPAVehicleSidebySideDV-Year", new[] { "UseRegEx" });
-                        if (YearObtained != auto.Year.ToString())
+                        if (auto.Year > 0 && YearObtained != auto.Year.ToString())
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Vehicle Year", LogFileName, false);
                             if (browser.TextBoxByNameSetValue(elemIdentity, auto.Year.ToString(), new[] { "Highlight", "Focus", "Blur", "DispatchChange", "DispatchInput", "PressTab", "SendTab" }) == "NoPage") return "NoPage";
