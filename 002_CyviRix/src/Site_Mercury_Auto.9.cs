@@ -480,6 +480,7 @@ namespace CyviRix
                     // Combined single limits are placed by their total. For example, 100 CSL is
                     // above 30/60 (60 total) but below 100/300, so it sits in the middle band.
                     case "50 CSL":
+                        return "Less than or equal to 30/60";
                     case "100 CSL":
                         return "Greater than 30/60 but less than 100/300 (300 CSL)";
                     case "300 CSL":
