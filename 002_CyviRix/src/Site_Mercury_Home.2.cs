@@ -114,9 +114,9 @@ namespace CyviRix
                                 if (CB.chkbxAlwaysUse.Checked == true)
                                 {
                                     List<CarrierDefault> updateCD = new List<CarrierDefault>();
-                                    // Reuses the Id of an existing "MercuryAgency" default so the
+                                    // Reuses the Id of an existing "MercuryHomeAgency" default so the
                                     // save updates that record, and sends 0 when none exists.
-                                    updateCD.Add(new CarrierDefault { AgencyUser_Id = QRGlobals.User.AgencyUser_Id, Carrier_Id = Carrier_Id, DefaultName = "MercuryAgency", DefaultValue = CB.cboComboBox.Text, Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == "MercuryAgency")?.Id ?? 0 });
+                                    updateCD.Add(new CarrierDefault { AgencyUser_Id = QRGlobals.User.AgencyUser_Id, Carrier_Id = Carrier_Id, DefaultName = "MercuryHomeAgency", DefaultValue = CB.cboComboBox.Text, Id = CarrierDefaults.FirstOrDefault(x => x.DefaultName == "MercuryHomeAgency")?.Id ?? 0 });
                                     CyviRix.EllaNia.QRFrontDoorClient.SaveCarrierDefaults(updateCD);
                                 }
                                 CB = null;
@@ -139,6 +139,7 @@ namespace CyviRix
                                 browser.ForceClose();
                                 if (browser.DialogBoxExist("Message from webpage")) { browser.CloseDialogNoTitle(); } //close invalid-page popup
                                 infoBox.Update(browser.SafehWnd(), "", LogFileName, false);
+                                return "";
                             }
                             else
                             {
@@ -176,6 +177,7 @@ namespace CyviRix
                         browser.ForceClose();
                         if (browser.DialogBoxExist("Message from webpage")) { browser.CloseDialogNoTitle(); } //close invalid-page popup
                         infoBox.Update(browser.SafehWnd(), "", LogFileName, false);
+                        return "";
                     }
                     else //allow user to change the agency code
                     {
@@ -187,7 +189,7 @@ namespace CyviRix
                         {
                             CF.WaitUsingTicks(1);
                             if (browser.RadioButtonByValueExists(formType.Replace("’", ""))
-                                && browser.DivByIdGetText("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState") == CF.GetStateFromAbrev(state))
+                                && browser.DivByIdGetText("MIG_NewQuote_New-CreateNewQuoteScreen-OrganizationDV-DefaultBaseState").Replace("\r\n", "") == CF.GetStateFromAbrev(state))
                             { break; } //check for changed agency code
                         }
                     }
@@ -282,9 +284,9 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Setting Address Line 1", LogFileName, false);
                 if (browser.TextBoxByNameSetValue("AddressLine1", ho.Address, "Highlight") == "NoPage") { return "NoPage"; }
                 CF.WaitUsingTicks(1);
-                // The check reads client.Address2 but the value entered is ho.Address2, so both
-                // must be filled for line 2 to be set.
-                if (!String.IsNullOrWhiteSpace(client.Address2))
+                // Line 2 is entered only when the property's record has a second line, which is
+                // the value written.
+                if (!String.IsNullOrWhiteSpace(ho.Address2))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Address Line 2", LogFileName, false);
                     if (browser.TextBoxByNameSetValue("AddressLine2", ho.Address2, "Highlight") == "NoPage") { return "NoPage"; }
