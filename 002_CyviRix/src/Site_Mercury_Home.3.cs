@@ -135,9 +135,9 @@ namespace CyviRix
 
                     infoBox.Update(browser.SafehWnd(), "Setting Address Line 1", LogFileName);
                     if (browser.TextBoxByNameSetValue("AddressLine1", ho.Address, "Highlight") == "NoPage") return "NoPage";
-                    // Line 2 is entered only when the client has a second line, but the value
-                    // written is the property's second line.
-                    if (!String.IsNullOrWhiteSpace(client.Address2))
+                    // Line 2 is entered only when the property's record has a second line, which
+                    // is the value written.
+                    if (!String.IsNullOrWhiteSpace(ho.Address2))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Address Line 2", LogFileName);
                         if (browser.TextBoxByNameSetValue("AddressLine2", ho.Address2, "Highlight") == "NoPage") return "NoPage";
