@@ -76,7 +76,7 @@ namespace CyviRix
                     if (!string.IsNullOrEmpty(preAddress2))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Address Line 2", LogFileName);
-                        if (browser.TextBoxByNameSetValue("AddressLine1", preAddress2, "Highlight", "DispatchChange") == "NoPage") { return "NoPage"; };
+                        if (browser.TextBoxByNameSetValue("AddressLine2", preAddress2, "Highlight", "DispatchChange") == "NoPage") { return "NoPage"; };
                     }
 
                     // City
