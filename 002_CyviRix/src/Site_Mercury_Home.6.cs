@@ -692,12 +692,12 @@ namespace CyviRix
                             if (browser.SelectListByNameSetBySelection("HOAddPriorLossesPopup-PriorLossesScreen-ClaimTypeID", ClaimType, "Highlight") == "NoPage") return ("NoPage");
                             CF.WaitUsingTicks(1);
 
-                            // Re-checks the claim-type list, not the cause list, then sets the
-                            // cause to the raw claim detail rather than ClaimCause.
-                            if (browser.SelectListByNameExists("HOAddPriorLossesPopup-PriorLossesScreen-ClaimTypeID"))
+                            // Checks for the cause list, then sets the cause to the mapped
+                            // ClaimCause.
+                            if (browser.SelectListByNameExists("HOAddPriorLossesPopup-PriorLossesScreen-ClaimCauseID"))
                             {
                                 infoBox.Update(browser.SafehWnd(), "Setting Claim Cause", LogFileName);
-                                if (browser.SelectListByNameSetBySelection("HOAddPriorLossesPopup-PriorLossesScreen-ClaimCauseID", claim.ClaimDetail, "Highlight") == "NoPage") return ("NoPage");
+                                if (browser.SelectListByNameSetBySelection("HOAddPriorLossesPopup-PriorLossesScreen-ClaimCauseID", ClaimCause, "Highlight") == "NoPage") return ("NoPage");
                             }
 
                             
