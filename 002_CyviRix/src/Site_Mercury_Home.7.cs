@@ -354,6 +354,7 @@ namespace CyviRix
                                 // Manual mode waits until the error or ineligibility text is gone,
                                 // the user leaves the portal, or quoting is skipped or cancelled.
                                 while (browser.GETURL().Contains("mercury") && (browser.DivByTextExists("Errors on current page:", "DontRunSecondCheck") ||
+                                   browser.DivByTextExists("Errors:", "DontRunSecondCheck") ||
                                    browser.DivByTextExists("Ineligible Risk", "DontRunSecondCheck", "UseRegEx")) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                                     CF.WaitUsingTicks(1);
                             }
