@@ -130,7 +130,7 @@ namespace CyviRix
             plumbingUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdatePlumbingYear) && ho.UpdatePlumbingYear != ho.YearBuilt);
             wiringUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdateElectricalYear) && ho.UpdateElectricalYear != ho.YearBuilt);
             roofUpdated = BoolToString(!string.IsNullOrWhiteSpace(ho.UpdateRoofYear) && ho.UpdateRoofYear != ho.YearBuilt);
-            wiringPanel = BoolToString(!string.IsNullOrWhiteSpace(ho.ElectricalType) || ho.ElectricalType == "Circuit Breaker");
+            wiringPanel = BoolToString(!string.IsNullOrWhiteSpace(ho.ElectricalType) && ho.ElectricalType == "Circuit Breaker");
             centralHeating = BoolToString(ho.CentralHeatAndAir != "No");
             plumbingSystem = BoolToString(ho.PlumbingType != "Galvanized" && ho.PlumbingType != "Polybutylene");
             underConstructionUnoccupiedOrForSale = BoolToString((ho.UnderConstruction || ho.underwriting.ForSale) || ho.UsageType == "Vacant");
@@ -179,7 +179,7 @@ namespace CyviRix
             // A 1% wind/hail deductible is paired with a 2% hurricane deductible. An "Excluded"
             // wind/hail on the lead leaves hurricane unselected, even though windHail itself comes
             // back as "1%" in that case.
-            hurricaneDeductible = windHail == "1%" ? "2%" : (ho.WindHailDeductible == "Excluded" ? "<none selected>" : windHail);
+            hurricaneDeductible = ho.WindHailDeductible == "Excluded" ? "<none selected>" : (windHail == "1%" ? "2%" : windHail);
             waterBackup = GetWaterBackupAmount(ho.WaterBackupAmount);
             lossAssessment = GetLossAssessment(ho.LossAssessment);
             lawOrdinance = GetAdditionalLawAndOrd(ho.AdditionalLawOrdinance);
@@ -349,7 +349,7 @@ namespace CyviRix
             {
                 return "No Garage";
             }
-            Garages g = null;
+            Garages g = garageList[0];
             double capacity = 0;
             foreach(Garages gar in garageList)
             {
