@@ -648,10 +648,10 @@ namespace CyviRix
                     {
                         // If the code box is not found, the code is not typed, but Verify is still
                         // clicked.
-                        if (browser.TextBoxByNameExists("otcTextboxName", NoRegEx))
+                        if (browser.TextBoxByNameExists(textboxMFA, NoRegEx))
                         {
                             infoBox.Update(browser.SafehWnd(), "Entering Authorization Code", LogFileName);
-                            if (browser.TextBoxByNameSetValue("otcTextboxName", mfaCode, NoRegEx) == NoPage)
+                            if (browser.TextBoxByNameSetValue(textboxMFA, mfaCode, NoRegEx) == NoPage)
                                 return "Closed Unexpectedly";
                         }
                         CF.WaitUsingTicks(2);
@@ -1602,10 +1602,16 @@ namespace CyviRix
                         if (browser.SelectListByIdExists("floodCompany", UseRegEx))
                         {
                             List<string> lstcarriers = browser.SelectListByIdGetAllSelections2("floodCompany");
-                            Boolean found = lstcarriers.Any(c => c.Contains(floodCarrier));
+                            Boolean found = !String.IsNullOrEmpty(floodCarrier) && lstcarriers.Any(c => c.Contains(floodCarrier));
+                            if (found)
+                            {
+                                infoBox.Update(browser.SafehWnd(), "Selected Prior Carrier", LogFileName);
+                                if (browser.SelectListByIdSetBySelectionPartialMatch("floodCompany", floodCarrier, Highlight, NoRegEx) == NoPage)
+                                    return "Closed Unexpectedly";
+                            }
                             // The user is re-prompted until the carrier matches one of the listed
-                            // names by substring. Selecting in the page happens only when the
-                            // match comes from the prompt.
+                            // names by substring. A match from the lead is selected above, and a
+                            // match from the prompt is selected inside the loop.
                             while (!found)
                             {
                                 infoBox.Update(browser.SafehWnd(), "Prior Carrier not found, please enter a different carrier", LogFileName, true);
@@ -1624,7 +1630,7 @@ namespace CyviRix
                                 CB.ShowDialog();
                                 if (!String.IsNullOrWhiteSpace(CB.cboComboBox.Text))
                                     floodCarrier = CB.cboComboBox.Text;
-                                found = lstcarriers.Any(c => c.Contains(floodCarrier));
+                                found = !String.IsNullOrEmpty(floodCarrier) && lstcarriers.Any(c => c.Contains(floodCarrier));
                                 if (found)
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Selected Prior Carrier", LogFileName);
