@@ -197,12 +197,12 @@ namespace CyviRix
                         for (int i = 0; i < autosList.Count; i++)
                         {
                             // An edit form whose VIN, year and make are all blank holds no vehicle
-                            // yet. In that case every auto is pushed through this same form in
-                            // list order.
+                            // yet. In that case the first auto is entered into this form.
                             if (string.IsNullOrEmpty(VIN) && string.IsNullOrEmpty(year) && string.IsNullOrEmpty(make))
                             {
                                 autosOrder.Add(autosList[i]);
                                 SetVehicleInfoCustom360(i, autosList[i]);
+                                break;
                             }
                             else
                             {
@@ -270,7 +270,7 @@ namespace CyviRix
                                         {
                                             table = tables[1];
                                             trs = table.FindElements(By.TagName("tr"));
-                                            if (trs[i].FindElements(By.TagName("td")).Count > 2)
+                                            if (i < trs.Count && trs[i].FindElements(By.TagName("td")).Count > 2)
                                             {
                                                 string vin = trs[i].FindElements(By.TagName("td"))[1].Text;
                                                 string YMM = trs[i].FindElements(By.TagName("td"))[2].Text.ToUpper();
@@ -281,7 +281,7 @@ namespace CyviRix
                                                     // year/make/model text must contain all three values
                                                     // of the auto. Only the first matching auto in the
                                                     // list is used for a row.
-                                                    if (vin.Contains(autosList[j].VIN))
+                                                    if (!string.IsNullOrEmpty(autosList[j].VIN) && vin.Contains(autosList[j].VIN))
                                                     {
                                                         foundVINs.Add(autosList[j].VIN);
                                                         matchedAuto = true;
@@ -323,6 +323,7 @@ namespace CyviRix
                                             }
                                         }
                                     }
+                                }
                                     if (autosOrder.Count() < autosList.Count())
                                     {
                                         infoBox.Update(browser.SafehWnd(), "Verifying that all vehicles were added", LogFileName);
@@ -339,7 +340,6 @@ namespace CyviRix
                                             SetVehicleInfoCustom360(0, a);
                                         }
                                     }
-                                }
                             }
                         }
                         catch { }
@@ -414,7 +414,7 @@ namespace CyviRix
                     if (browser.TextBoxByIdSetValue("MainContent_ucVehicleInfo_txtModel", auto.Model, "Highlight", "FireChange") == "NoPage") return "Closed Unexpectedly";
                     if (!handsFree)
                     {
-                        model = CustomPromptBox("Select Vehicle Model (" + auto.Model + " set in QuoteRush.)", "Please Select Vehicle Model:", browser.SelectListByIdGetAllSelections2("ctl00_MainContent_ucInsuredAuto_ddlModel"), "");
+                        model = CustomPromptBox("Select Vehicle Model (" + auto.Model + " set in QuoteRush.)", "Please Select Vehicle Model:", browser.SelectListByIdGetAllSelections2("MainContent_ucVehicleInfo_ddlModel"), "");
                         infoBox.Update(browser.SafehWnd(), "Setting Model", LogFileName);
                         if (browser.SelectListByIdSetBySelection("MainContent_ucVehicleInfo_ddlModel", model, "Highlight", "ForceChangeById") == "NoPage") return "Closed Unexpectedly";
                     }
