@@ -480,7 +480,7 @@ namespace CyviRix
                 case "Leased":
                     return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Lease" : "Leased";
                 case "Lien":
-                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Load" : "Financed";
+                    return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Loan" : "Financed";
                 default:
                     return autoProduct == "Custom360 Auto 2.0" & state == "TX" ? "Own" : "Owned";
             }
@@ -1383,7 +1383,7 @@ namespace CyviRix
                     case "30/900":
                         return "30/900";
                     case "40/1200":
-                        return "40/1200e";
+                        return "40/1200";
                     case "50/1500":
                         return "50/1500";
                     default:
