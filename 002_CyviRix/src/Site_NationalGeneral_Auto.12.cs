@@ -313,9 +313,9 @@ namespace CyviRix
                 dt = DateTime.Now;
                 int setMo = dt.Month;
                 dt = DateTime.Now;
-                // Month and day come from today and only the year is replaced. The bucket offset
-                // chosen above is discarded in this branch.
-                dt = new DateTime(setYr, setMo, dt.Day);
+                // Month and day come from today (the day capped to the target month's length) and
+                // only the year is replaced. The bucket offset chosen above is discarded in this branch.
+                dt = new DateTime(setYr, setMo, Math.Min(dt.Day, DateTime.DaysInMonth(setYr, setMo)));
                 theDate = dt.ToShortDateString();
             }
 
