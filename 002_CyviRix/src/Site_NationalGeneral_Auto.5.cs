@@ -37,7 +37,7 @@ namespace CyviRix
                 {
                     var chrome = browser as AutomateChrome;
                     IWebElement driverTable = chrome._driver.FindElements(By.Id("MainContent_gvDrivers"))[0];
-                    if (driverTable.FindElements(By.TagName("tr")).Count >= iDriver)
+                    if (driverTable.FindElements(By.TagName("tr")).Count > iDriver)
                     {
                         // Row 0 of the driver table is the header, so driver x sits at row x + 1
                         // (iDriver).
@@ -387,6 +387,7 @@ namespace CyviRix
                                 {
                                     autosOrder.Add(autosList[i]);
                                     SetVehicleInfo(i, autosList[i]);
+                                    break;
                                 }
                                 else
                                 {
@@ -445,6 +446,8 @@ namespace CyviRix
                                             // so elements found earlier are stale. The table and
                                             // rows are looked up again on every pass.
                                             rows = vehicleTable.FindElements(By.TagName("tr"));
+                                            if (x >= rows.Count)
+                                                break;
                                             // Rows with too few cells are spacer rows. Cell 1
                                             // holds the VIN and cell 2 the year and make text.
                                             if (rows[x].FindElements(By.TagName("td")).Count > 2) //some tr are empty, don't want to check these.
@@ -457,7 +460,7 @@ namespace CyviRix
                                                     // The VIN is the first test, and year plus make is
                                                     // the fallback. The first auto in list order that
                                                     // matches wins.
-                                                    if (currentVIN.Contains(autosList[i].VIN))
+                                                    if (!string.IsNullOrEmpty(autosList[i].VIN) && currentVIN.Contains(autosList[i].VIN))
                                                     {
                                                         vinsUsed.Add(autosList[i].VIN);
                                                         matchfound = true;
@@ -510,7 +513,8 @@ namespace CyviRix
                                             }
                                         }
                                     }
-                                    // Autos that the schedule did not show are added by hand with
+                                }
+                                // Autos that the schedule did not show are added by hand with
                                     // the Add button.
                                     if (autosOrder.Count() < autosList.Count())//When vehicles are still missing, we click the button to Add them manually.
                                     {
@@ -533,7 +537,6 @@ namespace CyviRix
                                         }
                                     }
 
-                                }
                             }
                         }
                     }
