@@ -22,8 +22,7 @@ namespace CyviRix
     {
         /// <summary>
         /// Fills the vehicle page of a quote. Returns "Closed Unexpectedly" when a step reports
-        /// "NoPage", otherwise an empty string, even when SetVehicleAdditionalInfo returns a
-        /// failure of its own.
+        /// "NoPage" or SetVehicleAdditionalInfo returns a failure, otherwise an empty string.
         /// </summary>
         private string SetVehicleInfo(int x, Auto auto)
         {
@@ -41,12 +40,9 @@ namespace CyviRix
                     for (int i = 1; i < weIdTabVehicleSchedule.FindElements(By.TagName("tr")).Count; i++)
                     {
                         IWebElement weTr = weIdTabVehicleSchedule.FindElements(By.TagName("tr"))[i];
-                        // The XPath begins with "//", so it searches the whole document rather
-                        // than this row. Every row therefore reads the first VIN cell on the page.
-                        string sVin = weTr.FindElement(By.XPath("//td[contains(@id,\"VIN\")]")).Text;
-                        // The loop always ends on the first data row, since both branches break.
-                        // When that row does not match, Add is clicked without looking at the
-                        // other rows.
+                        // The XPath begins with ".//", so it searches only this row.
+                        string sVin = weTr.FindElements(By.XPath(".//td[contains(@id,\"VIN\")]")).FirstOrDefault()?.Text;
+                        // Add is clicked only after the last row has been checked without a match.
                         if (weTr.FindElements(By.LinkText("View/Edit")).Count > 0 && auto.VIN == sVin)
                         {
                             // Button exists and the VIN matches (auto.VIN)
@@ -57,6 +53,8 @@ namespace CyviRix
                         else
                         {
                             // No matching vehicle
+                            if (i < weIdTabVehicleSchedule.FindElements(By.TagName("tr")).Count - 1)
+                                continue;
                             infoBox.Update(browser.SafehWnd(), "Clicking Add", LogFileName);
                             if (browser.LinkByIdClick("ctl00_MainContent_ucInsuredAutoSchedule_btnAddVehicle", "NoRegEx") == "NoPage")//NoPage
                                 return "Closed Unexpectedly";
@@ -157,7 +155,8 @@ namespace CyviRix
                 string SelectStyleCurrent = browser.SelectListByIdGetSelection("ctl00_MainContent_ucInsuredAuto_ddlStyle");
                 if (!IsVehicleOptionInList(SelectStyleList, SelectStyleCurrent))
                     infoBox.Update(browser.SafehWnd(), "Setting Style", LogFileName);
-                SetVehicleAdditionalInfo(x, auto);
+                if (SetVehicleAdditionalInfo(x, auto) != "")
+                    return "Closed Unexpectedly";
 
             }
             #endregion
@@ -186,7 +185,7 @@ namespace CyviRix
                         for (int i = 1; i < weIdTabVehicleSchedule.FindElements(By.TagName("tr")).Count; i++)
                         {
                             IWebElement weTr = weIdTabVehicleSchedule.FindElements(By.TagName("tr"))[i];
-                            string sVin = weTr.FindElement(By.XPath("//td[contains(@id,\"VIN\")]")).Text;
+                            string sVin = weTr.FindElements(By.XPath(".//td[contains(@id,\"VIN\")]")).FirstOrDefault()?.Text;
                             if (weTr.FindElements(By.LinkText("View/Edit")).Count > 0 && auto.VIN == sVin)
                             {
                                 // Button exists and the VIN matches (auto.VIN)
@@ -197,6 +196,8 @@ namespace CyviRix
                             else
                             {
                                 // No matching vehicle
+                                if (i < weIdTabVehicleSchedule.FindElements(By.TagName("tr")).Count - 1)
+                                    continue;
                                 infoBox.Update(browser.SafehWnd(), "Clicking Add", LogFileName);
                                 if (browser.LinkByIdClick("MainContent_btnAddVehicle", "NoRegEx") == "NoPage")//NoPage
                                     return "Closed Unexpectedly";
@@ -278,7 +279,8 @@ namespace CyviRix
                 string SelectModelCurrent = browser.SelectListByIdGetSelection("MainContent_ucVehicleInfo_ddlModel");
                 if (!IsVehicleOptionInList(SelectModelList, SelectModelCurrent))
                     infoBox.Update(browser.SafehWnd(), "Setting Model", LogFileName);
-                SetVehicleAdditionalInfoCustom360(x, auto);
+                if (SetVehicleAdditionalInfoCustom360(x, auto) != "")
+                    return "Closed Unexpectedly";
             }
             #endregion
             return "";
