@@ -314,9 +314,9 @@ namespace CyviRix
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Rental Reimbursement", LogFileName);
-                    // The fallback ids for rental and towing carry no vehicle prefix, so on that
-                    // layout they resolve to the same control for every vehicle.
-                    if (browser.SelectListByIdSetBySelection("_ctl15_ddlRR", rental, "Highlight", "ForceChangeById") == "NoPage")
+                    // The fallback ids for rental and towing use the vehicle prefix, like
+                    // comprehensive and collision, so each vehicle sets its own control.
+                    if (browser.SelectListByIdSetBySelection(prefixId + "ctl15_ddlRR", rental, "Highlight", "ForceChangeById") == "NoPage")
                         return "Closed Unexpectedly";
                 }
             }
@@ -348,7 +348,7 @@ namespace CyviRix
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Towing", LogFileName);
-                    if (browser.SelectListByIdSetBySelection("_ctl15_ddlTW", towing, "Highlight", "ForceChangeById") == "NoPage")
+                    if (browser.SelectListByIdSetBySelection(prefixId + "ctl15_ddlTW", towing, "Highlight", "ForceChangeById") == "NoPage")
                         return "Closed Unexpectedly";
                 }
             }
@@ -447,6 +447,8 @@ namespace CyviRix
 
                         foreach (var auto in autosList)
                         {
+                            if (addedAuto)
+                                continue;
                             try
                             {
                                 if (degarageText.Contains(auto.Year.ToString()))
