@@ -458,7 +458,11 @@ namespace CyviRix
                                 else
                                     found = false;
                                 // if driver is not main applicant and marital status is not married skip
-                                if (j != 0 && driver.MaritalStatus != "Married") continue;
+                                if (j != 0 && driver.MaritalStatus != "Married")
+                                {
+                                    found = false;
+                                    continue;
+                                }
                                 // if driver is found then set the driver info
                                 if (found)
                                 {
@@ -493,6 +497,7 @@ namespace CyviRix
                     }
                     catch
                     {
+                        table = null;
 
                     }
                     // If the grid is not found, Cancel is clicked, for example to leave an open
