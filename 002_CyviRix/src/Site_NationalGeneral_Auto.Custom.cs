@@ -169,7 +169,7 @@ namespace CyviRix
                 // set.
                 CF.WaitUsingTicks(1);
             }
-            if (browser.SelectListByIdExists("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovUMUIMPD_5"))
+            if (browser.SelectListByIdExists("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovBI_1"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Bodily Injury", LogFileName, false);
                 if (browser.SelectListByIdSetBySelection("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovBI_1", bodilyInjury, new string[] { "Highlight", "ForceChangeById" }) == "NoPage")
@@ -177,7 +177,7 @@ namespace CyviRix
                     return "Closed Unexpectedly";
                 }
             }
-            if (browser.SelectListByIdExists("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovUMUIMPD_5"))
+            if (browser.SelectListByIdExists("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovPD_2"))
             {
                 infoBox.Update(browser.SafehWnd(), "Setting Property Damage", LogFileName, false);
                 if (browser.SelectListByIdSetBySelection("MainContent_ucAutoPolicy_rptCoreCoverages_ddlCovPD_2", propertyDamage, new string[] { "Highlight", "ForceChangeById", "UseRegEx" }) == "NoPage")
