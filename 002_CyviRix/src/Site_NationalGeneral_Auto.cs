@@ -219,7 +219,7 @@ namespace CyviRix
 
             occupation = GetOccupation(driversList[0].Occupation);
 
-            UMPD = GetUninsuredMotoristPropertyDamage(autosList[0].UMPDLimit);
+            if (autosList.Count > 0) UMPD = GetUninsuredMotoristPropertyDamage(autosList[0].UMPDLimit);
 
             // Outside AL exactly one of stacked or non-stacked UM BI carries a limit and the other
             // is "No Coverage". In AL only the non-stacked value is set and UMBIStacked keeps its
