@@ -341,7 +341,7 @@ namespace CyviRix
                 case "Concrete Block": return "Masonry, Plain";
                 case "Concrete Block - Stucco": return "Stucco on Masonry";
                 case "Solid Brick": return "Brick, Solid";
-                case "Solid Stone": return ">Stone, Solid, 18\"";
+                case "Solid Stone": return "Stone, Solid, 18\"";
                 case "Frame": return "Stucco on Frame";
                 case "Frame - Stucco": return "Stucco on Frame";
                 case "Aluminum Siding": return "Siding, Aluminum";
@@ -453,11 +453,11 @@ namespace CyviRix
                             case "Masonry Veneer": return "Masonry Veneer";
                             case "Stone Veneer": return "Masonry Veneer";
                             case "Brick Veneer": return "Brick Veneer";
-                            // These branches recurse into this method with the stored construction
+                            // These branches recurse into this method with the stored frame
                             // or masonry value. Whatever that value maps to in this table is
                             // returned, and unmatched values return "Other".
-                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.Construction);
-                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.Construction);
+                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.FrameConstruction);
                             case "Masonry 75% - Frame 25%": return SetConstruction(ho.MasonryConstruction);
                             case "Superior": return "Superior Non-Combustible";
                             default: return "Other";
