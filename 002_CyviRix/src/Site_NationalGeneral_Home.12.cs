@@ -375,6 +375,8 @@ namespace CyviRix
                 case "1":
                 case "1.5":
                 case "2":
+                case "2.5":
+                case "3":
                 case "3.5":
                 case "4":
                 case "4.5":
