@@ -66,8 +66,11 @@ namespace CyviRix
                         PropertyRCE propRCE = new PropertyRCE();
                         propRCE.Property_Id = ho.Id;
                         propRCE.SiteName = CarrierName;
-                        propRCE.RCE = Convert.ToDouble(calcRCE);
-                        QRFrontDoor.QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, propRCE, "");
+                        if (!string.IsNullOrEmpty(calcRCE))
+                        {
+                            propRCE.RCE = Convert.ToDouble(calcRCE);
+                            QRFrontDoor.QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, propRCE, "");
+                        }
                         if (!string.IsNullOrEmpty(QRGlobals.RCEValue))
                             coverageA = CF.RoundUp(QRGlobals.RCEValue, 10);
                     }
@@ -160,9 +163,9 @@ namespace CyviRix
                 {
                     id = GetFieldIDByLabelFor("Coverage D - Loss of Use");
                     // Coverage D is set only under Chrome and only when the box lacks a "disabled"
-                    // attribute. The site locks D on some forms. FindElement throws if no element
-                    // has this id, including when the label lookup returned nothing.
-                    if (browser is AutomateChrome)
+                    // attribute. The site locks D on some forms. The box is skipped when the label
+                    // lookup returned nothing or no box has this id.
+                    if (browser is AutomateChrome && !string.IsNullOrWhiteSpace(id) && browser.TextBoxByIdExists(id))
                     {
                         IWebElement element = (browser as AutomateChrome)._driver.FindElement(By.Id(id));
                         var enabled = element.GetAttribute("disabled");
@@ -674,8 +677,11 @@ namespace CyviRix
                                     PropertyRCE propRCE = new PropertyRCE();
                                     propRCE.Property_Id = ho.Id;
                                     propRCE.SiteName = CarrierName;
-                                    propRCE.RCE = Convert.ToDouble(calcRCE);
-                                    QRFrontDoor.QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, propRCE, "");
+                                    if (!string.IsNullOrEmpty(calcRCE))
+                                    {
+                                        propRCE.RCE = Convert.ToDouble(calcRCE);
+                                        QRFrontDoor.QRFrontDoorClient.SetPropertyRCE(QRGlobals.agency.DatabaseName, propRCE, "");
+                                    }
                                     if (!string.IsNullOrEmpty(QRGlobals.RCEValue))
                                         coverageA = CF.RoundUp(QRGlobals.RCEValue, 10);
                                 }
