@@ -161,6 +161,8 @@ namespace CyviRix
                                             ReadOnlyCollection<IWebElement> ulError = cr.FindElementsById("ul", "lstErrors");
                                             if (ulError.Count > 0)
                                                 ulErrors = ulError[0].Text;
+                                            else
+                                                ulErrors = "";
                                         }
                                     }
 
@@ -290,7 +292,7 @@ namespace CyviRix
                 // text.
                 if (!String.IsNullOrEmpty(boltError))
                 {
-                    while (browser.ElementByTextExists(boltError, "UseRegEx"))
+                    while (browser.ElementByTextExists(boltError, "UseRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                         CF.WaitUsingTicks(1);
                 }
             }
