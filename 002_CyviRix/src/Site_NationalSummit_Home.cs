@@ -218,7 +218,6 @@ namespace CyviRix
             coverageB = ho.CoverageB;
             coverageC = ho.CoverageC;
             coverageD = ho.CoverageD;
-            // GetCoverageE branches on occupancyType for DP-3, so it must run after GetUsageType.
             coverageE = GetCoverageE(ho.CoverageE);
             coverageF = GetCoverageF(ho.CoverageF);
             // This must run after coverageA is assigned, because the percent cases of
@@ -363,17 +362,18 @@ namespace CyviRix
                 foreach (Claim C in claims)
                 {
                     // A claim counts only if it is under 36 months old, was paid, and exceeds
-                    // 1000. One such claim gives "Yes".
+                    // 1000. One such claim gives "No".
                     if (CF.GetMonthsDifferenceFromDate(C.Date) < 36 && C.Paid && CF.ConvertStringToInteger(C.Amount) > 1000)
                     {
-                        return "Yes";
+                        return "No";
                     }
                 }
             }
             catch
             {
+                return "No";
             }
-            return "No";
+            return "Yes";
         }
 
         /// <summary>
@@ -2170,7 +2170,7 @@ namespace CyviRix
                 switch (Submitted)
                 {
                     // Liability is snapped to the tiers each form offers. $0 becomes the lowest
-                    // tier. Forms other than HO-3, DP-3 Renters and MHO get "", which the portal
+                    // tier. Forms other than HO-3, DP-3 and MHO get "", which the portal
                     // will not match.
                     case "$0":
                         return "$25,000";
@@ -2187,7 +2187,7 @@ namespace CyviRix
                         return "$100,000";
                 }
             }
-            else if (ho.FormType.Contains("DP-3") && occupancyType == "Renters")
+            else if (ho.FormType.Contains("DP-3"))
             {
                 switch (Submitted)
                 {
