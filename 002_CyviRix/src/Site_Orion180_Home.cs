@@ -358,7 +358,7 @@ namespace CyviRix
                     return DNSErrorPage;
 
                 //**Check for Login Prompt**
-                if (browser.TextBoxByIdExists("whateverTheIdNameIs"))
+                if (browser.TextBoxByIdExists("lg-username"))
                 {
                     return LoginPage;
                 }
@@ -371,7 +371,7 @@ namespace CyviRix
                     {
                         browser.LinkByTextClick("Logout", LogFileName);
                         CF.WaitUsingTicks(1);
-                        if (!browser.TextBoxByIdExists("whateverTheIdNameIs", LogFileName))
+                        if (!browser.TextBoxByIdExists("lg-username", LogFileName))
                         {
                             CreateZeroQuote("Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
                             browser.Close();
