@@ -201,10 +201,10 @@ namespace CyviRix
 
             StreetAddress = new StreetAddress(ho.Address);
 
-            // The county names are compared exactly as written, so "Miami-dade" only matches that
-            // spelling. GetIncreasedCoverageA uses the same spelling.
+            // The county names are compared exactly as written, and Miami-Dade is matched as
+            // "Miami-dade" or "Miami-Dade". GetIncreasedCoverageA uses the same spellings.
             triCounty = false;
-            if (ho.County == "Palm Beach" || ho.County == "Miami-dade" || ho.County == "Broward") triCounty = true;
+            if (ho.County == "Palm Beach" || ho.County == "Miami-dade" || ho.County == "Miami-Dade" || ho.County == "Broward") triCounty = true;
 
             // The limited water damage carrier default only applies in the three tri-county areas.
             if (!triCounty)
@@ -1031,14 +1031,14 @@ namespace CyviRix
                 }
 
                 // The zip field is refilled by keyboard until it holds at least 5 characters, but
-                // only while the URL is still the portal's.
+                // only while the URL is still the portal's, for up to 20 seconds.
                 if (browser.TextBoxByIdExists("zip", "UseRegEx") && browser.DivByIdIsVisible("div_zip"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Zip Code", LogFileName, false);
                     if (browser.TextBoxByIdSetValue("zip", ho.Zip, "UseRegEx", "Change", "FireJQChg") == "NoPage") return "Closed Unexpectedly";
                     var theZip = browser.TextBoxByIdGetValue("zip");
                     DateTime zipStartTime = DateTime.Now;
-                    while (browser.GETURL().Contains("peoplestrust55") && ((string.IsNullOrWhiteSpace(theZip) || theZip.Length < 5)))
+                    while (browser.GETURL().Contains("peoplestrust55") && ((string.IsNullOrWhiteSpace(theZip) || theZip.Length < 5)) && CF.ElapsedTime(zipStartTime) < 20 && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         CF.WaitUsingTicks(1);
                         infoBox.Update(browser.SafehWnd(), "Setting Zip Code again", LogFileName, false);
@@ -2088,7 +2088,7 @@ namespace CyviRix
                 // Fewer than 9 occupied months tick December to February as unoccupied. At 8 or
                 // fewer the spring and fall months are ticked too. Example: "6" ticks all eight
                 // months, while "12" ticks none.
-                if (!ho.MonthsOwnerOccupied.Contains("9") ||
+                if ((!ho.MonthsOwnerOccupied.Contains("9") && ho.MonthsOwnerOccupied.Length >= 3) ||
                     (ho.MonthsOwnerOccupied.Length < 3 && CF.ConvertStringToInteger(CF.GetNumbersOnly(ho.MonthsOwnerOccupied)) < 9))
 	            {
 					if (browser is AutomateChrome chrome)
@@ -2857,6 +2857,7 @@ namespace CyviRix
                     case "Palm Beach":
                     case "Broward":
                     case "Miami-dade":
+                    case "Miami-Dade":
                         if (iCovA < 200000) return "200000";
                         break;
                     default:
