@@ -776,9 +776,9 @@ namespace CyviRix
 							break;
 
 						default:
-							// An unrecognised limit resets the running value to 0. A later vehicle
-							// can still raise it again, so the order of vehicles matters.
-							umpd = 0;
+							// An unrecognised limit keeps the running value, so the largest
+							// recognised limit still wins whatever the order of vehicles.
+							umpd = Math.Max(umpd, 0);
 							break;
 					}
 				}
