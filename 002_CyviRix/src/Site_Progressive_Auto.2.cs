@@ -533,9 +533,8 @@ namespace CyviRix
                             return "Closed Unexpectedly";
 
                         infoBox.Update(browser.SafehWnd(), "Setting State", LogFileName);
-                        // Applies a fixed value to the home residence state, whatever the client's
-                        // state.
-                        if (browser.SelectListByIdSetBySelection("hp_residence_st", "Florida", "Highlight") == "NoPage")
+                        // Sets the home residence state from the home's state, as its full name.
+                        if (browser.SelectListByIdSetBySelection("hp_residence_st", CF.GetStateFromAbrev(ho.State), "Highlight") == "NoPage")
                             return "Closed Unexpectedly";
 
                         infoBox.Update(browser.SafehWnd(), "Setting Zip", LogFileName);
