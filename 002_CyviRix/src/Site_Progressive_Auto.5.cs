@@ -334,9 +334,9 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // A non-empty time at the current address answers the recently moved question with
-                // "No". An empty one answers it with "Yes".
-                if (!string.IsNullOrWhiteSpace(currentAddress))
+                // A non-empty time at the current address other than "2 months or less" answers the
+                // recently moved question with "No". Otherwise it is answered with "Yes".
+                if (!string.IsNullOrWhiteSpace(currentAddress) && currentAddress != "2 months or less")
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting How Long at current Address", LogFileName);
                     if (browser.SelectListByIdSetBySelection("NamedInsured_Embedded_Questions_List_CurrentResidence", currentAddress, new string[] { "NoRegEx", "Highlight", "NoRegEx", "DispatchChange" }) == "NoPage") return "Closed Unexpectedly";
@@ -345,6 +345,7 @@ namespace CyviRix
                 }
                 else
                 {
+                    if (currentAddress == "2 months or less" && browser.SelectListByIdSetBySelection("NamedInsured_Embedded_Questions_List_CurrentResidence", currentAddress, new string[] { "NoRegEx", "Highlight", "NoRegEx", "DispatchChange" }) == "NoPage") return "Closed Unexpectedly";
                     infoBox.Update(browser.SafehWnd(), "Setting Answer for if the Insured has moved in the last 2 months", LogFileName);
                     if (browser.SelectListByIdSetBySelection("NamedInsured_Embedded_Questions_List_RecentlyMoved", "Yes", new string[] { "NoRegEx", "Highlight", "NoRegEx", "DispatchChange" }) == "NoPage") return "Closed Unexpectedly";
 
