@@ -581,9 +581,9 @@ namespace CyviRix
             {
                 DriverPageVisited = true;
 
-                // The loop repeats while a second driver exists. Each pass clicks the Remove link
-                // at index 1, so the list shrinks until only driver 0 remains.
-                while (browser.TextBoxByIdExists("People_Drivers_List_1_Embedded_Questions_List_FirstName"))
+                // The loop repeats while a second driver exists and quoting is not cancelled or
+                // skipped. Each pass clicks the Remove link at index 1, so the list shrinks until only driver 0 remains.
+                while (browser.TextBoxByIdExists("People_Drivers_List_1_Embedded_Questions_List_FirstName") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Remove", LogFileName, false);
                     if (browser.SpanByTextAndIndexClick("Remove", 1, "NoRegEx", "Highlight") == "NoPage") return "Closed Unexpectedly";
