@@ -60,6 +60,29 @@ namespace BelmeRo.Tests
             }
         }
 
+        // American Strategic: a FL DP-3 burglar alarm is given the portal's own option text.
+        [Fact]
+        public void AmericanStrategicMapsDP3BurglarAlarm()
+        {
+            using (var site = new Site_AmericanStrategic_Home(null, null, new HO { FormType = "DP-3 Dwelling Fire/Renters", State = "FL" }, Site_AmericanStrategic_Home.Company.AmericanStrategic))
+            {
+                Assert.Equal("Local Alarm", Page(site, "GetBurglarAlarm", "Local Burglar Alarm"));
+                Assert.Equal("Rep to Central Station", Page(site, "GetBurglarAlarm", "Rep to Central Station"));
+            }
+        }
+
+        // American Traditions: a replacement cost estimate read with cents still sets the dwelling limit
+        // within the site's 80%-125% band.
+        [Fact]
+        public void AmericanTraditionsSetsCoverageAFromAnEstimateWithCents()
+        {
+            using (var site = new Site_AmericanTraditions_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                SetField(site, "coverageA", "300000");
+                Assert.Equal("250000", site.GetCovAFromRCE("$200,000.00", new System.Collections.Generic.List<int> { 80, 125 }));
+            }
+        }
+
         // Atlas General: the form type picks the line-of-business link, and the structure options
         // offered depend on it (Tenant/Condo has its own list).
         [Fact]
