@@ -356,6 +356,32 @@ namespace BelmeRo.Tests
             Assert.Equal("", hd.Construction);
         }
 
+        // Bankers (home): in Texas the Coverage C percent goes out as the portal's "NN Percent" option text.
+        [Fact]
+        public void BankersSendsTexasCoverageCPercentAsItsOption()
+        {
+            var ho = new HO { State = "TX", FormType = "HO-3: Home Owners Policy", CoverageA = "300000", CoverageBPercent = "10%", CoverageCPercent = "50%", CoverageDPercent = "20%" };
+            var site = new Site_Bankers_Home(null, null, ho, false, null, BrowserType.Chrome);
+            FieldOf(site, "coverageA").SetValue(site, "300000");
+
+            Call(site, "SetCoverages");
+            Assert.Equal("50 Percent", S(site, "coverageCPct"));
+        }
+
+        // Auto-Owners (home): the prior policy's expiration date is kept as its eight digits, and the older applicant is
+        // the oldest insured.
+        [Fact]
+        public void AutoOwnersHomeKeepsPriorExpirationAndOldestInsured()
+        {
+            var client = new Client { NameLast = "Doe", DateOfBirth = "05/14/1980", CoApplicantNameFirst = "John", CoApplicantNameLast = "Doe", CoApplicantDateOfBirth = "03/02/1950" };
+            var ho = new HO { State = "FL", FormType = "HO-3: Home Owners Policy", PropertyCurrentPolicyExpDate = "01/15/2027", MilesToCoast = "10", StructureType = "Single Family", ImpactResistantRoof = "", CurrentCarrier = "", underwriting = new Underwriting() };
+            var site = new Site_AutoOwners_Home(null, client, ho, false, null, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("01152027", S(site, "expDate"));
+            Assert.Equal("03021950", S(site, "oldestDOB"));
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
