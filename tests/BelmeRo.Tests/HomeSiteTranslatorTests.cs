@@ -210,5 +210,17 @@ namespace BelmeRo.Tests
                 Assert.Equal("Log", Page(site, "GetConstructionType", "Frame", "Logs"));
             }
         }
+
+        // Cabrillo: a mobile-home (MHO) form in FL gets its own usage codes, a rental going to the tenant code.
+        [Fact]
+        public void CabrilloMapsMobileHomeUsage()
+        {
+            using (var site = new Site_Cabrillo_Home(null, null, new HO { State = "FL" }, false, null, BrowserType.Chrome))
+            {
+                SetField(site, "formType", Page(site, "GetFormType", "MHO: Mobile Home Owners Policy"));
+                Assert.Equal("TENAN", Page(site, "GetUsageType", "Rental"));
+                Assert.Equal("OWNER", Page(site, "GetUsageType", "Primary"));
+            }
+        }
     }
 }

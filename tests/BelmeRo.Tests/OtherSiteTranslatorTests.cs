@@ -142,6 +142,13 @@ namespace BelmeRo.Tests
             Assert.Equal(">10/20 but <50/100", S(site, "priorPolicyLimit"));
             Assert.Equal("Other", S(site, "residenceType"));
             Assert.Equal("GEICO", S(site, "currentCarrier"));
+
+            // Outside AL and SC, 100/300 prior limits fall in the top band, not below 100/300.
+            policy.GarageState = "FL";
+            policy.PriorLiabilityLimits = "100/300";
+            site = new Site_BristolWest_Auto(null, client, new HO(), policy, new List<Driver>(), new List<Auto>(), false, BrowserType.Chrome);
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal(">=100/300 including 100CSL", S(site, "priorLiability"));
         }
 
         // Dairyland (auto): effective date held within 30 days, non-owner policy without vehicles, first phone given,
