@@ -179,6 +179,16 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Centauri: a Texas DP-3 wind/hail deductible given in dollars keeps its dollar option.
+        [Fact]
+        public void CentauriKeepsDollarWindHailDeductibleOnTexasDwelling()
+        {
+            using (var site = new Site_Centauri_Home(null, null, new HO { State = "TX", FormType = "DP-3 Dwelling Fire/Renters" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("$1,000", Page(site, "GetWindHailDeductible", "$1,000", "200000"));
+            }
+        }
+
         // Security First: the product picked from the form type sets the flags that decide whether
         // log walls are offered (HO3 and DF3-DL yes, HO6 no); construction otherwise follows the type.
         [Fact]

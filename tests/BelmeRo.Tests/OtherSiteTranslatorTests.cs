@@ -249,6 +249,17 @@ namespace BelmeRo.Tests
             Assert.Equal("63000", S(site, "contentsCoverage"));
         }
 
+        // Flood Risk Solutions (flood): a basement that is not fully finished answers the finished-basement question "No".
+        [Fact]
+        public void FloodRiskSolutionsAnswersPartlyFinishedBasement()
+        {
+            var ho = new HO { State = "FL", PolicyEffectiveDate = Day(30), FoundationType = "Basement", BasementPercentFinished = "50%", underwriting = new Underwriting() };
+            var site = new Site_FloodRiskSolutions_Flood(null, new Client { NameLast = "Doe" }, ho, new Flood { PriorFloodLoss = "No" }, BrowserType: BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("No", S(site, "finishedBasement"));
+        }
+
         // E2Value (RCE): the home's baths, pool, heat and fuel, air, fireplaces, roof shape and pitch and foundation
         // turned into the estimator's choices, through the RCE translator as a carrier's run starts it.
         [Fact]
