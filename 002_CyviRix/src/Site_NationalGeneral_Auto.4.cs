@@ -115,7 +115,7 @@ namespace CyviRix
                                 // table row. Any other name match is ignored, so that row is
                                 // deleted.
                                 if (i != 0 && currentDriver.MaritalStatus != "Married") //Other drivers should not match unless married
-                                { }
+                                { driverNameIsInList = false; }
                                 else if (driverNameIsInList == true)
                                 {
                                     SetDriverInfo(i);
@@ -139,7 +139,7 @@ namespace CyviRix
                     //Some drivers are not found in list if they have the same name, so verify total list is all in driver("adverserInfo") list
                     driverSearchResults = "";
                     try { driverTable = chrome._driver.FindElement(By.Id("tabDriverSchedule")); }
-                    catch { }
+                    catch { driverTable = null; }
                     // When no table is present, presumably because an edit form is still open,
                     // Cancel is clicked to get back to the driver list.
                     if (driverTable == null)
@@ -298,9 +298,7 @@ namespace CyviRix
                 {
                     Automation.AutomateChrome chrome = browser as Automation.AutomateChrome;
                     IWebElement tableDrivers = chrome._driver.FindElements(By.Id("tabDriverSchedule"))[0];
-                    // The bound uses >= while indexing at rowCount. When the count equals
-                    // rowCount, the index is one past the last row.
-                    if (tableDrivers.FindElements(By.TagName("tr")).Count >= rowCount)
+                    if (tableDrivers.FindElements(By.TagName("tr")).Count > rowCount)
                     {
                         IWebElement driverRow = tableDrivers.FindElements(By.TagName("tr"))[rowCount];
                         if (driverRow.FindElements(By.LinkText("View/Edit")).Count > 0)
