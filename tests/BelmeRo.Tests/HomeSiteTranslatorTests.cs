@@ -132,6 +132,19 @@ namespace BelmeRo.Tests
             }
         }
 
+        // National General: wall wording off the interview page, and a mixed wall's class on it taken from its frame part.
+        [Fact]
+        public void NationalGeneralMapsWallConstruction()
+        {
+            var ho = new HO { State = "FL", Construction = "Masonry 50% - Frame 50%", FrameConstruction = "Vinyl Siding" };
+            using (var site = new Site_NationalGeneral_Home(null, null, ho, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Stone, Solid, 18\"", Page(site, "GetConstruction", "Solid Stone"));
+                SetField(site, "interviewPage", true);
+                Assert.Equal("Frame", Page(site, "SetConstruction", ho.Construction));
+            }
+        }
+
         // Patriot Select: wall construction depends on the construction type (mixed walls by their
         // masonry share), plus roof shape, foundation and Coverage B.
         [Fact]

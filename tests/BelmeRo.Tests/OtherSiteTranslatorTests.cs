@@ -205,6 +205,18 @@ namespace BelmeRo.Tests
             Assert.Equal("$1,000", S(site, "medicalPayments"));
         }
 
+        // National General (auto): a non-owner lead (no vehicles) is translated, with BI held to the non-owner maximum.
+        [Fact]
+        public void NationalGeneralTranslatesANonOwnerLead()
+        {
+            var policy = new AutoPolicy { GarageState = "FL", YearsAtCurrentResidence = "5", EffectiveDate = Day(10), BodilyInjury = "100/300", PropertyDamage = "10000", CurrentCarrier = "Geico" };
+            var drivers = new List<Driver> { new Driver { NameFirst = "Jane", NameLast = "Doe" } };
+            var site = new Site_NationalGeneral_Auto(null, new Client { NameLast = "Doe" }, new HO(), policy, drivers, new List<Auto>(), false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("25/50", S(site, "bodilyInjury"));
+        }
+
         // TypTap (flood): effective date held 5 to 60 days out, first ten-digit phone, occupancy band, claim count,
         // deductible bucket (falling back to the home's AOP deductible) and coverages rounded up to the thousand
         // (falling back to the home's coverages).
