@@ -243,7 +243,7 @@ namespace CyviRix
 
             // A saved-policy URI is opened directly only when it points at a thig.com address.
             // Otherwise the normal site URL from GetCreateSiteURL is used.
-            if (uri != null && uri.ToString().Contains("thig.com") && (CLI?.UserAccessList != "FRANCHISE" ||
+            if (uri != null && uri.IsAbsoluteUri && (uri.Host.Equals("thig.com", StringComparison.OrdinalIgnoreCase) || uri.Host.EndsWith(".thig.com", StringComparison.OrdinalIgnoreCase)) && (CLI?.UserAccessList != "FRANCHISE" ||
                                                                        QRGlobals.agency.IsEnterprise))
                 CreateSiteWithURL(uri);
             else
