@@ -563,6 +563,10 @@ namespace CyviRix
                         Logging.writeLog("Physical click was intercepted, trying a javascript click.", LogFileName);
                         interceptExceptionFound = true;
                     }
+                    catch (StaleElementReferenceException)
+                    {
+                        Logging.writeLog($"Element was detached after the physical click: {element}", LogFileName);
+                    }
                     catch (ElementNotInteractableException exp)
                     {
                         Logging.writeLog($"Element was not interactable: {exp}", LogFileName);
