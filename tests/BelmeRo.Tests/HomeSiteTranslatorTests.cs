@@ -245,5 +245,26 @@ namespace BelmeRo.Tests
                 Assert.Equal("OWNER", Page(site, "GetUsageType", "Primary"));
             }
         }
+
+        // Heritage: a $2,500 wind deductible keeps its dollar option, and renters' AOP keeps its "$".
+        [Fact]
+        public void HeritageKeepsDollarDeductibleOptions()
+        {
+            using (var site = new Site_Heritage_Home(null, null, new HO { State = "SC" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("$2,500", Page(site, "GetHurricaneDeductible", "$2,500", "HO-3"));
+                Assert.Equal("$1,000 ", Page(site, "GetAOPDeductible", "$2,500", "HO-4"));
+            }
+        }
+
+        // Heritage Majesco: a dollar hurricane deductible becomes its share of the lead's Coverage A.
+        [Fact]
+        public void HeritageMajescoTurnsDollarHurricaneIntoPercentOfCoverageA()
+        {
+            using (var site = new Site_Heritage_Majesco_Home(null, null, new HO { CoverageA = "250000" }, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("5%", Page(site, "GetHurricaneDeductible", "$10,000"));
+            }
+        }
     }
 }
