@@ -328,7 +328,7 @@ namespace CyviRix
                 {
                     browser.LinkByTextClick("Logout");
                     WaitUsingTicks(1);
-                    if (!browser.TextBoxByIdExists("whateverTheIdNameIs"))
+                    if (!browser.TextBoxByNameExists("USER") && !browser.TextBoxByIdExists("USER"))
                     {
                         CreateZeroQuote("Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
                         browser.Close();
