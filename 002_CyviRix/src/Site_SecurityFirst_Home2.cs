@@ -412,7 +412,7 @@ namespace CyviRix
                         // After signing out, a login text box is expected. If none appears, the
                         // session cannot be confirmed, so a zero quote is recorded and the window
                         // is closed instead of quoting into an unknown session.
-                        if (!browser.TextBoxByIdExists("whateverTheIdNameIs", LogFileName))
+                        if (!browser.TextBoxByIdExists("j_username", LogFileName))
                         {
                             CreateZeroQuote("Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
 
