@@ -137,7 +137,7 @@ namespace CyviRix
                 return DNSErrorPage;
 
          
-            if (browser.TextBoxByIdExists("whateverTheIdNameIs", LogFileName))
+            if (browser.TextBoxByIdExists("username", LogFileName))
             {
                 return LoginPage;
             }
@@ -148,7 +148,7 @@ namespace CyviRix
             {
                 browser.LinkByTextClick("Logout", LogFileName);                     
                 CF.WaitUsingTicks(1);                
-                if (!browser.TextBoxByIdExists("whateverTheIdNameIs", LogFileName))
+                if (!browser.TextBoxByIdExists("username", LogFileName))
                 {
                     CreateZeroQuote("Carrier did not prompt to log in. Unable to log out or verify current session before quoting.");
                     browser.Close();
