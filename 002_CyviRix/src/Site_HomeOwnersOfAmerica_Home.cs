@@ -740,10 +740,11 @@ namespace CyviRix
                     infoBox.Update(browser.SafehWnd(), "Setting Zip Code:", LogFileName, false);
                     if (browser.TextBoxByIdSetValue("zip", ho.Zip, new string[] { "NoRegEx", "Highlight", "Change", "FireJQChg" }) == "NoPage") return "Closed Unexpectedly";
                     string actualZip = browser.TextBoxByIdGetValue("zip");
+                    var zipStart = DateTime.Now;
                     // The zip is retyped until at least 5 characters stick. The change event is
                     // then dispatched into the nested frame path directly, because the portal can
                     // clear the box after the first entry.
-                    while (browser.GETURL().Contains("hoaic") && (string.IsNullOrEmpty(actualZip) || actualZip.Length < 5))
+                    while (browser.GETURL().Contains("hoaic") && (string.IsNullOrEmpty(actualZip) || actualZip.Length < 5) && CF.ElapsedTime(zipStart) < 20 && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         CF.WaitUsingTicks(1);
                         infoBox.Update(browser.SafehWnd(), "Setting Zip Code again", LogFileName, false);
