@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using CyviRix;
@@ -142,6 +144,28 @@ namespace BelmeRo.Tests
                 Assert.Equal("Stone, Solid, 18\"", Page(site, "GetConstruction", "Solid Stone"));
                 SetField(site, "interviewPage", true);
                 Assert.Equal("Frame", Page(site, "SetConstruction", ho.Construction));
+            }
+        }
+
+        // Mercury: a garage given without a capacity (a detached one) is still the garage sent.
+        [Fact]
+        public void MercuryMapsGarageWithoutCapacity()
+        {
+            using (var site = new Site_Mercury_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Detached Garage", Page(site, "GetGarage", new List<Garages> { new Garages { Type = "Detached", Capacity = "" } }));
+            }
+        }
+
+        // National Summit: the claims-free discount goes only to leads without a recent paid claim over 1,000.
+        [Fact]
+        public void NationalSummitGivesClaimsFreeDiscountOnlyWithoutClaims()
+        {
+            using (var site = new Site_NationalSummit_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                string recent = DateTime.Today.AddMonths(-6).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                Assert.Equal("Yes", Page(site, "GetClaimsFreeDiscount", new List<CyviRix.EllaNia.Claim>()));
+                Assert.Equal("No", Page(site, "GetClaimsFreeDiscount", new List<CyviRix.EllaNia.Claim> { new CyviRix.EllaNia.Claim { Date = recent, Paid = true, Amount = "5000" } }));
             }
         }
 
