@@ -396,7 +396,7 @@ namespace CyviRix
                 else if (aopDeductible == "$1000" || aopDeductible == "$2500") aopDeductible = aopDeductible.Insert(2, ",");
             }
 
-            if (tuple.Item2.ToString().Length <= 1) { hurricaneDeductible = tuple.Item2.ToString() + "%"; }
+            if (tuple.Item2.ToString().Length <= 2) { hurricaneDeductible = tuple.Item2.ToString() + "%"; }
             else
             {
                 hurricaneDeductible = "$" + tuple.Item2.ToString();
