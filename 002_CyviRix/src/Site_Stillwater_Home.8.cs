@@ -421,16 +421,16 @@ namespace CyviRix
 
             aopDeductible = aopWind.Item1;
             // A one-character result is treated as a percent. For example "2" becomes "2 %", while
-            // "500" stays as it is.
+            // "500" stays as it is. A wind result of two characters, such as "10", is a percent too.
             if (aopDeductible.Length == 1) aopDeductible += " %";
             hurricaneDeductible = aopWind.Item2;
-            if (hurricaneDeductible.Length == 1) hurricaneDeductible += " %";
+            if (hurricaneDeductible.Length <= 2) hurricaneDeductible += " %";
 
             windHailDeductible = aopWind.Item2;
-            if (windHailDeductible.Length == 1)
+            if (windHailDeductible.Length <= 2)
             {
                 // Outside MA, a 1 or 2 percent wind/hail value is written without the space
-                // ("2%"). Any other single digit gets " %", matching the site's option labels.
+                // ("2%"). Any other percent gets " %", matching the site's option labels.
                 if ((windHailDeductible == "1" || windHailDeductible == "2") && ho.State != "MA") 
                     windHailDeductible += "%";
                 else
