@@ -27,6 +27,17 @@ namespace BelmeRo.Tests
             site.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, value);
         }
 
+        // Allstate: education levels, a master's degree kept apart from the doctorates.
+        [Fact]
+        public void AllstateMapsEducationLevel()
+        {
+            using (var site = new Site_Allstate_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Masters Degree", Page(site, "GetEducationLevel", "Masters"));
+                Assert.Equal("Doctorate Degree", Page(site, "GetEducationLevel", "Phd"));
+            }
+        }
+
         // American Risk: wall construction, structure, foundation, roof covering and Coverage B picks.
         [Fact]
         public void AmericanRiskMapsLeadToItsPropertyOptions()

@@ -151,6 +151,19 @@ namespace BelmeRo.Tests
             Assert.Equal(">=100/300 including 100CSL", S(site, "priorLiability"));
         }
 
+        // Allstate (auto): a phone of fewer than ten digits is left unsplit instead of stopping the quote.
+        [Fact]
+        public void AllstateLeavesAShortPhoneUnsplit()
+        {
+            var client = new Client { NameLast = "Doe", PhoneNumber = "555-0100" };
+            var drivers = new List<Driver> { new Driver { DateOfBirth = "01/02/1980" } };
+            var site = new Site_Allstate_Auto(null, client, new HO(), new AutoPolicy { GarageState = "FL" }, drivers, new List<Auto>(), false, BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("", S(site, "phoneFirst3"));
+            Assert.Equal("", S(site, "phoneNext7"));
+        }
+
         // Dairyland (auto): effective date held within 30 days, non-owner policy without vehicles, first phone given,
         // UM capped at BI and put on the stacked or non-stacked list, PD by BI, PIP deductible and work-loss option.
         [Fact]
