@@ -42,12 +42,10 @@ namespace FrontDoor
         }
     }
 
-    // Every reply closes its connection, a moment after the call. Mono's HttpListener keeps a connection open after a reply
-    // and drops it when it has been idle 15 s, and the client, which keeps it longer, may then send its next call on it and
-    // wait out its timeout. And Mono's client now and then misses a reply (and its close) that arrives within a millisecond
-    // of its request, and waits out its timeout too: seen in about one start in five, and in none of twenty once each reply
-    // waits 20 ms. WCF under Mono does not hand out the listener's response, so it is reached through the request context's
-    // own (internal) members: RequestContext.Context.Source is the HttpListenerContext of the call.
+    // Every reply closes its connection. Mono's HttpListener keeps a connection open after a reply and drops it when it has
+    // been idle 15 s, and the client, which keeps it longer, may then send its next call on it and wait out its timeout.
+    // WCF under Mono does not hand out the listener's response, so it is reached through the request context's own
+    // (internal) members: RequestContext.Context.Source is the HttpListenerContext of the call.
     internal class CloseEachConnection : IEndpointBehavior, IDispatchMessageInspector
     {
         private const BindingFlags Member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -62,7 +60,6 @@ namespace FrontDoor
             RequestContext request = OperationContext.Current.RequestContext;
             object info = request.GetType().GetProperty("Context", Member).GetValue(request);
             ((HttpListenerContext)info.GetType().GetProperty("Source", Member).GetValue(info)).Response.KeepAlive = false;
-            Thread.Sleep(20);
         }
 
         public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext context) { return null; }

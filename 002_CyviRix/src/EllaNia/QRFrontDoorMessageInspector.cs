@@ -4,6 +4,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 
 namespace CyviRix.EllaNia
 {
@@ -37,6 +38,7 @@ namespace CyviRix.EllaNia
     {
         public void AfterReceiveReply(ref Message reply, object correlationState)
         {
+            SynchronizationContext.SetSynchronizationContext((SynchronizationContext)correlationState);
         }
 
         /// <summary>
@@ -62,8 +64,13 @@ namespace CyviRix.EllaNia
             messageProperties.Headers["Assembly_Id"] = Assembly.GetExecutingAssembly().GetCustomAttribute<GuidAttribute>().Value;
             messageProperties.Headers["Authorization"] = "YOUR_FRONTDOOR_API_KEY";
 
-            // No correlation state is needed because AfterReceiveReply does nothing.
-            return null;
+            // Under Mono the HTTP client now and then hands the reply to the calling thread's synchronization
+            // context, and a window's thread, waiting in this very call, never takes it: the call waits out its
+            // timeout. So the call runs with no context. AfterReceiveReply puts it back; after a fault or a timeout
+            // the next control made on the thread installs a new one, as WinForms does.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            return context;
         }
     }
 }
