@@ -466,20 +466,19 @@ namespace CyviRix
                     // or undated ones are skipped.
                     if (CF.IsDate(dgv.ViolationDate) && CF.GetMonthsDifferenceFromDate(dgv.ViolationDate) < 83)
                     {
+                        string doa = GetDriverViolation(dgv.Violation, true);
                         // The first incident row already exists. Each later one needs "Add Another
                         // Incident" clicked before its row exists.
-                        if (incidentCount > 0) // Had previous incident(found something)
+                        if (incidentCount > 0 && !string.IsNullOrWhiteSpace(doa)) // Had previous incident(found something)
                         {
                             infoBox.Update(browser.SafehWnd(), "Clicked Add Another Incident", LogFileName, false);
                             if (browser.SpanByTextClick("Add Another Incident", new string[] { "Highlight", "Blur", "Change" }) == "NoPage")
                             { return; }
                             CF.WaitUsingTicks(1);
                         }
-                        string doa = GetDriverViolation(dgv.Violation, true);
                         string dob = dgv.ViolationDate;
-                        // Unmapped violation codes are skipped without advancing incidentCount.
-                        // The next valid incident then reuses the row index, even though a row was
-                        // added for the skipped one.
+                        // Unmapped violation codes are skipped without advancing incidentCount,
+                        // and no row is added for them.
                         if (!string.IsNullOrWhiteSpace(doa) && CF.IsDate(dob))
                         {
                             // The row index is incidentCount, not the loop position, so rows stay
