@@ -311,7 +311,7 @@ namespace CyviRix
                 else if (browser.ElementByIdExists("34951e02-4a5c-400d-f28b-3f1f64a4f8a6"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicking Close Button", LogFileName, false);
-                    browser.ButtonByIdExists("34951e02-4a5c-400d-f28b-3f1f64a4f8a6", new string[] { "NoRegEx" });
+                    browser.ElementByIdClick("34951e02-4a5c-400d-f28b-3f1f64a4f8a6", new string[] { "NoRegEx" });
                 }
             }
         }
