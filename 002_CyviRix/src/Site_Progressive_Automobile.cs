@@ -400,20 +400,20 @@ namespace CyviRix
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked Insured Provided", LogFileName);
                     if (browser.RadioButtonByIdClick("LengthOfResidencyVerificationRequiredViewModel_Embedded_Questions_List_CurrentResidenceSource_N", "NoRegEx", "Highlight") == "NoPage")
-                        return "Closed unexpectedly";
+                        return "Closed Unexpectedly";
                     CF.WaitUsingTicks(1);
                 }
                 if (browser.ButtonByTextExists("CONTINUE")) // abent naming convention
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked CONTINUE", LogFileName);
                     if (browser.ButtonByTextClick("CONTINUE", "NoRegEx", "Highlight") == "NoPage")
-                        return "Closed unexpectedly";
+                        return "Closed Unexpectedly";
                 }
                 else
                 {
                     infoBox.Update(browser.SafehWnd(), "Clicked CONTINUE", LogFileName);
                     if (browser.SpanByTextClick("CONTINUE", "NoRegEx", "Highlight") == "NoPage")
-                        return "Closed unexpectedly";
+                        return "Closed Unexpectedly";
                 }
             }
             CF.WaitUsingTicks(3);
