@@ -340,7 +340,7 @@ namespace CyviRix
                 // Three-Quarter, the half-bath count is added to the full baths and halfBaths is
                 // left unset rather than "0". Example: 2 full plus 1 three-quarter gives fullBaths
                 // "3".
-                if (ho.HalfBathType.Contains("Three-Quarter")) {
+                if (!string.IsNullOrWhiteSpace(ho.HalfBathType) && ho.HalfBathType.Contains("Three-Quarter")) {
                     fullBaths = (CF.ConvertStringToInteger(ho.HalfBathCount) + CF.ConvertStringToInteger(fullBaths)).ToString();
                 } else {
                     halfBaths = ho.HalfBathCount;
