@@ -416,7 +416,7 @@ namespace CyviRix
                         case "2%":
                             return "2% Cov A ";
                         case "5%":
-                            return "";
+                            return "5% Cov A";
                         case "10%":
                             return "10% Cov A (Included)";
                         case "15%":
@@ -917,6 +917,7 @@ namespace CyviRix
                 case "$1,000":
                     return "$1,000";
                 case "$2,000":
+                case "$2,500":
                 case "$5,000":
                     return "$2,500";
                 case "1%":
