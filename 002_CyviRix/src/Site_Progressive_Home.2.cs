@@ -145,12 +145,11 @@ namespace CyviRix
                             // exchange again rather than falling straight through to the loading
                             // message.
                             MultiFactorAuthenticationPageVisited = false;
-                            MultiFactorAuthenticationPage();
+                            return MultiFactorAuthenticationPage();
                         }
                         
-                        // This is also reached after a retry returns, so a second failure and a
-                        // retry that fell through both end with the same zero quote and a closed
-                        // browser.
+                        // This is reached when no retry is left, so a second failure ends with a
+                        // zero quote and a closed browser.
                         infoBox.Update(browser.SafehWnd(), "Unable to Complete Carrier's Multi Factor Authentication Check. Run quote using Execute.", LogFileName);
                         CreateZeroQuote("Unable to Complete Carrier's Multi Factor Authentication Check. Run quote using Execute.");
                         valid = false;
