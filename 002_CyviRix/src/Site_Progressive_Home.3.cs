@@ -129,7 +129,8 @@ namespace CyviRix
                     this.infoBox.Update(browser.SafehWnd(), "Click Continue to Begin Home Quote", LogFileName, true);
                 }
 
-                while (browser.SelectListByIdExists("DwellingInfo~HomeownerPortal.0.hp_quote_typ", new string[] { }) || browser.SelectListByIdExists("DwellingInfo~HomeownerPortal.0.hp_residence_st", new string[] { })) CF.WaitUsingTicks(1);
+                while ((browser.SelectListByIdExists("DwellingInfo~HomeownerPortal.0.hp_quote_typ", new string[] { }) || browser.SelectListByIdExists("DwellingInfo~HomeownerPortal.0.hp_residence_st", new string[] { })) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1);
+                if (QRGlobals.NextSite || QRGlobals.CancelQuoting) { return @""; }
 
                 CF.WaitUsingTicks(1);
                 // A quote message span after the dwelling form means the portal refused the quote.
@@ -443,10 +444,10 @@ namespace CyviRix
                 {
                     this.infoBox.Update(browser.SafehWnd(), "Setting has the insured moved in the last 2 months" , LogFileName, false);
                     // Answers "Yes" only when a previous address has both month and year and the
-                    // months between day 1 of that month and now are more than 1. For example, a
+                    // months between day 1 of that month and now are at most 1. For example, a
                     // last month of 3 and a last year of 2020 give the date "3/1/2020". Otherwise,
                     // including when prevAddr is null, the answer is "No".
-                    if (prevAddr != null && !string.IsNullOrEmpty(prevAddr.LastMonth) && !string.IsNullOrEmpty(prevAddr.LastYear) && CF.GetMonthsDifferenceFromDate(prevAddr.LastMonth + "/1/" + prevAddr.LastYear) > 1)
+                    if (prevAddr != null && !string.IsNullOrEmpty(prevAddr.LastMonth) && !string.IsNullOrEmpty(prevAddr.LastYear) && CF.GetMonthsDifferenceFromDate(prevAddr.LastMonth + "/1/" + prevAddr.LastYear) <= 1)
                     {
                         browser.SelectListByIdSetBySelection("NamedInsured_Embedded_Questions_List_RecentlyMoved", "Yes");
                         CF.WaitUsingTicks(2);
