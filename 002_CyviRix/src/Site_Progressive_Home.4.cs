@@ -248,9 +248,9 @@ namespace CyviRix
                     if (browser.CheckBoxByIdCheck("ResidentEmployeeFlag", "Highlight") == "NoPage")
                         return "Closed Unexpectedly";
                 }
-                // This is the only flag looked up without "UseRegEx", so it must match the full id
-                // exactly.
-                if (daycare && browser.CheckBoxByIdExists("HomeDaycareFlag"))
+                // Like the other flags, this is found with "UseRegEx", so the short name matches
+                // the full id.
+                if (daycare && browser.CheckBoxByIdExists("HomeDaycareFlag", "UseRegEx"))
                 {
                     missedLatestQuestions = false;
                     infoBox.Update(browser.SafehWnd(), "Checking Home Day Care", LogFileName);
@@ -535,9 +535,9 @@ namespace CyviRix
 
                         // This repeats while the address page is still showing and no replacement
                         // cost estimate has come back, answering the eligibility, hydrant and
-                        // protection prompts that hold the page. It has no skip, cancel or time
-                        // limit, so it ends only when one of those two conditions changes.
-                        while (!browser.TextBoxByIdExists("Products" + formType + "_Properties_List_0_FlowType_Embedded_Questions_List_ReplacementCostEstimate") && browser.TextBoxByIdExists("PropertyMailingAddress", "UseRegEx"))
+                        // protection prompts that hold the page. It has no time limit, so it ends
+                        // when one of those two conditions changes or the user skips or cancels.
+                        while (!browser.TextBoxByIdExists("Products" + formType + "_Properties_List_0_FlowType_Embedded_Questions_List_ReplacementCostEstimate") && browser.TextBoxByIdExists("PropertyMailingAddress", "UseRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                         {
                             if (browser.DivByTextExists("Agent binding authority is restricted for this risk.") || browser.DivByTextExists("Hurricane Exposure Management - this zip code is currently closed."))
                             {
