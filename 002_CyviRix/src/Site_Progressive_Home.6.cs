@@ -201,7 +201,7 @@ namespace CyviRix
                 // id lookup an exact match.
                 if (ho.OpenWaterExposure)
                 {
-                    if (browser.SelectListByIdExists("AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_OpenWaterExposure", new string[] { "NoRegEx" }))
+                    if (browser.CheckBoxByIdExists("AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_OpenWaterExposure", new string[] { "NoRegEx" }))
                     {
                         infoBox.Update(browser.SafehWnd(), "Setting Open Water Exposure", LogFileName);
                         if (browser.CheckBoxByIdCheck("AdditionalDetails_ProductSpecificInformation_List_0_Embedded_Questions_List_OpenWaterExposure", new string[] { "Yes", "Highlight" }) == "NoPage")
