@@ -230,12 +230,13 @@ namespace CyviRix
                                     ReadOnlyCollection<IWebElement> elements = tempBrowser._driver.FindElements(By.XPath("//div[contains(@class, \"error-message\")]"));
                                     if (elements.Count > 0)
                                     {
-                                        // When no error divs are left at all, error is not reset
-                                        // here, so the loop keeps waiting for NextSite or
-                                        // CancelQuoting.
+                                        // When no error divs are left at all, error is cleared
+                                        // below and the loop ends.
                                         var tempElement = elements.FirstOrDefault(x => x.Displayed && x.FindElements(By.XPath("./.."))[0].Displayed);
                                         error = tempElement != null && tempElement.Displayed && tempElement.FindElements(By.XPath("./.."))[0].Displayed;
                                     }
+                                    else
+                                        error = false;
                                 }
                             }
                         }
@@ -330,7 +331,11 @@ namespace CyviRix
                 // After bundling, the premium is taken from the portfolio row labelled Home or
                 // Renters. Condo has no match here, so it keeps the premium read before the
                 // bundle. If more than one row matches, the last one wins.
-                RunAutoBundle();
+                if (!autoBundleAdded)
+                {
+                    autoBundleAdded = true;
+                    RunAutoBundle();
+                }
                 try
                 {
                     if (browser is Automation.AutomateChrome)
@@ -375,7 +380,7 @@ namespace CyviRix
                     // description.
                     if (packagePolicy == "Progressive Auto")
                         addDesc += " Progressive Auto Discount.";
-                    if (runAutoBundle)
+                    if (runAutoBundle && !addDesc.Contains(" Bundled with Auto."))
                         addDesc += " Bundled with Auto.";
                     CreateQuote();
 
@@ -386,10 +391,9 @@ namespace CyviRix
                         RunWithAutoDiscountAndWithout = false;
                         infoBox.Update(browser.SafehWnd(), "Removing Progressive Auto Discount", LogFileName);
                         packagePolicy = "None";
-                        // This removes only the exact sentence given. The " Progressive Auto
-                        // Discount." note added above does not match it and stays in the
-                        // description.
-                        addDesc = addDesc.Replace("Quote includes Progressive Auto Discount.", "");
+                        // This removes the exact sentence given and the " Progressive Auto
+                        // Discount." note added above from the description.
+                        addDesc = addDesc.Replace("Quote includes Progressive Auto Discount.", "").Replace(" Progressive Auto Discount.", "");
 
                         infoBox.Update(browser.SafehWnd(), "Clicked Additional Details", LogFileName);
                         browser.LinkByTextClick("ADDITIONAL DETAILS");

@@ -116,6 +116,7 @@ namespace CyviRix
             private bool RunWithAutoDiscountAndWithout;
             private string oldPremium = "";
             private bool runAutoBundle;
+            private bool autoBundleAdded;
 
             private bool CoveragesPageVisited;
             private string coverageBPct, coverageCPct, coverageC, coverageDPct, coverageE, coverageF, aopDeductible, windHailDeductible, hurricaneDeductible, increasedReplacementCost,
