@@ -60,9 +60,9 @@ namespace CyviRix
                 // left at the ends. For example, "Van Dyke" gives
                 // "HF_Van-Dyke_Progressive_<logDateTime>".
                 if (handsFree)
-                    return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(" ", "_") + "_" + logDateTime).Trim('_');
+                    return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(" ", "_") + "_" + logDateTime).Trim('_');
                 else
-                    return (client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(" ", "_") + "_" + logDateTime).Trim('_');
+                    return (client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(" ", "_") + "_" + logDateTime).Trim('_');
             }
             #endregion
 
