@@ -200,14 +200,23 @@ namespace CyviRix
             qrAgencyUserAuthURL = GetAgencyAndAgencyUserId();
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(qrAgencyUserAuthURL);
             webRequest.Method = "GET";
-            using (HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse())
+            string result;
+            try
             {
-                if (response.Headers["QQToken"] != null)
-                   return response.Headers["QQToken"].ToString();
+                using (HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse())
+                {
+                    if (response.Headers["QQToken"] != null)
+                       return response.Headers["QQToken"].ToString();
+                }
+                //Old Code in case we can't get a token
+                webby = new WebClient();
+                result = webby.DownloadString(qrAgencyUserAuthURL);
             }
-            //Old Code in case we can't get a token
-            webby = new WebClient();
-            string result = webby.DownloadString(qrAgencyUserAuthURL);
+            catch (WebException error)
+            {
+                Logging.writeLog("Error in CheckIfTokenAlreadyExists Method: " + error.Message, this.LogFileName);
+                return "";
+            }
             if (result.Contains("User Login | QQCatalyst powered by Vertafore"))
             {
                 // Marks the form action and the DesktopLogin attribute with '*' so that the split
