@@ -22,6 +22,7 @@ namespace CyviRix
         public Site_QuabeTo_Auto(FormBelmeRo belmeRo, Client C, HO H, AutoPolicy AP, List<Driver> D, List<Auto> A, bool HandsFree = false, BrowserType BrowserType = BrowserType.Chrome, bool testEnv = false)
             : base(belmeRo, C, H, AP, D, A, HandsFree, BrowserType)
         {
+            testEnvironment = testEnv;
         }
 
         protected override string GetCreateSiteURL()
