@@ -292,13 +292,13 @@ namespace CyviRix
 			telematics = autosList.Any(a => a.Telematics);
 			telematicsEnrollment = GetTelematicsEnrollment(telematics);
 
-			// The mapped value is replaced by the next statement. Only continuous coverage of 6+
-			// months keeps a value, "Currently Insured"; every other answer leaves it empty.
+			// Continuous coverage of 6+ months gives "Currently Insured"; every other answer
+			// keeps the mapped value.
 			currentlyInsured = GetCurrentlyInsured(autoPolicy.CurrentlyInsured);
 			if (autoPolicy.CurrentlyInsured == "Continuous Insurance - 6+ months")
 				currentlyInsured = "Currently Insured";
 			else
-				currentlyInsured = "";
+				currentlyInsured = GetCurrentlyInsured(autoPolicy.CurrentlyInsured);
 			Service_Safeco_Auto service = new Service_Safeco_Auto(client, ho, autoPolicy, driversList, autosList, handsFree);
 			currentCarrier = service.GetCurrentCarrier(autoPolicy.CurrentCarrier);
 			residenceType = GetResidenceType(autoPolicy.ResidenceType);
@@ -861,7 +861,7 @@ namespace CyviRix
 				{
 					if (handsFree)
 					{
-						agency = agentList[0];
+						if (agentList.Count > 0) agency = agentList[0];
 					}
 					else
 					{
@@ -1312,7 +1312,7 @@ namespace CyviRix
 					Auto auto = autosList[i];
 					vehicleFound = auto.VIN;
 
-					if (browser.TableByIdExists("tblVehicleCandidates"))
+					if (browser.TableByIdExists("tblVehicleCandidates") && !string.IsNullOrWhiteSpace(vehicleFound))
                     {
 						var browserAuto = browser as AutomateChrome;
 						if (browserAuto != null)
@@ -1328,8 +1328,8 @@ namespace CyviRix
 									ReadOnlyCollection<IWebElement> cols = rows[r].FindElements(By.TagName("td"));
 									string vehicleSummaryText = rows[r].Text.ToString();
 									int colIndex = 0;
-									// An empty VIN matches every non-empty row, so the first
-									// candidate row is ticked.
+									// Vehicles with an empty VIN are skipped above, since an
+									// empty VIN would match every non-empty row.
 									if (vehicleSummaryText.Contains(vehicleFound.ToString()))
                                     {
 										infoBox.Update(browser.SafehWnd(), "Selecting Vehicle based on matching VIN", LogFileName);
@@ -1882,10 +1882,17 @@ namespace CyviRix
 						}
 					}
 					// The second loop runs only when local vehicles outnumber those already on the
-					// site, and it starts again from index 0.
+					// site, and it starts after the vehicles already on the site.
 					if (vehiclesComplete < autosList.Count)
 					{
-						for (int i = 0; i < autosList.Count; i++)
+						if (vehiclesComplete > 0)
+						{
+							infoBox.Update(browser.SafehWnd(), "Vehicle Complete.  Clicked Add Vehicle", LogFileName);
+							if (browser.ElementByIdClick("btnAddVehicle", new string[] { "Highlight" }) == "NoPage") return "Closed Unexpectedly";
+							CF.WaitUsingTicks(1);
+							CheckForError(autosList[vehiclesComplete - 1]);
+						}
+						for (int i = vehiclesComplete; i < autosList.Count; i++)
 						{
 							int selected = i + 1;
 							bool skipIteration = false;
@@ -2675,10 +2682,9 @@ namespace CyviRix
 									CF.WaitUsingTicks(1);
 								}
 							}
+							// Advances only for incidents entered on the site.
+							violationIndex++;
 						}
-						// Advances for every incident in the list, including those skipped as
-						// older than 5 years.
-						violationIndex++;
 						if (QRGlobals.CancelQuoting || QRGlobals.NextSite) break;
 					}
 					if (QRGlobals.CancelQuoting || QRGlobals.NextSite) break;
@@ -2928,9 +2934,8 @@ namespace CyviRix
 					infoBox.Update(browser.SafehWnd(), "Setting Coverage Level", LogFileName);
 					if (browser.SelectListByIdSetBySelection("PolicyAutoDataPackageSelection", package, new string[] { "Highlight" }) == "NoPage") return "Closed Unexpectedly";
 				}
-				// The liability branch follows the prior liability type from translation, not the
-				// requested limits. With no prior liability neither branch runs.
-				if (liabilityType == "Combined limit coverage")
+				// The liability branch follows the requested bodily injury limits from translation.
+				if (autoPolicy.BodilyInjury.Contains("CSL"))
 				{
 					if (!string.IsNullOrWhiteSpace(csl))
 					{
@@ -2956,7 +2961,7 @@ namespace CyviRix
 						}
 					}
 				}
-				else if (liabilityType == "Split limit coverage")
+				else
 				{
 					infoBox.Update(browser.SafehWnd(), "Setting Bodily Injury", LogFileName);
 					if (browser.SelectListByIdSetByValue("PolicyAutoDataCommonBILimit", bodilyInjury, new string[] { "Highlight", "Change" }) == "NoPage") return "Closed Unexpectedly";
