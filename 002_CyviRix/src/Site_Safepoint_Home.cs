@@ -838,6 +838,7 @@ namespace CyviRix
 								result = "MFA Requires Phone/Email";
 								valid = false;
 								browser.Close();
+								return;
 							}
 							infoBox.Update(browser.SafehWnd(), "Waiting for MFA Code...", LogFileName);
 
@@ -2775,7 +2776,9 @@ namespace CyviRix
 								CreateZeroQuote(pqsMessage, "", pqMessages);
 								result = "Error";
 								valid = false;
-								while (allExceptions.Any() && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+								while ((chrome.FindElementsByXPath(XPathBuilder.Create("field all-shrink", LogFileName, "div", "class"))?.Any(x => x.FindElements(By.XPath(".//i[contains(@class,\"alert\")]")).Any()) == true
+									|| chrome.FindElementsByXPath(XPathBuilder.Create("alert-message", LogFileName, "p", "class"))?.Any(x => !string.IsNullOrEmpty(x.Text.Trim())) == true)
+									&& !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
 									CF.WaitUsingTicks(1);
 							}
 						}
@@ -2801,16 +2804,17 @@ namespace CyviRix
 					return;
 			}
 
+			var swrFieldId = GetTextFieldIdByFieldRef("DwellingInput.SecondaryWaterResistance");
 			infoBox.Update(browser.SafehWnd(), "Setting Secondary Water Resistance", LogFileName);
-			if (browser.TextBoxByIdSetValue(fieldid, secondaryWaterResistance, new string[] { "NoRegEx", "Highlight", "NoBlur", "DownAndEnter" }) == "NoPage")
+			if (browser.TextBoxByIdSetValue(swrFieldId, secondaryWaterResistance, new string[] { "NoRegEx", "Highlight", "NoBlur", "DownAndEnter" }) == "NoPage")
 				return;
 			CF.WaitUsingTicks(2);
 
-			if (browser.TextBoxByIdGetValue(fieldid) != secondaryWaterResistance)
+			if (browser.TextBoxByIdGetValue(swrFieldId) != secondaryWaterResistance)
 			{
 				pqMessages = pqMessages + "Changing Secondary Water Resistance from " + secondaryWaterResistance + " to Unknown.";
 				waterDamageCoverage = "Basic";
-				if (browser.TextBoxByIdSetValue(fieldid, secondaryWaterResistance, new string[] { "NoRegEx", "Highlight", "NoBlur", "NoTab" }) == "NoPage")
+				if (browser.TextBoxByIdSetValue(swrFieldId, secondaryWaterResistance, new string[] { "NoRegEx", "Highlight", "NoBlur", "NoTab" }) == "NoPage")
 					return;
 			}
 			infoBox.Update(browser.SafehWnd(), "Clicked OK", LogFileName);
@@ -3095,7 +3099,7 @@ namespace CyviRix
 				if (ho.underwriting.ExoticAnimals || ho.underwriting.FarmAnimals) exoticOrFarmAnimals = "Yes";
 				if (ho.underwriting.DogWithBiteHistory) biteHistory = "Yes";
 				else biteHistory = "No";
-				if (ho.DogLiability) breed = GetDogBreed(ho.underwriting.DogBreeds);
+				if (ho.DogLiability) breed = GetDogBreed(ho.underwriting.DogBreeds ?? "");
 				if ((!string.IsNullOrWhiteSpace(ho.underwriting.DogBreeds) &&
 				   (ho.underwriting.DogBreeds.Contains("Pit Bull")
 				|| ho.underwriting.DogBreeds.Contains("Wolf")
@@ -3715,8 +3719,8 @@ namespace CyviRix
 		{
 
 			List<string> dogs = new List<string>();
-			// A null Submitted throws here. The only caller passes ho.underwriting.DogBreeds when
-			// ho.DogLiability is set.
+			// A null Submitted throws here. The only caller passes ho.underwriting.DogBreeds, with
+			// null turned into "", when ho.DogLiability is set.
 			dogs = Submitted.Split('*').ToList<string>();
 			List<string> prohibited = new List<string>
 			{
