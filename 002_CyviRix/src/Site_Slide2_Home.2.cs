@@ -154,9 +154,13 @@ namespace CyviRix
 
                     // The radio button id is built from the label's id, an underscore, and "1" for
                     // yes or "0" for no, followed by the usual suffix.
-                    radioButtonValue = isCondo ? "1" : "0";
-                    infoBox.Update(browser.SafehWnd(), "Setting Is this a Condo", LogFileName);
-                    if (browser.RadioButtonByIdClick(fieldId + "_" + radioButtonValue + fieldIdSuffix, "Highlight", "UseJavaScript") == "NoPage") return "Closed Unexpectedly";
+                    fieldId = browser.LabelByTextGetFor("Is this a Condo");
+                    if (!string.IsNullOrWhiteSpace(fieldId))
+                    {
+                        radioButtonValue = isCondo ? "1" : "0";
+                        infoBox.Update(browser.SafehWnd(), "Setting Is this a Condo", LogFileName);
+                        if (browser.RadioButtonByIdClick(fieldId + "_" + radioButtonValue + fieldIdSuffix, "Highlight", "UseJavaScript") == "NoPage") return "Closed Unexpectedly";
+                    }
                 }
 
                 #endregion
