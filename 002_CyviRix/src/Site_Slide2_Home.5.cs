@@ -265,7 +265,7 @@ namespace CyviRix
             // A premium of "0" never saves; an unchanged premium saves again only when
             // packageAdded marks a package retry, so the same price is not stored twice for one
             // quote.
-            if (prem != "0" && (prem != wo || packageAdded))
+            if (!string.IsNullOrWhiteSpace(prem) && prem != "0" && (prem != wo || packageAdded))
             {
                 wo = prem;
                 infoBox.Update(browser.SafehWnd(), "Saving Quote", LogFileName);
