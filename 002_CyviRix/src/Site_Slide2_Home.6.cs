@@ -19,7 +19,7 @@ namespace CyviRix
         protected override bool CarrierSpecificTranslator()
         {
             // Slide does not run RCE for HO-6
-            if (HO6 && ho.RCE && CF.GetNumbersOnly(ho.CoverageA) == "0")
+            if (ho.FormType == "HO-6: Condo Owners Policy" && ho.RCE && CF.GetNumbersOnly(ho.CoverageA) == "0")
             {
                 CreateZeroQuote("Carrier does not run RCE for HO6 policies. You must enter a Coverage A to quote.");
                 result = "Coverage A Needed";
