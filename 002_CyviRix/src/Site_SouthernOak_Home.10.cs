@@ -33,6 +33,7 @@ namespace CyviRix
             {
                 CoveragesVisited = true;
 
+                string rceResult = "";
                 if (ho.RCE && (ho.FormType.Contains("3")))
                 {
                     var rceAmount = QRGlobals.GetRCEAmountAll(CarrierName, "MSB", browser.SafehWnd(), handsFree);
@@ -60,6 +61,7 @@ namespace CyviRix
                                 Logging.writeLog("ERROR - " + exception.Message + Environment.NewLine + exception.StackTrace, s.LogFileName);
                             }
                         }
+                        rceResult = QRGlobals.RCEValue;
                         // Coverage A is replaced only when the estimator actually produced a
                         // value.
                         if (!String.IsNullOrEmpty(QRGlobals.RCEValue))
@@ -100,8 +102,8 @@ namespace CyviRix
 
                 // The unrounded estimator result is used as market value only in interactive runs.
                 // Hands-free runs use Coverage A.
-                if (!String.IsNullOrWhiteSpace(QRGlobals.RCEValue) && !handsFree)
-                    marketValue = QRGlobals.RCEValue;
+                if (!String.IsNullOrWhiteSpace(rceResult) && !handsFree)
+                    marketValue = rceResult;
                 else
                     marketValue = coverageA;
 
@@ -194,7 +196,7 @@ namespace CyviRix
                 {
                     if (browser.SelectListByIdExists("q2iForm:genPersLiabilityCombo"))
                     {
-                        if (coverageE != browser.SelectListByIdGetSelection("q2iForm:genPersLiabilityCombo"))
+                        if (coverageL != browser.SelectListByIdGetSelection("q2iForm:genPersLiabilityCombo"))
                         {
                             infoBox.Update(browser.SafehWnd(), "Setting Personal Liability - Coverage L", LogFileName, false);
                             if (browser.SelectListByIdSetBySelection("q2iForm:genPersLiabilityCombo", coverageL, new[] { "Highlight", "NoRegEx", "Change" }) == "NoPage")
