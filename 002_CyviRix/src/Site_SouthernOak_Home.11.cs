@@ -111,7 +111,7 @@ namespace CyviRix
                 SpinnerWait(2);//    Required or the Next link is not recognized
                 infoBox.Update(browser.SafehWnd(), "Rating Basic Page Complete.  Clicked Next", LogFileName);
                 // The "RealClick" option is used for Next; the return value is not checked, so
-                // failure only shows as the wait loop below never ending.
+                // failure only shows as the wait loop below running until cancel or skip.
                 browser.LinkByIdClick("q2iForm:goToRaitingWLM", new string[] { "Highlight", "RealClick" });
             }
             else
@@ -121,9 +121,9 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Rating Basic Page Complete.   Verify Entries and Click Next to continue", LogFileName, true);
             }
             // The page counts as left once neither the usage-type list nor the coverage list is
-            // present; with no cancel check, this loop spins until the page changes, whether the
-            // Next click worked or the user has not clicked yet.
-            while (browser.SelectListByIdExists("q2iForm:rating_rating-tab-content_strUsageType") || browser.SelectListByIdExists("q2iForm:covAOPCombo"))
+            // present; this loop spins until the page changes or the user cancels or skips to
+            // the next site.
+            while ((browser.SelectListByIdExists("q2iForm:rating_rating-tab-content_strUsageType") || browser.SelectListByIdExists("q2iForm:covAOPCombo")) && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
                 CF.WaitUsingTicks(1);
             infoBox.Update(browser.SafehWnd(), "Page Loading...", LogFileName);
             return "";
