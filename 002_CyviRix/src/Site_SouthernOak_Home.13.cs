@@ -468,8 +468,8 @@ namespace CyviRix
             }
         }
         /// <summary>
-        /// Mixed construction is resolved by recursion on the dominant part: 67/33 and 50/50 use
-        /// FrameConstruction, and 75/25 uses MasonryConstruction. If that part itself holds a mixed
+        /// Mixed construction is resolved by recursion on the dominant part: 50/50 uses
+        /// FrameConstruction, and 67/33 and 75/25 use MasonryConstruction. If that part itself holds a mixed
         /// value, the recursion repeats without end.
         /// </summary>
         string GetConstructionType(string Submitted)
@@ -499,8 +499,8 @@ namespace CyviRix
                 case "Logs":
                 case "Asbestos": return "Frame";
                 case "Superior": return "Masonry Non-Combustible";
-                case "Masonry 67% - Frame 33%":
                 case "Masonry 50% - Frame 50%": return GetConstructionType(ho.FrameConstruction);
+                case "Masonry 67% - Frame 33%":
                 case "Masonry 75% - Frame 25%": return GetConstructionType(ho.MasonryConstruction);
                 default: return "Masonry";
             }
@@ -899,9 +899,8 @@ namespace CyviRix
                 case "4": return "4";
                 case "5": return "5";
                 case "6": return "6";
-                // Seven units maps to "1", unlike the other counts, which pass through as they
-                // are.
-                case "7": return "1";
+                // Seven units passes through as it is, like the other counts.
+                case "7": return "7";
                 case "8": return "8";
                 case "9+": return "9";
                 default: return "1";
@@ -1086,7 +1085,7 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Returns "1" whenever a value was submitted. Only a blank answer is inferred from the
+        /// Returns the submitted value whenever one was given. Only a blank answer is inferred from the
         /// structure, falling back to the story count.
         /// </summary>
         string GetUnits(string Submitted, string Structure, string Stories)
@@ -1101,7 +1100,7 @@ namespace CyviRix
             }
             else
             {
-                return "1";
+                return Submitted;
             }
         }
 
