@@ -93,8 +93,9 @@ namespace CyviRix
                 case "SPP Physical Damage":
                 case "Watercraft Physical Damage":
                     return "N/A";
-                // Other Personal Property shares the Explosion result with Explosion.
+                // Other Personal Property shares the extended coverage result with the other personal property types.
                 case "Other Personal Property":
+                    return "Extended coverage perils";
                 case "Explosion":
                     return "Explosion";
                 case "Falling Trees":
