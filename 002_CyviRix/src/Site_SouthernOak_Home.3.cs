@@ -17,7 +17,8 @@ namespace CyviRix
         /// <summary>
         /// Fills the quick-quote form once per session, then clicks Compare (handsFree) or waits
         /// for the agent to click it. It returns "Closed Unexpectedly" as soon as any field setter
-        /// reports "NoPage", and returns "" once the Compare link is gone from the page.
+        /// reports "NoPage", and returns "" once the Compare link is gone from the page, quoting is
+        /// cancelled, or the agent moves to the next site.
         /// </summary>
         private string QuickSolleDexparison()
         {
@@ -109,9 +110,8 @@ namespace CyviRix
                     if (browser.TextBoxByIdSetValue(@"q2iForm:general_general-tab-content_strPropertyZipFull", ho.Zip, "Highlight", "NoRegEx", "Change") == "NoPage") return "Closed Unexpectedly";
                 }
                 CF.WaitUsingTicks(2);
-                // The existence check uses the rating_wlm-tab-content id, but the value is written
-                // to the general_general-tab-content id.
-                if (browser.SelectListByIdExists(@"q2iForm:rating_wlm-tab-content_strRoofShape"))
+                // The existence check and the write both use the general_general-tab-content id.
+                if (browser.SelectListByIdExists(@"q2iForm:general_general-tab-content_strRoofShape"))
                 {
                     infoBox.Update(browser.SafehWnd(), "Setting Roof Shape", LogFileName, false);
                     if (browser.SelectListByIdSetBySelection(@"q2iForm:general_general-tab-content_strRoofShape", roofShape, "Highlight", "NoRegEx", "Change", "KeyDown") == "NoPage") return "Closed Unexpectedly";
@@ -360,10 +360,10 @@ namespace CyviRix
 
             closed = false;
             dtNow = System.DateTime.Now;
-            // Waits until the Compare link disappears, which means the page has moved on. This
-            // loop has no overall timeout. In handsFree mode Compare is clicked again every 10
-            // seconds while the link remains.
-            while (browser.LinkByIdExists("q2iForm:start"))
+            // Waits until the Compare link disappears, which means the page has moved on, or until
+            // quoting is cancelled or the agent moves to the next site. This loop has no overall
+            // timeout. In handsFree mode Compare is clicked again every 10 seconds while the link remains.
+            while (browser.LinkByIdExists("q2iForm:start") && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
             {
                 CF.WaitUsingTicks(1);
                 if(handsFree && CF.ElapsedTime(dtNow) > 10)
