@@ -123,9 +123,9 @@ namespace CyviRix
                     CF.WaitUsingTicks(2.5);
                 }
 
-                // This compares only against the empty string. A null Address2 still enters the
-                // block, where the Contains call would receive null.
-                if (ho.Address2 != "")
+                // A null or empty Address2 skips the block, so the Contains call never receives
+                // null.
+                if (!string.IsNullOrEmpty(ho.Address2))
                 {
                     // Line 2 is skipped when it is already in its own box or has been folded into
                     // line 1, so it is not entered twice.
@@ -301,10 +301,12 @@ namespace CyviRix
                 if (!formType.Contains("HO3") || formType == "HO3 Mobilehome")
                 {
                     // This waits for the site to prefill Other Structures before coverages are
-                    // edited. It has no timeout or cancel check, so it polls until that box holds
-                    // a value.
+                    // edited. It has no timeout, so it polls until that box holds a value or the
+                    // user cancels or skips the site.
                     while (browser.TextBoxByIdExists("q2iForm:genOtherStructsVal")
-                        && string.IsNullOrWhiteSpace(browser.TextBoxByIdGetValue("q2iForm:genOtherStructsVal"))) CF.WaitUsingTicks(1);
+                        && string.IsNullOrWhiteSpace(browser.TextBoxByIdGetValue("q2iForm:genOtherStructsVal"))
+                        && !CancelQuoting
+                        && !NextSite) CF.WaitUsingTicks(1);
                     SpinnerWait();
 
                     if (!formType.Contains("DP3"))
