@@ -31,7 +31,7 @@ namespace CyviRix
             else if (browser.TableCellByTextExists("There is capacity in this zip code; however, this risk does not meet current portfolio eligibility. -M01"))
                 str = "There is capacity in this zip code; however, this risk does not meet current portfolio eligibility. -M01";
             else if (browser.TableCellByTextExists("There is capacity in this zip code. However this risk does not meet current portfolio eligibility. Thank you for your request.-R01"))
-                str = "At this time we do not have capacity to write HO4 policies in this area.";
+                str = "This risk does not meet current portfolio eligibility. -R01";
             else if (browser.TableCellByTextExists("At this time we do not have capacity to write HO6 policies in this area. Thank you for your request.-Z01"))
                 str = "At this time we do not have capacity to write HO6 policies in this area.";
             else if (browser.TableCellByTextExists("The selected All Perils Deductible is not valid with the Coverage C amount."))
