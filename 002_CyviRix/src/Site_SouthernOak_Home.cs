@@ -411,7 +411,7 @@ namespace CyviRix
 					// pages come before portal pages, and more specific element ids come before
 					// generic span texts like "Basic". Reordering them can send a page to the
 					// wrong handler.
-					if (browser.LinkByTextExists("signInAnotherWay")) return MicrosoftRegularMFAPage;
+					if (browser.LinkByIdExists("signInAnotherWay")) return MicrosoftRegularMFAPage;
 					else if (browser.TextBoxByIdExists("idTxtBx_OTC_Password")) return MicrosoftOTCMFAPage;
 					else if (browser.ElementByTagAndAttributeValueExists("a", "aria-label", "Select to enter a code from the Okta Verify app.")) return OktaMFAPage;
 					else if (browser.DivByIdExists("launch-option-qr-code")) return BeyondIdentityMFAPage;
@@ -476,7 +476,7 @@ namespace CyviRix
 				}
 			}
 			infoBox.Update(browser.SafehWnd(), "Setting Agent", LogFileName);
-			if (browser.ListItemByTextClick(CF.GetNumbersOnly(agents[0]), "UseRegEx") == "NoPage") return "Closed Unexpectedly";
+			if (browser.ListItemByTextClick(CF.GetNumbersOnly(agents.Contains(agent) ? agent : agents[0]), "UseRegEx") == "NoPage") return "Closed Unexpectedly";
 			infoBox.Update(browser.SafehWnd(), "Clicked OK", LogFileName);
 			if (browser.ButtonByTextClick("OK") == "NoPage") return "Closed Unexpectedly";
 			return "";
