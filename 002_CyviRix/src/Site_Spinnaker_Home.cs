@@ -839,8 +839,8 @@ namespace CyviRix
             }
             bool yearBuiltRetried = false;
             // While still on Geo, the code watches the error list. A "Missing year built" error
-            // gets one more entry of the year and one more click; yearBuiltRetried is meant to
-            // stop further retries.
+            // gets one more entry of the year and one more click; yearBuiltRetried stops further
+            // retries.
             while (browser.TextBoxByIdExists("General.Geo.territory")
                 && NextSite == false
                 && CancelQuoting == false)
@@ -848,6 +848,7 @@ namespace CyviRix
                 string strErrors = Errors();
                 if (strErrors.Contains("Missing year built") && !yearBuiltRetried)
                 {
+                    yearBuiltRetried = true;
                     infoBox.Update(browser.SafehWnd(), "Setting Year Built Again", LogFileName, false);
                     if (browser.TextBoxByIdSetValue("General.Geo.yearBuilt", ho.YearBuilt,
                         new[] { "Highlight", "Blur", "NoRegEx", "DispatchChange" }) == "NoPage") return "Closed Unexpectedly";
