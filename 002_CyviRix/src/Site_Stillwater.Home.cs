@@ -442,8 +442,8 @@ namespace CyviRix
 				                                              "Highlight", "Change", "NoRegEx")== "NoPage") return "";
 				}
 				
-				// Substring(0, 1) throws when the value is empty, so commercial, garageLivingSpace
-				// and farm must hold at least one character whenever these groups are active.
+				// Substring(0, 1) throws when the value is empty, so commercial and garageLivingSpace
+				// must hold at least one character whenever these groups are active.
 				if(IsRadioButtonActive("comOrInd"))
 				{
 					infoBox.Update(browser.SafehWnd(), "Setting dwelling located within 100 feet of a commercial or industrial location?", LogFileName, false);
@@ -708,7 +708,7 @@ namespace CyviRix
 				
 				// Farming or commercial use reuses the farm answer. When the farmEquipment group
 				// was not active, farm may never have been asked and can be empty here.
-				if (IsRadioButtonActive("farmComUse"))
+				if (IsRadioButtonActive("farmComUse") && !string.IsNullOrWhiteSpace(farm))
 				{
 				    infoBox.Update(browser.SafehWnd(), "Setting property used for farming/commercial use?", LogFileName, false);
 				    if (browser.RadioButtonByNameAndValueClick("farmComUse", farm.Substring(0, 1), 
