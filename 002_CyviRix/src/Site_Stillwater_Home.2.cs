@@ -101,7 +101,7 @@ namespace CyviRix
                     // In hands-free mode, an unknown page before any login means a session is
                     // already signed in. It is logged out and the agent login is reopened so
                     // quoting runs under the configured credentials.
-                    if (!LoginVisited && handsFree)
+                    if (!LoginVisited && !AltLoginVisited && handsFree)
                     {
                         browser.FrameAttachByName("main");
                         browser.LinkByTextClick("Log Out");
