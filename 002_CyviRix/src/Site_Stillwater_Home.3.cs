@@ -126,7 +126,7 @@ namespace CyviRix {
                                 if (!handsFree)
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Binding Suspension message on the page, verify the message and click Next to continue quoting.", LogFileName, true);
-                                    while (!browser.TextBoxByNameExists("areaCode")) CF.WaitUsingTicks(1);
+                                    while (!browser.TextBoxByNameExists("areaCode") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) CF.WaitUsingTicks(1);
                                 }
                             }
                         }
