@@ -390,21 +390,20 @@ namespace CyviRix
                 // When the page's own estimate panel is present, its value replaces coverage A if
                 // ho.RCE is set; otherwise it replaces coverage A only when the estimate is
                 // higher. Coverage A is cut at the decimal point, so "245300.50" becomes "245300".
-                // Substring throws if the digits hold no decimal point, and the surrounding code
-                // does not catch that.
+                // A value with no decimal point is used whole.
                 if (browser.ButtonByIdExists("iv360-finish"))
                 {
                     string sRCE = CF.GetNumbersAndDecimalOnly(browser.DivByIdGetText("iv360-ercValue"));
                     if (ho.RCE)
                     {
-                        coverageA = sRCE.Substring(0, sRCE.IndexOf("."));
+                        coverageA = sRCE.Split('.')[0];
                     }
                     else
                     {
                         double dRCE = CF.ConvertStringToDouble(sRCE);
                         if (CF.ConvertStringToDouble(coverageA) < dRCE)
                         {
-                            coverageA = sRCE.Substring(0, sRCE.IndexOf("."));
+                            coverageA = sRCE.Split('.')[0];
                         }
                     }
                     // Coverage C is recomputed here because coverage A may just have changed. For
