@@ -650,8 +650,9 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Returns true when there is no dialog, its text is empty, or it is an underwriting
-        /// notice. Returns false after any other dialog has been recorded as an ineligible quote.
+        /// Returns true when there is no dialog, its text is empty, or it is an underwriting or
+        /// credit review notice. Returns false after any other dialog has been recorded as an
+        /// ineligible quote.
         /// </summary>
         private bool CheckForMessages()
         {
@@ -680,8 +681,8 @@ namespace CyviRix
                         browser.CloseDialogNoTitle();
                         return true;
                     }
-                    // This notice does not return from inside the if block. Once it has been
-                    // handled, control continues into the ineligible handling below.
+                    // This notice does not stop the quote. Once it has been handled, the method
+                    // returns true.
                     if (text.Contains("we shall review your credit report"))
                     {
                         if (handsFree)
@@ -693,6 +694,7 @@ namespace CyviRix
                             infoBox.Update(browser.SafehWnd(), "Click OK if you have Insured's credit permission or Cancel", LogFileName, true);
 
                         }
+                        return true;
 
 
                     }
