@@ -419,11 +419,11 @@ namespace CyviRix
             age50OrOlder = "No";
             // The over-50 answer holds if either the insured or a co-applicant with a full name
             // and birth date is 50 or older; otherwise it stays "No".
-            if (!string.IsNullOrWhiteSpace(client.DateOfBirth) && CF.GetYearsDifferenceFromDate(client.DateOfBirth, false, false) >= 50) 
+            if (!string.IsNullOrWhiteSpace(client.DateOfBirth) && !client.DateOfBirth.Contains("0001") && CF.GetYearsDifferenceFromDate(client.DateOfBirth, false, false) >= 50) 
                 age50OrOlder = "Named Insured will be 50 or Older";
             else if (!string.IsNullOrWhiteSpace(client.CoApplicantNameFirst) &&
                     !string.IsNullOrWhiteSpace(client.CoApplicantNameLast) &&
-                    !string.IsNullOrWhiteSpace(client.CoApplicantDateOfBirth) &&
+                    !string.IsNullOrWhiteSpace(client.CoApplicantDateOfBirth) && !client.CoApplicantDateOfBirth.Contains("0001") &&
                      CF.GetYearsDifferenceFromDate(client.CoApplicantDateOfBirth, false, false) >= 50) 
                 age50OrOlder = "Named Insured will be 50 or Older";
 
