@@ -1354,7 +1354,7 @@ namespace CyviRix
                 case "Brick Veneer":
                     return "Brick on Frame"; 
                 case "Stone Veneer":
-                    return "Stone of Frame"; 
+                    return "Stone on Frame"; 
                 case "Logs":
                     return "Logs, Solid";
                 case "Asbestos":
