@@ -206,7 +206,7 @@ namespace CyviRix
             {
                 browser.AttachToPageByURL("natgenagency.com", 1, true);
             }
-            else if (carrier.Contains("Olympus Flood") && GetOlympusFloodBinTechPartnersList().Contains(QRGlobals.agency.QRId) && url.Contains("bintechpartners.com"))
+            else if (carrier.Contains("Olympus Flood") && GetOlympusFloodBinTechPartnersList().Contains(QRGlobals.agency.QRId))
             {
                 browser.AttachToPageByURL("bintechpartners.com", 1, true);
             }
