@@ -619,9 +619,9 @@ namespace CyviRix
                 // Did the applicant have a prior NFIP policy for the building that lapsed?
                 if (browser.RadioButtonByIdIsVisible("PriorNFIPCoverageInformation_PriorNFIPLapsedPolicy_No"))
                 {
-                    // The lapsed-policy answer is taken from the stored prior flood loss value:
-                    // any value containing "Yes" picks Yes. This throws if PriorFloodLoss is null.
-                    string priorNFIPCoverageSettingCtrlId = flood.PriorFloodLoss.Contains("Yes") ? "PriorNFIPCoverageInformation_PriorNFIPLapsedPolicy_Yes" : "PriorNFIPCoverageInformation_PriorNFIPLapsedPolicy_No";
+                    // The lapsed-policy answer is asked of the user.
+                    PromptUserEntryRadio("Did the applicant have a prior NFIP policy for the building that lapsed?", "PriorNFIPCoverageInformation_PriorNFIPLapsedPolicy");
+                    string priorNFIPCoverageSettingCtrlId = controlID;
                     infoBox.Update(browser.SafehWnd(), $"Setting did the applicant have a prior NFIP policy for the building that lapsed?", LogFileName);
                     if (browser.RadioButtonByIdClick(priorNFIPCoverageSettingCtrlId, new[] { "Highlight" }) == "NoPage") return "NoPage";
                 }
@@ -897,12 +897,12 @@ namespace CyviRix
                 if (foundation.Contains("Crawlspace"))
                 {
                     // For a one-story building the whole square footage is used as the crawlspace
-                    // or enclosure area. For more floors the user supplies the area. int.Parse
-                    // throws if Stories is not a whole number.
+                    // or enclosure area. For more floors, or when Stories is not a whole number,
+                    // the user supplies the area.
                     if (browser.TextBoxByIdIsVisible("FoundationView_EnclosureSize"))
                     {
                         int howManyStories = 1;
-                        if (!string.IsNullOrWhiteSpace(ho.Stories)) howManyStories = int.Parse(ho.Stories);
+                        if (!string.IsNullOrWhiteSpace(ho.Stories)) int.TryParse(ho.Stories, out howManyStories);
                         if (howManyStories == 1)
                         {
                             infoBox.Update(browser.SafehWnd(), $"Entering crawlspace area sq. feet", LogFileName);
@@ -948,7 +948,7 @@ namespace CyviRix
                         if (browser.TextBoxByIdIsVisible("FoundationView_EnclosureSize"))
                         {
                             int howManyStories = 1;
-                            if (!string.IsNullOrWhiteSpace(ho.Stories)) howManyStories = int.Parse(ho.Stories);
+                            if (!string.IsNullOrWhiteSpace(ho.Stories)) int.TryParse(ho.Stories, out howManyStories);
                             if (howManyStories == 1)
                             {
                                 infoBox.Update(browser.SafehWnd(), $"Entering enclosed area sq. feet", LogFileName);
