@@ -655,7 +655,7 @@ namespace CyviRix
             // Franchise logins at agencies that are not enterprise lose the API link, and further
             // down they stop once the site is open.
             if (uri != null && CLI?.UserAccessList == "FRANCHISE" && !QRGlobals.agency.IsEnterprise)
-                uri = null;
+                uri = apiUri = null;
 
             ClearLogFile();
             SetBrowserSettings();
