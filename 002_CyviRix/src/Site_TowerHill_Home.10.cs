@@ -68,7 +68,7 @@ namespace CyviRix
                                         // Make sure it actually was changed
                                         if (browser.TextBoxByNameGetValue("policyTerm|coverages|coverageA").GetNumbersOnly() == coverageA)
                                         {
-                                            Resolved = true;
+                                            Resolved = false;
                                             // This pause lets the site finish recalculating after
                                             // Coverage A changes, before Coverage B is read.
                                             CF.WaitUsingTicks(2);
@@ -127,7 +127,7 @@ namespace CyviRix
                                     ClickSave();
 
                                     errors = GetLiFromDivClass("alert alert-block alert-error", maxWait);
-                                    if (!errors.Any(x => x.Text.Contains("Coverage A is greater than")))
+                                    if (!errors.Any(x => x.Text.Contains("Coverage A Limit above maximum")))
                                         Resolved = true;
                                 }
                             }
@@ -296,10 +296,11 @@ namespace CyviRix
                             ClickSave();
 
                             errors = GetLiFromDivClass("alert alert-block alert-error", maxWait);
+                            Resolved = true;
                             foreach (var ne in errors)
                             {
-                                if (!ne.Text.Contains("Coverage C below minimum") || !ne.Text.Contains("Coverage C is blank"))
-                                    Resolved = true;
+                                if (ne.Text.Contains("Coverage C below minimum") || ne.Text.Contains("Coverage C is blank"))
+                                    Resolved = false;
                             }
 
                             break;
