@@ -639,10 +639,10 @@ namespace CyviRix
                     int curIndex = windArray.ToList().IndexOf(double.Parse(allOtherPerils));
                     Array.Sort(windArray);
                     string lAOP = "";
-                    // Index 0 and 1 have no lower wind value to step down to, and a deductible
-                    // missing from the wind list also gives -1; any of these leaves the lower AOP
-                    // empty and results become a pair of empty strings.
-                    if (curIndex != 0 && curIndex != 1)
+                    // Index 0 has no lower wind value to step down to, and a deductible missing
+                    // from the wind list gives -1; either leaves the lower AOP empty and results
+                    // become a pair of empty strings.
+                    if (curIndex > 0)
                     {
                         lAOP = windArray.ToList().GetItemByIndex(curIndex - 1).ToString();
                     }
@@ -651,14 +651,14 @@ namespace CyviRix
                     else results = new Tuple<string, string>("", "");
                 }
                 catch {
+                    results = new Tuple<string, string>("", "");
                 }
             }
             else
             {
                 results = CF.GetBestAOPWindCombo(windArray, aopArray, baseCov, allOtherPerils, hurricaneDeductible);
             }
-            // If parsing fails in the lowering branch, the empty catch leaves results null, and
-            // this line then throws.
+            // If parsing fails in the lowering branch, results become a pair of empty strings.
             allOtherPerils = results.Item1;
             hurricaneDeductible = results.Item2;
             // Values from 1 to 99 are treated as percentages of coverage and get a "%" suffix, for
