@@ -628,6 +628,7 @@ namespace CyviRix
             while (!browser.TextBoxByIdExists(id) && CF.ElapsedTime(startMark) < 30)
             {
                 CF.WaitUsingTicks(1);
+                id = GetIdByLabelFor("Agency ID");
             }
 
             LoadingWait(true);
