@@ -3011,7 +3011,7 @@ namespace CyviRix
                                                         }
                                                     }
                                                 }
-                                                cells = browChrome.FindElementsByXPath("//td[@id=\"" + id + "\"]");
+                                                cells = browChrome.FindElementsByXPath("//*[@id=\"" + id + "\"]");
                                                 if (cells.Count > 0)
                                                 {
                                                     browChrome.ElementByIdClick(id);
@@ -3136,7 +3136,7 @@ namespace CyviRix
                     // In manual mode, a table with no digits means no market quoted. The agent is
                     // told to log out. Otherwise, with several tables the agent selects a company
                     // and the code waits for the unsaved modal to close.
-                    if (string.IsNullOrEmpty(CF.GetNumbersOnlyOrReturnEmpty(rateTable[0].Text)))
+                    if (rateTable.Count == 0 || string.IsNullOrEmpty(CF.GetNumbersOnlyOrReturnEmpty(rateTable[0].Text)))
                     {
                         infoBox.Update(browser.SafehWnd(), "Risk is not eligible for any Tower Hill Markets.   LOG OUT and Close Tower Hill site to continue with next quote", LogFileName, true);
                         CreateZeroQuote("Risk is not eligible for any Tower Hill Markets");
