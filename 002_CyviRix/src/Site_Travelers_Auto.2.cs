@@ -105,6 +105,7 @@ namespace CyviRix
                                     result = "Bad Login";
                                     valid = false;
                                     browser.Close();
+                                    return;
                                 }
                                 else
                                 {
@@ -112,10 +113,12 @@ namespace CyviRix
                                     // In attended mode the method blocks until the error text
                                     // disappears or the user skips or cancels. No timeout applies
                                     // here, so this can wait forever.
-                                    while (browser.ElementByTextExists(OktaErrors[i].Text, new string[] { "NoRegEx" }) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
+                                    string okta_error_text = OktaErrors[i].Text;
+                                    while (browser.ElementByTextExists(okta_error_text, new string[] { "NoRegEx" }) && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                                     {
                                         CF.WaitUsingTicks(1);
                                     }
+                                    break;
                                 }
                             }
                         }
@@ -689,7 +692,7 @@ namespace CyviRix
                                 if (chrome != null)
                                 {
                                     var icon = chrome.FindElementByXPath("//input[@id=\"process\"]");
-                                    disabled_value = icon.GetAttribute("disabled");
+                                    disabled_value = icon.GetAttribute("disabled") ?? "False";
                                 }
                             }
                         }
@@ -699,7 +702,7 @@ namespace CyviRix
                             disabled_value = "True";
                         }
                         // Add Customer is used unless the process input reports "False". A null
-                        // attribute also differs from "False", so it leads to Add Customer too.
+                        // attribute means the input is enabled and is stored as "False" above.
                         if (!flag && disabled_value != "False")
                         {
                             infoBox.Update(browser.SafehWnd(), "Clicked Add Customer", LogFileName);
