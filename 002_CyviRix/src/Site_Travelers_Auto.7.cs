@@ -400,7 +400,8 @@ namespace CyviRix
                                             inputBox.SendKeys(OpenQA.Selenium.Keys.Backspace);
                                             CF.WaitUsingTicks(0.5);
                                             //re-add it
-                                            inputBox.SendKeys(licNumberOrigVal);
+                                            if (licNumberOrigVal.Length > 0)
+                                                inputBox.SendKeys(licNumberOrigVal.Substring(licNumberOrigVal.Length - 1));
                                             CF.WaitUsingTicks(0.5);
                                         }
                                     }
