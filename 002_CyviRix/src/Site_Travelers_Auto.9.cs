@@ -918,17 +918,18 @@ namespace CyviRix
                 {
                     try
                     {
-                        // Takes the first slot already mapped to this driver, or else the first
-                        // free slot, whichever comes first. A driver is not placed when all 6
+                        // Takes the first slot already mapped to this driver, or when there is
+                        // none, the first free slot. A driver is not placed when all 6
                         // slots hold other drivers.
+                        int mappedSlot = Array.IndexOf(qRIndexByCurrentSiteIndex, qRDriverAt);
                         for (int slot = 0; slot < qRIndexByCurrentSiteIndex.Length; slot++)
                         {
-                            if (qRIndexByCurrentSiteIndex[slot] == qRDriverAt)
+                            if (slot == mappedSlot)
                             {
                                 UpdateDriver(driversList[qRDriverAt], slot);
                                 break;
                             }
-                            else if (qRIndexByCurrentSiteIndex[slot] == -1)
+                            else if (mappedSlot == -1 && qRIndexByCurrentSiteIndex[slot] == -1)
                             {
                                 qRIndexByCurrentSiteIndex[slot] = qRDriverAt;
                                 AddDriver(driversList[qRDriverAt], slot);
