@@ -333,7 +333,7 @@ namespace CyviRix
 
                 var premPlusCents = current?.Text;
                 // We remove the cents from the parent text content of the premium element:
-                if (!string.IsNullOrWhiteSpace(centsText)) premPlusCents = premPlusCents.Remove(premPlusCents.LastIndexOf(centsText));
+                if (!string.IsNullOrWhiteSpace(centsText) && premPlusCents != null && premPlusCents.LastIndexOf(centsText) >= 0) premPlusCents = premPlusCents.Remove(premPlusCents.LastIndexOf(centsText));
                 if (!string.IsNullOrWhiteSpace(premPlusCents)) theQuote = CF.GetNumbersOnly(premPlusCents);
             }
             // Fall back to the premium span if the cents option didn't work
