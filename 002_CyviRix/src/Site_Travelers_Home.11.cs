@@ -652,8 +652,7 @@ namespace CyviRix
 
 				if (ho.CentralHeatAndAir == "No")
 				{
-					// NC and NY use Y/N flags and other states use 1/0. For "Yes", only NC gets Y
-					// and NY gets 1.
+					// NC and NY use Y/N flags and other states use 1/0.
 					if (ho.State == "NC" || ho.State == "NY")
 						centralAir = "N";
 					else
@@ -661,7 +660,7 @@ namespace CyviRix
 				}
 				else
 				{
-					if (ho.State == "NC")
+					if (ho.State == "NC" || ho.State == "NY")
 						centralAir = "Y";
 					else
 						centralAir = "1";
