@@ -577,7 +577,7 @@ namespace CyviRix
 
                 // The insurance score section is recognised by either the assumed score label or
                 // the previous address question, and only when the score details div is present.
-                if ((browser.LabelByTextExists("Quote with Assumed Score", "UseRegEx") || browser.SpanByTextExists("Have you lived at a different address in the past 6 months?")) && browser.DivByIdExists("insuranceScoreDetails", "UseRegEx"))
+                if (!insuranceScoreSet && (browser.LabelByTextExists("Quote with Assumed Score", "UseRegEx") || browser.SpanByTextExists("Have you lived at a different address in the past 6 months?")) && browser.DivByIdExists("insuranceScoreDetails", "UseRegEx"))
                 {
                     // Set here so the rest of the class knows the score step was reached.
                     insuranceScoreSet = true;
