@@ -194,6 +194,8 @@ namespace CyviRix
             }
             else
             {
+                userName = CLI.Username;
+                password = CLI.Password;
                 if (browser.TextBoxByIdSetValue("userName", userName, LogFileName, "Highlight") == "NoPage")
                     return;
 
@@ -699,9 +701,8 @@ namespace CyviRix
                     }
 
                     // Takes the first entry that is neither blank nor a "Please Select"
-                    // placeholder. This overwrites any saved agent, so foundPreviousUsedAgentCode
-                    // only affects the fallback below.
-                    for (int x = 0; x < agents.Count; x++)
+                    // placeholder. A saved agent found in the list is kept.
+                    for (int x = 0; x < agents.Count && !foundPreviousUsedAgentCode; x++)
                     {
                         if (!string.IsNullOrWhiteSpace(agents[x]) && !agents[x].Contains("Please Select"))
                         {
@@ -718,9 +719,8 @@ namespace CyviRix
                         if (!messageNeeded)
                         {
                             SetCoordinates();
-                            // Preselects agents[1], which throws if the list holds fewer than two
-                            // entries.
-                            CB = new FormFixComboBox(xCoordinate, yCoordinate, true) { txtMessage = { Text = "Please select Agent Name" }, cboComboBox = { DataSource = agents, SelectedItem = agents[1] }, lblEntry = { Text = "Agent Name: " }, TopMost = true };
+                            // Preselects agents[1] when the list holds at least two entries.
+                            CB = new FormFixComboBox(xCoordinate, yCoordinate, true) { txtMessage = { Text = "Please select Agent Name" }, cboComboBox = { DataSource = agents, SelectedItem = agents.Count > 1 ? agents[1] : agent }, lblEntry = { Text = "Agent Name: " }, TopMost = true };
                             CB.ShowDialog();
                             agent = CB.cboComboBox.Text;
                             if (CB.chkbxAlwaysUse.Checked)
@@ -974,7 +974,7 @@ namespace CyviRix
                 if (browser is AutomateChrome)
                 {
                     var chrome = (browser as AutomateChrome);
-                    IWebElement div = chrome.FindElementById("div", "data-test");
+                    IWebElement div = chrome.FindElementByXPath("//div[@data-test='" + dataTestText + "']");
                     string dataValue = div.GetAttribute("data-value");
                     if (Submitted)
                     {
@@ -1089,11 +1089,11 @@ namespace CyviRix
                 {
                     var chrome = (browser as AutomateChrome);
                     // Index 1 takes the second div whose text matches the address. Fewer than two
-                    // matches throws, and that exception is not caught here.
-                    IWebElement divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx")[1];
+                    // matches gives null.
+                    IWebElement divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx").ElementAtOrDefault(1);
                     IWebElement correctDiv = null;
 
-                    if (divAddress.FindElements(By.TagName("div")).Count <= 0)
+                    if (divAddress == null || divAddress.FindElements(By.TagName("div")).Count <= 0)
                     {
                         if (ho.State == "FL")
                         {
@@ -1101,15 +1101,15 @@ namespace CyviRix
                             // retried. For other states, only the parsed street number and name
                             // are searched.
                             checkAddress = ho.Address.ToUpper().Contains(" AVE") ? ho.Address.Replace(" AVE", " AV").ToUpper() : ho.Address.ToUpper();
-                            divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx")[1];
+                            divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx").ElementAtOrDefault(1);
                         }
                         else
                         {
                             StreetAddress address = CF.ParseAddress(ho.Address.ToUpper());
                             checkAddress = address.StreetNumber + " " + address.StreetName;
-                            divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx")[1];
+                            divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx").ElementAtOrDefault(1);
 
-                            if (divAddress.FindElements(By.TagName("div")).Count <= 0)
+                            if (divAddress == null || divAddress.FindElements(By.TagName("div")).Count <= 0)
                             {
                                 infoBox.Update(browser.SafehWnd(), "Setting Property Address", LogFileName);
                                 if (browser.TextBoxByIdSetValue("searchAddress", checkAddress, LogFileName, "Highlight", "NoRegEx", "DispatChange") == "NoPage")
@@ -1119,12 +1119,12 @@ namespace CyviRix
                                 browser.ButtonByClassClick("btn btn-tt-success searchAddress",LogFileName);
                                 CF.WaitUsingTicks(1);
 
-                                divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx")[1];
+                                divAddress = chrome.FindElementsByText("div", checkAddress, "UseRegEx").ElementAtOrDefault(1);
                             }
                         }
                     }
 
-                    if (divAddress.FindElements(By.TagName("div")).Count > 0)
+                    if (divAddress != null && divAddress.FindElements(By.TagName("div")).Count > 0)
                     {
                         foreach (IWebElement e in divAddress.FindElements(By.TagName("div")))
                         {
@@ -1224,11 +1224,11 @@ namespace CyviRix
                     var effDt = chrome.FindElementById("div", "effectiveDate");
 
                     if (effDt.Displayed 
-                        && effDt.FindElements(By.XPath("//input[@type='text']")).Count>0)
+                        && effDt.FindElements(By.XPath(".//input[@type='text']")).Count>0)
                     {
                         // The first text input gets the id effectiveDate so the id-based setter
                         // below can reach it.
-                        chrome.SetAttribute(effDt.FindElements(By.XPath("//input[@type='text']"))[0], "id", "effectiveDate");
+                        chrome.SetAttribute(effDt.FindElements(By.XPath(".//input[@type='text']"))[0], "id", "effectiveDate");
                     }
                 }
 
@@ -1517,7 +1517,7 @@ namespace CyviRix
             infoBox.Update(browser.SafehWnd(), "Premium Page", LogFileName);
             theQuote = "";
 
-            theQuote = CF.GetNumbersOnly(browser.SpanByIdGetText("quoted-amount", LogFileName));
+            theQuote = CF.GetNumbersAndDecimalOnly(browser.SpanByIdGetText("quoted-amount", LogFileName));
 
             if (browser is AutomateChrome)
             {
@@ -1530,7 +1530,7 @@ namespace CyviRix
             FQ.EffectiveDate = policyEffectiveDate;
             FQ.FloodZone = flood.FloodZone;
 
-            if (!string.IsNullOrEmpty(theQuote) && theQuote != "$0.00")
+            if (!string.IsNullOrEmpty(theQuote) && CF.ConvertStringToDouble(theQuote) != 0)
             {
                 FQ.PolicyId = pid;
                 FQ.PremiumText = CF.GetNumbersAndDecimalOnly(theQuote.Replace(".00", ""));
