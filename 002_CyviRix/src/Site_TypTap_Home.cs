@@ -724,10 +724,10 @@ namespace CyviRix
                         }
                     }
 
-                    // This overwrites agent with the first real option even when a saved default
-                    // was found in the list. Together with selectWithPrompt, it means a saved
-                    // default still leads to the first listed agent being selected.
-                    for (int i = 0; i < agentNames.Count; i++)  // get first non blank
+                    // When no saved default was found in the list, agent is set to the first real
+                    // option. A saved default found in the list is kept and selected without the
+                    // prompt.
+                    for (int i = 0; i < agentNames.Count && !agentFoundInList; i++)  // get first non blank
                         if (!String.IsNullOrWhiteSpace(agentNames[i]) && !agentNames[i].Contains("Please Select"))
                         {
                             agent = agentNames[i];
