@@ -28,11 +28,11 @@ namespace CyviRix
                     //Single is 14 feet wide
                     //Doube is 28 feet wide
                     //Triple is 42 wide
-                    if (wInFeet < 19 && wInFeet > 8)
+                    if (wInFeet < 19)
                     {
                         return "Single";
                     }
-                    else if (wInFeet < 33 && wInFeet > 23)
+                    else if (wInFeet < 33)
                     {
                         return "Double";
                     }
