@@ -122,9 +122,9 @@ namespace CyviRix
                                     }
                                 }
 
-                                // The second condition requires lotSize to be blank, so the inner
-                                // set-value branch never runs here and only Next is clicked.
-                                if (errorsText.Contains("What is the size of the Lot must be answered") && string.IsNullOrWhiteSpace(lotSize))                                  // Lot Dimensions Needs Answer
+                                // When a lot size is supplied it is set first; Next is then
+                                // clicked either way.
+                                if (errorsText.Contains("What is the size of the Lot must be answered"))                                  // Lot Dimensions Needs Answer
                                 {
                                     if (!String.IsNullOrWhiteSpace(lotSize))
                                     {
@@ -235,10 +235,9 @@ namespace CyviRix
                                             infoBox.Update(browser.SafehWnd(), "Adjusted Water Coverage from Full to $10,000. Click Next to continue", LogFileName, true);
                                         }
 
-                                        // This waits on a phrase that differs from the site error
-                                        // matched above, so it ends as soon as that phrase is
-                                        // absent.
-                                        while (a._driver.FindElements(By.XPath("//li[contains(text(), 'Full water coverage was not available')]")).Count > 0)
+                                        // This waits until the site error matched above is no
+                                        // longer listed.
+                                        while (a._driver.FindElements(By.XPath("//li[contains(text(), 'Full water coverage is not available')]")).Count > 0)
                                             CF.WaitUsingTicks(1);
                                     }
                                 }
@@ -392,10 +391,9 @@ namespace CyviRix
                                         infoBox.Update(browser.SafehWnd(), "Coverage A was adjusted per the Carriers request. Review the changes and click Next to continue with quote.", LogFileName, true);
                                     }
 
-                                    // This check is negated, so the wait runs only when the phrase
-                                    // is absent from errorsText. Inside this block that is never
-                                    // the case.
-                                    if (!errorsText.Contains("Coverage A Value selected is below"))
+                                    // Waits until the site no longer lists the minimum-value
+                                    // message.
+                                    if (errorsText.Contains("Coverage A Value selected is below"))
                                     {
                                         while (a._driver.FindElements(By.XPath("//li[contains(text(), 'Coverage A Value selected is below ')]")).Count > 0)
                                             CF.WaitUsingTicks(1);
@@ -439,9 +437,8 @@ namespace CyviRix
                                             infoBox.Update(browser.SafehWnd(), "Coverage A was adjusted per the Carriers request. Review the changes and click Next to continue with quote.", LogFileName, true);
                                         }
 
-                                        // Negated like the minimum case, so this wait never runs
-                                        // inside this block.
-                                        if (!errorsText.Contains("Value of Home cannot exceed"))
+                                        // Waits like the minimum case until the message is gone.
+                                        if (errorsText.Contains("Value of Home cannot exceed"))
                                         {
                                             while (a._driver.FindElements(By.XPath("//li[contains(text(), 'Value of Home cannot exceed')]")).Count > 0)
                                                 CF.WaitUsingTicks(1);
@@ -465,8 +462,8 @@ namespace CyviRix
                                     return;
                                 }
 
-                                // Only the checkbox is ticked here; no Next click follows in this
-                                // handler.
+                                // The checkbox is ticked, then Next is clicked or prompted and the
+                                // message is waited out.
                                 if (errorsText.Contains("Roof Exclusion is required."))
                                 {
                                     string p = "Roof Exclusion is required. Checkbox was checked to exclude.";
@@ -474,6 +471,16 @@ namespace CyviRix
                                         pqMessages += p + "\r\n";
 
                                     if (browser.CheckBoxByIdCheck("ctl00_phContent_38A") == "NoPage") return;
+                                    if (handsFree)
+                                    {
+                                        if (browser.ButtonByIdClick("ctl00_phContent_btnNext", "NoRegEx") == "NoPage") return;
+                                    }
+                                    else
+                                    {
+                                        infoBox.Update(browser.SafehWnd(), "Roof Exclusion was checked. Click Next to continue", LogFileName, true);
+                                    }
+                                    while (a._driver.FindElements(By.XPath("//li[contains(text(), 'Roof Exclusion is required.')]")).Count > 0)
+                                        CF.WaitUsingTicks(1);
                                 }
 
                                 // Controlled by IncreaseCoverageA, and automated only in handsFree
@@ -586,8 +593,8 @@ namespace CyviRix
                                     }
                                 }
 
-                                // In handsFree mode this does not close the browser or return; it
-                                // waits for the message to clear like the manual path.
+                                // In handsFree mode this records a zero quote and closes the
+                                // browser; the manual path waits for the message to clear.
                                 if (errorsText.Contains("Homes must be"))
                                 {
                                     errorMessage = a._driver.FindElements(By.XPath("//li[contains(text(), 'Homes must be')]"))[0].Text.ToString();
@@ -600,6 +607,8 @@ namespace CyviRix
                                         breakOut = true;
                                         CreateZeroQuote(errorMessage);
                                         infoBox.Update(browser.SafehWnd(), "Closing Unique to continue with next quote", LogFileName, true);
+                                        result = "Error"; valid = false; browser.Close();
+                                        return;
                                     }
                                     else
                                     {
@@ -681,13 +690,12 @@ namespace CyviRix
                     if (ulError.Count > 0 && breakOut == false)
                     {
                         error = ulError[0];
-                        // The XPath "//li" searches the whole document, not only this list, so any
-                        // li on the page counts.
-                        if (error.FindElements(By.XPath("//li")).Count > 0)
+                        // The XPath ".//li" searches only within this list.
+                        if (error.FindElements(By.XPath(".//li")).Count > 0)
                         {
                             breakOut = true;
 
-                            errorMessage = error.FindElements(By.XPath("//li"))[0].Text;
+                            errorMessage = error.FindElements(By.XPath(".//li"))[0].Text;
                             infoBox.Update(browser.SafehWnd(), errorMessage + " - Creating 0 Quote", LogFileName);
 
                             if (handsFree)
@@ -695,7 +703,7 @@ namespace CyviRix
                                 CreateZeroQuote(errorMessage);
                                 // Marks capacity closures apart from other errors so the caller
                                 // can tell them apart.
-                                if (error.FindElements(By.XPath("//li"))[0].Text.Contains("closed")) result = "Capacity closed"; else result = "Error";
+                                if (error.FindElements(By.XPath(".//li"))[0].Text.Contains("closed")) result = "Capacity closed"; else result = "Error";
                                 valid = false;
                                 browser.Close();
                                 return;
