@@ -274,9 +274,9 @@ namespace CyviRix
                     case "Mixed Masonry-Frame": 
                         if (ho.Construction == "Masonry 75% - Frame 25%")
                             {
-                                if (ho.Construction == "Superior")
+                                if (ho.MasonryConstruction == "Superior")
                                     return "Poured Concrete";
-                                else if (ho.Construction == "Solid Brick" || ho.Construction == "Solid Stone")
+                                else if (ho.MasonryConstruction == "Solid Brick" || ho.MasonryConstruction == "Solid Stone")
                                     return "Solid Brick/Stone";
                                 else
                                     return "Concrete Block";
