@@ -379,9 +379,6 @@ namespace CyviRix
             {
 				infoBox.Update(browser.SafehWnd(), "Customer Details Page", LogFileName, false);
                 CustomerDetailsPageVisited = true;
-                // The result of this click is not checked, so a closed page is not reported at
-                // this point.
-                browser.ButtonByIdClick("cmdCreateQuote", "Highlight", "NoRegEx");
                 if (handsFree == true)
                 {
 					infoBox.Update(browser.SafehWnd(), "Customer Details Page Complete. Clicked Create Quote Button", LogFileName, false);
