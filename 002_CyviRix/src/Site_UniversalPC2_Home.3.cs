@@ -486,7 +486,7 @@ namespace CyviRix
             if (ApplicantVerifiedPage == false)
             {
                 infoBox.Update(browser.SafehWnd(), "Applicant Verified", LogFileName);
-                ApplicantVerifiedPage = false; 
+                ApplicantVerifiedPage = true; 
 
                 //Verify DOB while waiting for Effective Date.
                 if (browser.TextBoxByIdExists("txtPriBirthDate_Input"))
