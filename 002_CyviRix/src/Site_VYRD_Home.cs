@@ -70,10 +70,10 @@ namespace CyviRix
         #endregion initializeInfo
         /// <summary>
         /// Matched exactly against ho.County with List.Contains, so case and spelling must match
-        /// the lead data. "Miami-dade" differs in case from the "Miami-Dade" used by
-        /// GetWindSpeedDesign and GetWBR.
+        /// the lead data. Both "Miami-dade" and the "Miami-Dade" used by GetWindSpeedDesign and
+        /// GetWBR are listed.
         /// </summary>
-        List<string> tricounty = new List<string>() { "Miami-dade", "Broward", "Palm Beach" };
+        List<string> tricounty = new List<string>() { "Miami-dade", "Miami-Dade", "Broward", "Palm Beach" };
 
         #region fieldvariables
 
@@ -739,12 +739,12 @@ namespace CyviRix
         }//private void SetupFields()
 
         /// <summary>
-        /// Convert.ToInt16 throws on an empty or non-numeric YearBuilt, and callers do not catch
-        /// it.
+        /// An empty or non-numeric YearBuilt is treated as not older than 2002.
         /// </summary>
         private Boolean IsOlderThan2002()
         {
-            Int16 year = Convert.ToInt16(ho.YearBuilt);
+            Int16 year;
+            if (!Int16.TryParse(ho.YearBuilt, out year)) return false;
 
             if (year < 2002)
             {
@@ -913,9 +913,11 @@ namespace CyviRix
             String retStr = "";
             if (browser is AutomateChrome br)
             {
-                // Polls with no time limit until the dialog frame exists.
-                while (br._driver.FindElements(By.Name("HomeownerDataWindow")).Count == 0)
+                // Polls until the dialog frame exists, or quoting is cancelled or moved to the
+                // next site.
+                while (br._driver.FindElements(By.Name("HomeownerDataWindow")).Count == 0 && !QRGlobals.CancelQuoting && !QRGlobals.NextSite)
                     CF.WaitUsingTicks(.3);
+                if (br._driver.FindElements(By.Name("HomeownerDataWindow")).Count == 0) return retStr;
 
                 // Later lookups run inside the frame until DefaultContent is restored.
                 br._driver.SwitchTo().Frame("HomeownerDataWindow");
@@ -1179,7 +1181,7 @@ namespace CyviRix
                                         GetQuotingLogins();
 
                                         Boolean fillCred = false;
-                                        if (oldCLI.Username != CLI.Username || oldCLI.Password != CLI.Password) fillCred = true;
+                                        if (CLI != null && (oldCLI.Username != CLI.Username || oldCLI.Password != CLI.Password)) fillCred = true;
 
                                         // Recursive retry with the new credentials; it recurses
                                         // again only if they change once more.
@@ -1318,6 +1320,7 @@ namespace CyviRix
 
                             CF.WaitUsingTicks(1);
                             if (browser.Exists) browser.Close();
+                            break;
                         }
                         else if (tableData[0].Text.Contains("Note"))
                         {
