@@ -2853,7 +2853,7 @@ namespace CyviRix
                 case ("Superior Construction w/Poured Concrete"):
                     return "Built Up/Single Ply With Gutters";
                 case ("Metal"):
-                    return "Shinges: Metal";
+                    return "Shingles: Metal";
                 case ("Tar and Gravel"):
                     return "Built Up/Single Ply With Gutters";
                 case ("Rubber"):
