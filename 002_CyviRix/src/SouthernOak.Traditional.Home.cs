@@ -360,10 +360,10 @@ namespace CyviRix
             screenedCoverage = GetScreenCoverage(CF.GetScreenedEnclosureAmount(ho));
 
             // Occupancy Information
-            rental = GetRentalTerm(ho.UsageType, ho.underwriting.RentalTerm);
+            rental = GetRentalTerm(ho.UsageType, ho.underwriting?.RentalTerm);
             if (ho.UsageType == "Rental")
             {
-                lengthOfLease = GetLengthOfLease(ho.underwriting.RentalTerm);
+                lengthOfLease = GetLengthOfLease(ho.underwriting?.RentalTerm);
             }
             fungusMold = GetFungusMold(ho.FungusMold);
             if (!ho.FormType.Contains("DP")) lossAssessment = GetLossAssessment(ho.LossAssessment);
@@ -468,23 +468,23 @@ namespace CyviRix
             }
 
             if (string.IsNullOrWhiteSpace(ho.BusinessOnPremises) || ho.BusinessOnPremises == "No") businessOnPremises = "No"; else businessOnPremises = "Yes";
-            canceledNonRenwed = SetTrueFalseToYesOrNo(ho.underwriting.InsuranceCanceled);
+            canceledNonRenwed = SetTrueFalseToYesOrNo(ho.underwriting?.InsuranceCanceled == true);
             vacant = SetTrueFalseToYesOrNo(ho.UsageType == "Vacant");
             woodShingle = SetTrueFalseToYesOrNo(ho.RoofMaterial == "Wood Shingle");
-            overWater = SetTrueFalseToYesOrNo(ho.underwriting.OverWater);
+            overWater = SetTrueFalseToYesOrNo(ho.underwriting?.OverWater == true);
             smoker = SetTrueFalseToYesOrNo(ho.Smokers);
-            roomers = SetTrueFalseToYesOrNo(ho.underwriting.RoommatesBoarders);
-            employees = SetTrueFalseToYesOrNo(ho.underwriting.DomesticEmployee);
-            declinedCoverage = SetTrueFalseToYesOrNo(ho.underwriting.InsuranceCanceled);
-            bankruptcy = SetTrueFalseToYesOrNo(ho.underwriting.Bankruptcy);
-            moreThan5Acres = SetTrueFalseToYesOrNo(ho.underwriting.MoreThan5Acres);
-            exoticAnimals = SetTrueFalseToYesOrNo(ho.underwriting.FarmAnimals || ho.underwriting.ExoticAnimals);
-            codeViolations = SetTrueFalseToYesOrNo(ho.underwriting.FireViolations);
+            roomers = SetTrueFalseToYesOrNo(ho.underwriting?.RoommatesBoarders == true);
+            employees = SetTrueFalseToYesOrNo(ho.underwriting?.DomesticEmployee == true);
+            declinedCoverage = SetTrueFalseToYesOrNo(ho.underwriting?.InsuranceCanceled == true);
+            bankruptcy = SetTrueFalseToYesOrNo(ho.underwriting?.Bankruptcy == true);
+            moreThan5Acres = SetTrueFalseToYesOrNo(ho.underwriting?.MoreThan5Acres == true);
+            exoticAnimals = SetTrueFalseToYesOrNo(ho.underwriting?.FarmAnimals == true || ho.underwriting?.ExoticAnimals == true);
+            codeViolations = SetTrueFalseToYesOrNo(ho.underwriting?.FireViolations == true);
             underConstruction = SetTrueFalseToYesOrNo(ho.UnderConstruction || ho.UnderRenovation);
-            forSale = SetTrueFalseToYesOrNo(ho.underwriting.ForSale);
-            nearCommercial = SetTrueFalseToYesOrNo(ho.underwriting.NearIndustrial);
-            trampoline = SetTrueFalseToYesOrNo(ho.underwriting.Trampoline);
-            converted = SetTrueFalseToYesOrNo(ho.underwriting.PropertyConverted);
+            forSale = SetTrueFalseToYesOrNo(ho.underwriting?.ForSale == true);
+            nearCommercial = SetTrueFalseToYesOrNo(ho.underwriting?.NearIndustrial == true);
+            trampoline = SetTrueFalseToYesOrNo(ho.underwriting?.Trampoline == true);
+            converted = SetTrueFalseToYesOrNo(ho.underwriting?.PropertyConverted == true);
             daycare = SetTrueFalseToYesOrNo(ho.BusinessOnPremises == "Daycare");
             // One or two families means no three-or-more unrelated occupants; anything else,
             // including blank, answers "Yes".
@@ -514,7 +514,7 @@ namespace CyviRix
                 flood = QRFrontDoorClient.GetFloodById(client.Id);
 
                 floodDeductible = GetFloodDeductible(flood.FloodDeductible);
-                floodzone = GetFloodZone(flood.FloodZone.ToUpper());
+                floodzone = GetFloodZone(flood.FloodZone?.ToUpper());
 
 
                 // Blank flood limits fall back to the homeowner coverage A and C amounts.
