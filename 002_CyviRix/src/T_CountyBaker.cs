@@ -506,6 +506,7 @@ namespace CyviRix
                         {
                             infoBox.Update(browser.SafehWnd(), "Address Found", LogFileName, false);
                             Rows[i].FindElements(By.TagName("a"))[0].Click();
+                            break;
                         }
                         else
                         {
