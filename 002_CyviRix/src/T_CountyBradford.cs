@@ -219,7 +219,7 @@ namespace CyviRix
                             else if (!string.IsNullOrEmpty(tds[1].Text) && tds[1].Text.Contains("POOL"))
                             {
                                 infoBox.Update(browser.SafehWnd(), "Getting Pool Details..", LogFileName);
-                                hdCounty.PoolSqFt += RemoveLeadingZeros(tds[3].Text.Replace(".00", ""));
+                                hdCounty.PoolSqFt = RemoveLeadingZeros(tds[3].Text.Replace(".00", ""));
                                 chrome.HighlightElement(tds[1]);
                                 chrome.HighlightElement(tds[3]);
                             }
