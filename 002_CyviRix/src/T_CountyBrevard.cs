@@ -197,6 +197,7 @@ namespace CyviRix
                         infoBox.Update(browser.SafehWnd(), "Multiple Address Found. Select Correct address to continue.", LogFileName, true);
                         DateTime startTime = System.DateTime.Now;
                         while (browser.TableByIdExists("tblSearchResults") && CF.ElapsedTime(startTime) < 20) { CF.WaitUsingTicks(1); }
+                        wp = true;
                     }
                     else
                     {
@@ -651,6 +652,7 @@ namespace CyviRix
                                 else if (columns[0].Text.Contains("Pool - Residential") && string.IsNullOrEmpty(hdCounty.Pool) && !string.IsNullOrEmpty(columns[1].Text))
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Found Pool", LogFileName);
+                                    hdCounty.Pool = "Inground - 300 - 600 sq. ft.";
 
                                     // When the table also lists an "All Screen" enclosure, its
                                     // area decides the pool size band, and only the first such row
