@@ -158,10 +158,11 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // This waits with no timeout until the search box disappears or a result count
+                // This waits up to 30 seconds until the search box disappears or a result count
                 // appears. If a search lands directly on a parcel page, the search box is gone and
                 // the loop ends.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                var start = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(start) < 30)
                     CF.WaitUsingTicks(1);
             }
             catch (Exception e)
@@ -485,9 +486,9 @@ namespace CyviRix
                         hdCounty.Construction = "Solid Brick";
                         break;
 
-                    // Any remaining code containing AVERAGE or AVG clears both the construction
+                    // Any remaining non-vinyl code containing AVERAGE or AVG clears both the construction
                     // type and the construction value to empty strings.
-                    case string cons when cons.Contains("AVERAGE") || cons.Contains("AVG"):
+                    case string cons when (cons.Contains("AVERAGE") || cons.Contains("AVG")) && !cons.Contains("VINYL"):
                         hdCounty.ConstructionType = "";
                         hdCounty.Construction = "";
                         break;
