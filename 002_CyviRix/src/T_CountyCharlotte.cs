@@ -91,16 +91,16 @@ namespace CyviRix
 
             switch (hdCounty.RoofMaterial)
             {
-                // These keys carry a trailing space because RoofMaterial is copied untrimmed from
-                // the Roofing row; a value without the space passes through unmapped.
-                case "Composition Shingle ":
+                // These keys carry no trailing space because RoofMaterial is copied trimmed from
+                // the Roofing row; unlisted values pass through unmapped.
+                case "Composition Shingle":
                     hdCounty.RoofMaterial = "Composite Shingle";
                     break;
-                case "Clay Tile or Concrete Tile ":
+                case "Clay Tile or Concrete Tile":
                     hdCounty.RoofMaterial = "Tile-Concrete";
                     break;
-                case "Metal, Corrugated or Ribbed ":
-                case "Metal, Copper or Terne ":
+                case "Metal, Corrugated or Ribbed":
+                case "Metal, Copper or Terne":
                     hdCounty.RoofMaterial = "Metal";
                     break;
             }
@@ -254,9 +254,9 @@ namespace CyviRix
                                 break;
                             case "Roofing":
                                 infoBox.Update(browser.SafehWnd(), "Getting Roofing", LogFileName);
-                                // Roofing is stored untrimmed so the keys in
-                                // CountySpecificTranslator must keep the trailing space.
-                                hdCounty.RoofMaterial = cells[2].Text;
+                                // Roofing is stored trimmed so it matches the keys in
+                                // CountySpecificTranslator.
+                                hdCounty.RoofMaterial = cells[2].Text.Trim();
                                 break;
                             case "Exterior Walls":
                             {
@@ -616,7 +616,7 @@ namespace CyviRix
                         infoBox.Update(browser.SafehWnd(), "Property Could not be located.", LogFileName);
                         hdCounty.Finished = true;
                     }
-                    else                    
+                    else if (chrome._driver.FindElements(By.TagName("table")).Count <= 3)
                     { 
                         infoBox.Update(browser.SafehWnd(), "Multiple Properties Found. Click Parcel Number for Correct Parcel.", LogFileName, true);
                         var must = DateTime.Now;
