@@ -270,7 +270,8 @@ namespace CyviRix
 				{
 					infoBox.Update(browser.SafehWnd(), "Clicked Address Search", LogFileName);
 					browser.LinkByTextClick("Address Search", "Highlight");
-					while (!browser.ButtonByIdExists("btAgree", Array.Empty<string>()) && !browser.TextBoxByIdExists("inpNumber", Array.Empty<string>())) CF.WaitUsingTicks(1);
+					DateTime StartTime = DateTime.Now;
+					while (!browser.ButtonByIdExists("btAgree", Array.Empty<string>()) && !browser.TextBoxByIdExists("inpNumber", Array.Empty<string>()) && CF.ElapsedTime(StartTime) < 35.0) CF.WaitUsingTicks(1);
 				}
 				// The disclaimer must be accepted before the address form can be used. When it is
 				// absent, nothing is clicked.
