@@ -115,7 +115,8 @@ namespace CyviRix
                         string[] arr2 = arr1[1].Split('%');
                         // A two-character number before '%' means the percentage comes first, as
                         // in "30% CARPET": 30 is kept and "CARPET" is taken as the second floor.
-                        // Any other length reads the number from the text after '%'.
+                        // Any other length reads the number from the text after '%', or from the
+                        // text before it when none follows, and the floor name from the rest.
                         if (arr2[0].Trim().Length == 2)
                         {
                             f1Int = Convert.ToInt32(CF.GetNumbersOnly(arr2[0]));
@@ -123,8 +124,10 @@ namespace CyviRix
                         }
                         else
                         {
-                            f1Int = Convert.ToInt32(CF.GetNumbersOnly(arr2[1]));
-                            f2 = arr2[0].Trim();
+                            string num = CF.GetNumbersOnlyOrReturnEmpty(arr2[1]);
+                            if (string.IsNullOrEmpty(num)) num = CF.GetNumbersOnly(arr2[0]);
+                            f1Int = Convert.ToInt32(num);
+                            f2 = new string((arr2[0] + arr2[1]).Where(c => !char.IsDigit(c)).ToArray()).Trim();
                         }
                     }
                     else if (arr1[0].Contains("%"))
@@ -137,8 +140,10 @@ namespace CyviRix
                         }
                         else
                         {
-                            f1Int = Convert.ToInt32(CF.GetNumbersOnly(arr2[1]));
-                            f2 = arr2[0].Trim();
+                            string num = CF.GetNumbersOnlyOrReturnEmpty(arr2[1]);
+                            if (string.IsNullOrEmpty(num)) num = CF.GetNumbersOnly(arr2[0]);
+                            f1Int = Convert.ToInt32(num);
+                            f2 = new string((arr2[0] + arr2[1]).Where(c => !char.IsDigit(c)).ToArray()).Trim();
                         }
                     }
 
@@ -309,8 +314,8 @@ namespace CyviRix
                 }
                 else hdCounty.Pool = "Inground - 300 - 600 sq. ft.";
             }
-            // A pool that is known but has no size is labelled large.
-            if (hdCounty.PoolSqFt == null && hdCounty.Pool != null) hdCounty.Pool = "Inground - large > 600 sq. ft.";
+            // A pool that is known but has no size or size band is labelled large.
+            if (hdCounty.PoolSqFt == null && hdCounty.Pool != null && hdCounty.Pool != "Inground - 300 - 600 sq. ft.") hdCounty.Pool = "Inground - large > 600 sq. ft.";
             // When there is neither a pool nor a size, Pool is set to "None" so that the quote
             // field is never left null.
             if(hdCounty.Pool == null && hdCounty.PoolSqFt == null) hdCounty.Pool = "None";
@@ -586,7 +591,9 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount")) CF.WaitUsingTicks(1);
+                var start = DateTime.Now;
+
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(start) < 30) CF.WaitUsingTicks(1);
             }
             catch (Exception e)
             {
