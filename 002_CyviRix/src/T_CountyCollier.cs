@@ -210,12 +210,16 @@ namespace CyviRix
 
                     // Waits up to 3 seconds for the parcel or address search tabs to appear.
                     wait = new WebDriverWait(chrome._driver, TimeSpan.FromSeconds(3));
-                    wait.Until(d =>
+                    try
                     {
-                        if (browser.LinkByIdExists("ui-id-10") || browser.LinkByIdExists("ui-id-11"))
-                            return true;
-                        return false;
-                    });
+                        wait.Until(d =>
+                        {
+                            if (browser.LinkByIdExists("ui-id-10") || browser.LinkByIdExists("ui-id-11"))
+                                return true;
+                            return false;
+                        });
+                    }
+                    catch (WebDriverTimeoutException) { }
                     chrome._driver.SwitchTo().ParentFrame();
                     chrome._driver.SwitchTo().ParentFrame();
                     // The search form lives in "rbottom". The frame is selected again here because
@@ -310,7 +314,7 @@ namespace CyviRix
                         ReadOnlyCollection<IWebElement> tds = trs[i].FindElements(By.TagName("td"));
                         // Column 2 holds the building or item type, column 1 the year and column 3
                         // the area.
-                        if (tds.Count > 1)
+                        if (tds.Count > 3)
                         {
                             if(tds[2].Text.Contains("RESIDENCE") || tds[2].Text.Contains("RESIDENTIAL") || tds[2].Text.Contains("CONDOMINIUM") || tds[2].Text.Contains("MOBILE HOME") || tds[2].Text.Contains("R-") || tds[2].Text.Contains("RC-1") || tds[2].Text.Contains("HOMEOWNERS"))
                             {
