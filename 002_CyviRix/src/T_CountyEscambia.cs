@@ -583,10 +583,11 @@ namespace CyviRix
                                 case "SCRN PORCH":
                                     infoBox.Update(browser.SafehWnd(), "Getting Screened Porch", LogFileName);
                                     hdCounty.PorchDeckPatio.Add("Porch - Screened , " + CF.GetNumbersOnly(MyItalics[i].Text.Trim()) + "sf");
-                                    // This is string concatenation. Each screened porch's digits
-                                    // are appended to whatever is already in
-                                    // ScreenedEnclosureSquareFeet.
-                                    hdCounty.ScreenedEnclosureSquareFeet += CF.GetNumbersOnly(MyItalics[i].Text.Trim());
+                                    // Each screened porch's area is added to the number already
+                                    // in ScreenedEnclosureSquareFeet.
+                                    int.TryParse(hdCounty.ScreenedEnclosureSquareFeet, out int scrPrev);
+                                    int.TryParse(CF.GetNumbersOnly(MyItalics[i].Text.Trim()), out int scrCur);
+                                    hdCounty.ScreenedEnclosureSquareFeet = (scrPrev + scrCur).ToString();
                                     Chrome.HighlightElement(MyBolds[i]);
                                     Chrome.HighlightElement(MyItalics[i]);
                                     break;
@@ -629,14 +630,15 @@ namespace CyviRix
                             // story was read, fbSqft stays -1, which is below any base area, so
                             // the garage counts as "Attached". When the two areas are equal, no
                             // garage is added here.
-                            if (fbSqft > baseArea && garSft != -1)
+                            // The garage is added only after the last label, once all areas are known.
+                            if (i == MyBolds.Count - 1 && fbSqft > baseArea && garSft != -1)
                             {
                                 hdCounty.GarageList.Add(new Garages("Built in", $"{garSft}", true));
                                 // Cleared so CountySpecificTranslator does not add the same garage
                                 // area a second time from GarageSqFt.
                                 hdCounty.GarageSqFt = null;
                             }
-                            else if (fbSqft < baseArea && garSft != -1)
+                            else if (i == MyBolds.Count - 1 && fbSqft < baseArea && garSft != -1)
                             {
                                 hdCounty.GarageList.Add(new Garages("Attached", $"{garSft}", true));
                                 hdCounty.GarageSqFt = null;
