@@ -116,10 +116,10 @@ namespace CyviRix
 
             if (!string.IsNullOrEmpty(hdCounty.Flooring))
             {
-                // When a reading has both ';' and '/', the slashes inside a name become '*' and
+                // When a reading has ';', the slashes inside a name become '*' and
                 // the semicolons become the separator. For example, "CERA/CLAY; CARPET" becomes
                 // "CERA*CLAY/ CARPET", which splits into "CERA*CLAY" and " CARPET".
-                if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
+                if (hdCounty.Flooring.Contains(";"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
@@ -228,7 +228,7 @@ namespace CyviRix
                 hdCounty.Stories = hdCounty.Stories.Replace(".0", "");
 
 
-            switch (hdCounty.RoofMaterial.Trim())
+            switch (hdCounty.RoofMaterial?.Trim())
             {
                 case "SHINGLE":
                 case "ASP/COM SH":
@@ -583,8 +583,9 @@ namespace CyviRix
 
                 // This loop ends once the result count span appears, or once the address box is
                 // gone because the site went straight to a parcel page. While the search page
-                // stays up with no results, it keeps waiting.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                // stays up with no results, it keeps waiting for up to 30 seconds.
+                var start = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && (CF.ElapsedTime(start) < 30))
                     CF.WaitUsingTicks(1);
             }
             catch (Exception ex)
@@ -770,7 +771,7 @@ namespace CyviRix
                                                     hdCounty.FullBathCount = bath[0].Trim();
                                                     hdCounty.FullBathType = "Full Builders Grade";
 
-                                                    if (bath[1] != "00" || bath[1] == "50")
+                                                    if (bath[1].Trim().TrimEnd('0') != "")
                                                     {
                                                         hdCounty.HalfBathCount = "1";
                                                         hdCounty.HalfBathType = "Half Builders Grade";
@@ -851,7 +852,7 @@ namespace CyviRix
                                     case "UDG":
                                     case "DGR":
                                         infoBox.Update(browser.SafehWnd(), "Getting Detached Garage Details", LogFileName);
-                                        hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(ds[2].Text), true));
+                                        hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(ds[1].Text), true));
                                         chrome.HighlightElement(h);
                                         chrome.HighlightElement(ds[1]);
                                         break;
