@@ -200,10 +200,11 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
                 // Wait for search to complete
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                DateTime start = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(start) < 30) // 30 seconds Max
                 {
-                    // Polls until the address box disappears or the result count appears. There is
-                    // no time limit on this loop.
+                    // Polls until the address box disappears or the result count appears, for at
+                    // most 30 seconds.
                     CF.WaitUsingTicks(1);
                 }
             }
@@ -446,7 +447,7 @@ namespace CyviRix
                             case "DGR":
                                 //GARAGE
                                 infoBox.Update(browser.SafehWnd(), "Getting Detached Garage Details", siteName, false);
-                                hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cells[2].Text), true));
+                                hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cells[1].Text), true));
                                 chrome.HighlightElement(th);
                                 chrome.HighlightElement(cells[1]);
                                 break;
@@ -731,10 +732,10 @@ namespace CyviRix
 
             if (!string.IsNullOrEmpty(hdCounty.Flooring))
             {
-                // When a value holds both ';' and '/', ';' is the separator and '/' belongs inside
+                // When a value holds ';', ';' is the separator and any '/' belongs inside
                 // a name. For example, "CERA/CLAY;CARPET" becomes "CERA*CLAY/CARPET", which is two
                 // parts: Tile 50 and Carpet 50.
-                if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
+                if (hdCounty.Flooring.Contains(";"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
