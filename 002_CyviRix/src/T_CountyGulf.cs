@@ -147,9 +147,10 @@ namespace CyviRix
                     browser.LinkByIdClick("ctlBodyPane_ctl01_ctl01_btnSearch");
                     CF.WaitUsingTicks(1);
                 }
-                // Waits with no timeout until the search box is gone or a result count appears. If
-                // the search shows neither page, this loop never ends.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                // Waits until the search box is gone or a result count appears, or until 30
+                // seconds pass, whichever comes first.
+                DateTime start = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(start) < 30)
                     CF.WaitUsingTicks(1);
             }
             catch (Exception ex)
@@ -222,10 +223,11 @@ namespace CyviRix
                 foreach (var tr in rows)
                 {
                     var cols = tr.FindElements(By.TagName("td"));
-                    var header = tr.FindElement(By.TagName("th"));
+                    var headers = tr.FindElements(By.TagName("th"));
+                    if (headers.Count == 0) continue;
+                    var header = headers[0];
                     // Only rows with a header cell and exactly one data cell are label/value
-                    // pairs. Rows without a th throw inside FindElement and are caught for the
-                    // whole table, which stops reading any rows after them.
+                    // pairs. Rows without a th are skipped.
                     if (cols.Count == 1 && !string.IsNullOrWhiteSpace(cols[0].Text))
                     {
                         switch (header.Text.Trim())
@@ -327,14 +329,12 @@ namespace CyviRix
                                     {
                                         var baths = values.Split('.');
                                         hdCounty.FullBathCount = baths[0].Trim();
-                                        // The half-bath count is taken from the decimal part only
-                                        // when HalfBathCount is already set and not "0". On a
-                                        // first pass it is usually null, so a value like "2.5"
-                                        // records only the 2 full baths.
-                                        if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                        // A non-zero decimal part counts as one half bath when
+                                        // HalfBathCount is still unset or "0".
+                                        if (baths[1].Trim() != "0" && (string.IsNullOrEmpty(hdCounty.HalfBathCount) || hdCounty.HalfBathCount == "0"))
                                         {
                                             hdCounty.HalfBathType = "Half Builders Grade";
-                                            hdCounty.HalfBathCount = baths[1].Trim();
+                                            hdCounty.HalfBathCount = "1";
                                         }
                                         if (hdCounty.FullBathCount != "0")
                                         {
@@ -681,7 +681,7 @@ namespace CyviRix
                 // When the site lists flooring as "A/B;C", slashes inside a name become '*' and
                 // semicolons become the separator. For example "CERA/CLAY;CARPET" becomes
                 // "CERA*CLAY/CARPET", which is why the tile case matches "CERA*CLAY".
-                if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
+                if (hdCounty.Flooring.Contains(";"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
