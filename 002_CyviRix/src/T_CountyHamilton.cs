@@ -174,9 +174,10 @@ namespace CyviRix
                     browser.LinkByIdClick("ctlBodyPane_ctl01_ctl01_btnSearch");
                     CF.WaitUsingTicks(1);
                 }
-                // This waits until the search form is gone or the result count appears. It has no
-                // timeout, so it waits as long as the page shows neither.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                // This waits until the search form is gone or the result count appears. It gives
+                // up after 30 seconds if the page shows neither.
+                DateTime t2 = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && t2.ElapsedTime() < 30)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -262,6 +263,7 @@ namespace CyviRix
                 foreach (var row in rows)
                 {
                     IList<OpenQA.Selenium.IWebElement> valueTD = row.FindElements(By.TagName("td"));
+                    if (row.FindElements(By.TagName("th")).Count == 0) continue;
                     OpenQA.Selenium.IWebElement labelTH = row.FindElement(By.TagName("th"));
                     // Only label/value rows with exactly one td are read. Other layouts are
                     // ignored.
@@ -375,10 +377,10 @@ namespace CyviRix
 
                                                 hdCounty.FullBathCount = tempAr[0].Trim();
 
-                                                if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                                if (tempAr.Length >= 2 && tempAr[1].Trim() != "0")
                                                 {
                                                     hdCounty.HalfBathType = "Half Builders Grade";
-                                                    hdCounty.HalfBathCount = tempAr[1].Trim(); //only count expected is 1; 0.5 equivalent
+                                                    hdCounty.HalfBathCount = "1"; //only count expected is 1; 0.5 equivalent
                                                 }
                                                 if (hdCounty.FullBathCount != "0")
                                                 {
@@ -743,7 +745,7 @@ namespace CyviRix
                 // "CERA/CLAY". Inner slashes are first masked as "*", then ";" becomes the
                 // separator. For example, "CERA/CLAY;CARPET" becomes "CERA*CLAY/CARPET", which
                 // matches the "CERA*CLAY" case below.
-                if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
+                if (hdCounty.Flooring.Contains(";"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace('/', '*').Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(';', '/');
