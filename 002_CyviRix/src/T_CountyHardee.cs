@@ -161,9 +161,10 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // This loop has no time limit. It waits until the result count appears, or until
+                // This loop waits up to 30 seconds. It waits until the result count appears, or until
                 // the address box is gone because the site went straight to a parcel page.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                var timer = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(timer) < 30)
                     CF.WaitUsingTicks(1);
             }
             catch (Exception ex) {
@@ -222,6 +223,7 @@ namespace CyviRix
                 IList<IWebElement> trs = t.FindElements(By.TagName("tr"));
                 foreach (IWebElement tr in trs) {
                     IList<IWebElement> tds = tr.FindElements(By.TagName("td"));
+                    if (tr.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement th = tr.FindElement(By.TagName("th"));
                     if (tds.Count == 1 && !string.IsNullOrWhiteSpace(tds[0].Text)) {
                         switch (th.Text.Trim()) {
@@ -323,14 +325,13 @@ namespace CyviRix
                                         }
                                     }
                                     else if (bathCountVal.Contains(".")) {
-                                        // Example: "2.1" gives FullBathCount "2". The part after
-                                        // the point is used as the half count only when a half
-                                        // count other than "0" is already set.
+                                        // Example: "2.1" gives FullBathCount "2". Any non-zero
+                                        // part after the point counts as one half bath.
                                         var bathCountArr = bathCountVal.Split('.');
                                         hdCounty.FullBathCount = bathCountArr[0].Trim();
-                                        if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null) {
+                                        if (bathCountArr.Length >= 2 && bathCountArr[1].Trim() != "0") {
                                             hdCounty.HalfBathType = "Half Builders Grade";
-                                            hdCounty.HalfBathCount = bathCountArr[1].Trim();
+                                            hdCounty.HalfBathCount = "1";
                                         }
 
                                         if (hdCounty.FullBathCount != "0") {
@@ -406,8 +407,7 @@ namespace CyviRix
                             case "UDG":
                             case "DGR":
                                 infoBox.Update(browser.SafehWnd(), "Getting Detached Garage Details", siteName);
-                                // The detached size is read from the third cell, not the second.
-                                var gDetached = new Garages("Detached", CF.GetNumbersOnly(tds[2].Text), true);
+                                var gDetached = new Garages("Detached", CF.GetNumbersOnly(tds[1].Text), true);
                                 hdCounty.GarageList.Add(gDetached);
                                 chrome.HighlightElement(th);
                                 chrome.HighlightElement(tds[1]);
@@ -666,16 +666,19 @@ namespace CyviRix
                 var floorParts = new string[] { };
 
                 // When both separators are present, "/" becomes "*" and ";" becomes "/". For
-                // example, "CERA/CLAY; CARPET" becomes "CERA*CLAY/ CARPET". floorParts stays empty
-                // on this path, so no percentages are set and Flooring keeps the rewritten text.
+                // example, "CERA/CLAY; CARPET" becomes "CERA*CLAY/ CARPET", which is then split
+                // on "/".
                 if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/")) {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
+                    floorParts = hdCounty.Flooring.Split('/');
                 }
                 else if (hdCounty.Flooring.Contains(";"))
                     floorParts = hdCounty.Flooring.Split(';');
                 else if (hdCounty.Flooring.Contains("/"))
                     floorParts = hdCounty.Flooring.Split('/');
+                else
+                    floorParts = new[] { hdCounty.Flooring };
 
                 // Each matched type gets an even share of the floor parts: 1 part gives 100, 2
                 // give 50, 3 give 33. With four or more parts, no percentage is set.
@@ -879,7 +882,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) {
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("BRICK") && !hdCounty.Construction.Contains("BRK")) {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";
                 }
