@@ -144,7 +144,8 @@ namespace CyviRix
                     browser.LinkByIdClick("ctlBodyPane_ctl01_ctl01_btnSearch");
                     CF.WaitUsingTicks(1);
                 }
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount")) CF.WaitUsingTicks(1);
+                DateTime start = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(start) < 30) CF.WaitUsingTicks(1);
             }
             catch (Exception ex)
             {
@@ -206,6 +207,7 @@ namespace CyviRix
                 foreach (IWebElement row in rows)
                 {
                     IList<IWebElement> cols = row.FindElements(By.TagName("td"));
+                    if (row.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement header = row.FindElement(By.TagName("th"));
                     if (cols.Count == 1 && !string.IsNullOrWhiteSpace(cols[0].Text))
                     {
@@ -306,10 +308,10 @@ namespace CyviRix
                                     {
                                         string[] array = baths.Split('.');
                                         hdCounty.FullBathCount = array[0].Trim();
-                                        if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                        if (array.Length >= 2 && array[1].Trim() != "0")
                                         {
                                             hdCounty.HalfBathType = "Half Builders Grade";
-                                            hdCounty.HalfBathCount = array[1].Trim();
+                                            hdCounty.HalfBathCount = "1";
                                         }
                                         if (hdCounty.FullBathCount != "0")
                                         {
@@ -381,11 +383,7 @@ namespace CyviRix
                                 case "UDG":
                                 case "DGR":
                                     infoBox.Update(browser.SafehWnd(), "Getting Detached Garage Details", siteName);
-                                    // Detached garages take their area from cols[2], while the
-                                    // other codes take it from cols[1]. The row must have at least
-                                    // two td cells, so a short detached row throws, and that throw
-                                    // is logged for this row only.
-                                    hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cols[2].Text), true));
+                                    hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cols[1].Text), true));
                                     chrome.HighlightElement(header); chrome.HighlightElement(cols[1]);
                                     break;
                                 case "CAR":
@@ -677,13 +675,14 @@ namespace CyviRix
             if (!string.IsNullOrEmpty(hdCounty.Flooring))
             {
                 string[] floors = {};
-                // When both ";" and "/" are present, the text is rewritten and floors stays empty,
-                // so no percentages are set. For example, "CERA/CLAY;CARPET" becomes
+                // When both ";" and "/" are present, the text is rewritten and then split on "/".
+                // For example, "CERA/CLAY;CARPET" becomes
                 // "CERA*CLAY/CARPET".
                 if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/")) //This means we have percentages assigned. i.e.
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
+                    floors = hdCounty.Flooring.Split('/');
                 }
                 else if (hdCounty.Flooring.Contains(";")) //Used to have percentages assigned, but no longer
                 {
@@ -693,7 +692,11 @@ namespace CyviRix
                 {
                     floors = hdCounty.Flooring.Split('/');
                 }
-                // A single floor type with no separator leaves floors empty, so no share is set.
+                else
+                {
+                    floors = new[] { hdCounty.Flooring };
+                }
+                // A single floor type with no separator gets 100.
                 // Two types get 50 each, three get 33 each, and four or more get nothing.
                 if (floors.Length != 0)
                 {
@@ -880,9 +883,9 @@ namespace CyviRix
                 }
                 #endregion
                 #region Wood Siding
-                // The chain below is first match wins, so its order matters. For example, any
-                // value that contains "AVERAGE" or "AVG" is cleared here before the brick and
-                // stucco checks are reached.
+                // The chain below is first match wins, so its order matters. For example, a
+                // value that contains "AVERAGE" or "AVG" but no stucco or brick wording is
+                // cleared here.
                 if (hdCounty.Construction.Contains("BD/BTN ABV") || hdCounty.Construction.Contains("BD/BTN AVG") || hdCounty.Construction.Contains("WD FRM/PNL (08)"))
                 {
                     hdCounty.ConstructionType = "Frame";
@@ -904,7 +907,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("BRICK") && !hdCounty.Construction.Contains("BRK"))
                 {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";//This will be overridden later, if a Bathroom is found, or with sketch.
