@@ -219,7 +219,7 @@ namespace CyviRix
                     case "Electric":
                         hdCounty.CentralHeatAndAir = "Yes";
                         break;
-                    case " HEAT & AIR CONDITIONING, DUCTED":
+                    case "HEAT & AIR CONDITIONING, DUCTED":
                         hdCounty.CentralHeatAndAir = "Yes";
                         break;
                 }
@@ -1022,7 +1022,7 @@ namespace CyviRix
                                             string[] baths = BathsCount.Split('.');
                                             hdCounty.FullBathCount = baths[0].Trim();
                                             //if we have been provided half bathrooms from county update variable
-                                            if (baths[1] != "0")
+                                            if (baths.Length > 1 && baths[1] != "0")
                                             {
                                                 hdCounty.HalfBathCount = "1";
                                                 hdCounty.HalfBathType = "Half Builders Grade";
