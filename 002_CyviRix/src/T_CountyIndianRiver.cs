@@ -164,11 +164,12 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // Waits while the search form is still shown and no result count has appeared.
-                // There is no timeout, so a search that never leaves this page keeps the loop
-                // running.
+                // Waits while the search form is still shown and no result count has appeared,
+                // or until 30 seconds pass, whichever comes first.
+                DateTime searchStart = DateTime.Now;
                 while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddressExact") &&
-                      !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                      !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") &&
+                      CF.ElapsedTime(searchStart) < 30)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -254,8 +255,8 @@ namespace CyviRix
                 foreach (var webRow in rows)
                 {
                     var cells = webRow.FindElements(By.TagName("td"));
-                    // FindElement throws when a row has no th, and there is no per-row catch here,
-                    // so one such row ends the reading of the whole table.
+                    // A row without a th is passed over, so the rest of the table is still read.
+                    if (webRow.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement header = webRow.FindElement(By.TagName("th"));
                     // Only label/value rows with exactly one non-blank td are read; multi-column
                     // rows are ignored.
@@ -361,16 +362,15 @@ namespace CyviRix
                                         else
                                         {
                                             // For a new count such as "3.1" the full count is "3".
-                                            // The half count only changes when an earlier value
-                                            // for it is present and not "0".
+                                            // A non-zero decimal part adds one half bath.
                                             if (baths.Contains("."))
                                             {
                                                 var bath = baths.Split('.');
                                                 hdCounty.FullBathCount = bath[0].Trim();
-                                                if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                                if (bath.Length >= 2 && bath[1].Trim() != "0")
                                                 {
                                                     hdCounty.HalfBathType = "Half Builders Grade";
-                                                    hdCounty.HalfBathCount = bath[1].Trim();
+                                                    hdCounty.HalfBathCount = "1";
                                                 }
                                                 if (hdCounty.FullBathCount != "0")
                                                 {
@@ -825,18 +825,19 @@ namespace CyviRix
             if (!string.IsNullOrEmpty(hdCounty.Flooring))
             {
                 string[] split = new string[0];
-                // When both separators appear, the value is only rewritten and split stays empty,
-                // so no percentages are assigned. Slashes inside codes become "*", which is why
-                // "CERA*CLAY" appears below.
+                // When both separators appear, the value is rewritten and then split on "/".
+                // Slashes inside codes become "*", which is why "CERA*CLAY" appears below.
                 if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace('/', '*').Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
+                    split = hdCounty.Flooring.Split('/');
 
 
                 }
                 else if (hdCounty.Flooring.Contains(";")) split = hdCounty.Flooring.Split(';');
                 else if (hdCounty.Flooring.Contains("/")) split = hdCounty.Flooring.Split('/');
+                else split = new[] { hdCounty.Flooring };
                 if (split.Length != 0)
                 {
                     foreach (var floor in split)
@@ -1041,7 +1042,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("Brick") && !hdCounty.Construction.Contains("BRK"))
                 {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";
