@@ -185,8 +185,10 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
                 //WAIT IN A LOOP UNTIL THE SEARCHING PROCESS IS DONE
+                DateTime searchStart = DateTime.Now;
                 while (browser.TextBoxByIdExists("ctlBodyPane_ctl02_ctl01_txtAddress") &&
-                    !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                    !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") &&
+                    CF.ElapsedTime(searchStart) < 30)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -217,6 +219,7 @@ namespace CyviRix
         {
             //Variables
             IList<IWebElement> rowsOfSummaryTable = t.FindElements(By.TagName("tr"));
+            bool useCodeRead = false;
             //Loop for targeted rows
             foreach (IWebElement ibToSummaryRow in rowsOfSummaryTable)
             {
@@ -239,14 +242,14 @@ namespace CyviRix
                                     "Getting Structure Type", siteName); //Keep
                                 hdCounty.StructureType = singleColumn[0].Text.Trim();
                                 chrome.HighlightElement(singleColumn[0]);
+                                useCodeRead = true;
                                 break;
                             default:
                                 continue;
                         }
                     }
-                    // Once the parcel id is set, the loop stops. Any use code in a later row is
-                    // then not read, because only rows above the id are scanned.
-                    if (!string.IsNullOrEmpty(hdCounty.ParcelNumber))
+                    // Once the parcel id is set and the use code has been read, the loop stops.
+                    if (!string.IsNullOrEmpty(hdCounty.ParcelNumber) && useCodeRead)
                     {
                         break;
                     }
@@ -272,6 +275,7 @@ namespace CyviRix
                 foreach (IWebElement rows in rowsOfBuildingTable)
                 {
                     IList<IWebElement> valueColumns = rows.FindElements(By.TagName("td"));
+                    if (rows.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement characteristicColumn = rows.FindElement(By.TagName("th"));
                     if (valueColumns.Count == 1 && !string.IsNullOrWhiteSpace(valueColumns[0].Text))
                     {
@@ -390,17 +394,15 @@ namespace CyviRix
                                         if (b.Contains("."))//As decimal
                                         {
                                             // Here the scraped text is split. Example: "2.5" gives
-                                            // FullBathCount "2". The half-bath part is written
-                                            // only when HalfBathCount is already set and is not
-                                            // "0", so a first pass never records a half bath from
-                                            // a decimal. A value with nothing after the dot, such
-                                            // as "2.", yields an empty half count.
+                                            // FullBathCount "2". Any non-zero fractional part
+                                            // counts as one half bath. A value with nothing after
+                                            // the dot, such as "2.", records no half bath.
                                             string[] bathArray = b.Split('.');
                                             hdCounty.FullBathCount = bathArray[0].Trim();
-                                            if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount !=null) //Half Bath
+                                            if (bathArray.Length >= 2 && bathArray[1].Trim().TrimEnd('0') != "") //Half Bath
                                             {
                                                 hdCounty.HalfBathType = "Half Builders Grade";
-                                                hdCounty.HalfBathCount = bathArray[1].Trim();
+                                                hdCounty.HalfBathCount = "1";
                                             }
                                             if (hdCounty.FullBathCount != "0")
                                             {
@@ -1211,8 +1213,11 @@ namespace CyviRix
                     hdCounty.Construction = "Frame";
                 }
 
-                else if (hdCounty.Construction.Contains("AVERAGE") ||
-                         hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") ||
+                         hdCounty.Construction.Contains("AVG")) &&
+                         !hdCounty.Construction.Contains("STUCCO") &&
+                         !hdCounty.Construction.Contains("BRICK") &&
+                         !hdCounty.Construction.Contains("BRK"))
                     {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";
