@@ -153,9 +153,9 @@ namespace CyviRix
                     infoBox.Update(browser.SafehWnd(), "Clicked Search.....", LogFileName, false);
                     browser.ButtonByIdClick("ctl00_BodyContentPlaceHolder_WebTab1_tmpl0_SubmitPropertySearch", new[] { "Highlight" });
 
-                    // Polls with no time limit. If the search never returns a results grid, this
-                    // loop never ends.
-                    while (dD._driver.FindElements(By.ClassName("resultsDataGrid")).Count == 0)
+                    // Polls for up to 60 seconds for the results grid to appear.
+                    DateTime gridStarted = DateTime.Now;
+                    while (dD._driver.FindElements(By.ClassName("resultsDataGrid")).Count == 0 && CF.ElapsedTime(gridStarted) < 60)
                     {
                         CF.WaitUsingTicks(1);
                     }
@@ -993,12 +993,10 @@ namespace CyviRix
                                 else if (allTables[t].FindElements(By.ClassName("appraisalAttributes")).Count > 0 && allTablesDone == false)
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Found Building Characteristics Table..", LogFileName, false);
-                                    for (int i = 0; i < allRows2.Count; i++)
+                                    for (int i = 0; i < allRows2.Count - 1; i++)
                                     {
                                         IList<IWebElement> headers = allRows2[i].FindElements(By.TagName("td"));
-                                        // allRows2[i + 1] throws on the last row, and the catch
-                                        // ends the condo parse. Any values found before that stay
-                                        // set.
+                                        // The values are read from the row after each header row.
                                         IList<IWebElement> tds = allRows2[i + 1].FindElements(By.TagName("td"));
 
                                         if (headers[1].Text.Contains("Bathrooms"))
@@ -1008,7 +1006,7 @@ namespace CyviRix
                                             dD.HighlightElement(tds[1]);
                                             hdCounty.FullBathCount = splitArray[0].Trim();
                                             hdCounty.FullBathType = "Full Builders Grade";
-                                            if (splitArray[1] != "0")
+                                            if (splitArray.Length > 1 && splitArray[1] != "0")
                                             {
                                                 hdCounty.HalfBathCount = "1";
                                                 hdCounty.HalfBathType = "Half Builders Grade";
@@ -1098,7 +1096,7 @@ namespace CyviRix
                                         string[] splitArray = tds[2].Text.ToString().Split(new char[] { '.' });
                                         hdCounty.FullBathCount = splitArray[0].Trim();
                                         hdCounty.FullBathType = "Full Builders Grade";
-                                        if (splitArray[1] != "0")
+                                        if (splitArray.Length > 1 && splitArray[1] != "0")
                                         {
                                             hdCounty.HalfBathCount = "1";
                                             hdCounty.HalfBathType = "Half Builders Grade";
@@ -1223,7 +1221,7 @@ namespace CyviRix
                                     dD.HighlightElement(tds[2]);
                                 }
                             }
-                            else if (tableRows[j].Text.ToString().Contains("FOUNDATION"))
+                            if (tableRows[j].Text.ToString().Contains("FOUNDATION"))
                             {
                                 infoBox.Update(browser.SafehWnd(), "Getting Foundation Type..", LogFileName, false);
                                 hdCounty.FoundationType = tds[2].Text.Trim();
@@ -1449,9 +1447,23 @@ namespace CyviRix
                 string all = wallconstruct + "*" + wallconstruct2;
                 switch (all)
                 {
+                    case "CB STUCCO*CB STUCCO":
+                        hdCounty.ConstructionType = "Masonry";
+                        hdCounty.Construction = "Concrete Block - Stucco";
+                        break;
+                    case "CB STUCCO*WOOD FR STUCCO":
+                        hdCounty.ConstructionType = "Mixed Masonry-Frame";
+                        hdCounty.Construction = "Masonry 50% - Frame 50%";
+                        hdCounty.MasonryConstruction = "Concrete Block - Stucco";
+                        hdCounty.FrameConstruction = "Frame - Stucco";
+                        break;
                     case "Average*Stone":
                         hdCounty.ConstructionType = "Masonry";
                         hdCounty.Construction = "Stone";
+                        break;
+                    default:
+                        hdCounty.ConstructionType = wallconstruct2;
+                        hdCounty.Construction = wallconstruct;
                         break;
                 }
             }
