@@ -498,7 +498,7 @@ namespace CyviRix
                         if (values.Count >= 6 &&
                             !string.IsNullOrEmpty(values[1].Text.Replace(".00", "").Replace("$", "").Trim()))
                         {
-                            if (CF.GetNumbersOnly(values[1].Text).Length > 4)
+                            if (CF.GetNumbersOnly(values[1].Text.Replace(".00", "").Replace("$", "").Trim()).Length > 4)
                             {
                                 infoBox.Update(browser.SafehWnd(), $"Getting Purchase Price and Purchase Date", siteName);
                                 var salePrice = values[1].Text.Replace(".00", "").Replace("$", "").Trim();
