@@ -437,11 +437,14 @@ namespace CyviRix
 
                 // Wait
                 CF.WaitUsingTicks(3);
-                // A fixed pause comes first, then up to 10 seconds for ZoneA. WebDriverWait throws
-                // WebDriverTimeoutException if ZoneA does not appear, and nothing in this method
-                // catches it.
+                // A fixed pause comes first, then up to 10 seconds for ZoneA. If ZoneA does not
+                // appear, the timeout is caught and the search results grid is handled below.
                 var wait = new WebDriverWait(web._driver, TimeSpan.FromSeconds(10));
-                wait.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementIsVisible(By.Id("ZoneA")));
+                try
+                {
+                    wait.Until(SeleniumExtras.WaitHelpers.ExpectedConditions.ElementIsVisible(By.Id("ZoneA")));
+                }
+                catch (WebDriverTimeoutException) { }
 
                 bool ExtraWait = false;
                 bool boolOneAddressOnly = false;
@@ -616,8 +619,8 @@ namespace CyviRix
                     {
                         var element = web._driver.FindElement(By.Id("tableSales"));
                         IList<IWebElement> rows = element.FindElements(By.TagName("tr"));
-                        // Needs the header plus at least two rows. A single sale row is not read.
-                        if (rows.Count > 2)
+                        // Needs the header plus at least one sale row.
+                        if (rows.Count > 1)
                         {
                             for (int r = 1; r < rows.Count; r++)
                             {
@@ -800,7 +803,7 @@ namespace CyviRix
                                     hdCounty.PorchDeckPatio.Add($"Porch - Screened , {screenPorchSQFT}sf");
                                     web.HighlightElement(layer);
                                 }
-                                else if (layer.Text.ToUpper().Contains("WOOD DECK"))
+                                else if (description.ToUpper().Contains("WOOD DECK"))
                                 {
                                     string woodDeckSQFT = CF.GetNumbersOnly(area);
                                     hdCounty.PorchDeckPatio.Add($"Deck - Wood , {woodDeckSQFT}sf");
