@@ -137,8 +137,8 @@ namespace CyviRix
                 }
             }
 
-            // Pool holds the raw site code (EPA, EPB or EPC) from GetMiscImprovements. Only values
-            // containing "POOL" are turned into a size band here. Other codes stay as read.
+            // Pool holds the raw site code (EPA, EPB or EPC) from GetMiscImprovements. These codes,
+            // and values containing "POOL", are turned into a size band here.
             if (!string.IsNullOrEmpty(hdCounty.Pool) && hdCounty.Pool != "None")
             {
                 int myPoolArea = 0;
@@ -147,7 +147,7 @@ namespace CyviRix
                 if (!string.IsNullOrEmpty(hdCounty.PoolSqFt) && CF.IsInteger(hdCounty.PoolSqFt))
                     myPoolArea = Convert.ToInt16(hdCounty.PoolSqFt);
 
-                if (hdCounty.Pool.Contains("POOL"))
+                if (hdCounty.Pool.Contains("POOL") || hdCounty.Pool == "EPA" || hdCounty.Pool == "EPB" || hdCounty.Pool == "EPC")
                 {
                     // 600 sq. ft. itself counts as the smaller band. Only 601 and up is "large".
                     if (myPoolArea <= 600)
@@ -237,7 +237,7 @@ namespace CyviRix
             }
 
             // Only a two-part month/year date is changed. It becomes month/01/year, with a
-            // two-digit year widened by its first digit. For example, "05/98" becomes "05/01/1998"
+            // two-digit year widened so it is not in the future. For example, "05/98" becomes "05/01/1998"
             // and "03/12" becomes "03/01/2012". Dates with any other number of parts stay as read.
             if(!string.IsNullOrEmpty(hdCounty.PurchaseDate))
             {
@@ -247,9 +247,9 @@ namespace CyviRix
                     if(myDate[1].Length == 2)
                     {
                         string yearPrefix = myDate[1].Substring(0, 1);
-                        // Two-digit years starting 0 or 1 are taken as 2000s. Anything else is
+                        // Two-digit years up to the current year are taken as 2000s. Anything else is
                         // taken as 1900s.
-                        if (yearPrefix == "0" || yearPrefix == "1")
+                        if (int.TryParse(myDate[1], out int myYear) && myYear <= DateTime.Now.Year % 100)
                             myDate[1] = "20" + myDate[1];
                         else
                             myDate[1] = "19" + myDate[1];
@@ -402,8 +402,8 @@ namespace CyviRix
                     }
 
                     // The "Building Characteristics" link shows that a property page is open.
-                    // Without it the user is warned and the search stops here.
-                    if(!browser.LinkByTextExists("Building Characteristics"))
+                    // After a single match, without it the user is warned and the search stops here.
+                    if(myRows.Count < 3 && !browser.LinkByTextExists("Building Characteristics"))
                     {
                         infoBox.Update(browser.SafehWnd(), "No property details available for this parcel.", LogFileName, addExtraNewLine: true);
                         MessageBox.Show("No property details available for this parcel.", "NO DATA", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -558,9 +558,9 @@ namespace CyviRix
                     {
                         infoBox.Update(browser.SafehWnd(), "Getting A/C", LogFileName, addExtraNewLine: false);
                         string[] myData = myLines[i].Split(':');
-                        // The split text is compared untrimmed. Only an exact "Y" after the colon
+                        // The split text is trimmed before comparing. Only "Y" after the colon
                         // counts as Yes.
-                        if (myData[1] == "Y")
+                        if (myData[1].Trim() == "Y")
                         {
                             hdCounty.CentralHeatAndAir = "Yes";
                         }
