@@ -54,6 +54,7 @@ namespace CyviRix
                 // The property page is scanned by the text in each table's header cells. This
                 // picks up the property and sales tables wherever they sit on the page.
                 ReadOnlyCollection<IWebElement> tables = y._driver.FindElements(By.TagName("table"));
+                IWebElement propertyTable = null;
                 foreach (IWebElement table in tables)
                 {
                     IList<IWebElement> th = table.FindElements(By.TagName("th"));
@@ -63,9 +64,9 @@ namespace CyviRix
                         {
                             if (THELEMENT.Text.Contains("Property Information"))
                             {
-                                // This also opens the record card, so it runs before the sales
-                                // table when the property table comes first.
-                                GetPropertyInformation(table);
+                                // Reading this table also opens the record card in another
+                                // window, so it is read after all tables have been scanned.
+                                propertyTable = table;
 
                             }
                             string CCC = THELEMENT.Text;
@@ -76,6 +77,7 @@ namespace CyviRix
                         }
                     }
                 }
+                if (propertyTable != null) GetPropertyInformation(propertyTable);
             }
 
           
@@ -134,7 +136,7 @@ namespace CyviRix
                         // The folio list is taken to be in the same order as the address list, so
                         // the matched address index selects its folio.
                         ReadOnlyCollection<IWebElement> folios = y._driver.FindElements(By.ClassName("record_folio"));
-                        if(folios.Count > index) folios[index].Click();
+                        if(folios.Count <= index) return;
                         string folioText = folios[index].GetText();
                         ReadOnlyCollection<IWebElement> hyperlinks = folios[index].FindElements(By.TagName("a"));
                         if(hyperlinks.Count > 0)
@@ -142,6 +144,7 @@ namespace CyviRix
                             hyperlinks[0].Click();
                             return;
                         }
+                        folios[index].Click();
                         // With no link in the folio cell, the user must pick a record by hand. The
                         // loop waits, with no time limit, until the results list is gone.
                         infoBox.Update(browser.SafehWnd(), "Exact match not found.  Click a folio number or close site to return to property details.", this.LogFileName, true);
