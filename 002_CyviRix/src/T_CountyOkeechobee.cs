@@ -136,7 +136,7 @@ namespace CyviRix
                         if (!match)
 						{
                             infoBox.Update(browser.SafehWnd(), "Unable to determine the right address, please select an address to continue... ", LogFileName, true);
-                            while (addressHeaderColumnIndex != -1)
+                            while (!browser.ElementByTextExists("Owner & Property Info", "NoRegEx"))
                                 CF.WaitUsingTicks(1);
                         }
                     }
@@ -445,9 +445,9 @@ namespace CyviRix
 
                             if (code.Text.Contains("PATIO"))
                             {
-                                // Each patio row is appended to the existing text without a
-                                // separator. For example, "120" then "80" becomes "12080".
-                                hdCounty.Patios += EliminateLeadingZeros(extraFeaturesRowCells[unitsHeaderColumnIndex].Text.Replace(".00", ""));
+                                // Each patio row is appended to the existing text followed by a
+                                // '*' separator. For example, "120" then "80" becomes "120*80*".
+                                hdCounty.Patios += EliminateLeadingZeros(extraFeaturesRowCells[unitsHeaderColumnIndex].Text.Replace(".00", "")) + "*";
                                 chrome.HighlightElement(extraFeaturesRowCells[unitsHeaderColumnIndex]);
                                 chrome.HighlightElement(extraFeaturesRowCells[extraFeatureCodeHeaderColumnIndex]);
                                 continue;
