@@ -404,10 +404,12 @@ namespace CyviRix
                         for (int i = 0; i < tables.Count; i++)
                         {
                             ReadOnlyCollection<IWebElement> tds = tables[i].FindElements(By.TagName("tr"));
-                            // A first row starting "Tax Year" means the search went straight to
-                            // one property's detail page.
-                            if (tables[i].FindElements(By.TagName("tr"))[0].Text.StartsWith("Tax Year")) // testing for single result that will pop up in Property Detail Function
+                            // Only tables with rows are inspected; the first row tells which page
+                            // came back.
+                            if (tds.Count > 0)
                             {
+                                // A first row starting "Tax Year" means the search went straight to
+                                // one property's detail page.
                                 if (tds[0].Text.StartsWith("Tax Year"))
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Found Address Collecting Property Details..", LogFileName);
