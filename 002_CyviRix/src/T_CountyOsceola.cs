@@ -321,9 +321,9 @@ namespace CyviRix
 
                 // get roof cover
                 infoBox.Update(browser.SafehWnd(), "Getting Roof Cover", LogFileName);
-                // The "Roof Cover:" value is stored in RoofShape, so the roof-shape switch in the
-                // translator is the one that maps it, and RoofMaterial is not set here.
-                hdCounty.RoofShape = GetAppraiserValueFromSpecialDiv(bldgInfoGeneral, "Roof Cover:", chrome);
+                // The "Roof Cover:" value is stored in RoofMaterial, so the roof-material switch in
+                // the translator is the one that maps it, and RoofShape is not set here.
+                hdCounty.RoofMaterial = GetAppraiserValueFromSpecialDiv(bldgInfoGeneral, "Roof Cover:", chrome);
 
                 // get exterior wall
                 infoBox.Update(browser.SafehWnd(), "Getting Wall Construction", LogFileName);
