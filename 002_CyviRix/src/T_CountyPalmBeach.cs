@@ -413,11 +413,10 @@ namespace CyviRix
 					{
 						if (tdRows[0].Text.Trim() == "Use Code" || tdRows[0].Text.Trim() == "Property Use Code")
 						{
-							// Only runs of capital letters are removed from the set that is
-							// stripped; everything that is not a capital letter is deleted. For
-							// example, "0100 SINGLE FAMILY" becomes "SINGLEFAMILY", and digits and
-							// spaces are dropped.
-							hdCounty.StructureType = Regex.Replace(tdRows[1].Text, "[^A-Z]+", string.Empty);//gets alpha characters only
+							// Everything that is not a capital letter or a space is deleted. For
+							// example, "0100 SINGLE FAMILY" becomes " SINGLE FAMILY", and digits
+							// are dropped while spaces are kept.
+							hdCounty.StructureType = Regex.Replace(tdRows[1].Text, "[^A-Z ]+", string.Empty);//gets alpha characters and spaces only
 
 							if (browser is AutomateChrome c)
 							{
@@ -753,9 +752,9 @@ namespace CyviRix
 								if (cells[tdIndex].Text.ToUpper().Trim() == searchTerm)
 								{
 									// The site may show abbreviated city names ("GDNS", "BCH").
-									// FormatCity expands the user's city in the same way so the
-									// two spellings can compare equal.
-									if (tdIndex == 2 && cells[3].Text.ToUpper().Trim() == FormatCity(hdCounty.City))
+									// FormatCity expands both the site text and the user's city so
+									// the two spellings can compare equal.
+									if (tdIndex == 2 && FormatCity(cells[3].Text) == FormatCity(hdCounty.City))
 									{
 										infoBox.Update(browser.SafehWnd(), "Found a Match and Clicked on the Link to Open the Details...", LogFileName);
 										wp = true;
@@ -788,8 +787,9 @@ namespace CyviRix
 								c.ClickElement(nextBtn);
 								currentPage++;
 							}
+							else break;
 							nextBtn = c._driver.FindElement(By.ClassName("next"));
-						} while (string.IsNullOrEmpty(nextBtn.GetAttribute("aria-disabled")));
+						} while (true);
 					}
 					catch
 					{
@@ -862,7 +862,7 @@ namespace CyviRix
 		{
 			if (!string.IsNullOrEmpty(hdCounty.StructureType))
 			{
-				// The use code has already been reduced to capital letters, so this check and the
+				// The use code has already been reduced to capital letters and spaces, so this check and the
 				// cases below only match values that survived that filtering.
 				if (hdCounty.StructureType.Contains("EXCEPT SFR")) hdCounty.StructureType = "SFR";
 				hdCounty.StructureType = hdCounty.StructureType?.Trim();
