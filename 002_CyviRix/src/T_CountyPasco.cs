@@ -840,11 +840,12 @@ namespace CyviRix
                 // Both walls are combined so that the mixed check sees wall 2 as well.
                 // Construction is null when wall 2 was "None", and that only adds a leading space.
                 string Conctruct = hdCounty.Construction + " " + hdCounty.ConstructionType;
+                string stories = hdCounty.Stories == null ? null : hdCounty.Stories.Replace(".0", "").Trim();
 
                 // For anything other than one story, if either exterior wall mentions both wood
                 // frame and concrete block, the home is treated as half masonry and half frame. A
                 // null Stories also takes this path.
-                if (hdCounty.Stories != "1" && Conctruct.Contains("Wood Frame") && Conctruct.Contains("Concrete Block"))
+                if (stories != "1" && Conctruct.Contains("Wood Frame") && Conctruct.Contains("Concrete Block"))
                 {
                     hdCounty.ConstructionType = "Mixed Masonry-Frame";
                     hdCounty.Construction = "Masonry 50% - Frame 50%";
@@ -865,7 +866,7 @@ namespace CyviRix
                     }
                     else if (hdCounty.ConstructionType.Contains("Wood"))
                         hdCounty.ConstructionType = "Frame";
-                    else if (hdCounty.ConstructionType.Contains("Above Average") && hdCounty.Stories == "2")
+                    else if (hdCounty.ConstructionType.Contains("Above Average") && stories == "2")
                     {
                         hdCounty.ConstructionType = "Mixed Masonry-Frame";
                         hdCounty.Construction = "Masonry 50% - Frame 50%";
@@ -1017,9 +1018,8 @@ namespace CyviRix
 
             if (!string.IsNullOrEmpty(hdCounty.Stories))
             {
-                // Turns a story count such as "1.0" into "1". The Translator compares Stories
-                // against "1" and "2" earlier, so this cleanup comes too late to affect those
-                // checks.
+                // Turns a story count such as "1.0" into "1". The earlier checks against "1" and
+                // "2" normalize their own copy, so this cleanup only affects the stored value.
                 if (hdCounty.Stories.Contains(".0"))
                 {
                     hdCounty.Stories = hdCounty.Stories.Replace(".0", "").Trim();
