@@ -340,6 +340,8 @@ private void GetPropertyDetails()
         foreach (IWebElement row in MainTable)
         {
             ReadOnlyCollection<IWebElement> TRs = row.FindElements(By.TagName("tr"));
+            if (TRs.Count == 0)
+                continue;
             //
             //We have found Structural Elements
             //
@@ -499,12 +501,13 @@ private void FindHome()
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Exact Match Not Found. Select a Parcel to continue or close the website.", LogFileName, true);
                                     // This waits until the user opens a parcel, which the loop
-                                    // detects as a change in the number of windows. wp is not set
-                                    // on this path.
+                                    // detects as a change in the number of windows. wp is then
+                                    // set once the parcel is opened.
                                     while (OpenWindows == chromeDriver._driver.WindowHandles.Count)
                                     {
                                         CF.WaitUsingTicks(1);
                                     }
+                                    wp = true;
                                 }
                             }
 
