@@ -110,7 +110,7 @@ namespace CyviRix
 							while ((rowCount.Count > 2) && (chrome._driver.FindElements(By.Id("propUsage")).Count == 0) && (CF.ElapsedTime(timeout) < 35d))
 							{
 								CF.WaitUsingTicks(2);
-								browser.AttachToPageByURL("roktech.net/NassauSearch/ISRecentSales", 1, true);
+								browser.AttachToPageByURL("polkpa.org", 1, true);
 							}
 							wp = true;
 							return;
@@ -391,8 +391,8 @@ namespace CyviRix
 			}
 			if (!string.IsNullOrWhiteSpace(hdCounty.CentralHeatAndAir)) hdCounty.CentralHeatAndAir = GetCentralHeatAndAir(hdCounty.CentralHeatAndAir);
 			if (!string.IsNullOrWhiteSpace(hdCounty.StructureType)) hdCounty.StructureType = GetStructureType(hdCounty.StructureType);
-			// Any foundation text without "Piers" (case-sensitive) becomes "Slab".
-			if (!string.IsNullOrWhiteSpace(hdCounty.FoundationType)) hdCounty.FoundationType = hdCounty.FoundationType.Contains("Piers") ? "Piers (elevated)" : "Slab";
+			// Any foundation text without "Piers" (any case) becomes "Slab".
+			if (!string.IsNullOrWhiteSpace(hdCounty.FoundationType)) hdCounty.FoundationType = hdCounty.FoundationType.ToUpper().Contains("PIERS") ? "Piers (elevated)" : "Slab";
 			// ConstructionType must be translated before Construction, because GetConstruction
 			// branches on the translated "Masonry" or "Frame" value.
 			if (!string.IsNullOrEmpty(hdCounty.ConstructionType)) hdCounty.ConstructionType = GetConstructionType(hdCounty.ConstructionType);
