@@ -44,6 +44,8 @@ namespace CyviRix
             // are cleared. The other fields of hdCounty are kept.
             hdCounty = HDCounty;
             hdCounty.Error = false;
+            centralAir = false;
+            centralHeat = false;
             //create porch list
             hdCounty.PorchDeckPatio = new List<string>();
             //create garage list
@@ -135,15 +137,14 @@ namespace CyviRix
                             {
                                 // "Roof Cover:" is 11 characters long, so this cuts off the label
                                 // and keeps the rest. For example, "Roof Cover: SHINGLE" becomes
-                                // "SHINGLE" after the trim. The break that follows leaves this
-                                // table's row loop, so rows below Roof Cover in the same table are
-                                // not read.
+                                // "SHINGLE" after the trim. The continue that follows moves on
+                                // to the next row of this table.
                                 string roofCover = trEleInTableCollection[rowNo].Text.Substring(11);
                                 hdCounty.RoofMaterial = roofCover.Trim();
                                 chrome.HighlightElement(trEleInTableCollection[rowNo]);
                             }
                             catch { }
-                            break;
+                            continue;
                         }
                         if (trEleInTableCollection[rowNo].Text.Contains(":"))
                         {
@@ -365,10 +366,8 @@ namespace CyviRix
                                                 centralAir = true;
                                             else
                                                 hdCounty.CentralHeatAndAir = "No";
-                                            // centralAir and centralHeat are static and are only
-                                            // ever set to true in this class. A value set on one
-                                            // run is still there on the next run in the same
-                                            // process.
+                                            // centralAir and centralHeat are static and are
+                                            // cleared at the start of each run in OpenCounty.
                                             if (centralAir && centralHeat)
                                                 hdCounty.CentralHeatAndAir = "Yes";
                                         }
@@ -639,13 +638,14 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// This reads the sketch area table. Living area is added to SquareFeet, garage codes go
+        /// This reads the sketch area table. Living area rows are summed into SquareFeet, garage codes go
         /// into GarageList, and porch, patio and deck codes go into PorchDeckPatio as "kind,
         /// areasf". An error on any row stops the rest of the table.
         /// </summary>
         private static void BuildingAreaTypesTable()
         {
             var tableElement = chrome._driver.FindElement(By.XPath("//div[@class=\"sketch-area-container\"]/div/table"));
+            bool sketchAreaFound = false;
             try
             {
                 var trEleInTableCollection = tableElement.FindElements(By.TagName("tr"));
@@ -677,9 +677,11 @@ namespace CyviRix
                         case "BAS":
                             infoBox.Update(browser.SafehWnd(), "Getting Square Foot Count", siteName);
                             // ParcelPage runs before this table, so SquareFeet may already hold
-                            // the "Finished/Under Air (SF)" value. Each BAS or 2S row adds its
-                            // area to whatever is already there. For example, 1500 from the
-                            // building section plus a BAS row of 1500 gives 3000.
+                            // the "Finished/Under Air (SF)" value. The first BAS or 2S row
+                            // replaces that value, and each later row adds its area to it.
+                            if (!sketchAreaFound)
+                                hdCounty.SquareFeet = null;
+                            sketchAreaFound = true;
                             if (!string.IsNullOrEmpty(hdCounty.SquareFeet))
                             {
                                 int _1stArea = Convert.ToInt32(CF.GetNumbersOnly(hdCounty.SquareFeet));
@@ -699,6 +701,9 @@ namespace CyviRix
                         // Upper-story area is added to the running total in the same way as BAS.
                         case "2S":
                             infoBox.Update(browser.SafehWnd(), "Getting Additional Square Feet Count", siteName);
+                            if (!sketchAreaFound)
+                                hdCounty.SquareFeet = null;
+                            sketchAreaFound = true;
                             if (!string.IsNullOrEmpty(hdCounty.SquareFeet))
                             {
                                 int _1stArea = Convert.ToInt32(CF.GetNumbersOnly(hdCounty.SquareFeet));
@@ -1162,13 +1167,13 @@ namespace CyviRix
                     hdCounty.Flooring = hdCounty.Flooring.Replace("Primary Floors:", "").Trim();
                 }
                 // When the text holds both ';' and '/', each '/' becomes '*' and each ';' becomes
-                // '/'. The values array stays empty, so the rewritten text is matched as one value
-                // in the single-value switch below. For example, "CERA/CLAY" alone becomes
-                // "CERA*CLAY", which is a listed case.
+                // '/'. The rewritten text is then split on '/', so "CERA/CLAY;CARPET" gives
+                // "CERA*CLAY" and "CARPET", which are listed cases.
                 if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
+                    values = hdCounty.Flooring.Split('/');
                     
                 }
                 else if (hdCounty.Flooring.Contains(";"))
@@ -1450,8 +1455,8 @@ namespace CyviRix
             {
                  
                 // Only the first matching branch applies, so the order of these tests decides the
-                // result. For example, any text containing "AVERAGE" or "AVG" reaches the branch
-                // that clears both fields before any brick or stucco test runs. Whatever branch
+                // result. For example, text containing "AVERAGE" or "AVG" but no stucco or brick
+                // wording reaches the branch that clears both fields. Whatever branch
                 // matches overwrites ConstructionType, including any "/secondary" text added while
                 // reading the page.
                 hdCounty.Construction = hdCounty.Construction.ToUpper(); if (hdCounty.Construction.Contains("BD/BTN ABV") || hdCounty.Construction.Contains("BD/BTN AVG") || hdCounty.Construction.Contains("WD FRM/PNL (08)"))
@@ -1474,7 +1479,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("BRICK") && !hdCounty.Construction.Contains("BRK"))
                 {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";
