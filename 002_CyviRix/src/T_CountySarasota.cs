@@ -110,8 +110,7 @@ namespace CyviRix
                 {
                     // GetExtraFeatures appends each enclosure area followed by "*". For example,
                     // "1,200*350*" splits into "1,200", "350" and "". The empty last piece is
-                    // skipped. A comma in a piece makes Convert.ToInt16 throw, and the raw string
-                    // is then kept.
+                    // skipped. Commas in a piece are removed before it is converted.
                     if (hdCounty.ScreenedEnclosureSquareFeet.Contains("*"))
                     {
                         int intTotal = 0;
@@ -120,7 +119,7 @@ namespace CyviRix
                             foreach (var s in sc)
                             {
                                 if (!String.IsNullOrEmpty(s))
-                                    intTotal += Convert.ToInt16(s);
+                                    intTotal += Convert.ToInt16(s.Replace(",", "").Trim());
                             }
                         }
                         hdCounty.ScreenedEnclosureSquareFeet = intTotal.ToString();
@@ -484,20 +483,25 @@ namespace CyviRix
                         }
                               
                     }
-                    // Set as soon as the search form was used, whatever the outcome. Because of
-                    // this, the branch below that runs only when wp is false is skipped whenever
-                    // the form was found.
-                    wp = true;
+                    // Set when the search form was used and the result list is no longer shown.
+                    // While the list is still shown, the branch below that runs only when wp is
+                    // false handles it.
+                    wp = !browser.DivByClassExists("search-result");
                 }
 
                 CyviRix.Automation.AutomateChrome chromeBrowser = browser as CyviRix.Automation.AutomateChrome;
                 if (chromeBrowser != null)
                 {
-                    // Waits with no time limit until either a result item or the parcel page's map
-                    // link appears. If neither appears this loop never ends.
+                    // Waits up to 20 seconds until either a result item or the parcel page's map
+                    // link appears. If neither appears, nothing is read.
+                    var waitTimer = DateTime.Now;
                     while (chromeBrowser._driver.FindElements(By.ClassName("search-result-item")).Count == 0 &&
-                           chromeBrowser._driver.FindElements(By.Id("map-link")).Count ==0)
+                           chromeBrowser._driver.FindElements(By.Id("map-link")).Count ==0 &&
+                           CF.ElapsedTime(waitTimer) < 20)
                         CF.WaitUsingTicks(1);
+                    if (chromeBrowser._driver.FindElements(By.ClassName("search-result-item")).Count == 0 &&
+                        chromeBrowser._driver.FindElements(By.Id("map-link")).Count == 0)
+                        wp = false;
                     // Exactly one map link means a parcel page is shown.
                     if (chromeBrowser._driver.FindElements(By.Id("map-link")).Count == 1)
                     {
