@@ -776,6 +776,8 @@ namespace CyviRix
                                 for (int i = 0; i < tableRows.Count; i++)
                                 {
                                     tableDatas = tableRows[i].FindElements(By.TagName("td"));
+                                    if (tableDatas.Count == 0)
+                                        continue;
                                     switch (tableDatas[0].Text.Trim())
                                     {
                                         case "GARAGE FINISHED":
