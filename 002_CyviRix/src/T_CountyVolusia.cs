@@ -158,15 +158,14 @@ namespace CyviRix
                     // is.
                     if (!WallsString.Contains("*"))
                     {
-                        // This check stands apart from the chain below. If no later phrase
-                        // matches, the final else still runs: it logs the text and sets
-                        // ConstructionType to the raw text, while Construction stays "Frame".
+                        // This check starts the chain below, so a later phrase or the final else
+                        // only runs when it does not match.
                         if (WallsString.Contains("ALUMINUM SIDING"))
                         {
-                            hdCounty.Construction = "Frame";
-                            hdCounty.ConstructionType = "Aluminum Siding";
+                            hdCounty.ConstructionType = "Frame";
+                            hdCounty.Construction = "Aluminum Siding";
                         }
-                        if (WallsString.Contains("COMMON BRICK") || WallsString.Contains("CINDER BLOCK"))
+                        else if (WallsString.Contains("COMMON BRICK") || WallsString.Contains("CINDER BLOCK"))
                         {
                             hdCounty.ConstructionType = "Masonry";
                             hdCounty.Construction = "Concrete Block";
@@ -955,14 +954,17 @@ namespace CyviRix
                                                 // When two neighbouring rows differ, the user must
                                                 // pick a parcel by hand. The wait ends when the
                                                 // table is gone or after 45 elapsed units, whichever
-                                                // comes first. `wp` is set either way, and the loop
-                                                // goes on to the next pair.
+                                                // comes first. `wp` is set either way. Once the
+                                                // table is gone its rows are stale, so the scan
+                                                // stops there; otherwise it goes on to the next pair.
                                                 infoBox.Update(browser.SafehWnd(), "Please Select a Parcel to Proceed.", LogFileName, true);
                                                 DateTime Start = new DateTime();
                                                 Start = DateTime.Now;
                                                 while (browser.TableByIdExists("datatable") && CF.ElapsedTime(Start) < 45)
                                                     CF.WaitUsingTicks(1);
                                                 wp = true;
+                                                if (!browser.TableByIdExists("datatable"))
+                                                    break;
                                             }
                                         }
                                     }
