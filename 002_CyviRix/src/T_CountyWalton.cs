@@ -310,10 +310,12 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // This loop waits, with no time limit, until the search box is gone or the result
-                // count shows up. A search that never leaves the page keeps this loop running.
+                // This loop waits, for up to 30 seconds, until the search box is gone or the result
+                // count shows up. A search that never leaves the page ends the wait at that limit.
+                DateTime start = DateTime.Now;
                 while (browser.TextBoxByIdExists("ctlBodyPane_ctl02_ctl01_txtAddress")
-                       && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                       && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount")
+                       && CF.ElapsedTime(start) < 30)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -407,6 +409,7 @@ namespace CyviRix
                 foreach (IWebElement row in rowsOnTable)
                 {
                     IList<IWebElement> cells = row.FindElements(By.TagName("td"));
+                    if (row.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement header = row.FindElement(By.TagName("th"));
 
                     // The same rule applies here: only rows with one non-blank value cell are
@@ -525,15 +528,15 @@ namespace CyviRix
                                     else if (bathTotal.Contains("."))
                                     {
                                         // The total is split on the period. For example, "3.5"
-                                        // gives full "3". The fraction is stored as the half count
-                                        // only when a half count other than "0" is already set.
+                                        // gives full "3". A fraction other than "0" counts as
+                                        // exactly one half bath.
                                         var containOnPeroid = bathTotal.Split('.');
                                         hdCounty.FullBathCount = containOnPeroid[0].Trim();
 
-                                        if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                        if (containOnPeroid.Length >= 2 && containOnPeroid[1].Trim() != "0")
                                         {
                                             hdCounty.HalfBathType = "Half Builders Grade";
-                                            hdCounty.HalfBathCount = containOnPeroid[1].Trim();
+                                            hdCounty.HalfBathCount = "1";
                                         }
 
                                         if (hdCounty.FullBathCount != "0")
@@ -992,6 +995,10 @@ namespace CyviRix
                 else if (hdCounty.Flooring.Contains("/"))
                 {
                     flooringTypes = hdCounty.Flooring.Split('/');
+                }
+                else
+                {
+                    flooringTypes = new[] { hdCounty.Flooring };
                 }
 
                 // Each material gets an even share: one type gives 100, two give 50 each, three
