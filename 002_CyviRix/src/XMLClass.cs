@@ -76,7 +76,7 @@ namespace CyviRix
             AppendBackupXML(xDoc, "Client", "CoApplicantDateOfBirth", QRGlobals.client.CoApplicantDateOfBirth);
             // AppendBackupXML writes into an existing element instead of adding a second one. An
             // element name used twice therefore keeps only the last value written.
-            AppendBackupXML(xDoc, "Client", "MaritalStatus", QRGlobals.client.MaritalStatus);
+            AppendBackupXML(xDoc, "Client", "CoApplicantMaritalStatus", QRGlobals.client.CoApplicantMaritalStatus);
             AppendBackupXML(xDoc, "Client", "CoApplicantEducation", QRGlobals.client.CoApplicantEducation);
             AppendBackupXML(xDoc, "Client", "CoApplicantOccupation", QRGlobals.client.CoApplicantOccupation);
             AppendBackupXML(xDoc, "Client", "Internatiuonal", QRGlobals.client.International.ToString());
