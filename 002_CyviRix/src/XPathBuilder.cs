@@ -34,7 +34,8 @@ namespace CyviRix
         /// </summary>
         public static string CreateChildXPath(string attributeValue, string siteLogFile, string tag = "*", string attribute = "@id", int index = 0, bool useRegEx = false, bool skipLog = false)
         {
-            return "." + Create(attributeValue, siteLogFile, tag, attribute, index, useRegEx, skipLog);
+            var xPath = Create(attributeValue, siteLogFile, tag, attribute, index, useRegEx, skipLog);
+            return index != 0 ? "(." + xPath.Substring(1) : "." + xPath;
         }
 
         public static string CreateAttributePath(string attributeValue, string siteLogFile, string attribute = "@id", bool skipLog = false)
