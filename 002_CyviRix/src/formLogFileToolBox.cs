@@ -163,7 +163,7 @@ namespace CyviRix
             rtbResults.AppendText($"Logs For\tFile Count\tTotal Quote Time{Environment.NewLine}");
             foreach (var x in results)
             {
-                rtbResults.AppendText($"{x.LoggingFor}\t{x.Total}\t{x.TotalTime.ToString(@"mm\:ss")}{Environment.NewLine}");
+                rtbResults.AppendText($"{x.LoggingFor}\t{x.Total}\t{(int)x.TotalTime.TotalHours}:{x.TotalTime.ToString(@"mm\:ss")}{Environment.NewLine}");
             }
             rtbResults.SelectAll();
             rtbResults.SelectionTabs = new int[] { 125, 200 };
@@ -254,7 +254,7 @@ namespace CyviRix
         public TimeSpan ElapsedTime { get => (EndTime - StartTime); }
         public string LoggingFor { get; set; }
         public bool ErrorInFile { get; set; }
-        public bool TimedOut { get => (ElapsedTime.Minutes >= QRGlobals.TimeoutLimit.Minutes); }
+        public bool TimedOut { get => (ElapsedTime >= QRGlobals.TimeoutLimit); }
         public bool HandsFree { get; set; }
         public string LogName { get; set; }
     }
