@@ -109,6 +109,8 @@ namespace CyviRix
                 {
                     if (string.IsNullOrWhiteSpace(errorMsg))
                         errorMsg = browser.TableCellByIdGetText("ErrorIssues");
+                    if (errorMsg == "Failed")
+                        errorMsg = "";
                     // "Confirm Selections" is a prompt rather than a real error, so a more
                     // specific message from the error panel or the missing-field div replaces it
                     // when one exists.
