@@ -301,5 +301,21 @@ namespace BelmeRo.Tests
                 Assert.Equal("5%", Page(site, "GetHurricaneDeductible", "$10,000"));
             }
         }
+
+        // Progressive: a non-FL 5% Coverage B and a non-HO3 $2,500 wind/hail deductible keep their options,
+        // and a client without a last name still gets a log file name.
+        [Fact]
+        public void ProgressiveHomeMapsCoverageBWindHailAndNamesItsLog()
+        {
+            using (var site = new Site_Progressive_Home(null, null, new HO { State = "TX" }, null, null, null, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("5% Cov A", Page(site, "GetCoverageBPct", "5%"));
+                Assert.Equal("$2,500", Page(site, "GetWindHailDeductible", "$2,500"));
+            }
+            using (var site = new Site_Progressive_Home(null, new Client(), new HO(), null, null, null, false, null, BrowserType.Chrome))
+            {
+                Assert.StartsWith("Progressive_", site.LogFileName);
+            }
+        }
     }
 }
