@@ -317,5 +317,15 @@ namespace BelmeRo.Tests
                 Assert.StartsWith("Progressive_", site.LogFileName);
             }
         }
+
+        // TWIA: a stone veneer wall is given the portal's "Stone on Frame" exterior wall option.
+        [Fact]
+        public void TWIAMapsStoneVeneerWall()
+        {
+            using (var site = new Site_TWIA_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Stone on Frame", Page(site, "GetConstruction", "Stone Veneer"));
+            }
+        }
     }
 }
