@@ -327,5 +327,20 @@ namespace BelmeRo.Tests
                 Assert.Equal("Stone on Frame", Page(site, "GetConstruction", "Stone Veneer"));
             }
         }
+
+        // Southern Oak: a 67/33 wall is classed by its masonry part, seven units in the firewall and a given unit count go
+        // out as entered, and an Other Personal Property claim is not sent as an explosion.
+        [Fact]
+        public void SouthernOakMapsConstructionUnitsAndLossType()
+        {
+            var ho = new HO { FormType = "HO-3: Home Owners Policy", MasonryConstruction = "Concrete Block", FrameConstruction = "Wood Siding" };
+            using (var site = new Site_SouthernOak_Home(null, null, ho, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Masonry", Page(site, "GetConstructionType", "Masonry 67% - Frame 33%"));
+                Assert.Equal("7", Page(site, "GetUnitsInFirewall", "7"));
+                Assert.Equal("6", Page(site, "GetUnits", "6", "Apartment", "3"));
+                Assert.Equal("Extended coverage perils", Page(site, "GetLossType", "Other Personal Property"));
+            }
+        }
     }
 }

@@ -425,6 +425,22 @@ namespace BelmeRo.Tests
             Assert.Equal("03021950", S(site, "oldestDOB"));
         }
 
+        // Log file tool box: a hands-free run lasting over an hour counts as timed out.
+        [Fact]
+        public void LogFileStatCountsRunOverAnHourAsTimedOut()
+        {
+            var start = new DateTime(2026, 1, 5, 9, 0, 0);
+            Assert.True(new LogFileStat { StartTime = start, EndTime = start.AddMinutes(65) }.TimedOut);
+            Assert.False(new LogFileStat { StartTime = start, EndTime = start.AddMinutes(5) }.TimedOut);
+        }
+
+        // XPath builder: an indexed child path stays relative inside its parentheses.
+        [Fact]
+        public void XPathBuilderKeepsIndexedChildPathRelative()
+        {
+            Assert.Equal("(.//div[@id=\"row\"])[2]", XPathBuilder.CreateChildXPath("row", "", "div", "@id", 2, false, true));
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
