@@ -91,8 +91,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Returns true only when the named input is shown and its "disabled" attribute reads back
-        /// as the text "False"; any other value, a hidden input or a lookup failure gives false.
+        /// Returns true only when the named input is shown and its "disabled" attribute is absent
+        /// or reads back as false; any other value, a hidden input or a lookup failure gives false.
         /// </summary>
         private bool IsRadioButtonActive(string btnName)
         {
@@ -106,7 +106,7 @@ namespace CyviRix
                     if (redTxtElmnt.Displayed)
                     {
                         string disabledFlag = redTxtElmnt.GetAttribute("disabled");
-                        if (disabledFlag == "False")
+                        if (string.IsNullOrEmpty(disabledFlag) || disabledFlag.Equals("false", StringComparison.OrdinalIgnoreCase))
                         {
                             return true;
                         }
@@ -408,7 +408,7 @@ namespace CyviRix
                     break;
                 case "SC":
                     countyHurrDed.AddRange(new List<double>() { 1, 2, 5, 10, 15, 2500, 5000, 7500, 10000 });
-                    aopDeds.AddRange(new List<double>() { 500, 1000, 2000, 2500, 3000, 4000, 2000, 7500, 10000 });
+                    aopDeds.AddRange(new List<double>() { 500, 1000, 2000, 2500, 3000, 4000, 5000, 7500, 10000 });
                     break;
                 default:
                     return;
