@@ -342,5 +342,52 @@ namespace BelmeRo.Tests
                 Assert.Equal("Extended coverage perils", Page(site, "GetLossType", "Other Personal Property"));
             }
         }
+
+        // Stillwater: an unset (year 0001) birth date does not make the insured 50 or older, and a SC 5,000
+        // all-perils deductible is kept.
+        [Fact]
+        public void StillwaterIgnoresUnsetBirthDateAndKeepsSouthCarolinaAOP()
+        {
+            var client = new Client { NameLast = "Doe", Address = "12 Oak Hill Rd", DateOfBirth = "01/01/0001" };
+            var ho = new HO
+            {
+                State = "FL", FormType = "HO-3: Home Owners Policy", StructureType = "Single Family", UsageType = "Primary",
+                Address = "12 Oak Hill Rd", PolicyEffectiveDate = DateTime.Today.AddDays(10).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+                PurchaseDate = "01/15/2010", YearBuilt = "2000", CoverageA = "300000", underwriting = new Underwriting(),
+            };
+            using (var site = new Site_Stillwater_Home(null, client, ho, false, null, BrowserType.Chrome))
+            {
+                site.GetType().GetMethod("CarrierSpecificTranslator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(site, null);
+                Assert.Equal("No", site.GetType().GetField("age50OrOlder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+            }
+            using (var site = new Site_Stillwater_Home(null, null, new HO { State = "SC" }, false, null, BrowserType.Chrome))
+            {
+                SetField(site, "aopDeductible", "5000");
+                SetField(site, "hurricaneDeductible", "2%");
+                Page(site, "CompareAOPtoWind", "300000");
+                Assert.Equal("5000", site.GetType().GetField("aopDeductible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+            }
+        }
+
+        // Tower Hill: lowering the all-perils deductible steps a second-lowest value down, and one not in the list
+        // gives empty deductibles instead of a crash.
+        [Fact]
+        public void TowerHillLowersAOPDeductible()
+        {
+            using (var site = new Site_TowerHill_Home(null, null, new HO(), BrowserType: BrowserType.Chrome))
+            {
+                SetField(site, "HO3", true);
+                SetField(site, "coverageA", "300000");
+                SetField(site, "allOtherPerils", "1000");
+                SetField(site, "hurricaneDeductible", "2");
+                Page(site, "GetBestAOPWindCombo", "", true);
+                Assert.Equal("500", site.GetType().GetField("allOtherPerils", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+                Assert.Equal("2%", site.GetType().GetField("hurricaneDeductible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+
+                SetField(site, "allOtherPerils", "750");
+                Page(site, "GetBestAOPWindCombo", "", true);
+                Assert.Equal("", site.GetType().GetField("allOtherPerils", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+            }
+        }
     }
 }
