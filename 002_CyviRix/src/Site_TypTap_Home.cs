@@ -743,9 +743,9 @@ namespace CyviRix
                         CB.txtMessage.Text = "Please select Agent Name";
                         CB.cboComboBox.DataSource = agentNames;
                         CB.lblEntry.Text = "Agent Name: ";
-                        // Preselecting index 1 assumes at least two options, with index 0 being
-                        // the "Please Select" entry. A list with a single option throws here.
-                        CB.cboComboBox.SelectedItem = agentNames[1];
+                        // Preselects index 1 when there are at least two options, index 0 being
+                        // the "Please Select" entry.
+                        CB.cboComboBox.SelectedItem = agentNames.Count > 1 ? agentNames[1] : agent;
                         CB.TopMost = true;
                         CB.ShowDialog();
                         agent = CB.cboComboBox.Text;
