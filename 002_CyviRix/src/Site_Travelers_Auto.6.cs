@@ -409,8 +409,7 @@ namespace CyviRix
                 }
 
                 // In this second pass every client driver either updates the slot it was matched
-                // to or takes the first free slot and is added there. The scan stops at the first
-                // free slot, so a driver is added only when no earlier slot already holds it.
+                // to or, when it has none, takes the first free slot and is added there.
                 for (int driverIndex = 0; driverIndex < driversList.Count; driverIndex++)
                 {
                     if (QRGlobals.CancelQuoting || QRGlobals.NextSite)
@@ -420,14 +419,15 @@ namespace CyviRix
 
                     try
                     {
+                        int mappedSlot = Array.IndexOf(siteDriverIndexList, driverIndex);
                         for (int x = 0; x < siteDriverIndexList.Length; x++)
                         {
-                            if (siteDriverIndexList[x] == driverIndex)
+                            if (x == mappedSlot)
                             {
                                 UpdateDriver(driversList[driverIndex], x);
                                 break;
                             }
-                            else if (siteDriverIndexList[x] == -1)
+                            else if (mappedSlot == -1 && siteDriverIndexList[x] == -1)
                             {
                                 siteDriverIndexList[x] = driverIndex;
 
