@@ -333,7 +333,7 @@ namespace CyviRix
 
                             if (browser is AutomateChrome ach)
                             {
-                                disabled = ach.FindElementByXPath("//input[@id=\"process\"]").GetAttribute("disabled");
+                                disabled = ach.FindElementByXPath("//input[@id=\"process\"]").GetAttribute("disabled") ?? "False";
                             }
                         }
                         catch (Exception ex)
@@ -345,9 +345,9 @@ namespace CyviRix
                         }
 
                         // The Add Customer path is taken for any value other than "False",
-                        // including an empty attribute when the browser is not Chrome. Only an
-                        // explicit "False" is taken to mean a matching customer was found and can
-                        // be quoted directly.
+                        // including an empty attribute when the browser is not Chrome. A missing
+                        // (null) attribute means the input is enabled and is stored as "False":
+                        // a matching customer was found and can be quoted directly.
                         if (disabled != "False")
                         {
                             infoBox.Update(browser.SafehWnd(), "Clicked Add Customer", LogFileName);
