@@ -389,5 +389,42 @@ namespace BelmeRo.Tests
                 Assert.Equal("", site.GetType().GetField("allOtherPerils", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
             }
         }
+
+        // Universal North America: a 75/25 mixed wall takes its class from the masonry part.
+        [Fact]
+        public void UniversalNorthAmericaMapsMixedWallByItsMasonryPart()
+        {
+            var ho = new HO { Construction = "Masonry 75% - Frame 25%", MasonryConstruction = "Superior" };
+            using (var site = new Site_UniversalNorthAmerica_Home(null, null, ho, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Poured Concrete", Page(site, "GetConstructionType", "Mixed Masonry-Frame"));
+                ho.MasonryConstruction = "Solid Brick";
+                Assert.Equal("Solid Brick/Stone", Page(site, "GetConstructionType", "Mixed Masonry-Frame"));
+            }
+        }
+
+        // VYRD: a blank year built reads as not older than 2002, and a Miami-Dade home 25 years old
+        // gets the tri-county limited water damage.
+        [Fact]
+        public void VyrdHandlesBlankYearAndMiamiDadeCounty()
+        {
+            var ho = new HO { YearBuilt = "", County = "Miami-Dade" };
+            using (var site = new Site_VYRD_Home(null, null, ho, false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("LevelA", Page(site, "GetRoofDeckAttachment", "Level A"));
+                ho.YearBuilt = (DateTime.Today.Year - 25).ToString(CultureInfo.InvariantCulture);
+                Assert.Equal("Yes", Page(site, "GetLimitedWaterDamageCoverage", false));
+            }
+        }
+
+        // Western World: a metal roof is sent as the portal's "Shingles: Metal" option.
+        [Fact]
+        public void WesternWorldMapsMetalRoof()
+        {
+            using (var site = new Site_WesternWorld_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("Shingles: Metal", Page(site, "GetRoofMaterial", "Metal"));
+            }
+        }
     }
 }
