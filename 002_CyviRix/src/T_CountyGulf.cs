@@ -392,9 +392,8 @@ namespace CyviRix
                 {
                     var cols = tr.FindElements(By.TagName("td"));
                     var header = tr.FindElement(By.TagName("th"));
-                    // Garage and porch rows need at least two data cells. The detached-garage case
-                    // reads cols[2], so a two-cell detached row throws and is logged, and only
-                    // that row is lost.
+                    // Garage and porch rows need at least two data cells, and cols[1] holds the
+                    // area.
                     if (cols.Count >= 2 && !string.IsNullOrWhiteSpace(cols[0].Text))
                     {
                         switch (header.Text.Trim())
@@ -409,7 +408,7 @@ namespace CyviRix
                             case "UDG":
                             case "DGR":
                                 infoBox.Update(browser.SafehWnd(), "Getting Detached Garage Details", siteName, false);
-                                hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cols[2].Text), true));
+                                hdCounty.GarageList.Add(new Garages("Detached", CF.GetNumbersOnly(cols[1].Text), true));
                                 chrome.HighlightElement(header);
                                 chrome.HighlightElement(cols[1]);
                                 break;
