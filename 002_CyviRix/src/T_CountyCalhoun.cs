@@ -292,8 +292,8 @@ namespace CyviRix
                 foreach (var item in AllRows)
                 {
                     var AllCols = item.FindElements(By.TagName("td"));
-                    // FindElement throws when a row has no th cell. That exception exits the whole
-                    // loop into the catch below, so later rows of this table are not read.
+                    // Rows without a th cell are skipped.
+                    if (item.FindElements(By.TagName("th")).Count == 0) continue;
                     var AllHeader = item.FindElement(By.TagName("th"));
                     if (AllCols.Count == 1 && !string.IsNullOrWhiteSpace(AllCols[0].Text))
                     {
