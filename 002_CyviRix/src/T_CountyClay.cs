@@ -669,6 +669,7 @@ namespace CyviRix
                     foreach (var r in rows)
                     {
                         var cols = r.FindElements(By.TagName("td"));
+                        if (r.FindElements(By.TagName("th")).Count == 0) continue;
                         var th = r.FindElement(By.TagName("th"));
 
                         if (cols.Count == 1 && !string.IsNullOrWhiteSpace(cols[0].Text))
