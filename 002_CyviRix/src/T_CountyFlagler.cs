@@ -683,6 +683,7 @@ namespace CyviRix
                 foreach (var r in rs)
                 {
                     IList<IWebElement> ds = r.FindElements(By.TagName("td"));
+                    if (r.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement h = r.FindElement(By.TagName("th"));
                     // Only label/value rows with exactly one data cell are read. Rows with other
                     // layouts are ignored.
