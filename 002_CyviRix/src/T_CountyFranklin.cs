@@ -276,9 +276,8 @@ namespace CyviRix
                 foreach (var tableRow in tableRows)
                 {
                     var cells = tableRow.FindElements(By.TagName("td"));
-                    // A row without a header cell makes FindElement throw, and because the try
-                    // wraps the whole loop, the rest of this table is skipped; only the rows read
-                    // before it are kept.
+                    // A row without a header cell is skipped.
+                    if (tableRow.FindElements(By.TagName("th")).Count == 0) continue;
                     var th = tableRow.FindElement(By.TagName("th"));
 
                     if (cells.Count == 1 && !string.IsNullOrWhiteSpace(cells[0].Text))
