@@ -441,6 +441,56 @@ namespace BelmeRo.Tests
             Assert.Equal("(.//div[@id=\"row\"])[2]", XPathBuilder.CreateChildXPath("row", "", "div", "@id", 2, false, true));
         }
 
+        // Clay county appraiser: a one-digit floor share joined by WITH is read, and a pool band taken from the extra
+        // features table without a size is kept.
+        [Fact]
+        public void ClayReadsOneDigitFloorShareAndKeepsPoolBand()
+        {
+            var hd = new HomeDetails { Flooring = "TILE WITH 5% CARPET", Pool = "Inground - 300 - 600 sq. ft." };
+            var county = new T_CountyClay(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+
+            Assert.True((bool)Call(county, "Translator"));
+            Assert.Equal("95", hd.Tile);
+            Assert.Equal("5", hd.Carpet);
+            Assert.Equal("Inground - 300 - 600 sq. ft.", hd.Pool);
+        }
+
+        // Flagler county appraiser: a parcel page with no roof cover row still translates.
+        [Fact]
+        public void FlaglerTranslatesWithoutRoofMaterial()
+        {
+            var hd = new HomeDetails { StructureType = "SINGLE FAM", Construction = "COMMON BRK" };
+            var county = new T_CountyFlagler(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+
+            Assert.True((bool)Call(county, "Translator"));
+            Assert.Null(hd.RoofMaterial);
+            Assert.Equal("Single Family", hd.StructureType);
+            Assert.Equal("Solid Brick", hd.Construction);
+        }
+
+        // Charlotte county appraiser: the roofing text as the page gives it (trimmed) is mapped to the quote's term.
+        [Fact]
+        public void CharlotteMapsTrimmedRoofing()
+        {
+            var hd = new HomeDetails { RoofMaterial = "Composition Shingle" };
+            var county = new T_CountyCharlotte(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+
+            Assert.True((bool)Call(county, "Translator"));
+            Assert.Equal("Composite Shingle", hd.RoofMaterial);
+        }
+
+        // Calhoun county appraiser: a vinyl wall of average grade is vinyl siding, not blanked.
+        [Fact]
+        public void CalhounKeepsVinylOfAverageGrade()
+        {
+            var hd = new HomeDetails { Construction = "VINYL / AVERAGE" };
+            var county = new T_CountyCalhoun(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+
+            Assert.True((bool)Call(county, "Translator"));
+            Assert.Equal("Frame", hd.ConstructionType);
+            Assert.Equal("Vinyl Siding", hd.Construction);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
