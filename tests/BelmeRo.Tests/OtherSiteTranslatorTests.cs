@@ -491,6 +491,65 @@ namespace BelmeRo.Tests
             Assert.Equal("Vinyl Siding", hd.Construction);
         }
 
+        // Hamilton (county): flooring listed with semicolons only is split into entries that each get their share.
+        [Fact]
+        public void HamiltonSplitsSemicolonFlooring()
+        {
+            var hd = new HomeDetails { Flooring = "CARPET;TILE" };
+            typeof(T_CountyHamilton).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyHamilton).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("50", hd.Carpet);
+            Assert.Equal("50", hd.Tile);
+        }
+
+        // Hendry (county): flooring with both separators, and a single floor type, still get their shares.
+        [Fact]
+        public void HendrySetsFlooringSharesForMixedAndSingleTypes()
+        {
+            var hd = new HomeDetails { Flooring = "CERA/CLAY;CARPET" };
+            typeof(T_CountyHendry).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyHendry).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("50", hd.Tile);
+            Assert.Equal("50", hd.Carpet);
+
+            hd = new HomeDetails { Flooring = "CARPET" };
+            typeof(T_CountyHendry).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyHendry).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("100", hd.Carpet);
+        }
+
+        // Hillsborough (county): ducted heat and air conditioning counts as central heat and air.
+        [Fact]
+        public void HillsboroughDuctedHeatAndAirIsCentral()
+        {
+            var hd = new HomeDetails { CentralHeatAndAir = "HEAT & AIR CONDITIONING, DUCTED" };
+            var county = new T_CountyHillsborough(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("Yes", hd.CentralHeatAndAir);
+        }
+
+        // Lee (county): a one-story home with two wall types on the record card gets its construction.
+        [Fact]
+        public void LeeOneStoryTwoWallTypesSetsConstruction()
+        {
+            var hd = new HomeDetails { Stories = "1" };
+            var county = new T_CountyLee(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            typeof(T_CountyLee).GetMethod("SetWallConstruction", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(county, new object[] { "CB STUCCO", "WOOD FR STUCCO" });
+            Assert.Equal("Mixed Masonry-Frame", hd.ConstructionType);
+            Assert.Equal("Masonry 50% - Frame 50%", hd.Construction);
+        }
+
+        // Marion (county): a pool's raw site code becomes a size band, and a sale year in the 2020s stays in this century.
+        [Fact]
+        public void MarionPoolCodeAndRecentSaleYear()
+        {
+            var hd = new HomeDetails { Pool = "EPA", PoolSqFt = "450", PurchaseDate = "05/23" };
+            var county = new T_CountyMarion(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("Inground - 300 - 600 sq. ft.", hd.Pool);
+            Assert.Equal("05/01/2023", hd.PurchaseDate);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
