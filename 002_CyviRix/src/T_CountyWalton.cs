@@ -981,12 +981,13 @@ namespace CyviRix
             {
                 string[] flooringTypes = new string[0];
 
-                // When both separators appear, '/' is changed to '*' and ';' to '/'. No split
-                // happens in this branch, so the array stays empty and no percentages are set.
+                // When both separators appear, '/' is changed to '*' and ';' to '/'. The text is
+                // then split on '/', so "CERA/CLAY;CARPET" gives "CERA*CLAY" and "CARPET".
                 if (hdCounty.Flooring.Contains(";") && hdCounty.Flooring.Contains("/"))
                 {
                     hdCounty.Flooring = hdCounty.Flooring.Replace("/", "*").Trim();
                     hdCounty.Flooring = hdCounty.Flooring.Replace(";", "/");
+                    flooringTypes = hdCounty.Flooring.Split('/');
                 }
                 else if (hdCounty.Flooring.Contains(";"))
                 {
@@ -1255,7 +1256,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("BRICK") && !hdCounty.Construction.Contains("BRK"))
                 {
                     // A plain grade word with no material is cleared, so no wall type is passed
                     // along.
