@@ -550,6 +550,78 @@ namespace BelmeRo.Tests
             Assert.Equal("05/01/2023", hd.PurchaseDate);
         }
 
+        // Polk county appraiser: the page gives the foundation in upper case, and a pier foundation is still piers.
+        [Fact]
+        public void PolkAppraiserReadsUpperCasePiers()
+        {
+            var hd = new HomeDetails { FoundationType = "WOOD PIERS" };
+            var county = new T_CountyPolk(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("Piers (elevated)", hd.FoundationType);
+        }
+
+        // Pasco county appraiser: a story count read as "1.0" is one story, so block and frame walls are not mixed.
+        [Fact]
+        public void PascoAppraiserTakesOnePointZeroStoriesAsOne()
+        {
+            var hd = new HomeDetails { Stories = "1.0", ConstructionType = "Concrete Block Stucco", Construction = "Wood Frame Stucco" };
+            typeof(T_CountyPasco).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyPasco).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", hd.Construction);
+            Assert.Equal("1", hd.Stories);
+        }
+
+        // Saint Lucie county appraiser: floors split on both separators get their shares, and a wall with a grade word
+        // beside its stucco keeps its type.
+        [Fact]
+        public void SaintLucieAppraiserSplitsFloorsAndKeepsGradedWalls()
+        {
+            var hd = new HomeDetails { Flooring = "CERA/CLAY;CARPET", Construction = "CB STUCCO / AVERAGE" };
+            typeof(T_CountySaintLucie).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountySaintLucie).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("50", hd.Tile);
+            Assert.Equal("50", hd.Carpet);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", hd.Construction);
+        }
+
+        // Walton county appraiser: the same floor and wall text as Saint Lucie's gives the same values.
+        [Fact]
+        public void WaltonAppraiserSplitsFloorsAndKeepsGradedWalls()
+        {
+            var hd = new HomeDetails { Flooring = "CERA/CLAY;CARPET", Construction = "BRICK / AVERAGE" };
+            typeof(T_CountyWalton).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyWalton).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("50", hd.Tile);
+            Assert.Equal("50", hd.Carpet);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Solid Brick", hd.Construction);
+        }
+
+        // Sarasota county appraiser: screened enclosure areas written with a thousands separator are added up, and the
+        // pool is then screened.
+        [Fact]
+        public void SarasotaAppraiserAddsEnclosureAreasWithCommas()
+        {
+            var hd = new HomeDetails { SquareFeet = "2000", PoolSqFt = "450", ScreenedEnclosureSquareFeet = "1,200*350*" };
+            var county = new T_CountySarasota(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("1550", hd.ScreenedEnclosureSquareFeet);
+            Assert.True(hd.PoolScreenedEnclosure);
+        }
+
+        // Volusia county appraiser: an aluminum-sided home is frame with aluminum siding, not the site's raw text.
+        [Fact]
+        public void VolusiaAppraiserMapsAluminumSiding()
+        {
+            var hd = new HomeDetails { Construction = "ALUMINUM SIDING" };
+            var county = new T_CountyVolusia(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "Translator");
+            Assert.Equal("Frame", hd.ConstructionType);
+            Assert.Equal("Aluminum Siding", hd.Construction);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
