@@ -1803,6 +1803,8 @@ namespace CyviRix
 
                     if (string.IsNullOrWhiteSpace(Temp))
                         Temp = browser.TableCellByIdGetText("ErrorIssues");
+                    if (Temp == "Failed")
+                        Temp = "";
 
                     // "Confirm Selections" is treated like no error, so a more specific message
                     // from the error div or missing-field div can replace it.
