@@ -287,9 +287,9 @@ namespace CyviRix
         protected override string GetLogFileName()
         {
             if (handsFree)
-                return ("HF_"+ client?.NameLast.Replace(" ", "-") + "_" + "Cabrillo".Replace(" ", "_") + "_Home_" + logDateTime).Trim('_');
+                return ("HF_"+ client?.NameLast?.Replace(" ", "-") + "_" + "Cabrillo".Replace(" ", "_") + "_Home_" + logDateTime).Trim('_');
             else
-                return (client?.NameLast.Replace(" ", "-") + "_" + "Cabrillo".Replace(" ", "_") + "_Home_" + logDateTime).Trim('_');
+                return (client?.NameLast?.Replace(" ", "-") + "_" + "Cabrillo".Replace(" ", "_") + "_Home_" + logDateTime).Trim('_');
         }
 
 		public override void OpenWebsite(CarrierLoginInfo carrierLoginInfo, string PolicyID = "", Uri uri = null)
