@@ -101,9 +101,9 @@ namespace CyviRix
             // Spaces in the last name become hyphens for the log file name. Trim removes the stray
             // underscores left by a missing client.
             if (handsFree)
-                return ("HF_" + client?.NameLast.Replace(" ", "-") + "_Heritage_Home_" + logDateTime).Trim('_');
+                return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_Heritage_Home_" + logDateTime).Trim('_');
             else
-                return (client?.NameLast.Replace(" ", "-") + "_Heritage_Home_" + logDateTime).Trim('_');
+                return (client?.NameLast?.Replace(" ", "-") + "_Heritage_Home_" + logDateTime).Trim('_');
         }
 
         
