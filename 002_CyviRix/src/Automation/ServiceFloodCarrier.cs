@@ -49,7 +49,7 @@ namespace CyviRix.Automation
         {
             // The leading "HF_" is always added here, unlike in the auto class. Trim('_') removes
             // only trailing underscores, because the name always starts with "HF".
-            return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
+            return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
         }
         protected override bool Translator()
         {
