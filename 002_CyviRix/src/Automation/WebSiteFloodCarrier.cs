@@ -73,8 +73,8 @@ namespace CyviRix.Automation
     {
       // Example: last name "Van Dyke", carrier "A.B. Co" gives "Van-Dyke_AB_Co_Flood_" plus
       // logDateTime; surrounding underscores are trimmed when a part is empty.
-      if (handsFree) return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Flood_" + logDateTime).Trim(new char[] { '_' });
-      else return (client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Flood_" + logDateTime).Trim(new char[] { '_' });
+      if (handsFree) return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Flood_" + logDateTime).Trim(new char[] { '_' });
+      else return (client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Flood_" + logDateTime).Trim(new char[] { '_' });
     }
 
     protected override void PageUnknown()
