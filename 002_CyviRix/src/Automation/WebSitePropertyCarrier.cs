@@ -87,11 +87,11 @@ namespace CyviRix.Automation
         protected virtual string GetLogFileName()
         {
             if (handsFree)
-                return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName
+                return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName
                 .Replace(".", "")
                 .Replace(" ", "_") + "_Home_" + logDateTime).Trim(new char[] { '_' });
             else
-                return (client?.NameLast.Replace(" ", "-") + "_" + CarrierName
+                return (client?.NameLast?.Replace(" ", "-") + "_" + CarrierName
                 .Replace(".", "")
                 .Replace(" ", "_") + "_Home_" + logDateTime).Trim(new char[] { '_' });
         }
