@@ -54,7 +54,7 @@ namespace CyviRix.Automation
 
         protected virtual string GetLogFileName()
         {
-            return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
+            return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
         }
         protected override bool Translator()
         {
