@@ -95,9 +95,9 @@ namespace CyviRix.Automation
             // Hands-free names start with "HF_". Interactive names start with the last name, so
             // Trim('_') also removes a leading underscore when the client is missing.
             if (handsFree)
-                return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Auto_" + logDateTime).Trim('_');
+                return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Auto_" + logDateTime).Trim('_');
             else
-                return (client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Auto_" + logDateTime).Trim('_');
+                return (client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_Auto_" + logDateTime).Trim('_');
         }
 
         /// <summary>
