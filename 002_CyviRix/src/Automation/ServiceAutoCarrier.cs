@@ -137,10 +137,10 @@ namespace CyviRix.Automation
         /// </summary>
         protected virtual string GetLogFileName()
         {
-            // When client is null, the ?. makes the name part null, which concatenates as empty
-            // text and leaves "HF__..."; Trim('_') only strips underscores at the two ends. When
-            // client exists but NameLast is null, Replace throws.
-            return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
+            // When client or its last name is null, the ?. makes the name part null, which
+            // concatenates as empty text and leaves "HF__..."; Trim('_') only strips underscores at
+            // the two ends.
+            return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_" + logDateTime).Trim('_');
         }
 
 
