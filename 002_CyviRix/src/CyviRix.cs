@@ -615,7 +615,7 @@ namespace CyviRix
         {
             // Empty parts can leave leading or trailing underscores; Trim('_') removes them. A
             // null client drops the last name, but the rest of the name is still built.
-            return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_GetAccessURL" + logDateTime).Trim('_');
+            return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + CarrierName.Replace(".", "").Replace(" ", "_") + "_VIP_GetAccessURL" + logDateTime).Trim('_');
         }
 
         private void LogClientInfo()
