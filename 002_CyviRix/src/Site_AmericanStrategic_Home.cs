@@ -214,9 +214,9 @@ namespace CyviRix {
             // HandsFree logs get an "HF_" prefix. Trim('_') drops the leading underscore left when
             // the last name is null.
             if (handsFree)
-                return ("HF_" + client?.NameLast.Replace(" ", "-") + "_" + "ASI_Progressive".Replace(" ", "_") + "_" + logDateTime).Trim('_');
+                return ("HF_" + client?.NameLast?.Replace(" ", "-") + "_" + "ASI_Progressive".Replace(" ", "_") + "_" + logDateTime).Trim('_');
             else
-                return (client?.NameLast.Replace(" ", "-") + "_" + "ASI_Progressive".Replace(" ", "_") + "_" + logDateTime).Trim('_');
+                return (client?.NameLast?.Replace(" ", "-") + "_" + "ASI_Progressive".Replace(" ", "_") + "_" + logDateTime).Trim('_');
         }
         
         protected override void ClearLogFile() {
