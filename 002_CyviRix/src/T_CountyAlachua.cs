@@ -84,9 +84,10 @@ namespace CyviRix
 					browser.LinkByIdClick("ctlBodyPane_ctl01_ctl01_btnSearch");
 					CF.WaitUsingTicks(1);
 				}
-				// Waits with no timeout until the results counter appears or the address box goes
-				// away. A search that leaves the page unchanged keeps this loop running.
-				while (browser.TextBoxByIdExists("txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+				// Waits up to 30 seconds until the results counter appears or the address box goes
+				// away. A search that leaves the page unchanged ends the wait at that limit.
+				DateTime StartSearch = DateTime.Now;
+				while (browser.TextBoxByIdExists("txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(StartSearch) < 30)
 					CF.WaitUsingTicks(1);
 			}
 			catch (Exception exception)
@@ -222,6 +223,7 @@ namespace CyviRix
 					foreach (IWebElement rowElement in rowElements)
 					{
 						IList<IWebElement> tdElements = rowElement.FindElements(By.TagName("td"));
+						if (rowElement.FindElements(By.TagName("th")).Count == 0) continue;
 						IWebElement thElement = rowElement.FindElement(By.TagName("th"));
 						if (tdElements.Count == 1 && !string.IsNullOrWhiteSpace(tdElements[0].Text))
 						{
