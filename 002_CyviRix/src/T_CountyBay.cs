@@ -167,9 +167,10 @@ namespace CyviRix
                     CF.WaitUsingTicks(1);
                 }
 
-                // Waits while the search box is still present and no result count has appeared.
-                // There is no time limit, so this keeps waiting if the page never changes.
-                while (browser.TextBoxByIdExists("txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                // Waits while the search box is still present and no result count has appeared,
+                // for up to 30 seconds, so this stops waiting if the page never changes.
+                DateTime startTime = DateTime.Now;
+                while (browser.TextBoxByIdExists("txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CF.ElapsedTime(startTime) < 30)
                 {
                     CF.WaitUsingTicks(1);
                 }
@@ -247,6 +248,7 @@ namespace CyviRix
                     foreach (IWebElement r in rows)
                     {
                         IList<IWebElement> tableData = r.FindElements(By.TagName("td"));
+                        if (r.FindElements(By.TagName("th")).Count == 0) continue;
                         IWebElement tableHeader = r.FindElement(By.TagName("th"));
 
                         if (tableData.Count == 1 && !string.IsNullOrWhiteSpace(tableData[0].Text))
