@@ -154,9 +154,10 @@ namespace CyviRix
                     CyviRix.CommonFunctions.WaitUsingTicks(1);
                 }
 
-                // This waits with no time limit until the search box is gone or the result count
-                // appears. If neither happens, the method never returns.
-                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount"))
+                // This waits up to 30 seconds until the search box is gone or the result count
+                // appears. If neither happens, the wait ends at that limit.
+                DateTime endWait = DateTime.Now;
+                while (browser.TextBoxByIdExists("ctlBodyPane_ctl01_ctl01_txtAddress") && !browser.SpanByIdExists("ctlBodyPane_ctl00_txtResultCount") && CyviRix.CommonFunctions.ElapsedTime(endWait) < 30)
                     CyviRix.CommonFunctions.WaitUsingTicks(1);
             }
             catch (Exception ex)
@@ -223,6 +224,7 @@ namespace CyviRix
                 {
 
                     IList<IWebElement> currCells = currRow.FindElements(By.TagName("td"));
+                    if (currRow.FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement currHeader = currRow.FindElement(By.TagName("th"));
                     if (currCells.Count == 1 && !string.IsNullOrWhiteSpace(currCells[0].Text))
                     {
@@ -320,12 +322,10 @@ namespace CyviRix
                                     {
                                         string[] tempSplit = bathroom.Split('.');
                                         hdCounty.FullBathCount = tempSplit[0].Trim();
-                                        // The null test comes second, but a null HalfBathCount
-                                        // still passes the first test because null != "0".
-                                        if (hdCounty.HalfBathCount != "0" && hdCounty.HalfBathCount != null)
+                                        if (tempSplit.Length >= 2 && tempSplit[1].Trim() != "0")
                                         {
                                             hdCounty.HalfBathType = "Half Builders Grade";
-                                            hdCounty.HalfBathCount = tempSplit[1].Trim();
+                                            hdCounty.HalfBathCount = "1";
                                         }
                                         if (hdCounty.FullBathCount != "0")
                                         {
@@ -975,7 +975,7 @@ namespace CyviRix
                     hdCounty.ConstructionType = "Frame";
                     hdCounty.Construction = "Frame";
                 }
-                else if (hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG"))
+                else if ((hdCounty.Construction.Contains("AVERAGE") || hdCounty.Construction.Contains("AVG")) && !hdCounty.Construction.Contains("STUCCO") && !hdCounty.Construction.Contains("BRICK") && !hdCounty.Construction.Contains("BRK"))
                 {
                     hdCounty.ConstructionType = "";
                     hdCounty.Construction = "";
