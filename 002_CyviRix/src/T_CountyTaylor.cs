@@ -289,8 +289,8 @@ namespace CyviRix
                         if (!string.IsNullOrEmpty(r.Text))
                         {
                             var cols = r.FindElements(By.TagName("td"));
-                            // FindElement throws when a row has no th. That exception ends the
-                            // current table through the catch below.
+                            // Rows without a th are skipped.
+                            if (r.FindElements(By.TagName("th")).Count == 0) continue;
                             var th = r.FindElement(By.TagName("th"));
                             if (cols.Count == 1 && !string.IsNullOrWhiteSpace(cols[0].Text.Trim()))
                                 switch (th.Text.Trim())
