@@ -424,6 +424,7 @@ namespace CyviRix
             foreach (IWebElement r in rows)
             {
                 IList<IWebElement> cells = r.FindElements(By.TagName("td"));
+                if (r.FindElements(By.TagName("th")).Count == 0) continue;
                 IWebElement th = r.FindElement(By.TagName("th"));
                 try
                 {
