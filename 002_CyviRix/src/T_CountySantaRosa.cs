@@ -374,8 +374,9 @@ namespace CyviRix
 
                 for (int i = 0; i < rows.Count; i++)
                 {
-                    // Every row must have both a th and a td. A row missing either throws, the
+                    // A row without a th is skipped. A row with a th but no td throws, the
                     // error is logged, and the rest of the table is skipped.
+                    if (rows[i].FindElements(By.TagName("th")).Count == 0) continue;
                     IWebElement col1 = rows[i].FindElement(By.TagName("th"));
                     IWebElement col2 = rows[i].FindElement(By.TagName("td"));
 
