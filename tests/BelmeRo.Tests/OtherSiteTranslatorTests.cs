@@ -622,6 +622,17 @@ namespace BelmeRo.Tests
             Assert.Equal("Aluminum Siding", hd.Construction);
         }
 
+        // Jackson county appraiser: a wall with a grade word beside its stucco keeps its type.
+        [Fact]
+        public void JacksonAppraiserKeepsGradedStuccoWall()
+        {
+            var hd = new HomeDetails { Construction = "CB STUCCO / AVERAGE" };
+            typeof(T_CountyJackson).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyJackson).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", hd.Construction);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
