@@ -633,6 +633,28 @@ namespace BelmeRo.Tests
             Assert.Equal("Concrete Block - Stucco", hd.Construction);
         }
 
+        // Hendry county appraiser: a stucco wall with a grade word keeps its type instead of being blanked.
+        [Fact]
+        public void HendryAppraiserKeepsGradedStuccoWall()
+        {
+            var hd = new HomeDetails { Construction = "CB STUCCO / AVERAGE" };
+            typeof(T_CountyHendry).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyHendry).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("Masonry", hd.ConstructionType);
+            Assert.Equal("Concrete Block - Stucco", hd.Construction);
+        }
+
+
+        // Walton county appraiser: a single floor type with no separator covers the whole floor.
+        [Fact]
+        public void WaltonAppraiserGivesASingleFloorTypeTheWholeShare()
+        {
+            var hd = new HomeDetails { Flooring = "CARPET" };
+            typeof(T_CountyWalton).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyWalton).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("100", hd.Carpet);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
