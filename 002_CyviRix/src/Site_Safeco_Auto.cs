@@ -297,8 +297,6 @@ namespace CyviRix
 			currentlyInsured = GetCurrentlyInsured(autoPolicy.CurrentlyInsured);
 			if (autoPolicy.CurrentlyInsured == "Continuous Insurance - 6+ months")
 				currentlyInsured = "Currently Insured";
-			else
-				currentlyInsured = GetCurrentlyInsured(autoPolicy.CurrentlyInsured);
 			Service_Safeco_Auto service = new Service_Safeco_Auto(client, ho, autoPolicy, driversList, autosList, handsFree);
 			currentCarrier = service.GetCurrentCarrier(autoPolicy.CurrentCarrier);
 			residenceType = GetResidenceType(autoPolicy.ResidenceType);
