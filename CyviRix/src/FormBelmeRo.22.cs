@@ -61,7 +61,7 @@ namespace CyviRix
             this.mnuReports = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuQuoteReportGenerator = new System.Windows.Forms.ToolStripMenuItem();
             this.muFileUsageReport = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuFileCarrierSolleDexparisonReport = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileCarrierComparisonReport = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileForms = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileFormsACORD80 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileFormsACORD81 = new System.Windows.Forms.ToolStripMenuItem();

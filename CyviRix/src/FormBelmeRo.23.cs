@@ -347,7 +347,7 @@ namespace CyviRix
             mnuFileExportToZohoNew.Text = "To Zoho (PrinoNo)";
             mnuFileExportToZohoNew.Visible = false;
             mnuFileExportToZohoNew.Click += new EventHandler(mnuFileExportToZohoNew_Click);
-            mnuReports.DropDownItems.AddRange(new ToolStripItem[] { mnuQuoteReportGenerator, muFileUsageReport, mnuFileCarrierSolleDexparisonReport });
+            mnuReports.DropDownItems.AddRange(new ToolStripItem[] { mnuQuoteReportGenerator, muFileUsageReport, mnuFileCarrierComparisonReport });
             mnuReports.Name = "mnuReports";
             mnuReports.Size = new Size(186, 22);
             mnuReports.Text = "Reports";
@@ -360,11 +360,11 @@ namespace CyviRix
             muFileUsageReport.Text = "Usage Report";
             muFileUsageReport.Visible = false;
             muFileUsageReport.Click += new EventHandler(muFileUsageReport_Click);
-            mnuFileCarrierSolleDexparisonReport.Name = "mnuFileCarrierSolleDexparisonReport";
-            mnuFileCarrierSolleDexparisonReport.Size = new Size(251, 22);
-            mnuFileCarrierSolleDexparisonReport.Text = "Carrier Quote Comparison Report";
-            mnuFileCarrierSolleDexparisonReport.Visible = false;
-            mnuFileCarrierSolleDexparisonReport.Click += new EventHandler(mnuFileCarrierSolleDexparisonReport_Click);
+            mnuFileCarrierComparisonReport.Name = "mnuFileCarrierComparisonReport";
+            mnuFileCarrierComparisonReport.Size = new Size(251, 22);
+            mnuFileCarrierComparisonReport.Text = "Carrier Quote Comparison Report";
+            mnuFileCarrierComparisonReport.Visible = false;
+            mnuFileCarrierComparisonReport.Click += new EventHandler(mnuFileCarrierComparisonReport_Click);
             mnuFileForms.DropDownItems.AddRange(new ToolStripItem[] { mnuFileFormsACORD80, mnuFileFormsACORD81, mnuFileFormsACORD84, mnuFileFormsACORD90FL, mnuFileFormsACORD91, mnuFileFormsACORD99, mnuFileFormsACORD301, mnuFileFormsACORD302, mnuFileFormsACORD303 });
             mnuFileForms.Name = "mnuFileForms";
             mnuFileForms.Size = new Size(186, 22);

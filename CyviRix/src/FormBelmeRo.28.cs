@@ -139,9 +139,9 @@ namespace CyviRix
             new AgencyMatrix().Export();
         }
 
-        private void mnuFileCarrierSolleDexparisonReport_Click(object sender, EventArgs e)
+        private void mnuFileCarrierComparisonReport_Click(object sender, EventArgs e)
         {
-            using (FormCarrierSolleDexparisonReport2 form = new FormCarrierSolleDexparisonReport2() { StartPosition = FormStartPosition.CenterParent })
+            using (FormCarrierComparisonReport2 form = new FormCarrierComparisonReport2() { StartPosition = FormStartPosition.CenterParent })
                 form.ShowDialog(this);
         }
 

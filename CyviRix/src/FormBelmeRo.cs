@@ -1326,7 +1326,7 @@ namespace CyviRix
         private ToolStripMenuItem mnuReports;
         private ToolStripMenuItem mnuQuoteReportGenerator;
         private ToolStripMenuItem muFileUsageReport;
-        private ToolStripMenuItem mnuFileCarrierSolleDexparisonReport;
+        private ToolStripMenuItem mnuFileCarrierComparisonReport;
         private GroupBox gbxNotes;
         internal TextBox txtNotes;
         private Button btnRefreshHomeQuotes;

@@ -23,7 +23,7 @@ namespace CyviRix
         bool accreditedBuilder = false;
         bool requoteCov = false;
         bool requoteFD = false;
-        bool resolleDexpany = false;
+        bool recompany = false;
         bool HO3 = false;
         bool HO4 = false;
         bool HO6 = false;
@@ -1687,8 +1687,8 @@ namespace CyviRix
                 // Runs a second round trip only when the first response set a requote flag.
                 // CreateRequestObject is called again so the request picks up the options that
                 // ParseForCarrierResults changed. requoteFD is never set in this class, so in
-                // practice only resolleDexpany triggers this.
-                if (requoteFD || resolleDexpany)
+                // practice only recompany triggers this.
+                if (requoteFD || recompany)
                 {
                     //reset for requotes
                     requestObject = CreateRequestObject();
@@ -1786,7 +1786,7 @@ namespace CyviRix
                     }
                     // roofDeductible is only set when an RFDED coverage with a non-blank limit was
                     // returned, so the FirstOrDefault lookups below find an entry.
-                    if(!string.IsNullOrWhiteSpace(roofDeductible) && !(response.Company == "Florida Family Insurance" && !resolleDexpany))//QR-5534
+                    if(!string.IsNullOrWhiteSpace(roofDeductible) && !(response.Company == "Florida Family Insurance" && !recompany))//QR-5534
                     {
                         addDesc += "Per carrier, quoted with Roof Deductible of " + response.Coverage.Where(x => x.Code == "RFDED").FirstOrDefault().Limit;
                         pqMessages += "Per carrier, quoted with Roof Deductible of " + response.Coverage.Where(x => x.Code == "RFDED").FirstOrDefault().Limit + ".\r\n";//QR-2341
@@ -1796,13 +1796,13 @@ namespace CyviRix
                     company = response.Company;
                     // When the affiliated company answers, the FFIC variants of the option
                     // mappings are applied and the method returns before any premium is recorded.
-                    // The caller then requotes with those values. The !resolleDexpany check allows
+                    // The caller then requotes with those values. The !recompany check allows
                     // only one requote, so a second Florida Family Insurance answer is reported as
                     // a normal quote.
-                    if (company == "Florida Family Insurance" && !resolleDexpany)
+                    if (company == "Florida Family Insurance" && !recompany)
                     {
                         Logging.writeLog("Quoted as Florida Family Insurance - Requote sent with updated options.", LogFileName);
-                        resolleDexpany = true;
+                        recompany = true;
                     
                         fireAlarm = GetFireAlarm(ho.FireAlarm, true);
                         sprinklers = GetSprinklers(ho.Sprinklers, true);

@@ -212,7 +212,7 @@ namespace CyviRix {
             }
 
             DateTime before = DateTime.Now;
-            bool zeroSolleDexpleted = false;
+            bool zeroCompleted = false;
             // Stay here while the term list is still on the page, which means the site has not
             // moved past the applicant page. Each pass handles page errors, the address pick list
             // and a periodic re-click of Continue. The loop also ends when the user skips to the
@@ -245,9 +245,9 @@ namespace CyviRix {
                             // The flag makes the zero premium and the zero quote record happen
                             // once per call, even though the error text stays on screen on every
                             // later pass.
-                            if (!zeroSolleDexpleted) {
+                            if (!zeroCompleted) {
                                 AQ.PremiumText = "0";
-                                zeroSolleDexpleted = true;
+                                zeroCompleted = true;
                                 if (handsFree) {
                                     // The zero quote is recorded with the page's error text before
                                     // the site is exited, so the reason is kept even after the
@@ -485,7 +485,7 @@ namespace CyviRix {
             }
 
             DateTime before = DateTime.Now;
-            bool zeroSolleDexpleted = false;
+            bool zeroCompleted = false;
             // The loop runs while the first-name box is still shown, meaning the applicant page is
             // still up. It stops when the site moves on or quoting is stopped.
             while (browser.TextBoxByIdExists("ctl00_cphBWIQuote_txtNIFirstName", "NoRegEx") && !QRGlobals.NextSite && !QRGlobals.CancelQuoting) {
@@ -510,9 +510,9 @@ namespace CyviRix {
                                 if (rv == "NoPage") { return "Closed Unexpectedly"; }
                             }
                         } else {
-                            if (!zeroSolleDexpleted) {
+                            if (!zeroCompleted) {
                                 AQ.PremiumText = "0";
-                                zeroSolleDexpleted = true;
+                                zeroCompleted = true;
                                 if (handsFree) {
                                     CreateZeroQuote(error);
                                     infoBox.Update(browser.SafehWnd(), "Quote Completed.  Clicked Save and Exit", LogFileName);

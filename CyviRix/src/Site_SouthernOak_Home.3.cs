@@ -20,17 +20,17 @@ namespace CyviRix
         /// reports "NoPage", and returns "" once the Compare link is gone from the page, quoting is
         /// cancelled, or the agent moves to the next site.
         /// </summary>
-        private string QuickSolleDexparison()
+        private string QuickComparison()
         {
             infoBox.Update(browser.SafehWnd(), "Quick Quote Page", LogFileName, false);
             
             //Start of Quick Quote
-            if (!QuickSolleDexparisonVisited)
+            if (!QuickComparisonVisited)
             {
                 // The flag is set before any field is filled, so a second call skips all the field
                 // entry and only handles the Compare step. A call that fails partway through is
                 // not retried either.
-                QuickSolleDexparisonVisited = true;
+                QuickComparisonVisited = true;
                 infoBox.Update(browser.SafehWnd(), "Setting Effective Date", LogFileName, false);
                 // The effective-date box has a different element id on DP forms than on the other
                 // form types.

@@ -122,7 +122,7 @@ namespace CyviRix
 		private string occupation;
 		private string coAppOccupation;
 		private bool onePackageOnly;
-		private bool QuickSolleDexparisonVisited;
+		private bool QuickComparisonVisited;
 		private string tidalWater;
 		private List<QRFrontDoor.Claim> claimsList;
 		private string coverageB;
@@ -423,7 +423,7 @@ namespace CyviRix
 					else if (browser.RadioButtonByNameExists("agentId")) return AgentSelect;
 					else if (browser.ButtonByTextExists("New Risk") && !NewRiskVisited) return NewRisk;
 					else if ((browser.ButtonByIdExists("ddSelectLOB") || browser.ButtonByIdExists("ddSelectState")) && !SelectFormTypeVisited) return SelectFormType;
-                    else if (browser.LinkByIdExists("q2iForm:start")) return QuickSolleDexparison;
+                    else if (browser.LinkByIdExists("q2iForm:start")) return QuickComparison;
                     else if (browser.DivByIdExists("q2iForm:tabManager_body", "UseRegEx")) return Comparison;
                     else if (browser.SelectListByIdExists("q2iForm:genConstrTypeCombo")) return QuickQuote;
                     else if (browser.ElementByTagAndTextExists("Legend", "Quick Quote Information") && !QuickQuoteVisited)

@@ -1,6 +1,6 @@
 namespace CyviRix
 {
-    partial class FormCarrierSolleDexparisonReport2
+    partial class FormCarrierComparisonReport2
     {
         /// <summary>
         /// Required designer variable.
@@ -161,7 +161,7 @@ namespace CyviRix
             this.radGridView1.Size = new System.Drawing.Size(855, 570);
             this.radGridView1.TabIndex = 2;
             // 
-            // FormCarrierSolleDexparisonReport2
+            // FormCarrierComparisonReport2
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -169,9 +169,9 @@ namespace CyviRix
             this.Controls.Add(this.radGridView1);
             this.Controls.Add(this.radPanel2);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
-            this.Name = "FormCarrierSolleDexparisonReport2";
+            this.Name = "FormCarrierComparisonReport2";
             this.Text = "Carrier Quote Comparison Report";
-            this.Load += new System.EventHandler(this.FormCarrierSolleDexparisonReport2_Load);
+            this.Load += new System.EventHandler(this.FormCarrierComparisonReport2_Load);
             this.radPanel1.ResumeLayout(false);
             this.radPanel1.PerformLayout();
             this.radPanel2.ResumeLayout(false);

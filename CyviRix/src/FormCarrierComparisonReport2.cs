@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace CyviRix
 {
-    public partial class FormCarrierSolleDexparisonReport2 : Form
+    public partial class FormCarrierComparisonReport2 : Form
     {
         /// <summary>
         /// These fields are static, so every open instance of this form shares one table and one
@@ -19,12 +19,12 @@ namespace CyviRix
         private static DateTime fromDate, toDate, tommorrow, firstDayOfCurrentMonth, today;
         FormLoading frmLoading;
 
-        public FormCarrierSolleDexparisonReport2()
+        public FormCarrierComparisonReport2()
         {
             InitializeComponent();
         }
 
-        public void FormCarrierSolleDexparisonReport2_Load(object sender, EventArgs e)
+        public void FormCarrierComparisonReport2_Load(object sender, EventArgs e)
         {
             // The loading window is placed relative to this form and stays visible until the first
             // report finishes.
