@@ -221,7 +221,7 @@ namespace CyviRix
             effectiveDate = CF.DateSetPolicyEffectiveDate(ho.PolicyEffectiveDate, CarrierName);
             // An effective date more than 60 days out is pulled back to today plus 60 days. For
             // example, a date 75 days ahead becomes exactly 60 days ahead.
-            if (CF.GetDaysDifferenceFromDate(effectiveDate) > effectiveDateMax) effectiveDate = DateTime.Now.AddDays(60).ToShortDateString();
+            if (CF.GetDaysDifferenceFromDate(effectiveDate) > effectiveDateMax) effectiveDate = DateTime.Now.AddDays(effectiveDateMax).ToShortDateString();
             productType = GetProductType(ho.FormType);
 
             riskAddress = CreatePropertyAddress();
