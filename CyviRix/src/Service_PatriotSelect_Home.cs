@@ -677,8 +677,8 @@ namespace CyviRix
         {
             int year = CF.ConvertStringToInteger(yearBuilt);
             var systemYear = DateTime.Now.Year;
-            const int twoYears = 40;
-            if (systemYear - year >= twoYears)
+            const int fortyYears = 40;
+            if (systemYear - year >= fortyYears)
             {
                 return this.BoolToString(true);
             }
@@ -1010,7 +1010,7 @@ namespace CyviRix
                     return "2001 to 2500 feet";
                 }
 
-                if (feet >= 2501 && feet <= 5280)
+                if (feet >= 2501 && feet <= footsInMile)
                 {
                     return "2501 ft to less than 1 mi";
                 }
