@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
@@ -62,7 +63,7 @@ namespace CyviRix.EllaNia
             // GetCustomAttribute returns null when the assembly has no GuidAttribute, and reading
             // Value then throws, which fails the request.
             messageProperties.Headers["Assembly_Id"] = Assembly.GetExecutingAssembly().GetCustomAttribute<GuidAttribute>().Value;
-            messageProperties.Headers["Authorization"] = "YOUR_FRONTDOOR_API_KEY";
+            messageProperties.Headers["Authorization"] = ConfigurationManager.AppSettings["FrontDoorApiKey"];
 
             // Under Mono the HTTP client now and then hands the reply to the calling thread's synchronization
             // context, and a window's thread, waiting in this very call, never takes it: the call waits out its
