@@ -355,8 +355,16 @@ namespace CyviRix
 
             homeDetails.SiteAccess = GetCellStringFromCoordinates(rowIndex, indexSiteAccess);
 
+			// The Finalize steps run after the row's cells have been read, so each one sees the
+			// populated object. Their order is kept as written; the Hardiplank flag is applied
+			// after FinalizeStructure, which sets the construction type it checks.
+			FinalizeAddress(homeDetails);
+
+            FinalizeStructure(homeDetails, rowIndex);
+
 			// The Hardiplank flag writes to FrameConstruction when the construction type is mixed
-			// masonry-frame, and to Construction otherwise.
+			// masonry-frame, and to Construction otherwise; it wins over the wall that the
+			// construction columns gave.
 			if (GetBooleanFromString(GetCellStringFromCoordinates(rowIndex, indexHardiplank), false))
 			{
 				if (homeDetails.ConstructionType == "Mixed Masonry-Frame")
@@ -364,12 +372,6 @@ namespace CyviRix
 				else
 					homeDetails.Construction = "Hardiplank Siding";
 			}
-
-			// The Finalize steps run only after every cell has been read, so each one sees the
-			// fully populated object. Their order is kept as written.
-			FinalizeAddress(homeDetails);
-
-            FinalizeStructure(homeDetails, rowIndex);
 
             FinalizeFormTypeStandardsIfEmpty(homeDetails);
 

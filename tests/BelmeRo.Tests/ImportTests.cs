@@ -118,6 +118,25 @@ namespace BelmeRo.Tests
             WriteXlsx(shifted, new[] { new[] { "", "First Name", "Last Name" }, new[] { "", "Dan", "Reyes" } });
             DataRow dan = new CyviRix.Excel.ExcelTool().ReadXlsx(shifted).Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { "Dan", "Reyes" }, new[] { dan["First Name"], dan["Last Name"] });
+
+            // The Hardiplank flag goes to the frame wall of a mixed masonry-frame home, and to the wall of any other.
+            string walls = Path.Combine(dir, "walls.xlsx");
+            WriteXlsx(walls, new[]
+            {
+                new[] { "First Name", "Last Name", "Construction Type", "Construction Percent", "Hardiplank" },
+                new[] { "Eve", "Stone", "Mixed Masonry-Frame", "Masonry 50% - Frame 50%", "Yes" },
+                new[] { "Fay", "Wood", "Frame", "", "Yes" },
+            });
+            using (FormImportExcel form = new FormImportExcel())
+            {
+                IntPtr handle = form.Handle;
+                form.dgvLeads.DataSource = new CyviRix.Excel.ExcelTool().ReadXlsx(walls);
+                Invoke(form, "SetDefaultIndexes");
+                CyviRix.HO mixed = (CyviRix.HO)Invoke(form, "CreatePropertyFromDataRow", 0);
+                Assert.Equal("Masonry 50% - Frame 50%", mixed.Construction);
+                Assert.Equal("Hardiplank Siding", mixed.FrameConstruction);
+                Assert.Equal("Hardiplank Siding", ((CyviRix.HO)Invoke(form, "CreatePropertyFromDataRow", 1)).Construction);
+            }
         }
 
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
