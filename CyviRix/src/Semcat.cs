@@ -291,9 +291,9 @@ namespace CyviRix
                             case "CoApplicantBirthDtDay":
                                 dobDayCoApp = fieldValue;
                                 // Same rule as the applicant date: Year and Month must precede
-                                // Day, or no date is set.
+                                // Day, or no co-applicant date is set.
                                 if (!String.IsNullOrEmpty(dobMonthCoApp) && !String.IsNullOrEmpty(dobDayCoApp) && !String.IsNullOrEmpty(dobYearCoApp))
-                                    client.DateOfBirth = string.Format("{0}/{1}/{2}", dobMonthCoApp, dobDayCoApp, dobYearCoApp);
+                                    client.CoApplicantDateOfBirth = string.Format("{0}/{1}/{2}", dobMonthCoApp, dobDayCoApp, dobYearCoApp);
                                 break;
                             case "CoApplicantMaritalStatus":
                                 client.CoApplicantMaritalStatus = fieldValue;

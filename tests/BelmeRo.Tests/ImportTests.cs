@@ -139,6 +139,25 @@ namespace BelmeRo.Tests
             }
         }
 
+        // A Semcat lead file (key||value lines, as the Lead Files import reads it) gives the applicant's and the
+        // co-applicant's birth dates each to its own field.
+        [Fact]
+        public void SemcatFileGivesTheApplicantAndCoApplicantTheirOwnBirthDates()
+        {
+            QRGlobals.LoggingFolder = dir;
+            string file = Path.Combine(dir, "lead.txt");
+            File.WriteAllLines(file, new[]
+            {
+                "ApplicantLastName||Lopez", "ApplicantBirthDtYear||1980", "ApplicantBirthDtMonth||4", "ApplicantBirthDtDay||12",
+                "CoApplicantBirthDtYear||1979", "CoApplicantBirthDtMonth||1", "CoApplicantBirthDtDay||2",
+            });
+
+            CyviRix.Client client = Semcat.GetLeadInfo(file).client;
+
+            Assert.Equal("4/12/1980", client.DateOfBirth);
+            Assert.Equal("1/2/1979", client.CoApplicantDateOfBirth);
+        }
+
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
         // co-applicant, drivers and vehicles, and a home lead whose last name is missing (the handler then does not
         // save it). A driver without its id is the row the parser cannot key, and it ends the driver list there.
