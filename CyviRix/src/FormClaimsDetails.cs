@@ -224,15 +224,15 @@ namespace CyviRix
 
             if (e.RowIndex != -1 && e.ColumnIndex == 9) // Delete
             {
-                // lblId is set before the confirmation, so after answering No it stays filled and
-                // a later Save updates that claim.
-                lblId.Text = dgvClaims.Rows[e.RowIndex].Cells[0].Value.ToString();
+                // The clicked row's id is kept apart from lblId, so answering No leaves lblId as
+                // Edit or a new entry set it.
+                string id = dgvClaims.Rows[e.RowIndex].Cells[0].Value.ToString();
 
                 DialogResult dialogResult = MessageBox.Show(this, $"Claim: {dgvClaims.Rows[e.RowIndex].Cells[1].Value}{Environment.NewLine}" +
                                                             $"Are you sure you want to DELETE this Claim?", "WAY IMPORTANT!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    claim.Id = CF.ConvertStringToInteger(lblId.Text);
+                    claim.Id = CF.ConvertStringToInteger(id);
 
                     QRFrontDoor.QRFrontDoorClient.DeletePropertyClaim(QRGlobals.agency.QRId, claim.Id);
 

@@ -1,8 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using CyviRix;
 using Xunit;
 
@@ -40,6 +43,12 @@ namespace BelmeRo.Tests
         // OK pressed by a timer), or null when the dialog took the entry.
         internal static string Click(Form form, string button)
         {
+            return Answering(DialogResult.OK, () => Find<Button>(form, button).PerformClick());
+        }
+
+        // Runs a job and gives the answer to its message box (by a timer); returns the box's caption, or null.
+        private static string Answering(DialogResult answer, Action job)
+        {
             string caption = null;
             using (Timer timer = new Timer { Interval = 50 })
             {
@@ -48,13 +57,52 @@ namespace BelmeRo.Tests
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                     if (box == null) return;
                     caption = box.Text;
-                    box.DialogResult = DialogResult.OK;
+                    box.DialogResult = answer;
                 };
                 timer.Start();
-                Find<Button>(form, button).PerformClick();
+                job();
                 timer.Stop();
             }
             return caption;
+        }
+
+        // The claims dialog against the front-door stand-in (started at the address the config names): a claim whose
+        // Delete is answered No stays, and the claim entered next is added beside it.
+        [Fact]
+        public void ClaimsDialogKeepsTheClaimWhoseDeleteIsAnsweredNoAndAddsTheNext()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
+            string address = (string)XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Descendants("endpoint").First(e => (string)e.Attribute("name") == "BasicHttpBinding_ISecureClient").Attribute("address");
+            QRGlobals.agency = new Agency { QRId = "QR1000000001" };
+            QRGlobals.client = new Client { Id = 41 };
+            QRGlobals.ho = new HO { Id = 77 };
+            using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "FrontDoor.exe") + " " + address + " " + dir) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (FormClaimsDetails form = new FormClaimsDetails())
+            {
+                try
+                {
+                    Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
+                    form.Show();
+                    DataGridView grid = Find<DataGridView>(form, "dgvClaims");
+                    Find<ComboBox>(form, "cboClaimDetail").Text = "Hail";
+                    Find<TextBox>(form, "txtClaimDate").Text = "03/04/2020";
+                    Assert.Null(Click(form, "btnSave"));
+                    Assert.Equal("WAY IMPORTANT!", Answering(DialogResult.No, () => form.GetType().GetMethod("dgvClaims_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(9, 0) })));
+                    Find<ComboBox>(form, "cboClaimDetail").Text = "Theft";
+                    Find<TextBox>(form, "txtClaimDate").Text = "05/06/2021";
+                    Assert.Null(Click(form, "btnSave"));
+
+                    Assert.Equal(new[] { "Hail", "Theft" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray());
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
         }
 
         // The Preflight Defaults dialog writes what it is given, trimmed, to the file the pre-flight checks read, and the
