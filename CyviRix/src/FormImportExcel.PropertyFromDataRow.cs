@@ -363,13 +363,12 @@ namespace CyviRix
             FinalizeStructure(homeDetails, rowIndex);
 
 			// The Hardiplank flag writes to FrameConstruction when the construction type is mixed
-			// masonry-frame, and to Construction otherwise; it wins over the wall that the
-			// construction columns gave.
+			// masonry-frame, and otherwise to Construction when the construction columns left it empty.
 			if (GetBooleanFromString(GetCellStringFromCoordinates(rowIndex, indexHardiplank), false))
 			{
 				if (homeDetails.ConstructionType == "Mixed Masonry-Frame")
 					homeDetails.FrameConstruction = "Hardiplank Siding";
-				else
+				else if (string.IsNullOrWhiteSpace(homeDetails.Construction))
 					homeDetails.Construction = "Hardiplank Siding";
 			}
 

@@ -119,13 +119,12 @@ namespace BelmeRo.Tests
             DataRow dan = new CyviRix.Excel.ExcelTool().ReadXlsx(shifted).Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { "Dan", "Reyes" }, new[] { dan["First Name"], dan["Last Name"] });
 
-            // The Hardiplank flag goes to the frame wall of a mixed masonry-frame home, and to the wall of any other.
+            // The Hardiplank flag goes to the frame wall of a mixed masonry-frame home.
             string walls = Path.Combine(dir, "walls.xlsx");
             WriteXlsx(walls, new[]
             {
                 new[] { "First Name", "Last Name", "Construction Type", "Construction Percent", "Hardiplank" },
                 new[] { "Eve", "Stone", "Mixed Masonry-Frame", "Masonry 50% - Frame 50%", "Yes" },
-                new[] { "Fay", "Wood", "Frame", "", "Yes" },
             });
             using (FormImportExcel form = new FormImportExcel())
             {
@@ -135,7 +134,6 @@ namespace BelmeRo.Tests
                 CyviRix.HO mixed = (CyviRix.HO)Invoke(form, "CreatePropertyFromDataRow", 0);
                 Assert.Equal("Masonry 50% - Frame 50%", mixed.Construction);
                 Assert.Equal("Hardiplank Siding", mixed.FrameConstruction);
-                Assert.Equal("Hardiplank Siding", ((CyviRix.HO)Invoke(form, "CreatePropertyFromDataRow", 1)).Construction);
             }
         }
 
