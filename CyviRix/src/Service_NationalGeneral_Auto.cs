@@ -189,16 +189,17 @@ namespace CyviRix
             );
 
             // The request is written to requestFileName first and then read back, so the string
-            // returned is exactly the text of the saved file, declaration line included. Anything
-            // that changes how the document is saved also changes what gets posted.
+            // returned is the saved text, declaration line included. Anything that changes how the
+            // document is saved also changes what gets posted. The file is then saved again with
+            // the login fields and the SSN blanked, so only the posted string holds them.
             request.Save(requestFileName);
 
             string requestData = string.Empty;
             StreamReader sReader = new StreamReader(requestFileName);
             requestData = sReader.ReadToEnd();
             sReader.Close();
-            // The copy kept on disk has the login fields blanked; the string sent was read above.
-            foreach (XElement e in request.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId")) e.Value = "";
+            // The copy kept on disk has the login fields and the SSN blanked; the string sent was read above.
+            foreach (XElement e in request.Descendants().Where(x => x.Name.LocalName == "Pswd" || x.Name.LocalName == "CustLoginId" || x.Name.LocalName == "TaxId")) e.Value = "";
             request.Save(requestFileName);
             if (QRGlobals.IsQRMaster)
                 Logging.writeLog(CarrierName + " XML file created:\r\n" + " File Name:  " + requestFileName, this.LogFileName);
@@ -234,7 +235,7 @@ namespace CyviRix
 
         /// <summary>
         /// EncryptionTypeCd is "NONE", so the Pswd element holds the password as stored in the
-        /// login record. That means the saved request file contains it too.
+        /// login record. The saved request file has it blanked (see CreateRequestObject).
         /// </summary>
         private XElement CreateCustPswd()
         {

@@ -53,6 +53,13 @@ namespace BelmeRo.Tests
             public void Parse(string response) { ParseForCarrierResults(response); }
         }
 
+        private class NationalGeneralRun : Service_NationalGeneral_Auto
+        {
+            public NationalGeneralRun(Client c, HO h, AutoPolicy ap, List<Driver> d, List<Auto> a) : base(c, h, ap, d, a) { }
+            protected override void GetQuotingLogins() { CLI = new CarrierLoginInfo { Username = "NG-40", Password = "ng-secret" }; }
+            public string BuildRequest() { Translator(); return CreateRequestObject(); }
+        }
+
         public ServiceCarrierTests()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -376,6 +383,21 @@ namespace BelmeRo.Tests
             JObject zero = SavedQuotes("FloodQuote").Single();
             Assert.Equal(0, (double)zero["Premium"]);
             Assert.Contains("Unable to retrieve Auth Token", (string)zero["Description"]);
+        }
+
+        // The posted request signs on with the agent's login and carries the driver's SSN; the copy saved on disk has them blank.
+        [Fact]
+        public void NationalGeneralAutoSavedRequestHoldsNoPasswordOrSsn()
+        {
+            var drivers = new List<Driver> { new Driver { NameFirst = "Rosa", NameLast = "Driver", SSN = Encryption.EncryptIt("123-45-6789") } };
+            var carrier = new NationalGeneralRun(new Client { Id = 52, NameFirst = "Rosa", NameLast = "Driver" }, new HO { State = "FL" },
+                new AutoPolicy { Id = 9, EffectiveDate = Day(10) }, drivers, new List<Auto>());
+            string posted = carrier.BuildRequest();
+            Assert.Contains("<Pswd>ng-secret</Pswd>", posted);
+            Assert.Contains("<TaxId>123456789</TaxId>", posted);
+            string saved = File.ReadAllText(carrier.requestFileName);
+            Assert.DoesNotContain("ng-secret", saved);
+            Assert.DoesNotContain("123456789", saved);
         }
 
         public void Dispose()
