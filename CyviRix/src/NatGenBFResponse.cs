@@ -31,11 +31,10 @@ namespace CyviRix
         public string State { get; set; }
 
         /// <summary>
-        /// Typed as int, so a zip with a leading zero or a hyphen in the JSON must still parse as a
-        /// number.
+        /// Kept as text, so a leading zero ("01234") and a ZIP+4 ("32801-1234") come through as sent.
         /// </summary>
         [JsonProperty("zip")]
-        public int Zip { get; set; }
+        public string Zip { get; set; }
 
         [JsonProperty("bfquickquote_status_list")]
         public NatGenBFQuickQuoteStatusList[] BfquickquoteStatusList { get; set; }

@@ -32,7 +32,7 @@ namespace CyviRix
         public string State { get; set; }
 
         [JsonProperty("zip")]
-        public int Zip { get; set; }
+        public string Zip { get; set; }
 
         [JsonProperty("bfquickquote_status_list")]
         public NatGenBFQuickQuoteStatusList[] BfquickquoteStatusList { get; set; }

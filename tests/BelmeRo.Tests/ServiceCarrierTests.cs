@@ -400,6 +400,14 @@ namespace BelmeRo.Tests
             Assert.DoesNotContain("123456789", saved);
         }
 
+        // A National General flood reply keeps its zip as sent: a leading zero, or a ZIP+4.
+        [Fact]
+        public void NatGenFloodReplyKeepsTheZipAsText()
+        {
+            Assert.Equal("32801-1234", NatGenBFResponse.FromJson(@"{ ""zip"": ""32801-1234"" }").Zip.ToString());
+            Assert.Equal("01234", NatGenBFResponseDecline.FromJson(@"{ ""zip"": ""01234"" }").Zip.ToString());
+        }
+
         public void Dispose()
         {
             QRGlobals.JSONFileFolder = oldJsonFolder;
