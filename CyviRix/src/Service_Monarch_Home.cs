@@ -458,9 +458,10 @@ namespace CyviRix
                 userName = CLI.Username;
             }
 
+            fnic = product == "FNIC";
             if (product == "MNIC")
             {
-                fnic = true;
+                mnic = true;
                 // Reusing a stored policy id makes the first send a PUT requote of that carrier
                 // quote instead of a new POST.
                 policyId = ho.MonarchPolicyId;

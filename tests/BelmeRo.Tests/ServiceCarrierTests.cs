@@ -60,6 +60,12 @@ namespace BelmeRo.Tests
             public string BuildRequest() { Translator(); return CreateRequestObject(); }
         }
 
+        private class MonarchRun : Service_Monarch_Home
+        {
+            public MonarchRun(Client c, HO h) : base(c, h, false, null, "MNIC") { }
+            public string BuildRequest() { Translator(); return CreateRequestObject(); }
+        }
+
         public ServiceCarrierTests()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -406,6 +412,19 @@ namespace BelmeRo.Tests
         {
             Assert.Equal("32801-1234", NatGenBFResponse.FromJson(@"{ ""zip"": ""32801-1234"" }").Zip.ToString());
             Assert.Equal("01234", NatGenBFResponseDecline.FromJson(@"{ ""zip"": ""01234"" }").Zip.ToString());
+        }
+
+        // An MNIC quote gets the MNIC rules: contents are sent at replacement cost even when the lead asks for ACV.
+        [Fact]
+        public void MonarchMnicQuoteSendsContentsAtReplacementCost()
+        {
+            HO home = new HO
+            {
+                Id = 90, FormType = "HO-3: Homeowners Policy", Address = "5 Oak Ln", Address2 = "", City = "Orlando", State = "FL", PolicyEffectiveDate = Day(10),
+                OptionalPersonalPropertyReplacementCost = false, PorchDeckPatio = "", underwriting = new CyviRix.Underwriting(),
+            };
+            JObject request = JObject.Parse(new MonarchRun(new Client { Id = 65, NameFirst = "Ada", NameLast = "Oak", Address = "5 Oak Ln", Address2 = "" }, home).BuildRequest());
+            Assert.Equal("100", (string)request["inputs"]["PersonalPropertyReplacementCost"]);
         }
 
         public void Dispose()
