@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using CyviRix.EllaNia;
 using RestSharp;
@@ -1216,11 +1217,12 @@ new Guid("d3bb1b6d-0e8b-45c0-9c96-3a0d89849e58");
                 token = QRFrontDoorClient.GetAPI_Token(Endpoint_Id).Token;
             }
            
-            tokenPostUser = "rating-api@agencyrater.example";
+            // The API login is read from the program's configuration (appSettings).
+            tokenPostUser = ConfigurationManager.AppSettings["PeoplesTrustApiUser"];
             if (testEnvironment)
-                tokenPostPassword = "<STAGING_API_PASSWORD>";
+                tokenPostPassword = ConfigurationManager.AppSettings["PeoplesTrustStagingApiPassword"];
             else
-                tokenPostPassword = "<PRODUCTION_API_PASSWORD>";
+                tokenPostPassword = ConfigurationManager.AppSettings["PeoplesTrustProductionApiPassword"];
            
 
             if (string.IsNullOrWhiteSpace(token))
@@ -1231,10 +1233,7 @@ new Guid("d3bb1b6d-0e8b-45c0-9c96-3a0d89849e58");
                     Password = tokenPostPassword
                 };
 
-                if (testEnvironment)
-                    tokenBody = "{\n    \"Email\": \"rating-api@agencyrater.example\", \n    \"Password\": \"<STAGING_API_PASSWORD>\" \n}";
-                else
-                    tokenBody = "{\n    \"Email\": \"rating-api@agencyrater.example\", \n    \"Password\": \"<PRODUCTION_API_PASSWORD>\" \n}";
+                tokenBody = tokenRequest.ToJson();
 
                 // SubmitToken returns error text instead of throwing. That text fails the JSON
                 // parse below, is logged, and leaves the token empty.
