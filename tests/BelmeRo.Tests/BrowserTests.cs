@@ -35,8 +35,9 @@ namespace BelmeRo.Tests
         }
 
         // A carrier's browser fills a text box, picks from a select list and clicks a button whose onclick writes what it
-        // was given; the values read back are the page's. A script on an element the page lacks is an "Error", and once
-        // the browser is closed the members answer "NoPage", on which a carrier stops.
+        // was given; the values read back are the page's. Of two checkboxes of one name, the one at the index is ticked.
+        // A script on an element the page lacks is an "Error", and once the browser is closed the members answer "NoPage",
+        // on which a carrier stops.
         [Fact]
         public void ChromeFillsPicksAndClicksOnAPageAndAnswersNoPageOnceClosed()
         {
@@ -44,6 +45,7 @@ namespace BelmeRo.Tests
             File.WriteAllText(page, "<html><head><title>Quote</title></head><body>" +
                 "<input type='text' id='txtName'><select id='cboState'><option value=''></option><option value='FL'>Florida</option>" +
                 "<option value='TX'>Texas</option></select><input type='text' id='txtResult'>" +
+                "<input type='checkbox' name='chkCover' value='A'><input type='checkbox' name='chkCover' value='B'>" +
                 "<button id='btnQuote' onclick=\"document.getElementById('txtResult').value = document.getElementById('txtName').value + '/' + " +
                 "document.getElementById('cboState').value\">Quote</button></body></html>");
 
@@ -62,6 +64,9 @@ namespace BelmeRo.Tests
                 Assert.Equal("", browser.ButtonByIdClick("btnQuote", "NoRegEx"));
                 Assert.Equal("Jane Doe/TX", browser.TextBoxByIdGetValue("txtResult", "NoRegEx"));
                 Assert.Equal("Error", browser.ElementByIdDispatchChange("txtMissing"));
+                Assert.Equal("", browser.CheckBoxByNameAndIndexCheck("chkCover", 1, "NoRegEx"));
+                Assert.True(browser.CheckBoxByValueChecked("B", "NoRegEx"));
+                Assert.False(browser.CheckBoxByNameChecked("chkCover", "NoRegEx"));
 
                 browser.Close();
                 Assert.Equal("NoPage", browser.TextBoxByIdGetValue("txtName", "NoRegEx"));

@@ -475,9 +475,8 @@ namespace CyviRix.Automation
         {
             try
             {
-                Logging.writeLog("Attempting to CLICK CHECKBOX with an ID of " + identifier, LogFileName);
-                // Despite the method name, this matches on the id attribute, not on name.
-                var selectRegEx = args.Contains("NoRegEx") ? "//input[@id=\"" + identifier + "\"][@type='checkbox']" : "//input[contains(@id, \"" + identifier + "\")][@type='checkbox']";
+                Logging.writeLog("Attempting to CLICK CHECKBOX with a NAME of " + identifier, LogFileName);
+                var selectRegEx = args.Contains("NoRegEx") ? "//input[@name=\"" + identifier + "\"][@type='checkbox']" : "//input[contains(@name, \"" + identifier + "\")][@type='checkbox']";
                 var checkBoxes = _driver.FindElements(By.XPath(selectRegEx));
                 if (checkBoxes.Count > 0)
                 {
@@ -487,7 +486,7 @@ namespace CyviRix.Automation
                     var checkBox = checkBoxes[index];
                     if (checkBox.GetAttribute("disabled") == "true")
                     {
-                        Logging.writeLog("CHECKBOX with an ID of " + identifier + " is disabled", LogFileName);
+                        Logging.writeLog("CHECKBOX with a NAME of " + identifier + " is disabled", LogFileName);
                         return "";
                     }
                     var checkedValue = checkBoxes[index].GetAttribute("checked");
@@ -501,7 +500,7 @@ namespace CyviRix.Automation
                 }
                 else
                 {
-                    Logging.writeLog("CHECKBOX with an ID of " + identifier + " not found", LogFileName);
+                    Logging.writeLog("CHECKBOX with a NAME of " + identifier + " not found", LogFileName);
                     return "";
                 }
             }

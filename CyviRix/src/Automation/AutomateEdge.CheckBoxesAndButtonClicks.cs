@@ -118,18 +118,18 @@ namespace CyviRix.Automation
         }
 
         /// <summary>
-        /// The name says "Name", but the lookup goes by id in the same way as CheckBoxByIdCheck. It
-        /// picks the match at the given zero-based index instead of the first one.
+        /// Ticks a checkbox whose name matches, as CheckBoxByNameCheck does, but picks the match at
+        /// the given zero-based index instead of the first one.
         /// </summary>
         public string CheckBoxByNameAndIndexCheck(string identifier, int index, params string[] args)
         {
             try
             {
-                Logging.writeLog("Attempting to CLICK CHECKBOX with an ID of " + identifier, LogFileName);
+                Logging.writeLog("Attempting to CLICK CHECKBOX with a NAME of " + identifier, LogFileName);
 
                 // Unlike CheckBoxByIdCheck, there is no retry with an upper-case type, so a
                 // checkbox typed as "CHECKBOX" is reported as not found.
-                string xpath = args.Contains("NoRegEx") ? "//input[@id=\"" + identifier + "\"][@type='checkbox']" : "//input[contains(@id, \"" + identifier + "\")][@type='checkbox']";
+                string xpath = args.Contains("NoRegEx") ? "//input[@name=\"" + identifier + "\"][@type='checkbox']" : "//input[contains(@name, \"" + identifier + "\")][@type='checkbox']";
                 var element = _driver.FindElements(By.XPath(xpath));
                 if (element.Count > 0)
                 {
@@ -138,7 +138,7 @@ namespace CyviRix.Automation
                     IWebElement webElement = element[index];
                     if (webElement.GetAttribute("disabled") == "true")
                     {
-                        Logging.writeLog("CHECKBOX with an ID of " + identifier + " is disabled", LogFileName);
+                        Logging.writeLog("CHECKBOX with a NAME of " + identifier + " is disabled", LogFileName);
                         return "";
                     }
                     string ans = webElement.GetAttribute("checked");
@@ -152,7 +152,7 @@ namespace CyviRix.Automation
                 }
                 else
                 {
-                    Logging.writeLog("CHECKBOX with an ID of " + identifier + " not found", LogFileName);
+                    Logging.writeLog("CHECKBOX with a NAME of " + identifier + " not found", LogFileName);
                     return "";
                 }
                 return "";
