@@ -347,8 +347,7 @@ namespace CyviRix.Automation {
         }
 
         /// <summary>
-        /// Despite the name, this matches on the id attribute, not the text, with the same
-        /// behaviour as DivByIdIsVisible.
+        /// Matches the div by its text: a part of it with "UseRegEx", the whole text otherwise.
         /// </summary>
         public bool DivByTextIsVisible(string identifier, params string[] args)
         {
@@ -358,11 +357,11 @@ namespace CyviRix.Automation {
 
                 if (args.Contains("UseRegEx"))
                 {
-                    myXpath = $"//div[contains(@id,\"{identifier}\")]";
+                    myXpath = $"//div[contains(text(),\"{identifier}\")]";
                 }
                 else
                 {
-                    myXpath = $"//div[@id=\"{identifier}\"]";
+                    myXpath = $"//div[text()=\"{identifier}\"]";
                 }
 
                 var div = _driver.FindElement(By.XPath(myXpath));
