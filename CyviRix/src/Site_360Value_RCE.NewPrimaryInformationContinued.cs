@@ -1228,16 +1228,16 @@ namespace CyviRix
                 // Eliminate any wallpaper, so paint is used
                 infoBox.Update(browser.SafehWnd(), "Setting Interior Wall Finish to Paint, Eliminated WallPaper", LogFileName);
 
-                // The id checked here is the exterior wall construction row; a "Wallpaper" value
-                // in row 0, or else row 1, is cleared.
-                if (browser.TextBoxByIdGetValue("PRI-XTOL_EWT-SELECT_0", new string[] { "NoRegEx" }) == "Wallpaper")
+                // The interior wall finish rows are checked; a "Wallpaper" value in row 0, or else
+                // row 1, is cleared.
+                if (browser.TextBoxByIdGetValue("PRI-XTOL_IWF-SELECT_0", new string[] { "NoRegEx" }) == "Wallpaper")
                 {
                     // Only one row is cleared per pass.
-                    SetCBFieldById("PRI-XTOL_EWT-SELECT_0", "");
+                    SetCBFieldById("PRI-XTOL_IWF-SELECT_0", "");
                 }
-                else if (browser.TextBoxByIdExists("PRI-XTOL_EWT-SELECT_1") && browser.TextBoxByIdGetValue("PRI-XTOL_EWT-SELECT_1", new string[] { "NoRegEx" }) == "Wallpaper")
+                else if (browser.TextBoxByIdExists("PRI-XTOL_IWF-SELECT_1") && browser.TextBoxByIdGetValue("PRI-XTOL_IWF-SELECT_1", new string[] { "NoRegEx" }) == "Wallpaper")
                 {
-                    SetCBFieldById("PRI-XTOL_EWT-SELECT_1", "");
+                    SetCBFieldById("PRI-XTOL_IWF-SELECT_1", "");
                 }
 
                 // ----------------------------------------------------------------------------------------
