@@ -36,10 +36,6 @@ namespace CyviRix
                         }
                     }
 
-                    infoBox.Update(browser.SafehWnd(), "Setting Garage Capacity", LogFileName);
-                    // The capacity is set before the style, because the page may reset or load the
-                    // other fields of the row once the style changes.
-                    SetCBFieldById("ATT_GARAGE_SRC_" + GarageIndexCount.ToString() + "-XT_GARAGE_CARS-VAL", GetGarageCapacity(ho.GarageList[i].Capacity, true, false), true);
                     SetGarageStyle(ho.GarageList[i].Type, true);
                     infoBox.Update(browser.SafehWnd(), "Setting Garage Style", LogFileName);
                     SetCBFieldById("ATT_GARAGE_SRC_" + GarageIndexCount.ToString() + "-XT_GARAGE_STYLE-VAL", garageStyle, false);
@@ -58,6 +54,11 @@ namespace CyviRix
                     }
 
                     CF.WaitUsingTicks(1);
+
+                    infoBox.Update(browser.SafehWnd(), "Setting Garage Capacity", LogFileName);
+                    // The capacity is set after the style, because the page may reset or load the
+                    // other fields of the row once the style changes.
+                    SetCBFieldById("ATT_GARAGE_SRC_" + GarageIndexCount.ToString() + "-XT_GARAGE_CARS-VAL", GetGarageCapacity(ho.GarageList[i].Capacity, true, false), true);
 
                     // The living-above field is filled only when the page shows it for this row.
                     if (browser.TextBoxByIdExists(string.Format("ATT_GARAGE_SRC_{0}-XT_LIVING_ABOVE_GARAGE-VAL", GarageIndexCount)))
