@@ -320,7 +320,7 @@ namespace SOLSARO
                     {
                         string digitsOnly = Regex.Replace(FileVersionInfo.GetVersionInfo(existPath).FileVersion, @"[^0-9]", "");
                         string curVersionString = digitsOnly.Length >= 6 ? digitsOnly.Substring(0, 6) : digitsOnly;
-                        string versionPassedDigits = Regex.Replace(args[0], @"[^0-9]", "");
+                        string versionPassedDigits = Regex.Replace(versionPassed, @"[^0-9]", "");
                         versionPassedInt = int.Parse(versionPassedDigits.Length >= 6 ? versionPassedDigits.Substring(0, 6) : versionPassedDigits);
                         if (int.TryParse(curVersionString, out int currentVersion))
                         {
@@ -417,11 +417,11 @@ namespace SOLSARO
                         {
                             try
                             {
-                                if (!hostName.Contains("QRBOT"))
+                                if (!hostName.Contains("QRBOT") && versionPassed != "Install")
                                 {
                                     string digitsOnly = Regex.Replace(FileVersionInfo.GetVersionInfo(existPath).FileVersion, @"[^0-9]", "");
                                     string curVersionString = digitsOnly.Length >= 6 ? digitsOnly.Substring(0, 6) : digitsOnly;
-                                    string versionPassedDigits = Regex.Replace(args[0], @"[^0-9]", "");
+                                    string versionPassedDigits = Regex.Replace(versionPassed, @"[^0-9]", "");
                                     versionPassedInt = int.Parse(versionPassedDigits.Length >= 6 ? versionPassedDigits.Substring(0, 6) : versionPassedDigits);
                                     if (int.TryParse(curVersionString, out int currentVersion))
                                     {

@@ -53,10 +53,11 @@ namespace BelmeRo.Tests
             return Process.Start(psi);
         }
 
-        private (int exitCode, string output, string log) RunSolsaro(string version)
+        private (int exitCode, string output, string log) RunSolsaro(string version, string typed = null)
         {
             using (Process solsaro = Mono(Path.Combine(dir, "app", "SOLSARO.exe") + " " + version))
             {
+                if (typed != null) solsaro.StandardInput.WriteLine(typed); // the version prompt, when none is passed
                 solsaro.StandardInput.Close(); // its "Press any key" prompts read from here
                 var output = solsaro.StandardOutput.ReadToEndAsync();
                 if (!solsaro.WaitForExit(60000))
@@ -82,6 +83,19 @@ namespace BelmeRo.Tests
             // Mono has no advapi32.dll: the elevation check throws and the setup step logs the failure.
             Assert.Contains("Setup failed: advapi32.dll", log);
             Assert.Contains("BelmeRo setup has finished.", output);
+        }
+
+        // With no arguments, the version typed at the prompt is the one compared with the BelmeRo.exe beside SOLSARO
+        // (here a copy of SOLSARO.exe, version 1.0.0.0).
+        [Fact]
+        public void VersionTypedAtThePromptIsComparedWithTheInstalledProgram()
+        {
+            File.Copy(Path.Combine(dir, "app", "SOLSARO.exe"), Path.Combine(dir, "app", "BelmeRo.exe"));
+            var (exitCode, output, log) = RunSolsaro("", "2114000");
+
+            Assert.Contains("Version Entered: QR2114000", output);
+            Assert.Contains("Current Version: 1000", log);
+            Assert.DoesNotContain("Current Version comparison failed", log);
         }
 
         [Fact]
