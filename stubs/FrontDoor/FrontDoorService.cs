@@ -694,13 +694,16 @@ namespace FrontDoor
         }
 
         /// <summary>
-        /// The lead's flood and its flood quotes; a lead without a flood gets an empty one, as the lead load reads
-        /// them by position (GetLead2's parts, then the flood and its quotes, then the underwriting).
+        /// The lead's flood and its flood quotes; a lead with neither gets an empty list, one with quotes but no flood
+        /// an empty flood.
         /// </summary>
         public string GetFlood(string dbName, int Id)
         {
-            JObject flood = PartOf("Flood", Id) ?? new JObject { ["Lead_Id"] = Id };
-            return new JArray(flood, new JArray(store.Where("FloodQuote", q => Int(q["Lead_Id"]) == Id && !Deleted(q)))).ToString(Formatting.None);
+            JObject flood = PartOf("Flood", Id);
+            List<JObject> quotes = store.Where("FloodQuote", q => Int(q["Lead_Id"]) == Id && !Deleted(q));
+            if (flood == null && quotes.Count == 0)
+                return "[]";
+            return new JArray(flood ?? new JObject { ["Lead_Id"] = Id }, new JArray(quotes)).ToString(Formatting.None);
         }
 
         public string GetAutoPolicy(string dbName, int leadId)

@@ -989,8 +989,7 @@ namespace CyviRix.EllaNia
                     outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<List<CyviRix.AutoQuote>>(tempList[6].ToString()));
 
                     // Flood data comes from a second service call. It adds the Flood at index 7
-                    // and the flood quotes at index 8 only when the service returns them. Any
-                    // later entry therefore shifts down when these are missing.
+                    // and the flood quotes at index 8 only when the service returns them.
                     outputJson = GetFlood(id);
 
                     List<object> compareList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(outputJson);
@@ -1005,11 +1004,13 @@ namespace CyviRix.EllaNia
                     
                 }
 
-                // Underwriting is added after the flood entries. It lands at index 9 only when
-                // both flood entries were added, which is the index
+                // Underwriting is added after the flood entries. Missing flood entries are filled
+                // (no Flood, no flood quotes) so it always lands at index 9, where
                 // SetLeadQRGlobalsFromListObjects reads it from.
                 if (tempList.Count >= 8)
                 {
+                    if (outputList.Count < 8) outputList.Add(null);
+                    if (outputList.Count < 9) outputList.Add(new List<CyviRix.FloodQuote>());
                     outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Underwriting>(tempList[7].ToString()));
                     
                 }
@@ -1036,9 +1037,9 @@ namespace CyviRix.EllaNia
 
         /// <summary>
         /// Rebuilds every global lead collection from the positional list built by GetLead2 or
-        /// GetLeadFromClientDB. The list holds at least seven entries. Flood is at index 7, flood
-        /// quotes at index 8 and Underwriting at index 9, each read only when the list is long
-        /// enough.
+        /// GetLeadFromClientDB. The list holds at least seven entries. Flood is at index 7 (null
+        /// when the lead has none), flood quotes at index 8 and Underwriting at index 9, each read
+        /// only when the list is long enough.
         /// </summary>
         private static void SetLeadQRGlobalsFromListObjects(List<object> oList)
         {
@@ -1059,9 +1060,9 @@ namespace CyviRix.EllaNia
             CyviRix.AutoPolicy ap = (CyviRix.AutoPolicy)oList[2];
             ap.SetValuesFromOptions();
             QRGlobals.autoPolicy = ap;
-            // Flood is replaced only when present. Otherwise QRGlobals.flood keeps whatever the
-            // previous lead set.
-            if(oList.Count >= 8)
+            // Flood is replaced only when present (a null at index 7 stands for none). Otherwise
+            // QRGlobals.flood keeps whatever the previous lead set.
+            if(oList.Count >= 8 && oList[7] != null)
                 QRGlobals.flood = (CyviRix.Flood)oList[7];
             List<CyviRix.Driver> list = (List<CyviRix.Driver>)oList[3];
             for (int i = 0; i < list.Count; i++)
@@ -1145,6 +1146,8 @@ namespace CyviRix.EllaNia
 
                 if (tempList.Count >= 8)
                 {
+                    if (outputList.Count < 8) outputList.Add(null);
+                    if (outputList.Count < 9) outputList.Add(new List<CyviRix.FloodQuote>());
                     outputList.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<CyviRix.Underwriting>(tempList[7].ToString()));
                 }
             }
