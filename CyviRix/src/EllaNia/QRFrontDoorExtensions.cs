@@ -761,9 +761,8 @@ namespace CyviRix.EllaNia
         /// </summary>
         public static HomeDetails ApplyPropertyInformationHomeDetails(this Dictionary<QRFormField, String> propertyInformation, HomeDetails hd)
         {
-            // For a null or empty dictionary this returns null, not hd. Callers that assign the
-            // result must expect null in that case, even though hd itself is unchanged.
-            if (propertyInformation == null || propertyInformation.Count == 0) return null;
+            // A null or empty dictionary leaves hd unchanged and returns it.
+            if (propertyInformation == null || propertyInformation.Count == 0) return hd;
 
             foreach (KeyValuePair<QRFormField, String> item in propertyInformation)
             {
