@@ -63,7 +63,7 @@ namespace CyviRix
                 var email = "";
                 if (!QRGlobals.User.CanSeeAllLeads || chkMyLeadsOnly.Checked) { email = QRGlobals.User.EmailAddress; }
 
-                QRGlobals.WebLeads = QRFrontDoorClient.GetWebLeadsByZipCode(txtSeachLastName.Text.Trim(), email);
+                QRGlobals.WebLeads = QRFrontDoorClient.GetWebLeadsByState(txtSeachLastName.Text.Trim(), email);
                 foreach (WebLead myWebLead in QRGlobals.WebLeads)
                 {
                     lstWebLeads.Items.Add($"{myWebLead.Id} - {myWebLead.NameFirst} {myWebLead.NameLast}");

@@ -214,8 +214,8 @@ namespace BelmeRo.Tests
         }
 
         // A new lead filled on the Client, Property, Auto and Flood tabs and saved with Save / Update is kept by the front
-        // door, listed under All Leads, by the last-name search and by the advanced search, and loads back whole from the lead
-        // list.
+        // door, listed under All Leads, by its property state (Refresh), by the last-name search and by the advanced search, and
+        // loads back whole from the lead list.
         [Fact]
         public void ALeadSavedFromTheTabsIsFoundAndLoadsBackWhole()
         {
@@ -225,18 +225,23 @@ namespace BelmeRo.Tests
             {
                 Click("mnuFileNewClient_Click");
                 for (int i = 0; i < boxes.Length; i++) m.Get<TextBox>(boxes[i]).Text = values[i];
+                m.Get<ComboBox>("cboPropertyState").Text = "FL";
                 Click("btnSaveLead_Click");
             });
             Assert.Empty(captions);
             int id = QRGlobals.client.Id;
             Assert.True(id > 0);
 
-            string[] cleared = null, allLeads = null, found = null, searched = null;
+            string[] cleared = null, allLeads = null, byState = null, found = null, searched = null;
             captions = m.Run(() =>
             {
                 Click("mnuFileNewClient_Click");
                 cleared = boxes.Select(b => m.Get<TextBox>(b).Text).ToArray();
                 ListBox list = m.Get<ListBox>("lstWebLeads");
+                m.Get<ComboBox>("cboLeadType").Text = "By Property State";
+                m.Get<TextBox>("txtSeachLastName").Text = "FL";
+                Click("lblRefresh_Click");
+                byState = list.Items.Cast<string>().ToArray();
                 m.Get<ComboBox>("cboLeadType").Text = "All Leads";
                 m.Call("GetThoseLeads");
                 allLeads = list.Items.Cast<string>().ToArray();
@@ -258,6 +263,7 @@ namespace BelmeRo.Tests
             });
             Assert.All(cleared, t => Assert.Equal("", t));
             Assert.Contains(id + " - Ana Windowsave", allLeads);
+            Assert.Contains(id + " - Ana Windowsave", byState);
             Assert.Equal(new[] { id + " - Ana Windowsave" }, found);
             Assert.Equal(new[] { id + " Windowsave" }, searched);
             Assert.Empty(captions);
