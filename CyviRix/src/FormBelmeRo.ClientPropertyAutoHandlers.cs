@@ -601,7 +601,7 @@ namespace CyviRix
                 MessageBox.Show(this, "Please save the lead before adding a quote.", "Add Quote");
                 return;
             }
-            FormSiteInfoHome.AddManualQuote(this, null);
+            FormSiteInfoHome.AddManualQuote(this, null, CF.GetQuotingAgencyUser().Id);
         }
         #endregion
     }

@@ -241,23 +241,24 @@ namespace CyviRix
                     }
                 }
 
-                AddManualQuote(mainForm, siteName);
+                AddManualQuote(mainForm, siteName, agencyUserId);
             }
             catch
             { }
         }
 
         /// <summary>
-        /// Opens the manual home quote form for the current lead; the Overview's Add Quote comes here too.
+        /// Opens the manual home quote form for the current lead, the quote made for the user userId (the quoting
+        /// user: the selected agent or the signed-in user); the Overview's Add Quote comes here too.
         /// </summary>
-        internal static void AddManualQuote(FormQuoteRush mainForm, string siteName)
+        internal static void AddManualQuote(FormQuoteRush mainForm, string siteName, int userId)
         {
             // The manual quote is prefilled from the current home policy's coverages and
             // deductibles.
             PropertyQuote pq = new PropertyQuote()
             {
                 Property_Id = QRGlobals.ho.Id,
-                User_Id = QRGlobals.User.Id,
+                User_Id = userId,
                 AgencyUser_Id = QRGlobals.User.AgencyUser_Id,
                 Agency_Id = QRGlobals.agency.Agency_Id,
                 DatabaseName = QRGlobals.agency.DatabaseName,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CyviRix;
+using Newtonsoft.Json.Linq;
 using QRFrontDoorClient = CyviRix.EllaNia.QRFrontDoorClient;
 using Xunit;
 
@@ -196,6 +197,58 @@ namespace BelmeRo.Tests
             }
             finally
             {
+                m.Sites();
+            }
+        }
+
+        // With several users on the machine and another agent selected, a quote added by hand (the Overview's Add Quote,
+        // the site box's Add Quote) is that agent's.
+        [Fact]
+        public void AddQuoteForTheSelectedAgentIsTheAgentsQuote()
+        {
+            string file = System.IO.Path.Combine(m.Dir, "frontdoor", "agency.json");
+            string agency = System.IO.File.ReadAllText(file);
+            JObject withSecond = JObject.Parse(agency);
+            ((JArray)withSecond["Users"]).Add(new JObject { ["Id"] = 2, ["AgencyUser_Id"] = Guid.NewGuid(), ["Name"] = "Second Agent", ["EmailAddress"] = "second@sample-agency.test" });
+            System.IO.File.WriteAllText(file, withSecond.ToString());
+            m.Sites(new { SiteName = "Citizens", SiteType = "HO", Notes = "FL" });
+            bool multiUser = QRGlobals.MultiUser;
+            string selectedAgent = QRGlobals.SelectedAgent;
+            try
+            {
+                m.Run(() =>
+                {
+                    Click("mnuFileNewClient_Click");
+                    m.Get<TextBox>("txtNameLast").Text = "Agentquote";
+                    m.Get<TextBox>("txtPropertyAddress").Text = "5 Oak St";
+                    Click("btnSaveLead_Click");
+                    QRGlobals.MultiUser = true;
+                    QRGlobals.SelectedAgent = "second@sample-agency.test";
+                    Action<FormPropertyQuote> add = f =>
+                    {
+                        f.cboCarriers.SelectedItem = "Citizens";
+                        f.txtQuoteAmount.Text = "980";
+                        Press(f, "btnAddEntry");
+                    };
+                    MainWindow.OnOpen(add);
+                    Click("btnOverAddQuote_Click");
+                    MainWindow.OnOpen(add);
+                    using (FormSiteInfoHome site = new FormSiteInfoHome(m.Window, "Site_Citizens"))
+                    {
+                        site.Show();
+                        Press(site, "btnAdd");
+                    }
+                });
+                int[] users = System.IO.Directory.GetFiles(System.IO.Path.Combine(m.Dir, "frontdoor", "store", "PropertyQuote"))
+                    .Select(f => JObject.Parse(System.IO.File.ReadAllText(f))).Where(q => (int)q["Property_Id"] == QRGlobals.ho.Id)
+                    .Select(q => (int)q["User_Id"]).ToArray();
+                Assert.Equal(new[] { 2, 2 }, users);
+            }
+            finally
+            {
+                QRGlobals.MultiUser = multiUser;
+                QRGlobals.SelectedAgent = selectedAgent;
+                System.IO.File.WriteAllText(file, agency);
                 m.Sites();
             }
         }
