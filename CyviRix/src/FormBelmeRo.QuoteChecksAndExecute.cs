@@ -320,6 +320,7 @@
 				}
 				catch (Exception ex)
 				{
+					executing = false;
 					MessageBox.Show(this, ex.Message, "Execution Error");
 				}
 				finally
