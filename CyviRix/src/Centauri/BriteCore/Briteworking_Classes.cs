@@ -224,10 +224,10 @@ namespace CyviRix.Centauri.BriteCore
         public string Type { get; set; }
 
         [JsonProperty("longitude")]
-        public int Longitude { get; set; }
+        public string Longitude { get; set; }
 
         [JsonProperty("latitude")]
-        public int Latitude { get; set; }
+        public string Latitude { get; set; }
     }
 
     /// <summary>
