@@ -410,8 +410,8 @@ namespace BelmeRo.Tests
         [Fact]
         public void NatGenFloodReplyKeepsTheZipAsText()
         {
-            Assert.Equal("32801-1234", NatGenBFResponse.FromJson(@"{ ""zip"": ""32801-1234"" }").Zip.ToString());
-            Assert.Equal("01234", NatGenBFResponseDecline.FromJson(@"{ ""zip"": ""01234"" }").Zip.ToString());
+            Assert.Equal("32801-1234", NatGenBFResponse.FromJson(@"{ ""zip"": ""32801-1234"" }").Zip);
+            Assert.Equal("01234", NatGenBFResponseDecline.FromJson(@"{ ""zip"": ""01234"" }").Zip);
         }
 
         // An MNIC quote gets the MNIC rules: contents are sent at replacement cost even when the lead asks for ACV.
