@@ -779,7 +779,7 @@ namespace CyviRix
             coAppPrefix = GetPrefix(client.CoApplicantNamePrefix);
             coAppSuffix = GetSuffix(client.CoApplicantNameSuffix);
             // The co-applicant field is only filled if this comes out non-blank.
-            coAppDateOfBirth = CF.FormatDate(client.DateOfBirth);
+            coAppDateOfBirth = CF.FormatDate(client.CoApplicantDateOfBirth);
             // A blank result skips that phone, and the phone rows shift down to fill the gap.
             homePhone = CF.FormatPhoneNumber(client.PhoneNumber);
             workPhone = CF.FormatPhoneNumber(client.PhoneNumberAlt);

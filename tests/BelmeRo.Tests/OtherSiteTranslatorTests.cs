@@ -230,6 +230,18 @@ namespace BelmeRo.Tests
             Assert.Equal("25/50", S(site, "bodilyInjury"));
         }
 
+        // Applied Epic (export): a co-applicant is given their own birth date, not the client's.
+        [Fact]
+        public void AppliedEpicGivesTheCoApplicantTheirOwnBirthDate()
+        {
+            var client = new Client { NameLast = "Doe", DateOfBirth = "01/02/1980", CoApplicantNameLast = "Doe", CoApplicantDateOfBirth = "03/04/1982" };
+            var site = new Site_AppliedEpic_Export(client, new HO { PolicyEffectiveDate = Day(10) });
+
+            Assert.True((bool)Call(site, "VendorSpecificPreTranslator"));
+            Assert.Equal("01/02/1980", S(site, "clientDateOfBirth"));
+            Assert.Equal("03/04/1982", S(site, "coAppDateOfBirth"));
+        }
+
         // TypTap (flood): effective date held 5 to 60 days out, first ten-digit phone, occupancy band, claim count,
         // deductible bucket (falling back to the home's AOP deductible) and coverages rounded up to the thousand
         // (falling back to the home's coverages).
