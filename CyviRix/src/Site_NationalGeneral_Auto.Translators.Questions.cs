@@ -354,7 +354,7 @@ namespace CyviRix
                 case "Speeding 1 - 5 Over Limit":
                 case "Speeding 6 - 10 Over Limit":
                 case "Speeding 11 - 15 Over Limit":
-                    return "Speeding: minor <=15 mph over speed limit";
+                    return "SD";
                 case "SD":
                 case "Speeding 21+ Over Limit":
                     return "SM";

@@ -218,7 +218,8 @@ namespace BelmeRo.Tests
             Assert.Equal("$1,000", S(site, "medicalPayments"));
         }
 
-        // National General (auto): a non-owner lead (no vehicles) is translated, with BI held to the non-owner maximum.
+        // National General (auto): a non-owner lead (no vehicles) is translated, with BI held to the non-owner maximum,
+        // and a minor speeding ticket goes on the Custom360 incident list as its two-letter code.
         [Fact]
         public void NationalGeneralTranslatesANonOwnerLead()
         {
@@ -228,6 +229,7 @@ namespace BelmeRo.Tests
 
             Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
             Assert.Equal("25/50", S(site, "bodilyInjury"));
+            Assert.Equal("SD", typeof(Site_NationalGeneral_Auto).GetMethod("GetDriverViolationDescriptionCustom360", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(site, new object[] { "Speeding 6 - 10 Over Limit" }));
         }
 
         // Applied Epic (export): a co-applicant is given their own birth date, not the client's.
