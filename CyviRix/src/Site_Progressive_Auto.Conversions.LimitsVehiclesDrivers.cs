@@ -13,7 +13,8 @@ namespace CyviRix
 		/// <summary>
 		/// Returns the uninsured-motorist option text for the current state. GA, NJ and TX key off
 		/// the submitted UM limit, SC keys off the bodilyInjury field, and every other state keys
-		/// off the bodilyInjuryPD argument. Only the final branch appends a stacking suffix.
+		/// off the bodilyInjuryPD argument. In GA stacking picks "Added On" over "Reduced", and
+		/// only the final branch appends a stacking suffix.
 		/// </summary>
 		string GetUninsuredMotorist(string Submitted, bool Stacked, string bodilyInjuryPD)
 		{
@@ -27,8 +28,8 @@ namespace CyviRix
 					case ("10/20"):
 					case ("15/30"):
 					case ("25/50"):
-						// Stacking only changes the text for the lower GA tier. A submitted 15/30
-						// becomes "25/50 Added On" when stacked and "25/50 Reduced" when not.
+						// A submitted 15/30 becomes "25/50 Added On" when stacked and "25/50
+						// Reduced" when not.
 						return (Stacked) ? "25/50 Added On" : "25/50 Reduced";
 
 					case ("50/100"):
@@ -39,9 +40,9 @@ namespace CyviRix
 					case ("100 CSL"):
 					case ("300 CSL"):
 					case ("500 CSL"):
-						// Every GA limit of 50/100 or higher, split or CSL, comes back as the same
-						// text whether stacked or not.
-						return (Stacked) ? "50/100 Reduced" : "50/100 Reduced";
+						// Every GA limit of 50/100 or higher, split or CSL, comes back as the
+						// 50/100 option, "Added On" when stacked and "Reduced" when not.
+						return (Stacked) ? "50/100 Added On" : "50/100 Reduced";
 
 					default:
 						return "None";

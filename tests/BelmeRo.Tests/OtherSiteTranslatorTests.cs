@@ -244,6 +244,18 @@ namespace BelmeRo.Tests
             Assert.Equal("03/04/1982", S(site, "coAppDateOfBirth"));
         }
 
+        // Progressive (auto): in Georgia a stacked UM limit of 50/100 or more is the "Added On" option, as the lower tier's is.
+        [Fact]
+        public void ProgressiveGeorgiaStackedUMIsAddedOn()
+        {
+            var site = new Site_Progressive_Auto(null, new Client { NameLast = "Doe" }, new HO(), new AutoPolicy { GarageState = "GA" }, new List<Driver>(), new List<Auto>(), false, false, BrowserType.Chrome);
+            FieldOf(site, "state").SetValue(site, "GA");
+            MethodInfo um = typeof(Site_Progressive_Auto).GetMethod("GetUninsuredMotorist", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            Assert.Equal("50/100 Added On", um.Invoke(site, new object[] { "100/300", true, "" }));
+            Assert.Equal("50/100 Reduced", um.Invoke(site, new object[] { "100/300", false, "" }));
+        }
+
         // TypTap (flood): effective date held 5 to 60 days out, first ten-digit phone, occupancy band, claim count,
         // deductible bucket (falling back to the home's AOP deductible) and coverages rounded up to the thousand
         // (falling back to the home's coverages).
