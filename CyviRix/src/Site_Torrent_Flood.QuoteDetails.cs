@@ -924,8 +924,8 @@ namespace CyviRix
                         if (browser.SelectListByIdSetBySelection("FoundationView_FoundationViewType", "Elevated Building (excluding above grade crawlspace)", new[] { "Highlight", "NoRegEx"
                                                                                                     , "Change", "FireJQChg" }) == "NoPage") return "NoPage";
                         fqMessages += "Foundation set to Elevated Building based on message on site. Elevated Means set to Piers, Posts or Piles.\r\n";
-                        // This overwrites the stories value, which later drives both the building
-                        // type selection and the appliance-elevation check.
+                        // This overwrites the stories value, which later drives the building type
+                        // selection.
                         stories = "Two Floors";
                         infoBox.Update(browser.SafehWnd(), $"Setting Building Elevated by means of", LogFileName);
                         if (browser.SelectListByIdSetBySelection("FoundationView_ElevBldgElevationMeans", "Piers, Posts or Piles", new[] { "Highlight", "NoRegEx"
@@ -1068,7 +1068,7 @@ namespace CyviRix
                 {
                     // The appliance Yes answer is only used when there is more than one story;
                     // with one story, or text that is not a number, No is always clicked.
-                    double numStories = CF.ConvertStringToDouble(stories);
+                    double numStories = CF.ConvertStringToDouble(floors);
                     if (!string.IsNullOrWhiteSpace(areAppliancesAboveFirstFloor))
                     {
                         if (areAppliancesAboveFirstFloor == "Yes" && numStories > 1)

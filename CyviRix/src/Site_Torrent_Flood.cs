@@ -559,9 +559,9 @@ namespace CyviRix
                 if (String.IsNullOrWhiteSpace(machineryAboveTheFirstFloor)) machineryAboveTheFirstFloor = "No";
                 if (String.IsNullOrWhiteSpace(newlyMapped)) newlyMapped = "No";
 
-                // stories holds text such as "One Floor"; with exactly 2, or any value that
-                // converts to 2, the appliances answer keeps its loaded default.
-                double st = CF.ConvertStringToDouble(stories);
+                // floors holds the home's story count; with exactly 2 the appliances answer
+                // keeps its loaded default, and text such as "Bi-Level" counts as 0.
+                double st = CF.ConvertStringToDouble(floors);
 
                 // Set Are appliances above first floor to Yes if more than 2 floors, No if less than 2 floors
                 if (st > 2) 

@@ -681,6 +681,20 @@ namespace BelmeRo.Tests
             Assert.Equal("100", hd.Carpet);
         }
 
+        // Torrent (flood): a Building and Contents quote on a three-story home answers appliances above the first floor
+        // "Yes", from the home's story count rather than the building type text.
+        [Fact]
+        public void TorrentThreeStoryHomeHasAppliancesAboveFirstFloor()
+        {
+            var ho = new HO { State = "FL", FormType = "HO-3", Stories = "3", PurchaseDate = "01/02/2015", CoverageA = "300000", CoverageC = "50000" };
+            var flood = new Flood { FloodCarrier = "None", FloodZone = "X" };
+            var site = new Site_Torrent_Flood(null, new Client { NameLast = "Doe" }, ho, flood, HandsFree: true, BrowserType: BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("Building and Contents", S(site, "coverageType"));
+            Assert.Equal("Yes", S(site, "areAppliancesAboveFirstFloor"));
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
