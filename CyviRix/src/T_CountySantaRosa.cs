@@ -1108,18 +1108,18 @@ namespace CyviRix
                             case "WOOD":
                             case "PLK":
                                 if (arrFloors.Length == 1)
-                                    hdCounty.Terrazzo = "100";
+                                    hdCounty.Hardwood = "100";
                                 else if (arrFloors.Length == 2)
-                                    hdCounty.Terrazzo = "50";
+                                    hdCounty.Hardwood = "50";
                                 else if (arrFloors.Length == 3)
                                 {
                                     if (x < 3)
                                     {
-                                        hdCounty.Terrazzo = "33";
+                                        hdCounty.Hardwood = "33";
                                     }
                                     else
                                     {
-                                        hdCounty.Terrazzo = "34";
+                                        hdCounty.Hardwood = "34";
                                     }
                                 }
                                 break;

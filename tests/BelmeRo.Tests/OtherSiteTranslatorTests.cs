@@ -695,6 +695,18 @@ namespace BelmeRo.Tests
             Assert.Equal("Yes", S(site, "areAppliancesAboveFirstFloor"));
         }
 
+        // Santa Rosa county appraiser: hardwood flooring sets the hardwood share, not terrazzo's.
+        [Fact]
+        public void SantaRosaAppraiserSetsHardwoodShare()
+        {
+            var hd = new HomeDetails { Flooring = "HARDWOOD;CARPET" };
+            var county = new T_CountySantaRosa(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "SetFloors");
+            Assert.Equal("50", hd.Hardwood);
+            Assert.Equal("50", hd.Carpet);
+            Assert.Null(hd.Terrazzo);
+        }
+
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
