@@ -754,6 +754,7 @@ namespace CyviRix
                 WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageA).Trim(), 745);
                 WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageB).Trim(), 754);
                 WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageC).Trim(), 763);
+                WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageD).Trim(), 772);
                 WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageE).Trim(), 781);
                 WriteToStringByPosition(CF.GetNumbersOnly(ho.CoverageF).Trim(), 790);
                 // Writes the last two digits of the four-digit year. For example, "2005" becomes

@@ -345,6 +345,27 @@ namespace BelmeRo.Tests
             Assert.Empty(Directory.GetFiles(dir, "*.cmsacordxml"));
         }
 
+        // A home lead exported to Applied (Applied.CreateAppliedFile, as the export menu writes it): each coverage sits
+        // at its one-based position in the fixed-width record, Coverage D between C and E.
+        [Fact]
+        public void AppliedFileCarriesTheCoveragesAtTheirPositions()
+        {
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Lopez", Address = "9 Mail St", City = "Tampa", State = "FL", Zip = "33602" };
+            QRGlobals.ho = new CyviRix.HO
+            {
+                Address = "5 Oak St", City = "Orlando", State = "FL", Zip = "32801", PolicyEffectiveDate = "05/01/2027", FormType = "HO-3: Homeowners",
+                YearBuilt = "1995", Families = "1", HurricaneDeductible = "2%",
+                CoverageA = "250000", CoverageB = "25000", CoverageC = "125000", CoverageD = "$50,000", CoverageE = "300000", CoverageF = "5000",
+            };
+            string file = Path.Combine(dir, "applied.txt");
+
+            Assert.Equal(new[] { "Client Exported" }, PressingOk(() => Applied.CreateAppliedFile(file)));
+            string text = File.ReadAllText(file);
+            Assert.Equal(new[] { "250000", "25000", "125000", "50000", "300000", "5000" },
+                new[] { 745, 754, 763, 772, 781, 790 }.Select(pos => text.Substring(pos - 1, 9).Trim()));
+        }
+
         private static string Applicant(string type, string first, string last, string dob, string phoneType, string phone)
         {
             return "<Applicant><ApplicantType>" + type + "</ApplicantType>" +
