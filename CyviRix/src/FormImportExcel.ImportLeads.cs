@@ -125,8 +125,8 @@ namespace CyviRix
                         // filled.
                         for (int j = 0; j < 7; j += 1)
                         {
-                            if (!string.IsNullOrWhiteSpace(indexDriverFirstName[j].ToString()) && !missingDriver) { drivers.Add(CreateDriverFromDataRow(i, j)); } else { missingDriver = true; }
-                            if (!string.IsNullOrWhiteSpace(indexVehicleModel[j].ToString()) && !missingAuto) { autos.Add(CreateVehicleFromDataRow(i, j)); } else { missingAuto = true; }
+                            if (!string.IsNullOrWhiteSpace(GetCellStringFromCoordinates(i, indexDriverFirstName[j])) && !missingDriver) { drivers.Add(CreateDriverFromDataRow(i, j)); } else { missingDriver = true; }
+                            if (!string.IsNullOrWhiteSpace(GetCellStringFromCoordinates(i, indexVehicleModel[j])) && !missingAuto) { autos.Add(CreateVehicleFromDataRow(i, j)); } else { missingAuto = true; }
                             // Stops early once both drivers and vehicles have hit a blank slot.
                             if (missingAuto && missingDriver) { break; }
                         }

@@ -42,13 +42,14 @@ namespace BelmeRo.Tests
             QRGlobals.LoggingFolder = dir;
             string file = Path.Combine(dir, "leads.xlsx");
             // "County" followed by "Property County" fills the client's (mailing) county and the property's, so no
-            // county is looked up by zip from the front door.
+            // county is looked up by zip from the front door. Ana's row names a driver; Ben's leaves the driver cells
+            // blank (a home-only lead).
             WriteXlsx(file, new[]
             {
-                new[] { "First Name", "Last Name", "DOB", "Gender", "Address", "City", "State", "Zip", "County", "Property County" },
-                new[] { "Ana", "Lopez", "04/12/1980", "F", "5 Oak St", "Orlando", "Florida", "32801", "Orange", "Orange" },
-                new[] { "Ben", "Carter", "", "male", "9 Pine Ave", "Tampa", "FL", "33602", "Hillsborough", "Hillsborough" },
-                new[] { "Cara", "", "", "", "1 Elm Rd", "Miami", "", "33101", "Miami-Dade", "Miami-Dade" },
+                new[] { "First Name", "Last Name", "DOB", "Gender", "Address", "City", "State", "Zip", "County", "Property County", "Driver 1 First Name", "Driver 1 Last Name" },
+                new[] { "Ana", "Lopez", "04/12/1980", "F", "5 Oak St", "Orlando", "Florida", "32801", "Orange", "Orange", "Ana", "Lopez" },
+                new[] { "Ben", "Carter", "", "male", "9 Pine Ave", "Tampa", "FL", "33602", "Hillsborough", "Hillsborough", "", "" },
+                new[] { "Cara", "", "", "", "1 Elm Rd", "Miami", "", "33101", "Miami-Dade", "Miami-Dade", "", "" },
             });
 
             using (FormImportExcel form = new FormImportExcel())
@@ -103,6 +104,14 @@ namespace BelmeRo.Tests
                         DataRow carter = CyviRix.EllaNia.QRFrontDoorClient.GetLeadsByLastName(null, "Carter").Rows.Cast<DataRow>().Single();
                         Assert.Equal("9 Pine Ave", carter["Address"]);
                         Assert.Equal("Tampa", carter["City"]);
+                        // Only the filled driver cells give a driver and the auto line of business; no vehicle is read.
+                        List<object> lopezLead = CyviRix.EllaNia.QRFrontDoorClient.GetLead2(Convert.ToInt32(CyviRix.EllaNia.QRFrontDoorClient.GetLeadsByLastName(null, "Lopez").Rows[0]["Id"]));
+                        List<object> carterLead = CyviRix.EllaNia.QRFrontDoorClient.GetLead2(Convert.ToInt32(carter["Id"]));
+                        Assert.True(((CyviRix.Client)lopezLead[0]).Lob_Auto);
+                        Assert.Equal(new[] { "Ana" }, ((List<CyviRix.Driver>)lopezLead[3]).ConvertAll(d => d.NameFirst));
+                        Assert.Empty((List<CyviRix.Auto>)lopezLead[4]);
+                        Assert.False(((CyviRix.Client)carterLead[0]).Lob_Auto);
+                        Assert.Empty((List<CyviRix.Driver>)carterLead[3]);
                         Assert.Contains("First Name: Cara Mailing Address:1 Elm Rd", File.ReadAllText(Path.Combine(dir, "ExcelImport.log")));
                     }
                     finally
