@@ -251,7 +251,7 @@ namespace CyviRix
                                     {
                                         infoBox.Update(browser.SafehWnd(), "Setting Resident Student", LogFileName);
                                         var v = driversList[i].StudentOver100MilesAway;
-                                        if (browser.RadioButtonByNameAndValueClick(String.Format("auto#109_QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.GoodStudentInd", i), v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
+                                        if (browser.RadioButtonByNameAndValueClick(String.Format("auto#109_QuoteOrPolicy.PersDriver[{0}].PersDriverInfo.DistantStudentInd", i), v.ToString(), "Highlight") == "NoPage") { return; } // The click failed due to the page closing
                                         break;
                                     }
                                 }
