@@ -223,7 +223,7 @@ namespace CyviRix
 
                     bool stillMessages = true;
                     bool phoneNumberError = false;
-                    while (stillMessages)
+                    while (stillMessages && !QRGlobals.NextSite && !QRGlobals.CancelQuoting)
                     {
                         if (!browser.DivByIdExists("alertDescription"))
                         {
@@ -231,8 +231,9 @@ namespace CyviRix
                             break;
                         }
                         // x is reset to 0 on every pass, so only message_0 is ever inspected. The
-                        // loop ends when alertDescription disappears or through the phone-number
-                        // break.
+                        // loop ends when alertDescription disappears, through the phone-number
+                        // break, or when the run moves to the next site or is cancelled; a pass
+                        // without message_0 waits a second before looking again.
                         var x = 0;
                         if (browser.ElementByIdExists($"message_{x}"))
                         {
@@ -279,6 +280,8 @@ namespace CyviRix
 
                             x++;
                         }
+                        else
+                            CF.WaitUsingTicks(1);
                     }
 
                     

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
 using CyviRix;
 using CyviRix.Automation;
 using Xunit;
@@ -32,6 +34,32 @@ namespace BelmeRo.Tests
             // The browser's profile folder is "Selenium\profile" (the program's Windows path, one name here), which
             // Directory.Delete can't name under MONO_IOMAP (it reads the backslash as a separator).
             using (Process rm = Process.Start("rm", "-rf " + dir)) rm.WaitForExit();
+        }
+
+        // A carrier's or county's own browser (its "browser" field) started on a page written to the temp folder, with the
+        // counties' short implicit wait so that looking for what the page lacks is quick.
+        private AutomateChrome OpenOn(object site, string html)
+        {
+            string page = Path.Combine(dir, "page.html");
+            File.WriteAllText(page, "<html><body>" + html + "</body></html>");
+            var browser = (AutomateChrome)site.GetType().GetField("browser", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site);
+            browser.ImplictWaitTimeout = 0.1;
+            Assert.True(browser.CreateNewInstance(false, true, false, true));
+            browser.GoTo(new Uri(page));
+            return browser;
+        }
+
+        private static object Call(object site, string method, params object[] args)
+        {
+            return site.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(site, args);
+        }
+
+        // A call that may never return is run aside and must finish within a minute.
+        private static object Finishes(Func<object> call)
+        {
+            Task<object> task = Task.Run(call);
+            Assert.True(task.Wait(TimeSpan.FromSeconds(60)), "the call did not finish");
+            return task.Result;
         }
 
         // A carrier's browser fills a text box, picks from a select list and clicks a button whose onclick writes what it
@@ -74,6 +102,26 @@ namespace BelmeRo.Tests
             finally
             {
                 browser._driver.Quit();
+            }
+        }
+
+        // Allstate home: an alert box with no message in it is left once the run moves to the next site.
+        [Fact]
+        public void AllstateHomeLeavesAnEmptyAlertOnNextSite()
+        {
+            using (var site = new Site_Allstate_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                site.GetType().GetField("formTypeLink", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, "Auto & Home");
+                OpenOn(site, "<div id='alertDescription'>Please review</div>");
+                QRGlobals.NextSite = true;
+                try
+                {
+                    Finishes(() => Call(site, "CheckForError"));
+                }
+                finally
+                {
+                    QRGlobals.NextSite = false;
+                }
             }
         }
     }
