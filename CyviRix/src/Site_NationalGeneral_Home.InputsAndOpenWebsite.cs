@@ -379,9 +379,11 @@ namespace CyviRix
                         // The stepper only counts up. It reads the input again on each pass and
                         // clicks plus until the value reaches the target; for example, from 1 to a
                         // target of 3 it clicks twice. A value already at or above the target is
-                        // left as it is. The loop stops when the input is not an integer, and a
-                        // non-numeric target throws and returns "Close Unexpectedly".
-                        while (Int32.TryParse(newBrowser.FindElementByXPath("//numeric-stepper[@name = \"" + numericStepperName + "\"]//input").GetAttribute("value"), out int currentValue) && currentValue < Int32.Parse(value))
+                        // left as it is. The loop stops when the input is not an integer or after
+                        // 15 seconds (a target above the stepper's max, or a click that doesn't
+                        // count), and a non-numeric target throws and returns "Close Unexpectedly".
+                        DateTime startTime = DateTime.Now;
+                        while (Int32.TryParse(newBrowser.FindElementByXPath("//numeric-stepper[@name = \"" + numericStepperName + "\"]//input").GetAttribute("value"), out int currentValue) && currentValue < Int32.Parse(value) && CF.ElapsedTime(startTime) < 15.0)
                         {
                             newBrowser.ClickElement(plusButton);
                         }

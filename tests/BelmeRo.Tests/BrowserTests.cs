@@ -124,5 +124,20 @@ namespace BelmeRo.Tests
                 }
             }
         }
+
+        // National General: the stepper is clicked up to the target, and a target above the stepper's max gives up.
+        [Fact]
+        public void NationalGeneralStepperStopsAtItsMax()
+        {
+            using (var site = new Site_NationalGeneral_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                AutomateChrome browser = OpenOn(site, "<numeric-stepper name='garageCapacity'><input id='txtCars' value='1'>" +
+                    "<button class='btn plus-button' onclick=\"var i = document.getElementById('txtCars'); if (+i.value < 3) i.value = +i.value + 1\">+</button></numeric-stepper>");
+                Assert.Equal("", Call(site, "NumericStepperByNameSetValue", "garageCapacity", "2"));
+                Assert.Equal("2", browser.TextBoxByIdGetValue("txtCars", "NoRegEx"));
+                Assert.Equal("", Finishes(() => Call(site, "NumericStepperByNameSetValue", "garageCapacity", "5")));
+                Assert.Equal("3", browser.TextBoxByIdGetValue("txtCars", "NoRegEx"));
+            }
+        }
     }
 }
