@@ -371,13 +371,14 @@ namespace CyviRix
 						{
 							ReadOnlyCollection<IWebElement> cells = row.FindElements(By.XPath(".//td"));
 							// A row must have at least a label and a value cell. The deductible,
-							// ordinance and hurricane rows also read a third cell.
+							// ordinance and hurricane rows also read a third cell; a two-cell row
+							// reads it as empty.
 							if (cells.Count < 2) continue;//This row doesn't have what we need, see the next row.
 
 							//We can be reasonably assured that this row might have something of use to us
 							string cell1Txt = cells[0].Text.Trim();
 							string cell2Txt = cells[1].Text;
-							string cell3Txt = cells[2].Text;
+							string cell3Txt = cells.Count > 2 ? cells[2].Text : "";
 
 							//Get Applicable Coverages
 							if (cell1Txt.Contains("Coverage A"))

@@ -139,5 +139,20 @@ namespace BelmeRo.Tests
                 Assert.Equal("3", browser.TextBoxByIdGetValue("txtCars", "NoRegEx"));
             }
         }
+
+        // Patriot Select: a two-cell Coverage A row is read along with a three-cell deductible row.
+        [Fact]
+        public void PatriotSelectReadsTwoAndThreeCellCoverageRows()
+        {
+            using (var site = new Site_PatriotSelect_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                OpenOn(site, "<table class='coverageTable'><tr><td>Coverage A - Dwelling</td><td>$250,000</td></tr>" +
+                    "<tr><td>Increase Deductibles NHR</td><td></td><td>$2,500</td></tr></table>");
+                Call(site, "GetCurrentCoverages");
+                var pq = (PropertyQuote)site.GetType().GetProperty("PQ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site);
+                Assert.Equal("250000", pq.CoverageA);
+                Assert.Contains("2,500", pq.AllOtherPerils);
+            }
+        }
     }
 }
