@@ -353,7 +353,7 @@ namespace CyviRix
                     {
                         infoBox.Update(browser.SafehWnd(), "Getting Condo Square Foot Count", LogFileName);
                         hdCounty.SquareFeet = browser.SpanByIdGetText("bldgSqFTId");
-                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("")));
+                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("bldgSqFTId")));
                     }
                     if (automateChrome._driver.FindElements(By.Id("bldgUnderAirFootageId")).Count > 0 && !string.IsNullOrEmpty(automateChrome._driver.FindElement(By.Id("bldgUnderAirFootageId")).Text))
                     {
@@ -362,11 +362,11 @@ namespace CyviRix
                         automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("bldgUnderAirFootageId")));
 
                     }
-                    else if (automateChrome._driver.FindElements(By.Id("")).Count > 0 && !string.IsNullOrWhiteSpace(hdCounty.SquareFeet))
+                    else if (automateChrome._driver.FindElements(By.Id("bldgSqFTId")).Count > 0 && !string.IsNullOrWhiteSpace(hdCounty.SquareFeet))
                     {
                         infoBox.Update(browser.SafehWnd(), "Getting Square Feet", LogFileName);
-                        hdCounty.SquareFeet = automateChrome._driver.FindElement(By.Id("")).Text.Trim();
-                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("")));
+                        hdCounty.SquareFeet = automateChrome._driver.FindElement(By.Id("bldgSqFTId")).Text.Trim();
+                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("bldgSqFTId")));
                     }
                     if (automateChrome._driver.FindElements(By.Id("actualAgeId")).Count > 0)
                     {

@@ -154,5 +154,27 @@ namespace BelmeRo.Tests
                 Assert.Contains("2,500", pq.AllOtherPerils);
             }
         }
+
+        // Broward appraiser: a condo's square feet are read off its own span, and the summary goes on to year built and baths.
+        [Fact]
+        public void BrowardReadsCondoSquareFeetAndTheRestOfTheSummary()
+        {
+            var hd = new HomeDetails();
+            var county = new T_CountyBroward(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "CreateInfoBox");
+            AutomateChrome browser = OpenOn(county, "<span id='folioNumberId'>494210AB0010</span><span id='useCodeId'>04-Condominium</span>" +
+                "<span id='bldgSqFTId'>1,150</span><span id='actualAgeId'>1987</span><span id='unitsBedsBathsId'>1 / 2 / 2</span>");
+            try
+            {
+                Call(county, "PropertySummaryTable", new object[] { null });
+                Assert.Equal("1,150", hd.SquareFeet);
+                Assert.Equal("1987", hd.YearBuilt);
+                Assert.Equal("2", hd.FullBathCount);
+            }
+            finally
+            {
+                browser._driver.Quit();
+            }
+        }
     }
 }
