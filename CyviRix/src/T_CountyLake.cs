@@ -190,7 +190,8 @@ namespace CyviRix
                             CF.WaitUsingTicks(2);
                         }
 
-                        while (chrome._driver.FindElements(By.Id("")).Count > 0)
+                        DateTime startGridWait = DateTime.Now;
+                        while (chrome._driver.FindElements(By.Id("")).Count > 0 && CF.ElapsedTime(startGridWait) < 30)
                             CF.WaitUsingTicks(2);
 
                     }
