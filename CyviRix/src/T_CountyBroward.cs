@@ -362,11 +362,11 @@ namespace CyviRix
                         automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("bldgUnderAirFootageId")));
 
                     }
-                    else if (automateChrome._driver.FindElements(By.Id("bldgSqFTId")).Count > 0 && !string.IsNullOrWhiteSpace(hdCounty.SquareFeet))
+                    else if (automateChrome._driver.FindElements(By.Id("")).Count > 0 && !string.IsNullOrWhiteSpace(hdCounty.SquareFeet))
                     {
                         infoBox.Update(browser.SafehWnd(), "Getting Square Feet", LogFileName);
-                        hdCounty.SquareFeet = automateChrome._driver.FindElement(By.Id("bldgSqFTId")).Text.Trim();
-                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("bldgSqFTId")));
+                        hdCounty.SquareFeet = automateChrome._driver.FindElement(By.Id("")).Text.Trim();
+                        automateChrome.HighlightElement(automateChrome._driver.FindElement(By.Id("")));
                     }
                     if (automateChrome._driver.FindElements(By.Id("actualAgeId")).Count > 0)
                     {

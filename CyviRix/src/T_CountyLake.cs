@@ -157,7 +157,8 @@ namespace CyviRix
 
                 }
 
-                while (chrome._driver.FindElements(By.Id("")).Count == 0)
+                DateTime startGridShown = DateTime.Now;
+                while (chrome._driver.FindElements(By.Id("")).Count == 0 && CF.ElapsedTime(startGridShown) < 30)
                     CF.WaitUsingTicks(2);
 
                 addressFound = false;
