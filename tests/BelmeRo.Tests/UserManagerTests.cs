@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,7 +56,8 @@ namespace BelmeRo.Tests
 
         // Ticking "Manage BelmeRo Users" for oneself asks for the agency admin password: a wrong one is refused and the box
         // unticked; the right one opens the admin view, and the agent is saved as a user manager. A new user added there is
-        // listed, and signs in (File > Logged in as) with the password given.
+        // listed, and signs in (File > Logged in as) with the password given; an unsaved tick of one of its permissions is
+        // asked about when another user is selected.
         [Fact]
         public void AUserAddedInTheUserManagerIsListedAndSignsIn()
         {
@@ -90,8 +92,18 @@ namespace BelmeRo.Tests
                 string[] listed = null;
                 On(() => listed = Find<ListBox>(manager, "lstUsers").Items.Cast<AgencyUser>().Select(u => u.EmailAddress).ToArray());
                 Assert.Equal(new[] { "agent@sample-agency.test", "second@sample-agency.test" }, listed);
+
+                // Ticking only the agency-logo box of the new user and then selecting another user asks to save the change
+                // (answered Yes), so it is kept.
+                List<string> asked = m.Run(() =>
+                {
+                    Find<CheckBox>(manager, "chkManageAgencyLogo").Checked = true;
+                    Find<ListBox>(manager, "lstUsers").SelectedIndex = 0;
+                });
                 On(() => manager.Close());
                 Assert.True(closed.Wait(TimeSpan.FromMinutes(1)));
+                Assert.Equal(new[] { "Unsaved changes detected", "Success" }, asked);
+                Assert.True(QRFrontDoorClient.GetAgencyUserByEmailAddress(QRGlobals.agency.QRId, "second@sample-agency.test").CanManageAgencyLogo);
                 Assert.True(QRGlobals.User.CanManageBelmeRoUsers);
 
                 ManualResetEventSlim signedIn = Begin(() => m.Call("mnuLoggedInAs_Click", m.Window, EventArgs.Empty));
