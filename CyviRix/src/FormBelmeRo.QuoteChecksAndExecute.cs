@@ -321,6 +321,10 @@
 				catch (Exception ex)
 				{
 					executing = false;
+					// ExecuteProperty disabled these for its run; the hands-free button is restored in finally.
+					btnExecuteProperty.Enabled = true;
+					btnExecuteAuto.Enabled = true;
+					btnAutoStartHandsFree.Enabled = true;
 					MessageBox.Show(this, ex.Message, "Execution Error");
 				}
 				finally
