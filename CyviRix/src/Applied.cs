@@ -9,7 +9,7 @@ namespace CyviRix
     /// <summary>
     /// Converts one applicant between the client and property records and a fixed-width text
     /// layout. Import reads positions as zero-based offsets into the file text, and export writes
-    /// through WriteToStringByPosition, which treats positions as one-based.
+    /// through WriteToStringByPosition at the same offsets.
     /// </summary>
     public class Applied
     {
@@ -1061,13 +1061,13 @@ namespace CyviRix
             return (deckSquareFeet.ToString());
         }
         /// <summary>
-        /// Copies data into output one character per slot. pos is one-based, so pos 13 writes
-        /// starting at index 12. Empty data writes nothing, and null data throws.
+        /// Copies data into output one character per slot. pos is the zero-based offset the import
+        /// reads, so pos 13 writes starting at index 13. Empty data writes nothing, and null data
+        /// throws.
         /// </summary>
         private static void WriteToStringByPosition(string data, int pos)
         {
             int j = 0;
-            pos--;                                                  //subtract 1 from the starting position - because the list starts at 0 and needs to start at 1
             for (int i = pos; i < (pos + data.Length); i++)
             {
                 output[i] = data.Substring(j, 1);

@@ -355,7 +355,8 @@ namespace BelmeRo.Tests
         }
 
         // A home lead exported to Applied (Applied.CreateAppliedFile, as the export menu writes it): each coverage sits
-        // at its one-based position in the fixed-width record, Coverage D between C and E.
+        // at its offset in the fixed-width record, Coverage D between C and E, and the import (Applied.ParseFile) reads
+        // the file back as the same lead.
         [Fact]
         public void AppliedFileCarriesTheCoveragesAtTheirPositions()
         {
@@ -372,7 +373,16 @@ namespace BelmeRo.Tests
             Assert.Equal(new[] { "Client Exported" }, PressingOk(() => Applied.CreateAppliedFile(file)));
             string text = File.ReadAllText(file);
             Assert.Equal(new[] { "250000", "25000", "125000", "50000", "300000", "5000" },
-                new[] { 745, 754, 763, 772, 781, 790 }.Select(pos => text.Substring(pos - 1, 9).Trim()));
+                new[] { 745, 754, 763, 772, 781, 790 }.Select(pos => text.Substring(pos, 9).Trim()));
+
+            Assert.Equal(new[] { "Client Imported" }, PressingOk(() => Applied.ParseFile(file)));
+            Assert.Equal("Ana", QRGlobals.client.NameFirst);
+            Assert.Equal("Lopez", QRGlobals.client.NameLast);
+            Assert.Equal("9 Mail St", QRGlobals.client.Address);
+            Assert.Equal("5 Oak St", QRGlobals.ho.Address);
+            Assert.Equal("32801", QRGlobals.ho.Zip);
+            Assert.Equal("250000", QRGlobals.ho.CoverageA);
+            Assert.Equal("1995", QRGlobals.ho.YearBuilt);
         }
 
         private static string Applicant(string type, string first, string last, string dob, string phoneType, string phone)
