@@ -607,14 +607,15 @@ namespace CyviRix
                 QRGlobals.DriversList = driversList;
                 QRGlobals.AutosList = autosList;
 
-                // The outer catch swallows every exception, so the caller gets no signal that the
-                // file failed to load.
+                // The outer catch shows any exception in a message box, so a file that failed to
+                // load is reported.
                 CF.WaitUsingTicks(1);
 
             }
-            catch
+            catch (Exception e)
             {
                 //Something failed in parsing the XML
+                System.Windows.Forms.MessageBox.Show(e.Message, "EZLynx Import Error");
             }
 
         }

@@ -238,6 +238,17 @@ namespace BelmeRo.Tests
             Assert.NotNull(QRGlobals.ho.underwriting);
         }
 
+        // An EZLynx file that cannot be read (cut off mid-element) is reported in a message box, not dropped in silence.
+        [Fact]
+        public void EZLynxFileThatFailsToLoadIsReported()
+        {
+            QRGlobals.LoggingFolder = dir;
+            string file = Path.Combine(dir, "cut.xml");
+            File.WriteAllText(file, "<EZHOME xmlns=\"http://www.ezlynx.com/XMLSchema/Home/V200\"><RatingInfo>");
+
+            Assert.Equal(new[] { "EZLynx Import Error" }, PressingOk(() => EZLynxImport.Import(file)));
+        }
+
         // The ACORD 80 (homeowner application) as the ACORD menu sends it: the lead's fields (ToAcordFields) in the
         // request body (AcordPDFInfo), read back from its JSON. A lead missing a value the mapping needs gives a
         // blank form, never a part-filled one.
