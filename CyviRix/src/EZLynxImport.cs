@@ -825,9 +825,8 @@ namespace CyviRix
                 string construction = GetConstruction(ho.Construction);
                 // A comma splits type from detail, for example "Masonry, Concrete Block - Stucco"
                 // gives type "Masonry" and construction "Concrete Block - Stucco". With three or
-                // more parts, neither field is changed. A null Construction throws here, which
-                // reaches the outer catch before publishing.
-                string[] split = construction.Split(',');
+                // more parts, or no Construction in the file, neither field is changed.
+                string[] split = construction?.Split(',') ?? new string[0];
                 if (split.Length == 1)
                 {
                     ho.ConstructionType = split[0].Trim();

@@ -249,6 +249,21 @@ namespace BelmeRo.Tests
             Assert.Equal(new[] { "EZLynx Import Error" }, PressingOk(() => EZLynxImport.Import(file)));
         }
 
+        // An EZLynx home file that leaves out the construction still gives its lead.
+        [Fact]
+        public void EZLynxHomeWithoutConstructionStillGivesTheLead()
+        {
+            QRGlobals.LoggingFolder = dir;
+            string file = Path.Combine(dir, "home.xml");
+            File.WriteAllText(file, "<EZHOME xmlns=\"http://www.ezlynx.com/XMLSchema/Home/V200\">" +
+                Applicant("Applicant", "Eve", "Stone", "1985-06-30", "Home", "3055550100") +
+                "<RatingInfo><YearBuilt>1995</YearBuilt></RatingInfo></EZHOME>");
+
+            Assert.Empty(PressingOk(() => EZLynxImport.Import(file)));
+            Assert.Equal("Stone", QRGlobals.client.NameLast);
+            Assert.Equal("1995", QRGlobals.ho.YearBuilt);
+        }
+
         // The ACORD 80 (homeowner application) as the ACORD menu sends it: the lead's fields (ToAcordFields) in the
         // request body (AcordPDFInfo), read back from its JSON. A lead missing a value the mapping needs gives a
         // blank form, never a part-filled one.
