@@ -2053,14 +2053,14 @@ namespace CyviRix
                                                 // "150,000 or greater than " as the minimum part and
                                                 // "900,000 are ineligible" as the maximum part.
                                                 // Coverage A below the minimum is raised to it.
-                                                // Coverage A above the maximum becomes the error and
-                                                // stops the loop.
+                                                // Coverage A above the maximum, when the message
+                                                // gives one, becomes the error and stops the loop.
                                                 string[] parts = errorMessage.Split('$');
                                                 if (parts.Length >= 2)
                                                 {
                                                     int covA = CF.ConvertStringToInteger(coverageA);
                                                     int covAMin = CF.ConvertStringToInteger(CF.GetNumbersOnly(parts[1]));
-                                                    int covAMax = CF.ConvertStringToInteger(CF.GetNumbersOnly(parts[2]));
+                                                    int covAMax = parts.Length > 2 ? CF.ConvertStringToInteger(CF.GetNumbersOnly(parts[2])) : int.MaxValue;
                                                     if (covA < covAMin)
                                                     {
                                                         coverageA = CF.GetNumbersOnly(parts[1]);

@@ -64,6 +64,9 @@ namespace BelmeRo.Tests
         {
             public MonarchRun(Client c, HO h) : base(c, h, false, null, "MNIC") { }
             public string BuildRequest() { Translator(); return CreateRequestObject(); }
+            public void Parse(string response) { ParseForCarrierResults(response); }
+            // The body that StartQuote resends after a reply has adjusted the coverages.
+            public string ResendRequest() { return CreateRequestObject(); }
         }
 
         public ServiceCarrierTests()
@@ -425,6 +428,22 @@ namespace BelmeRo.Tests
             };
             JObject request = JObject.Parse(new MonarchRun(new Client { Id = 65, NameFirst = "Ada", NameLast = "Oak", Address = "5 Oak Ln", Address2 = "" }, home).BuildRequest());
             Assert.Equal("100", (string)request["inputs"]["PersonalPropertyReplacementCost"]);
+        }
+
+        // A Prevent message that gives only the minimum Coverage A raises Coverage A to it for the resend.
+        [Fact]
+        public void MonarchResendRaisesCoverageAToAMinimumOnlyPrevent()
+        {
+            HO home = new HO
+            {
+                Id = 91, FormType = "HO-3: Homeowners Policy", Address = "7 Elm St", Address2 = "", City = "Orlando", State = "FL", PolicyEffectiveDate = Day(10),
+                CoverageA = "120000", PorchDeckPatio = "", underwriting = new CyviRix.Underwriting(),
+            };
+            MonarchRun carrier = new MonarchRun(new Client { Id = 66, NameFirst = "Ben", NameLast = "Elm", Address = "7 Elm St", Address2 = "" }, home);
+            Assert.Equal("120000", (string)JObject.Parse(carrier.BuildRequest())["inputs"]["CoverageA"]);
+            carrier.Parse(@"{ ""quoteId"": ""Q-91"", ""eligibility"": { ""prevent"": { ""details"": [
+                { ""result"": true, ""message"": ""Risks with Coverage A less than $150,000 are ineligible"" } ] } } }");
+            Assert.Equal("150000", (string)JObject.Parse(carrier.ResendRequest())["inputs"]["CoverageA"]);
         }
 
         public void Dispose()
