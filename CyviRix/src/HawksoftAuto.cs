@@ -1520,13 +1520,13 @@ namespace CyviRix
 
                 if (driverName == auto.PrimaryDriver)
                 {
-                    return string.Format("Drv{0}", (x + 1));
+                    return string.Format("PersDriver{0}", (x + 1));
                 }
             }
 
             // When no driver name matches, including when the list is empty, the first driver
             // reference is used.
-            return "Drv1";
+            return "PersDriver1";
         }
 
         private string GetAirBagCode(string restraintType)

@@ -23,6 +23,8 @@ namespace BelmeRo.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
         private readonly string loggingFolder = QRGlobals.LoggingFolder;
+        private readonly string siteOptionsFolder = QRGlobals.SiteOptionsFolder;
+        private readonly string xmlFileFolder = QRGlobals.XMLFileFolder;
 
         public ImportTests()
         {
@@ -380,6 +382,31 @@ namespace BelmeRo.Tests
             Assert.Empty(Directory.GetFiles(dir, "*.cmsacordxml"));
         }
 
+        // A car lead sent to HawkSoft (HawksoftAuto.Export, as the Auto export menu runs it): each vehicle's DriverVeh
+        // names the PersDriver id of the driver given as its primary driver.
+        [Fact]
+        public void HawksoftAutoFileLinksEachVehicleToItsDriver()
+        {
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.SiteOptionsFolder = dir;
+            QRGlobals.XMLFileFolder = dir;
+            Directory.CreateDirectory(Path.Combine(dir, "Request"));
+            File.WriteAllText(Path.Combine(dir, "Hawksoft.xml"), "<Options><HawksoftExport>" + dir + "</HawksoftExport></Options>");
+            QRGlobals.client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Lopez", Address = "9 Mail St", City = "Tampa", State = "FL" };
+            QRGlobals.ho = new CyviRix.HO { State = "FL" };
+            QRGlobals.autoPolicy = new AutoPolicy { GarageState = "FL", BodilyInjury = "25/50", UninsuredMotorist = "25/50", PriorLiabilityLimits = "25/50" };
+            QRGlobals.DriversList = new List<Driver> { new Driver { NameFirst = "Ana", NameLast = "Lopez" }, new Driver { NameFirst = "Ben", NameLast = "Lopez" } };
+            QRGlobals.AutosList = new List<Auto> { new Auto { Year = 2020, Make = "Ford", VIN = "", PrimaryDriver = "Ben Lopez" }, new Auto { Year = 2021, Make = "Kia", VIN = "", PrimaryDriver = "Ana Lopez" } };
+
+            using (FormBelmeRo form = new FormBelmeRo())
+                Assert.Equal(new[] { "File Exported" }, PressingOk(() => new HawksoftAuto().Export(form)));
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(dir, "Hawksoft_Auto_Lopez_Ana.cmsacordxml"));
+            XmlNode rq = xml.SelectSingleNode("/ACORD/InsuranceSvcRq/PersAutoPolicyQuoteInqRq");
+            Assert.Equal(new[] { "Ben", "Ana" }, rq.SelectNodes("PersPolicy/DriverVeh").Cast<XmlNode>().Select(link =>
+                rq.SelectSingleNode("PersAutoLineBusiness/PersDriver[@id='" + link.Attributes["DriverRef"].Value + "']/GeneralPartyInfo/NameInfo/PersonName/GivenName")?.InnerText));
+        }
+
         // A home lead exported to Applied (Applied.CreateAppliedFile, as the export menu writes it): each coverage sits
         // at its offset in the fixed-width record, Coverage D between C and E, and the import (Applied.ParseFile) reads
         // the file back as the same lead.
@@ -485,6 +512,8 @@ namespace BelmeRo.Tests
         public void Dispose()
         {
             QRGlobals.LoggingFolder = loggingFolder;
+            QRGlobals.SiteOptionsFolder = siteOptionsFolder;
+            QRGlobals.XMLFileFolder = xmlFileFolder;
             Directory.Delete(dir, true);
         }
     }
