@@ -435,7 +435,7 @@ namespace CyviRix
                                 ho.CoverageC = CF.GetNumbersOnly(fieldValue);
                                 break;
                             case "CovCPer":
-                                ho.CoverageC = GetCoverageCPercent(fieldValue);
+                                ho.CoverageCPercent = GetCoverageCPercent(fieldValue);
                                 break;
                             case "CovDValue":
                                 ho.CoverageD = CF.GetNumbersOnly(fieldValue);
@@ -2164,9 +2164,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Maps the incoming percentage onto a different outgoing one: "25%" gives "2%", "50%"
-        /// gives "5%", "75%" gives "10%", and "-1" means excluded. Anything else gives "", not the
-        /// input.
+        /// "25%", "50%" and "75%" are kept, and "-1" means excluded. Anything else gives "", not
+        /// the input.
         /// </summary>
         private static string GetCoverageCPercent(string Submitted)
         {
@@ -2175,11 +2174,11 @@ namespace CyviRix
                 case "-1":
                     return "0% - Excluded";
                 case "25%":
-                    return "2%";
+                    return "25%";
                 case "50%":
-                    return "5%";
+                    return "50%";
                 case "75%":
-                    return "10%";
+                    return "75%";
                 default: return "";
             }
         }

@@ -167,6 +167,21 @@ namespace BelmeRo.Tests
             Assert.Equal("1/2/1979", client.CoApplicantDateOfBirth);
         }
 
+        // A Coverage C percentage line after the Coverage C amount line gives the percentage its own field and keeps the
+        // amount.
+        [Fact]
+        public void SemcatFileKeepsTheCoverageCAmountBesideItsPercentage()
+        {
+            QRGlobals.LoggingFolder = dir;
+            string file = Path.Combine(dir, "lead.txt");
+            File.WriteAllLines(file, new[] { "ApplicantLastName||Lopez", "DwellingCov||$250,000", "CovCValue||$125,000", "CovCPer||50%" });
+
+            CyviRix.HO ho = Semcat.GetLeadInfo(file).ho;
+
+            Assert.Equal("125000", ho.CoverageC);
+            Assert.Equal("50%", ho.CoverageCPercent);
+        }
+
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
         // co-applicant, drivers and vehicles, and a home lead whose last name is missing (the handler then does not
         // save it). A driver without its id is the row the parser cannot key, and it ends the driver list there.
