@@ -271,7 +271,7 @@ namespace CyviRix
                 // to vehicle ids that are never created.
                 for (int i = 0; i < driversList.Count; i++)
                 {
-                    AddDriversToXML(CurrentRoot, i + 1, driversList[i]);
+                    AddDriversToXML(Root + "/PersAutoLineBusiness", i + 1, driversList[i]);
                 }
 
                 // AddDriversToXML changes CurrentRoot, so the line-of-business path is set again
@@ -440,14 +440,20 @@ namespace CyviRix
             }
 
         }
-        private void AddPersonNameToXML(string RootName, string ClientType)
+        private void AddPersonNameToXML(string RootName, string ClientType, Driver Driver = null)
         {
             try
             {
                 Nodes = xDoc.SelectNodes("/" + RootName);
                 CurrentNode = Nodes[Nodes.Count - 1];
                 NewNode = xDoc.CreateNode(XmlNodeType.Element, "PersonName", null);
-                if (ClientType == "Insured")
+                if (Driver != null)
+                {
+                    NameLast = Driver.NameLast;
+                    NameFirst = Driver.NameFirst;
+                    NameMiddle = Driver.NameMiddle;
+                }
+                else if (ClientType == "Insured")
                 {
                     NameLast = client.NameLast;
                     NameFirst = client.NameFirst;
@@ -759,9 +765,7 @@ namespace CyviRix
                 AppendXMLWithNewNode("GeneralPartyInfo", "NameInfo");
 
                 CurrentRoot = Root + "/PersDriver/GeneralPartyInfo/NameInfo";
-                // "Insured" is passed, so every driver's name is the client's name, not a name
-                // taken from the Driver object.
-                AddPersonNameToXML(CurrentRoot, "Insured");
+                AddPersonNameToXML(CurrentRoot, "Driver", Driver);
 
                 CurrentRoot = Root + "/PersDriver/GeneralPartyInfo";
                 AddAddrToXML(CurrentRoot, "GaragingAddress", client.Address, client.City, client.State, client.Zip, Country);

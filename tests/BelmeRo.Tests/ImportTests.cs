@@ -422,6 +422,30 @@ namespace BelmeRo.Tests
                 rq.SelectSingleNode("PersAutoLineBusiness/PersDriver[@id='" + link.Attributes["DriverRef"].Value + "']/GeneralPartyInfo/NameInfo/PersonName/GivenName")?.InnerText));
         }
 
+        // A car lead with two drivers in the Agency Matrix request (AgencyMatrix builds it before posting it): each
+        // PersDriver carries that driver's own name.
+        [Fact]
+        public void AgencyMatrixRequestNamesEachDriver()
+        {
+            string file = Path.Combine(dir, "agencymatrix.xml");
+            AgencyMatrix export = new AgencyMatrix
+            {
+                client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Lopez", PhoneNumber = "4075550100" },
+                ho = new CyviRix.HO { State = "FL" },
+                autoPolicy = new AutoPolicy { Id = 1, EffectiveDate = "05/01/2027" },
+                driversList = new List<Driver> { new Driver { NameFirst = "Ana", NameLast = "Lopez" }, new Driver { NameFirst = "Ben", NameLast = "Ortiz" } },
+                autosList = new List<Auto> { new Auto { Year = 2020, Make = "Ford" } },
+            };
+            typeof(AgencyMatrix).GetField("XMLRequestFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(export, file);
+            Invoke(export, "Translator");
+
+            Assert.True((bool)Invoke(export, "CreateAgencyMatrixXML"));
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal(new[] { "Ana Lopez", "Ben Ortiz" }, xml.SelectNodes("//PersAutoLineBusiness/PersDriver/GeneralPartyInfo/NameInfo/PersonName").Cast<XmlNode>()
+                .Select(name => name["GivenName"].InnerText + " " + name["Surname"].InnerText));
+        }
+
         // A home lead exported to Applied (Applied.CreateAppliedFile, as the export menu writes it): each coverage sits
         // at its offset in the fixed-width record, Coverage D between C and E, and the import (Applied.ParseFile) reads
         // the file back as the same lead.
