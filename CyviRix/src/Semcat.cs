@@ -361,7 +361,7 @@ namespace CyviRix
                             case "CurrentAddressPostalCode":
                                 currentAddressPostalCode = fieldValue;
                                 break;
-                            case "currentAddressPOBox":
+                            case "CurrentAddressPOBox":
                                 currentAddressPOBox = fieldValue;
                                 break;
                             #endregion

@@ -168,18 +168,20 @@ namespace BelmeRo.Tests
         }
 
         // A Coverage C percentage line after the Coverage C amount line gives the percentage its own field and keeps the
-        // amount.
+        // amount; a current-address PO box is the property address.
         [Fact]
         public void SemcatFileKeepsTheCoverageCAmountBesideItsPercentage()
         {
             QRGlobals.LoggingFolder = dir;
             string file = Path.Combine(dir, "lead.txt");
-            File.WriteAllLines(file, new[] { "ApplicantLastName||Lopez", "DwellingCov||$250,000", "CovCValue||$125,000", "CovCPer||50%" });
+            File.WriteAllLines(file, new[] { "ApplicantLastName||Lopez", "DwellingCov||$250,000", "CovCValue||$125,000", "CovCPer||50%",
+                "CurrentAddressPOBox||PO Box 12" });
 
             CyviRix.HO ho = Semcat.GetLeadInfo(file).ho;
 
             Assert.Equal("125000", ho.CoverageC);
             Assert.Equal("50%", ho.CoverageCPercent);
+            Assert.Equal("PO Box 12", ho.Address);
         }
 
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
