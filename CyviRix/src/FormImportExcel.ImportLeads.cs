@@ -429,7 +429,7 @@ namespace CyviRix
                     }
                     else if (nameParts.Length > 4)
                     {
-                        if (nameParts[2] == "and" || nameParts[1] == "&")
+                        if (nameParts[2] == "and" || nameParts[2] == "&")
                         {
                             c.NameFirst = nameParts[0];
                             c.NameLast = nameParts[1];

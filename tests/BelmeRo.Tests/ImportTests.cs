@@ -146,6 +146,17 @@ namespace BelmeRo.Tests
                 Assert.Equal("Masonry 50% - Frame 50%", mixed.Construction);
                 Assert.Equal("Hardiplank Siding", mixed.FrameConstruction);
             }
+
+            // A five-word full name whose second word is an ampersand keeps the surname as the last name.
+            string couple = Path.Combine(dir, "couple.xlsx");
+            WriteXlsx(couple, new[] { new[] { "First Name", "Full Name" }, new[] { "", "John & Mary Ann Smith" } });
+            using (FormImportExcel form = new FormImportExcel())
+            {
+                IntPtr handle = form.Handle;
+                form.dgvLeads.DataSource = new CyviRix.Excel.ExcelTool().ReadXlsx(couple);
+                Invoke(form, "SetDefaultIndexes");
+                Assert.Equal("Smith", ((CyviRix.Client)Invoke(form, "CreateClientFromDataRow", 0)).NameLast);
+            }
         }
 
         // A Semcat lead file (key||value lines, as the Lead Files import reads it) gives the applicant's and the
