@@ -216,9 +216,9 @@ namespace CyviRix
 
             try
             {
-                // The age is read from a single page field without the driver index. Any parse
-                // failure is swallowed, and driverAge then keeps whatever value it held before.
-                var age = browser.TextBoxByIdGetValue("PersonInfo.Age");
+                // The age is read from this driver's page field. Any parse failure is swallowed,
+                // and driverAge then keeps whatever value it held before.
+                var age = browser.TextBoxByIdGetValue("PersonInfo_Age_" + (x + 1));
                 if (!string.IsNullOrEmpty(age))				
                 	driverAge = Convert.ToInt16(age);
             }
