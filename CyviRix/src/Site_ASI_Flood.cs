@@ -315,7 +315,7 @@ namespace CyviRix
             if (client.Address.ToUpper() == ho.Address.ToUpper())
                 mailingSameControlId = "cphQuoteProcess_Form_PLMaster_HasNotMailAddress_1";
             else mailingSameControlId = "cphQuoteProcess_Form_PLMaster_HasNotMailAddress_0";
-            if (!string.IsNullOrEmpty(client.NameFirst) && !string.IsNullOrEmpty(client.NameLast))
+            if (!string.IsNullOrEmpty(client.CoApplicantNameFirst) && !string.IsNullOrEmpty(client.CoApplicantNameLast))
                 coapplicantControlId = "cphQuoteProcess_Form_PLMaster_HasAddlIns_0";
             else coapplicantControlId = "cphQuoteProcess_Form_PLMaster_HasAddlIns_1";
             // In Florida the building and contents amounts are typed in as free numbers. A zero or

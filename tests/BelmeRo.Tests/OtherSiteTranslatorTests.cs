@@ -311,6 +311,23 @@ namespace BelmeRo.Tests
             Assert.Equal("No", S(site, "finishedBasement"));
         }
 
+        // American Strategic (flood): the additional-insured question is answered from the co-applicant, not the client.
+        [Fact]
+        public void ASIFloodAsksForAdditionalInsuredOnlyWithACoApplicant()
+        {
+            var client = new Client { NameFirst = "John", NameLast = "Doe", Address = "1 Main St" };
+            var ho = new HO { State = "FL", Address = "1 Main St", PolicyEffectiveDate = Day(30) };
+            var site = new Site_ASI_Flood(null, client, ho, new Flood { PriorFloodLoss = "No" }, BrowserType: BrowserType.Chrome);
+
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("cphQuoteProcess_Form_PLMaster_HasAddlIns_1", S(site, "coapplicantControlId"));
+
+            client.CoApplicantNameFirst = "Jane";
+            client.CoApplicantNameLast = "Doe";
+            Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+            Assert.Equal("cphQuoteProcess_Form_PLMaster_HasAddlIns_0", S(site, "coapplicantControlId"));
+        }
+
         // E2Value (RCE): the home's baths, pool, heat and fuel, air, fireplaces, roof shape and pitch and foundation
         // turned into the estimator's choices, through the RCE translator as a carrier's run starts it.
         [Fact]
