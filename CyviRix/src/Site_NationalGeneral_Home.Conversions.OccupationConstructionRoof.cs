@@ -397,12 +397,11 @@ namespace CyviRix
                             case "Stone Veneer": return "Masonry Veneer";
                             case "Logs": return "Log";
                             case "Asbestos": return "Asbestos";
-                            // The mixed-wall cases return GetConstruction's detailed wording for
-                            // the frame or masonry part, not one of the class names listed in this
-                            // switch.
-                            case "Masonry 50% - Frame 50%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 67% - Frame 33%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 75% - Frame 25%": return GetConstruction(ho.MasonryConstruction);
+                            // The mixed-wall cases return the class of the frame or masonry part
+                            // from this same table.
+                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 75% - Frame 25%": return SetConstruction(ho.MasonryConstruction);
                             default: return "Frame";
                         }
 
@@ -425,9 +424,9 @@ namespace CyviRix
                             case "Stone Veneer": return "Masonry Veneer";
                             case "Logs": return "Log";
                             case "Asbestos": return "Asbestos";
-                            case "Masonry 50% - Frame 50%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 67% - Frame 33%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 75% - Frame 25%": return GetConstruction(ho.MasonryConstruction);
+                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 75% - Frame 25%": return SetConstruction(ho.MasonryConstruction);
                             default: return "Frame";
                         }
 
@@ -490,9 +489,9 @@ namespace CyviRix
                             case "Stone Veneer": return "Brick Veneer";
                             case "Logs": return "Frame";
                             case "Asbestos": return "Asbestos";
-                            case "Masonry 50% - Frame 50%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 67% - Frame 33%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 75% - Frame 25%": return GetConstruction(ho.MasonryConstruction);
+                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 75% - Frame 25%": return SetConstruction(ho.MasonryConstruction);
                             default: return "Frame";
                         }
 
@@ -515,9 +514,9 @@ namespace CyviRix
                             case "Stone Veneer": return "Masonry Veneer";
                             case "Logs": return "Log";
                             case "Asbestos": return "Asbestos";
-                            case "Masonry 50% - Frame 50%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 67% - Frame 33%": return GetConstruction(ho.FrameConstruction);
-                            case "Masonry 75% - Frame 25%": return GetConstruction(ho.MasonryConstruction);
+                            case "Masonry 50% - Frame 50%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 67% - Frame 33%": return SetConstruction(ho.FrameConstruction);
+                            case "Masonry 75% - Frame 25%": return SetConstruction(ho.MasonryConstruction);
                             default: return "Frame";
                         }
 

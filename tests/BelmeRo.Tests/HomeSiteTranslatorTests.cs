@@ -145,7 +145,8 @@ namespace BelmeRo.Tests
             }
         }
 
-        // National General: wall wording off the interview page, and a mixed wall's class on it taken from its frame part.
+        // National General: wall wording off the interview page, and a mixed wall's class on it (and off it in Texas)
+        // taken from its frame part.
         [Fact]
         public void NationalGeneralMapsWallConstruction()
         {
@@ -153,6 +154,9 @@ namespace BelmeRo.Tests
             using (var site = new Site_NationalGeneral_Home(null, null, ho, false, null, BrowserType.Chrome))
             {
                 Assert.Equal("Stone, Solid, 18\"", Page(site, "GetConstruction", "Solid Stone"));
+                ho.State = "TX";
+                Assert.Equal("Frame", Page(site, "SetConstruction", ho.Construction));
+                ho.State = "FL";
                 SetField(site, "interviewPage", true);
                 Assert.Equal("Frame", Page(site, "SetConstruction", ho.Construction));
             }
