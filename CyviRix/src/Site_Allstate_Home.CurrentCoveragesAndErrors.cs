@@ -94,15 +94,14 @@ namespace CyviRix
                         PQ.CoverageE = ho.CoverageE;
                         PQ.CoverageF = ho.CoverageF;
                         PQ.AllOtherPerils = CF.GetNumbersOnly(browser.SelectListByNameGetSelection("coverageBean[0].selection", "NoRegEx"));
-                        // The labels look crossed: hurricane is read from the Wind and Hail row
-                        // and wind/hail from the Tropical Cyclone row; the code is kept as
-                        // written.
+                        // Hurricane is read from the Tropical Cyclone row, which is set with the
+                        // hurricane deductible, and wind/hail from the Wind and Hail row.
                         PQ.HurricaneDeductible = CF.GetNumbersOnly(
                             browser.SelectListByNameGetSelection(
-                                GetSelectListNameByPreviousTableCell("Wind and Hail Deductible:"), "NoRegEx"));
+                                GetSelectListNameByPreviousTableCell("Tropical Cyclone Deductible:"), "NoRegEx"));
                         PQ.WindHailDeductible = CF.GetNumbersOnly(
                             browser.SelectListByNameGetSelection(
-                                GetSelectListNameByPreviousTableCell("Tropical Cyclone Deductible:"), "NoRegEx"));
+                                GetSelectListNameByPreviousTableCell("Wind and Hail Deductible:"), "NoRegEx"));
                         PQ.OptionalPersonalPropertyReplacementCost = ho.OptionalPersonalPropertyReplacementCost;
                     }
                     else

@@ -125,6 +125,24 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Allstate home on the Alliance site: the hurricane deductible is read from the Tropical Cyclone row, which is the
+        // one the run sets with it, and the wind/hail deductible from its own row.
+        [Fact]
+        public void AllstateAllianceReadsHurricaneAndWindHailFromTheirOwnRows()
+        {
+            using (var site = new Site_Allstate_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                site.GetType().GetField("product", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, "Homeowners");
+                site.GetType().GetField("allianceSite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, true);
+                OpenOn(site, "<table><tr><td>Wind and Hail Deductible:</td><td><select name='wh'><option selected>$2,500</option></select></td></tr>" +
+                    "<tr><td>Tropical Cyclone Deductible:</td><td><select name='tc'><option selected>5%</option></select></td></tr></table>");
+                Call(site, "GetCurrentCoverages");
+                var pq = (PropertyQuote)site.GetType().GetProperty("PQ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site);
+                Assert.Equal("5%", pq.HurricaneDeductible);
+                Assert.Equal("$2,500", pq.WindHailDeductible);
+            }
+        }
+
         // National General: the stepper is clicked up to the target, and a target above the stepper's max gives up.
         [Fact]
         public void NationalGeneralStepperStopsAtItsMax()
