@@ -554,7 +554,7 @@ namespace CyviRix
                     PQ.CoverageE = ho.UsageType == "Rental" ? browser.SelectListByIdGetSelection("LIAB", "NoRegEx") :
                         browser.SelectListByIdGetSelection("PL", "NoRegEx");
                     PQ.CoverageF = ho.UsageType == "Rental" ? "500" : browser.SelectListByIdGetSelection("MEDPM", "NoRegEx");
-                    PQ.AllOtherPerils = browser.SelectListByIdGetSelection("MEDPM", "NoRegEx");
+                    PQ.AllOtherPerils = ho.AllOtherPerilsDeductible;      // not set on this page, so left as requested
                     PQ.HurricaneDeductible = CF.GetNumbersOnly(browser.SelectListByIdGetSelection("HURB", "NoRegEx"));
                     PQ.OptionalPersonalPropertyReplacementCost = browser.SelectListByIdGetSelection("PPREP", "NoRegEx") == "Yes";
                 }

@@ -143,6 +143,21 @@ namespace BelmeRo.Tests
             }
         }
 
+        // American Modern, manufactured home: the all-other-perils deductible is not the medical payments amount.
+        [Fact]
+        public void AmericanModernManufacturedHomeKeepsItsAopApartFromMedicalPayments()
+        {
+            using (var site = new Site_AmericanModern_Home(null, null, new HO { AllOtherPerilsDeductible = "$2,500" }, false, null, BrowserType.Chrome))
+            {
+                site.GetType().GetField("formType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, "Manufactured Home ");
+                OpenOn(site, "<select id='MEDPM'><option selected>1,000</option></select>");
+                Call(site, "GetCurrentCoverages");
+                var pq = (PropertyQuote)site.GetType().GetProperty("PQ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site);
+                Assert.Equal("1,000", pq.CoverageF);
+                Assert.Equal("$2,500", pq.AllOtherPerils);
+            }
+        }
+
         // National General: the stepper is clicked up to the target, and a target above the stepper's max gives up.
         [Fact]
         public void NationalGeneralStepperStopsAtItsMax()
