@@ -526,7 +526,7 @@ namespace CyviRix
                         // containing Invalid or Incorrect; any lookup failure leaves DivExists
                         // false so the loop just waits again.
                         if (browser.DivByClassExists("alert alert-danger"))
-                            ele = browser1._driver.FindElement(By.ClassName("alert alert-danger"));
+                            ele = browser1._driver.FindElement(By.XPath("//div[@class=\"alert alert-danger\"]"));
                         else if (browser.DivByClassExists("alert-big-danger", new string[] { "UseRegEx" }))
                             ele = browser1._driver.FindElement(By.ClassName("alert-big-danger"));
                         else if (browser.ElementByTextExists("Invalid", new string[] { "UseRegEx" })|| browser.ElementByTextExists("Incorrect", new string[] { "UseRegEx" })) 

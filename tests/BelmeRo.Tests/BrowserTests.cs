@@ -158,6 +158,32 @@ namespace BelmeRo.Tests
             }
         }
 
+        // GeoVera: a failed login's alert div, of two class names, ends a hands-free run with the invalid-login result.
+        [Fact]
+        public void GeoVeraHandsFreeStopsOnTheInvalidLoginAlert()
+        {
+            CyviRix.EllaNia.AgencyUser user = QRGlobals.User;
+            Agency agency = QRGlobals.agency;
+            QRGlobals.User = new CyviRix.EllaNia.AgencyUser();
+            QRGlobals.agency = new Agency { DatabaseName = "Sample" };
+            try
+            {
+                using (var site = new Site_GeoVera_Home(null, null, new HO(), Site_GeoVera_Home.Company.GeoVera, true, null, BrowserType.Chrome))
+                {
+                    Call(site, "CreateInfoBox");
+                    site.GetType().GetField("LoginVisited", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, true);
+                    OpenOn(site, "<input type='text' id='txtUserId'><div class='alert alert-danger'>Invalid Login</div>");
+                    Finishes(() => Call(site, "LoginPage"));
+                    Assert.Equal("Invalid Logins", site.GetType().GetField("result", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+                }
+            }
+            finally
+            {
+                QRGlobals.User = user;
+                QRGlobals.agency = agency;
+            }
+        }
+
         // National General: the stepper is clicked up to the target, and a target above the stepper's max gives up.
         [Fact]
         public void NationalGeneralStepperStopsAtItsMax()
