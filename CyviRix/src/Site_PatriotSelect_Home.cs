@@ -2278,7 +2278,7 @@ namespace CyviRix
 
 				try
 				{
-					errorULElement = errorDiv?.FindElement(By.ClassName("pageErrors"));
+					errorULElement = errorDiv?.FindElement(By.ClassName("pageErrors")) ?? errorULElement;
 				}
 				catch (Exception Ex)
 				{

@@ -214,6 +214,18 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Patriot Select: an error list found on the page without its error div is returned with its errors.
+        [Fact]
+        public void PatriotSelectFindsTheErrorListOutsideTheErrorDiv()
+        {
+            using (var site = new Site_PatriotSelect_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                OpenOn(site, "<ul class='pageErrors'><li>Year Built is required</li></ul>");
+                var errors = (System.Collections.Generic.List<OpenQA.Selenium.IWebElement>)Call(site, "GetLIErrors", 1);
+                Assert.Equal("Year Built is required", Assert.Single(errors).Text);
+            }
+        }
+
         // Broward appraiser: a condo's square feet are read off its own span, and the summary goes on to year built and baths.
         [Fact]
         public void BrowardReadsCondoSquareFeetAndTheRestOfTheSummary()
