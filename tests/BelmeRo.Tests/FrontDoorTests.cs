@@ -65,6 +65,8 @@ namespace BelmeRo.Tests
             var found = QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Roundtrip");
             Assert.Equal(1, found.Rows.Count);
             Assert.Empty(QRFrontDoorClient.GetLeadsByLastName(QRGlobals.agency.DatabaseName, "Nobody").Rows.Cast<object>());
+            // A lead the front door does not hold (it answers an empty lead) is reported as such.
+            Assert.Equal("The lead could not be loaded.", Assert.Throws<Exception>(() => QRFrontDoorClient.GetLeadFromClientDB(QRGlobals.agency, 999999)).Message);
         }
 
         // The agency-defaults dialog opens a carrier's page before the agency has saved anything for it (the front door

@@ -1037,12 +1037,14 @@ namespace CyviRix.EllaNia
 
         /// <summary>
         /// Rebuilds every global lead collection from the positional list built by GetLead2 or
-        /// GetLeadFromClientDB. The list holds at least seven entries. Flood is at index 7 (null
+        /// GetLeadFromClientDB. A list of fewer than seven entries (a failed fetch) throws before any
+        /// global is changed. Flood is at index 7 (null
         /// when the lead has none), flood quotes at index 8 and Underwriting at index 9, each read
         /// only when the list is long enough.
         /// </summary>
         private static void SetLeadQRGlobalsFromListObjects(List<object> oList)
         {
+            if (oList.Count < 7) throw new Exception("The lead could not be loaded.");
             // The lists are replaced before they are filled, so quotes, drivers and autos from a
             // previously loaded lead never remain after a reload.
             QRGlobals.DriversList = new List<CyviRix.Driver>();
@@ -1154,8 +1156,8 @@ namespace CyviRix.EllaNia
             catch
             {
             }
-            // Runs even when the fetch failed, so an empty outputList reaches
-            // SetLeadQRGlobalsFromListObjects.
+            // Runs even when the fetch failed: an empty outputList reaches
+            // SetLeadQRGlobalsFromListObjects, which throws to report it.
             SetLeadQRGlobalsFromListObjects(outputList);
         }
 
