@@ -1163,12 +1163,12 @@ namespace CyviRix
                 if (browser.TextBoxByIdExists("ctl00_phContent_DwellingCvg"))
                 {
                     tempValue = browser.TextBoxByIdGetValue("ctl00_phContent_DwellingCvg");
-                    // "$0" means the site has not filled the field yet. A disabled field holding a
-                    // different amount means the carrier set Coverage A, so it is noted rather
-                    // than overwritten.
-                    if (tempValue != "$0" && tempValue != coverageA)
+                    // "$0" means the site has not filled the field yet, so Coverage A is entered.
+                    // A disabled field holding a different amount means the carrier set Coverage
+                    // A, so it is noted rather than overwritten.
+                    if (tempValue != coverageA)
                     {
-                        if (browser.TextBoxByIdIsDisabled("ctl00_phContent_DwellingCvg"))
+                        if (tempValue != "$0" && browser.TextBoxByIdIsDisabled("ctl00_phContent_DwellingCvg"))
                         {
                             pqMessages = pqMessages + "Coverage A was adjusted from " + coverageA + " to " + tempValue + " by the Carrier\n\r";
                         }else

@@ -226,6 +226,20 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Patriot Select: a dwelling box that the site shows as $0 (not filled yet) gets the lead's Coverage A.
+        [Fact]
+        public void PatriotSelectEntersCoverageAInAnUnfilledDwellingBox()
+        {
+            using (var site = new Site_PatriotSelect_Home(null, new Client(), new HO(), false, null, BrowserType.Chrome))
+            {
+                AutomateChrome browser = OpenOn(site, "<input id='ctl00_phContent_DwellingCvg' value='$0'>");
+                Call(site, "CreateInfoBox");
+                site.GetType().GetField("coverageA", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, "250000");
+                Assert.Equal("", Finishes(() => Call(site, "CoverageSelectionPage")));
+                Assert.Equal("250000", browser.TextBoxByIdGetValue("ctl00_phContent_DwellingCvg", "NoRegEx"));
+            }
+        }
+
         // Broward appraiser: a condo's square feet are read off its own span, and the summary goes on to year built and baths.
         [Fact]
         public void BrowardReadsCondoSquareFeetAndTheRestOfTheSummary()
