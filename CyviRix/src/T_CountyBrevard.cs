@@ -577,7 +577,7 @@ namespace CyviRix
                                     hdCounty.GarageList.Add(new Garages(GetGarageType(columns[0].Text), CF.GetNumbersOnly(columns[1].Text), true));
                                     _chromeDriver.HighlightElement(columns[1]);
                                 }
-                                else if ((columns[0].Text.Contains("Deck") || columns[0].Text.Contains("Patio") || columns[0].Text.Contains("Porch") || columns[0].Text == "Enclosed Por") || (columns[0].Text.Contains("Screen")) && !string.IsNullOrEmpty(columns[1].Text))
+                                else if ((columns[0].Text.Contains("Deck") || columns[0].Text.Contains("Patio") || columns[0].Text.Contains("Porch") || columns[0].Text == "Enclosed Por") && !string.IsNullOrEmpty(columns[1].Text))
                                 {
                                     infoBox.Update(browser.SafehWnd(), "Found Deck, Patio, or Porch", LogFileName);
                                     // A "Pool Deck" row also puts that raw label in Pool. GetPool
