@@ -625,8 +625,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Any pool size given makes the pool inground. Exactly 600 square feet falls in the 300 -
-        /// 600 band.
+        /// Any pool size given makes the pool inground, except on a condo, whose pool stays "None".
+        /// Exactly 600 square feet falls in the 300 - 600 band.
         /// </summary>
         private static void SetPool()
         {
@@ -638,7 +638,7 @@ namespace CyviRix
             //if the poolitem is NOT present
             //              "None"
 
-            if (!string.IsNullOrWhiteSpace(hdCounty.PoolSqFt))
+            if (!string.IsNullOrWhiteSpace(hdCounty.PoolSqFt) && hdCounty.StructureType != "Condo")
             {
                 // Text that does not convert to a number is compared as ConvertStringToInteger
                 // returns it.

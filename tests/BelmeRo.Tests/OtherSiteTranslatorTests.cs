@@ -593,6 +593,17 @@ namespace BelmeRo.Tests
             Assert.Equal("05/01/2023", hd.PurchaseDate);
         }
 
+        // Monroe (county): a condo keeps no pool of its own even when its parcel's yard items list one.
+        [Fact]
+        public void MonroeCondoWithAYardPoolHasNone()
+        {
+            var hd = new HomeDetails { StructureType = "CONDOMINIUM", PoolSqFt = "450" };
+            typeof(T_CountyMonroe).GetField("hdCounty", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, hd);
+            typeof(T_CountyMonroe).GetMethod("Translator", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal("Condo", hd.StructureType);
+            Assert.Equal("None", hd.Pool);
+        }
+
         // Polk county appraiser: the page gives the foundation in upper case, and a pier foundation is still piers.
         [Fact]
         public void PolkAppraiserReadsUpperCasePiers()
