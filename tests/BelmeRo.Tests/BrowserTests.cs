@@ -262,6 +262,27 @@ namespace BelmeRo.Tests
             }
         }
 
+        // The Edge layer (here on Chromium's driver, as no Edge is installed) tells a caller that text it could not type
+        // into the element was not entered.
+        [Fact]
+        public void EdgeTellsTextNotEnteredIntoTheElement()
+        {
+            string page = Path.Combine(dir, "code.html");
+            File.WriteAllText(page, "<html><body><input type='hidden' id='txtCode'></body></html>");
+            AutomateChrome chrome = new AutomateChrome("Browser test");
+            Assert.True(chrome.CreateNewInstance(false, true, false, true));
+            try
+            {
+                chrome.GoTo(new Uri(page));
+                var edge = new AutomateEdge("Browser test") { _driver = chrome._driver, js = chrome.js };
+                Assert.Equal("Failed", edge.ElementByTagAndAttributeValueSetText("input", "id", "txtCode", "1234", 0, "NoClick"));
+            }
+            finally
+            {
+                chrome._driver.Quit();
+            }
+        }
+
         // Brevard appraiser: a screen enclosure in the sub-areas is the screened enclosure's area, not a porch.
         [Fact]
         public void BrevardReadsScreenEnclosureSubArea()

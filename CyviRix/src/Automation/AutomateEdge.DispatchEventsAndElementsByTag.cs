@@ -472,9 +472,7 @@ namespace CyviRix.Automation
                 return "Failed";
             }
 
-            CheckStandardTextboxArgumentsAndSendText(value, el, args);
-
-            string ret = "";
+            string ret = CheckStandardTextboxArgumentsAndSendText(value, el, args);
             return ret;
         }
 
@@ -691,10 +689,10 @@ namespace CyviRix.Automation
 
         /// <summary>
         /// Steps run in a fixed order: click, highlight, clear, type, blur, change, keydown, Tab,
-        /// Enter, Down+Enter, and a second Tab. Any exception stops the remaining steps and is only
-        /// logged, so a partly filled field gives no sign to the caller.
+        /// Enter, Down+Enter, and a second Tab. Any exception stops the remaining steps, is logged
+        /// and gives "Failed"; "" when every step ran.
         /// </summary>
-        public void CheckStandardTextboxArgumentsAndSendText(string value, IWebElement el, params string[] args)
+        public string CheckStandardTextboxArgumentsAndSendText(string value, IWebElement el, params string[] args)
         {
             try
             {
@@ -762,7 +760,9 @@ namespace CyviRix.Automation
                 {
                     Logging.writeLog("Issue while setting textbox arguments: " + ex.Message, LogFileName);
                 }
+                return "Failed";
             }
+            return "";
         }
 
         public void HighlightElement(IWebElement el)
