@@ -65,7 +65,7 @@ namespace BelmeRo.Tests
         // A carrier's browser fills a text box, picks from a select list and clicks a button whose onclick writes what it
         // was given; the values read back are the page's. Of two checkboxes of one name, the one at the index is ticked.
         // A script on an element the page lacks is an "Error", and once the browser is closed the members answer "NoPage",
-        // on which a carrier stops.
+        // on which a carrier stops. A table asked for by its id is that table, not an earlier one whose id holds it.
         [Fact]
         public void ChromeFillsPicksAndClicksOnAPageAndAnswersNoPageOnceClosed()
         {
@@ -74,6 +74,7 @@ namespace BelmeRo.Tests
                 "<input type='text' id='txtName'><select id='cboState'><option value=''></option><option value='FL'>Florida</option>" +
                 "<option value='TX'>Texas</option></select><input type='text' id='txtResult'>" +
                 "<input type='checkbox' name='chkCover' value='A'><input type='checkbox' name='chkCover' value='B'>" +
+                "<table id='xTbl1'><tr><td>x</td></tr></table><table id='Tbl1'><tr><td>y</td></tr></table>" +
                 "<button id='btnQuote' onclick=\"document.getElementById('txtResult').value = document.getElementById('txtName').value + '/' + " +
                 "document.getElementById('cboState').value\">Quote</button></body></html>");
 
@@ -95,6 +96,8 @@ namespace BelmeRo.Tests
                 Assert.Equal("", browser.CheckBoxByNameAndIndexCheck("chkCover", 1, "NoRegEx"));
                 Assert.True(browser.CheckBoxByValueChecked("B", "NoRegEx"));
                 Assert.False(browser.CheckBoxByNameChecked("chkCover", "NoRegEx"));
+                Assert.Equal("Tbl1", browser.GetTableById("Tbl1").GetAttribute("id"));
+                Assert.Equal("y", browser.TableByIdGetRows("Tbl1")[0].Text);
 
                 browser.Close();
                 Assert.Equal("NoPage", browser.TextBoxByIdGetValue("txtName", "NoRegEx"));

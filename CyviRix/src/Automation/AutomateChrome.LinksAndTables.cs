@@ -839,11 +839,11 @@ namespace CyviRix.Automation
             try
             {
                 Logging.writeLog("Attempting to Get Table with an ID of " + identifier, LogFileName);
-                // The same args go to TableByIdExists, which reads "UseRegEx" while this method
-                // reads "NoRegEx". With no flags, the check is exact but the lookup is partial.
+                // The same args go to TableByIdExists, and both read "UseRegEx", so the lookup
+                // matches the id exactly, or in part, as the check did.
                 if (TableByIdExists(identifier, args))
                 {
-                    string xpath = args.Contains("NoRegEx")
+                    string xpath = !args.Contains("UseRegEx")
                      ? "//table[@id='" + identifier + "']"
                      : "//table[contains(@id,'" + identifier + "')]";
 
@@ -875,7 +875,7 @@ namespace CyviRix.Automation
                 {
                     Logging.writeLog("Attempting to Get Rows of Table with an ID of " + identifier, LogFileName);
 
-                    string xpath = args.Contains("NoRegEx")
+                    string xpath = !args.Contains("UseRegEx")
                      ? "//table[@id='" + identifier + "']"
                      : "//table[contains(@id,'" + identifier + "')]";
 
