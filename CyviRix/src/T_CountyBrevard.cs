@@ -599,7 +599,7 @@ namespace CyviRix
                                 {
                                     
                                     infoBox.Update(browser.SafehWnd(), "Found Screened Enclosure", LogFileName);
-                                    if (!string.IsNullOrEmpty(hdCounty.ScreenedEnclosureSquareFeet)) hdCounty.ScreenedEnclosureSquareFeet = CF.GetNumbersOnly(columns[1].Text);
+                                    if (string.IsNullOrEmpty(hdCounty.ScreenedEnclosureSquareFeet)) hdCounty.ScreenedEnclosureSquareFeet = CF.GetNumbersOnly(columns[1].Text);
                                     else
                                     {
                                         try

@@ -286,18 +286,19 @@ namespace BelmeRo.Tests
             }
         }
 
-        // Brevard appraiser: a screen enclosure in the sub-areas is the screened enclosure's area, not a porch.
+        // Brevard appraiser: screen enclosures in the sub-areas add up to the screened enclosure's area; they are no porch.
         [Fact]
         public void BrevardReadsScreenEnclosureSubArea()
         {
             var hd = new HomeDetails();
             var county = new T_CountyBrevard(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
             Call(county, "CreateInfoBox");
-            AutomateChrome browser = OpenOn(county, "<table><tr><td>Open Porch</td><td>120</td></tr><tr><td>Screen Enclosure</td><td>640</td></tr></table>");
+            AutomateChrome browser = OpenOn(county, "<table><tr><td>Open Porch</td><td>120</td></tr><tr><td>Screen Enclosure</td><td>640</td></tr>" +
+                "<tr><td>Screen Enclosure</td><td>200</td></tr></table>");
             try
             {
                 Call(county, "SubAreaTable", browser._driver.FindElement(OpenQA.Selenium.By.TagName("table")));
-                Assert.Equal("640", hd.ScreenedEnclosureSquareFeet);
+                Assert.Equal("840", hd.ScreenedEnclosureSquareFeet);
                 Assert.Equal(new[] { "Porch - Open , 120sf" }, hd.PorchDeckPatio);
             }
             finally
