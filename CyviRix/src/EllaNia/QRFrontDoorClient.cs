@@ -1038,9 +1038,8 @@ namespace CyviRix.EllaNia
         /// <summary>
         /// Rebuilds every global lead collection from the positional list built by GetLead2 or
         /// GetLeadFromClientDB. A list of fewer than seven entries (a failed fetch) throws before any
-        /// global is changed. Flood is at index 7 (null
-        /// when the lead has none), flood quotes at index 8 and Underwriting at index 9, each read
-        /// only when the list is long enough.
+        /// global is changed. Flood is at index 7 (null when the lead has none), flood quotes at
+        /// index 8 and Underwriting at index 9, each read only when the list is long enough.
         /// </summary>
         private static void SetLeadQRGlobalsFromListObjects(List<object> oList)
         {
