@@ -718,8 +718,9 @@ namespace CyviRix
                 WriteToStringByPosition(client.State.ToUpper(), 129);
                 WriteToStringByPosition(client.Zip.Trim(), 132);
                 // Shrinks "MM/DD/YYYY" back to "MM/DD/YY". For example, "06/15/2021" becomes
-                // "06/15/21". A value shorter than ten characters throws.
-                WriteToStringByPosition((ho.PolicyEffectiveDate.Substring(0, 6) + ho.PolicyEffectiveDate.Substring(8, 2)), 159);
+                // "06/15/21". An empty date is left blank; a value shorter than ten characters throws.
+                if (!string.IsNullOrEmpty(ho.PolicyEffectiveDate))
+                    WriteToStringByPosition((ho.PolicyEffectiveDate.Substring(0, 6) + ho.PolicyEffectiveDate.Substring(8, 2)), 159);
                 if (string.IsNullOrEmpty(ho.OpeningProtection) || ho.OpeningProtection == "Unknown or None")
                     WriteToStringByPosition("N", 220);
                 else

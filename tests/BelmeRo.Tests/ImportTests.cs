@@ -490,6 +490,23 @@ namespace BelmeRo.Tests
             Assert.Equal("1995", QRGlobals.ho.YearBuilt);
         }
 
+        // A lead without an effective date (as an import of a blank date leaves it) is still exported, the date left blank.
+        [Fact]
+        public void AppliedExportOfALeadWithoutAnEffectiveDateWritesTheFile()
+        {
+            QRGlobals.LoggingFolder = dir;
+            QRGlobals.client = new CyviRix.Client { NameFirst = "Ana", NameLast = "Lopez", Address = "9 Mail St", City = "Tampa", State = "FL", Zip = "33602" };
+            QRGlobals.ho = new CyviRix.HO
+            {
+                Address = "5 Oak St", City = "Orlando", State = "FL", Zip = "32801", PolicyEffectiveDate = "", FormType = "HO-3: Homeowners",
+                YearBuilt = "1995", Families = "1", HurricaneDeductible = "2%",
+            };
+            string file = Path.Combine(dir, "applied.txt");
+
+            Assert.Equal(new[] { "Client Exported" }, PressingOk(() => Applied.CreateAppliedFile(file)));
+            Assert.Equal("", File.ReadAllText(file).Substring(159, 8).Trim());
+        }
+
         private static string Applicant(string type, string first, string last, string dob, string phoneType, string phone)
         {
             return "<Applicant><ApplicantType>" + type + "</ApplicantType>" +
