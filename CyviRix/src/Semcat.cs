@@ -513,9 +513,8 @@ namespace CyviRix
                                     ho.SinkholeCoverage = true;
                                 break;
                             case "BackupSewer":
-                                // fieldValue comes from Substring and is never null, so any
-                                // BackupSewer line turns this on, even "0" or an empty value.
-                                if (fieldValue != null)
+                                // "0" or an empty value declines the coverage; any other value turns it on.
+                                if (fieldValue != "" && fieldValue != "0")
                                     ho.WaterBackup = true;
                                 break;
                             case "DogsAtHome":

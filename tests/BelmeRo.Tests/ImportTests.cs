@@ -195,6 +195,17 @@ namespace BelmeRo.Tests
             Assert.Equal("PO Box 12", ho.Address);
         }
 
+        // A backup sewer line of 0 declines water backup coverage.
+        [Fact]
+        public void SemcatBackupSewerOfZeroLeavesWaterBackupOff()
+        {
+            QRGlobals.LoggingFolder = dir;
+            string file = Path.Combine(dir, "lead.txt");
+            File.WriteAllLines(file, new[] { "ApplicantLastName||Lopez", "BackupSewer||0" });
+
+            Assert.False(Semcat.GetLeadInfo(file).ho.WaterBackup);
+        }
+
         // The EZLynx import as the menu handler calls it (EZLynxImport.Import), on two files: an auto lead with its
         // co-applicant, drivers and vehicles, and a home lead whose last name is missing (the handler then does not
         // save it). A driver without its id is the row the parser cannot key, and it ends the driver list there.
