@@ -1060,7 +1060,7 @@ namespace CyviRix
             }
             else if (!String.IsNullOrEmpty(ho.CurrentCarrier) || ho.CurrentlyInsured== "Yes")
             {
-                priorCarrier = GetPriorCarrier(CF.FirstLetterUpperCase(ho.CurrentCarrier.Trim()));
+                priorCarrier = GetPriorCarrier(CF.FirstLetterUpperCase(ho.CurrentCarrier?.Trim()));
                 if (priorCarrier == "999")
                 {
                     priorCarrierName = ho.CurrentCarrier;

@@ -446,6 +446,19 @@ namespace BelmeRo.Tests
             Assert.Equal("150000", (string)JObject.Parse(carrier.ResendRequest())["inputs"]["CoverageA"]);
         }
 
+        // A lead that is currently insured with no carrier named goes out with the carrier number for one not listed.
+        [Fact]
+        public void MonarchSendsAnInsuredLeadWithoutACarrierNameAsNotListed()
+        {
+            HO home = new HO
+            {
+                Id = 92, FormType = "HO-3: Homeowners Policy", Address = "9 Pine Rd", Address2 = "", City = "Orlando", State = "FL", PolicyEffectiveDate = Day(10),
+                CurrentlyInsured = "Yes", PorchDeckPatio = "", underwriting = new CyviRix.Underwriting(),
+            };
+            JObject request = JObject.Parse(new MonarchRun(new Client { Id = 67, NameFirst = "Cy", NameLast = "Pine", Address = "9 Pine Rd", Address2 = "" }, home).BuildRequest());
+            Assert.Equal("999", (string)request["inputs"]["PriorCarrierNumber"]);
+        }
+
         public void Dispose()
         {
             QRGlobals.JSONFileFolder = oldJsonFolder;
