@@ -820,13 +820,13 @@ namespace CyviRix
             if (HO6)
             {
                 // For condos, Coverage C is rounded up to the next 100, with a minimum of 5000.
-                // Coverage D comes from the chosen percent of C, or from its numbers when the
-                // percent is custom. D is rounded up to 100 and is at least 10% of C. For example,
-                // C of 48,250 becomes 48,300, and its D floor is 4,830, rounded up to 4,900.
+                // Coverage D comes from the chosen percent of C, or from the lead's Coverage D amount
+                // when the percent is custom or blank. D is rounded up to 100 and is at least 10% of C.
+                // For example, C of 48,250 becomes 48,300, and its D floor is 4,830, rounded up to 4,900.
                 coverageC = CF.RoundUp(CF.GetNumbersOnly(ho.CoverageC), 100);
                 if (CF.ConvertStringToInteger(coverageC) < 5000) coverageC = "5000";
                 if (!string.IsNullOrWhiteSpace(ho.CoverageDPercent) && ho.CoverageDPercent != "Custom") coverageD = CF.GetCoverageDFromPercent(coverageC, ho.CoverageDPercent);
-                else coverageD = CF.GetNumbersOnly(ho.CoverageDPercent);
+                else coverageD = CF.GetNumbersOnly(ho.CoverageD);
                 coverageD = CF.RoundUp(CF.GetNumbersOnly(coverageD), 100);
                 double minCoverageD = CF.ConvertStringToDouble(coverageC) * 0.1;
                 if (CF.ConvertStringToDouble(coverageD) < minCoverageD)

@@ -421,6 +421,19 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Slide: a condo's Coverage D set to Custom goes out as the lead's Coverage D amount.
+        [Fact]
+        public void SlideSendsCustomCondoCoverageDAsItsAmount()
+        {
+            var ho = new HO { CoverageC = "40000", CoverageDPercent = "Custom", CoverageD = "$12,000" };
+            using (var site = new Site_Slide2_Home(null, null, ho, false, null, BrowserType.Chrome))
+            {
+                SetField(site, "HO6", true);
+                Page(site, "UpdateCoverages");
+                Assert.Equal("12000", site.GetType().GetField("coverageD", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+            }
+        }
+
         // Western World: a metal roof is sent as the portal's "Shingles: Metal" option.
         [Fact]
         public void WesternWorldMapsMetalRoof()
