@@ -118,15 +118,14 @@ namespace CyviRix
                                         {
                                             if (PQ.CoverageC.Contains("%") || PQ.CoverageC.Contains("Percent"))
                                             {
-                                                // On non-HO3 forms this scales C by its own
-                                                // percentage text, because the fallback base is
-                                                // PQ.CoverageC.
+                                                // C's percent is of A on every form: C cannot
+                                                // be the base of its own percent.
                                                 double percent = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageC)) / 100;
                                                 double newvalue;
                                                 if (formType == "HO3")
                                                     newvalue = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageA)) * percent;
                                                 else
-                                                    newvalue = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageC)) * percent;
+                                                    newvalue = CF.ConvertStringToDouble(CF.GetNumbersOnly(PQ.CoverageA)) * percent;
                                                 PQ.CoverageC = newvalue.ToString();
                                             }
                                         }

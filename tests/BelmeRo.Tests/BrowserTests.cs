@@ -161,6 +161,21 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Bankers, new site: on a dwelling fire form, personal property shown as a percent is read as that share of A.
+        [Fact]
+        public void BankersReadsADwellingFirePersonalPropertyPercentOfA()
+        {
+            using (var site = new Site_Bankers_Home(null, null, new HO { State = "GA", FormType = "DP-3 Dwelling Fire/Renters" }, false, null, BrowserType.Chrome))
+            {
+                site.GetType().GetField("formType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, "DP3");
+                OpenOn(site, "<table><tr><td>Dwelling</td><td>$200,000</td></tr><tr><td>Personal Property</td><td>25%</td></tr>" +
+                    "<tr><td>Personal Liability</td><td>$300,000</td></tr></table>");
+                Call(site, "GetCurrentCoverages");
+                var pq = (PropertyQuote)site.GetType().GetProperty("PQ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site);
+                Assert.Equal("50000", pq.CoverageC);
+            }
+        }
+
         // GeoVera: a failed login's alert div, of two class names, ends a hands-free run with the invalid-login result.
         [Fact]
         public void GeoVeraHandsFreeStopsOnTheInvalidLoginAlert()
