@@ -115,10 +115,8 @@ namespace CyviRix
                     if (this.browser.CheckBoxByIdCheck("ctl00_phContent_30", "Highlight") == "NoPage") return "Closed Unexpectedly";
                 }
 
-                // The fire alarm credit is checked when there are no smokers, even if no smoke
-                // alarm is present. It is also checked when a smoke alarm is present, even if
-                // there are smokers.
-                if (this.ho.Smokers == false || this.ho.FireAlarm == "Smoke Alarm")
+                // The fire alarm credit is checked when a smoke alarm is present.
+                if (this.ho.FireAlarm == "Smoke Alarm")
                 {
                     this.infoBox.Update(this.browser.SafehWnd(), "Setting Fire Alarm Credit", this.LogFileName, false);
                     if (this.browser.CheckBoxByIdCheck("ctl00_phContent_30A", "Highlight") == "NoPage") return "Closed Unexpectedly";

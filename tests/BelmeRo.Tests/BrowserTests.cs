@@ -161,6 +161,19 @@ namespace BelmeRo.Tests
             }
         }
 
+        // American Traditions, mobile home page 2: a household of non-smokers with no smoke alarm gets no fire alarm credit.
+        [Fact]
+        public void AmericanTraditionsMobileHomeGivesNoFireAlarmCreditWithoutAnAlarm()
+        {
+            using (var site = new Site_AmericanTraditions_Home(null, new Client(), new HO { FormType = "", FireAlarm = "None" }, false, null, BrowserType.Chrome))
+            {
+                AutomateChrome browser = OpenOn(site, "<input type='checkbox' id='ctl00_phContent_30A'>");
+                Call(site, "CreateInfoBox");
+                Assert.Equal("", Finishes(() => Call(site, "PolicyRatingPage2MH")));
+                Assert.False(browser.CheckBoxByIdChecked("ctl00_phContent_30A", "NoRegEx"));
+            }
+        }
+
         // Bankers, new site: on a dwelling fire form, personal property shown as a percent is read as that share of A.
         [Fact]
         public void BankersReadsADwellingFirePersonalPropertyPercentOfA()
