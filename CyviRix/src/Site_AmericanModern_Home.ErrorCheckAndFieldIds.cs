@@ -825,13 +825,12 @@ namespace CyviRix
 		{
 			switch (Submitted)
 			{
-				// Empty case labels share the next return, so the animal, computer and credit card
-				// claims also map to "Earthquake / Earth Movement".
 				case "Animal Bite - Bodily Injury":
 				case "Animal Related - Property Damage":
 				case "Animal Related (non-bite) - Bodily Injury":
 				case "Computer":
 				case "Credit Card":
+					return "All Other";
 				case "Earthquake":
 					return "Earthquake / Earth Movement";
 				case "Loss Assessment - Act of God":

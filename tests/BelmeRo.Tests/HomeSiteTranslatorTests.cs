@@ -38,6 +38,17 @@ namespace BelmeRo.Tests
             }
         }
 
+        // American Modern: an animal bite claim is no earthquake loss.
+        [Fact]
+        public void AmericanModernMapsAnimalBiteClaimToAllOther()
+        {
+            using (var site = new Site_AmericanModern_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                Assert.Equal("All Other", Page(site, "GetClaimDetail", "Animal Bite - Bodily Injury"));
+                Assert.Equal("Earthquake / Earth Movement", Page(site, "GetClaimDetail", "Earthquake"));
+            }
+        }
+
         // American Risk: wall construction, structure, foundation, roof covering and Coverage B picks.
         [Fact]
         public void AmericanRiskMapsLeadToItsPropertyOptions()
