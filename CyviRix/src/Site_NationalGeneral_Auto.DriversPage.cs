@@ -233,9 +233,9 @@ namespace CyviRix
                 // Waits while the driver table is shown, or while Continue is present and the URL
                 // is not yet the violations page. The loop stops early when the user skips to the
                 // next site or cancels quoting.
-                while (browser.ElementByIdExists("tabDriverSchedule") == true ||
+                while ((browser.ElementByIdExists("tabDriverSchedule") == true ||
                         (browser.GETURL().Contains("QuoteViolations") == false &&
-                            browser.LinkByIdExists("ctl00_MainContent_btnContinue") == true) &&
+                            browser.LinkByIdExists("ctl00_MainContent_btnContinue") == true)) &&
                             QRGlobals.NextSite == false &&
                             QRGlobals.CancelQuoting == false)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -332,6 +333,28 @@ namespace BelmeRo.Tests
             finally
             {
                 browser._driver.Quit();
+            }
+        }
+
+        // National General auto: a driver table still showing (as after a failed save) holds the driver step no longer once
+        // the run moves to the next site.
+        [Fact]
+        public void NationalGeneralAutoDriverStepEndsOnNextSite()
+        {
+            using (var site = new Site_NationalGeneral_Auto(null, new Client(), new HO(), new AutoPolicy(), new List<Driver>(), new List<Auto>(), false, BrowserType.Chrome))
+            {
+                Call(site, "CreateInfoBox");
+                site.GetType().GetField("DriversPageVisited", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, true);
+                OpenOn(site, "<table id='tabDriverSchedule'><tr><th>Name</th></tr></table>");
+                QRGlobals.NextSite = true;
+                try
+                {
+                    Assert.Equal("", Finishes(() => Call(site, "DriversPage")));
+                }
+                finally
+                {
+                    QRGlobals.NextSite = false;
+                }
             }
         }
     }
