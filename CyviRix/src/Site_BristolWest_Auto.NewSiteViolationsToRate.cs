@@ -78,8 +78,8 @@ namespace CyviRix
                                         infoBox.Update(browser.SafehWnd(), "Clicked Add New Accident/Violation button", LogFileName);
                                         // The header is matched against the upper-cased full name.
                                         // A driver whose name is shown differently makes
-                                        // FindElement throw, and the outer empty catch then ends
-                                        // all remaining violation entry silently.
+                                        // FindElement throw, and the outer catch then ends all
+                                        // remaining violation entry and tells the quote's messages.
                                         string driverNameKey = driver.NameFirst.ToUpper() + " " + driver.NameLast.ToUpper();
                                         string driverNameLiteral = driverNameKey.Contains("'") ? "\"" + driverNameKey + "\"" : "'" + driverNameKey + "'";
                                         IWebElement driverNameElement = chrome._driver.FindElement(By.XPath("//h5[contains(text(), " + driverNameLiteral + ")]"));
@@ -115,7 +115,10 @@ namespace CyviRix
                         }
                         infoBox.Update(browser.SafehWnd(), "Violations Page Completed!", LogFileName);
                     }
-                    catch { }
+                    catch
+                    {
+                        aqMessages += "Not all accidents/violations were entered on the site, they must be entered manually.\r\n";
+                    }
                 }
                 #endregion
             }

@@ -357,5 +357,22 @@ namespace BelmeRo.Tests
                 }
             }
         }
+
+        // Bristol West auto: violations that could not all be entered (here the driver's heading is missing) are told on the
+        // quote's messages.
+        [Fact]
+        public void BristolWestTellsViolationsNotEntered()
+        {
+            var driver = new Driver { NameFirst = "John", NameLast = "Smith",
+                DriverViolationsList = new List<DriverViolation> { new DriverViolation { Violation = "Accident - At Fault", ViolationDate = "01/01/2024" } } };
+            using (var site = new Site_BristolWest_Auto(null, new Client(), new HO(), new AutoPolicy(), new List<Driver> { driver }, new List<Auto>(), false, BrowserType.Chrome))
+            {
+                Call(site, "CreateInfoBox");
+                site.GetType().GetField("numberOfTimesThroughViolationsPage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(site, 1);
+                OpenOn(site, "<div>Accidents and violations</div>");
+                Finishes(() => Call(site, "NewViolationsPage"));
+                Assert.Contains("entered manually", (string)site.GetType().GetField("aqMessages", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(site));
+            }
+        }
     }
 }
