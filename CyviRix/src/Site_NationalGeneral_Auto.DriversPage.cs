@@ -160,13 +160,13 @@ namespace CyviRix
                         // triggers a name-by-name check.
                         if ((numberOfDrivers - 1) != driversList.Count)
                         {
-                            // All displayed names are joined into one uppercase string, and each
-                            // applicant driver is looked up by "FIRST LAST" containment.
+                            // All displayed names are joined into one uppercase string, one a line,
+                            // and each applicant driver is looked up by a line holding both names.
                             for (int y = 1; y < driverTable.FindElements(By.TagName("tr")).Count; y++)
                             {
                                 IWebElement currentDriverRow = driverTable.FindElements(By.TagName("tr"))[y];
                                 string currentDriverName = currentDriverRow.FindElements(By.TagName("td"))[1].Text.ToString().ToUpper();
-                                driverSearchResults += currentDriverName;
+                                driverSearchResults += currentDriverName + "\n";
                             }
                             //Add Missing Drivers
                             bool driverNotAdded = false;
@@ -174,11 +174,11 @@ namespace CyviRix
                             for (int x = 0; x < driversList.Count; x++)
                             {
                                 driverTable = chrome._driver.FindElement(By.Id("tabDriverSchedule"));
-                                string currentDriverName = driversList[x].NameFirst.ToUpper() + " " + driversList[x].NameLast.ToUpper();
-                                // A driver is added only when "FIRST LAST" is missing from the
-                                // displayed names. Two applicants with the same name count as
-                                // present after the first one.
-                                if (driverSearchResults.Contains(currentDriverName))
+                                // A driver is added only when no displayed name holds both FIRST and
+                                // LAST, as in the table scan above, so a name shown with a middle
+                                // name or initial is found. Two applicants with the same name count
+                                // as present after the first one.
+                                if (driverSearchResults.Split('\n').Any(name => name.Contains(driversList[x].NameFirst.ToUpper()) && name.Contains(driversList[x].NameLast.ToUpper())))
                                     driverNotAdded = false;
                                 else
                                 {

@@ -358,6 +358,31 @@ namespace BelmeRo.Tests
             }
         }
 
+        // National General auto: a listed driver whom the site shows with a middle initial is not added again; a listed driver
+        // the table lacks is.
+        [Fact]
+        public void NationalGeneralAutoAddsOnlyTheDriverTheTableLacks()
+        {
+            var drivers = new List<Driver> { new Driver { NameFirst = "John", NameLast = "Smith", DateOfBirth = "01/01/1980" },
+                new Driver { NameFirst = "Mary", NameLast = "Smith", DateOfBirth = "01/01/1982" } };
+            using (var site = new Site_NationalGeneral_Auto(null, new Client(), new HO(), new AutoPolicy(), drivers, new List<Auto>(), false, BrowserType.Chrome))
+            {
+                Call(site, "CreateInfoBox");
+                AutomateChrome browser = OpenOn(site, "<table id='tabDriverSchedule'><tr><th></th><th>Name</th></tr><tr><td></td><td>JOHN Q SMITH</td></tr></table>" +
+                    "<a href='#' onclick=\"var i = document.getElementById('txtAdded'); i.value = +i.value + 1\">Add</a><input id='txtAdded' value='0'>");
+                QRGlobals.NextSite = true;
+                try
+                {
+                    Finishes(() => Call(site, "DriversPage"));
+                    Assert.Equal("1", browser.TextBoxByIdGetValue("txtAdded", "NoRegEx"));
+                }
+                finally
+                {
+                    QRGlobals.NextSite = false;
+                }
+            }
+        }
+
         // Bristol West auto: violations that could not all be entered (here the driver's heading is missing) are told on the
         // quote's messages.
         [Fact]
