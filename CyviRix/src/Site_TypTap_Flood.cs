@@ -1406,11 +1406,15 @@ namespace CyviRix
             if (slider.Displayed)
             {
                 browser.BringToFront();
-                chrome.actions.MoveToElement(slider);
+                chrome.actions.MoveToElement(slider).ClickAndHold().Perform();
                 string startAmount = CF.GetNumbersOnly(sliderAmount.Text);
+                double startValue = CF.ConvertStringToDouble(startAmount), wanted = CF.ConvertStringToDouble(amount);
+                int moved = 0;
 
-                // Polls until the slider's displayed digits equal amount, or until 10 seconds have
-                // passed. Both sides are compared as digit strings, so amount must carry no commas
+                // Holds the slider and drags it towards amount until the slider's displayed digits
+                // equal amount, or until 10 seconds have passed, then lets go. Each drag covers the
+                // distance left at the pixels per dollar seen so far (a pixel until the value has
+                // moved). Both sides are compared as digit strings, so amount must carry no commas
                 // or symbols. waitClickCount only counts polls where the value has not moved since
                 // the last read.
                 while (CF.GetNumbersOnly(sliderAmount.Text) != amount && CF.ElapsedTime(swstop) < 10)
@@ -1419,7 +1423,13 @@ namespace CyviRix
                         waitClickCount++;
                     else
                         startAmount = CF.GetNumbersOnly(sliderAmount.Text);
+                    double current = CF.ConvertStringToDouble(startAmount);
+                    int offset = current == startValue ? 0 : (int)Math.Round((wanted - current) * moved / (current - startValue));
+                    if (offset == 0) offset = current < wanted ? 1 : -1;
+                    chrome.actions.MoveByOffset(offset, 0).Perform();
+                    moved += offset;
                 }
+                chrome.actions.Release().Perform();
             }
             else
             {

@@ -315,6 +315,22 @@ namespace BelmeRo.Tests
             }
         }
 
+        // TypTap flood: the coverage slider is dragged until it shows the amount.
+        [Fact]
+        public void TypTapFloodDragsTheCoverageSliderToTheAmount()
+        {
+            using (var site = new Site_TypTap_Flood(null, null, new HO(), new Flood()))
+            {
+                AutomateChrome browser = OpenOn(site, "<div style='position:relative;width:600px;margin:50px'><span class='irs-slider single' " +
+                    "style='position:absolute;left:250px;width:20px;height:20px;background:red'></span><span class='irs-single'>$250,000</span></div>" +
+                    "<script>var s = document.querySelector('.irs-slider'), x0 = null, v0; s.onmousedown = function (e) { x0 = e.clientX; " +
+                    "v0 = +document.querySelector('.irs-single').textContent.replace(/\\D/g, ''); }; document.onmouseup = function () { x0 = null; }; " +
+                    "document.onmousemove = function (e) { if (x0 !== null) document.querySelector('.irs-single').textContent = '$' + (v0 + (e.clientX - x0) * 1000).toLocaleString('en-US'); };</script>");
+                Call(site, "SetCoverageSlider", browser.FindElementByXPath("//span[@class='irs-slider single']"), browser.FindElementByXPath("//span[@class='irs-single']"), "300000");
+                Assert.Equal("$300,000", browser.FindElementByXPath("//span[@class='irs-single']").Text);
+            }
+        }
+
         // Brevard appraiser: screen enclosures in the sub-areas add up to the screened enclosure's area; they are no porch.
         [Fact]
         public void BrevardReadsScreenEnclosureSubArea()
