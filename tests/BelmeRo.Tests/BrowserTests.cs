@@ -67,6 +67,7 @@ namespace BelmeRo.Tests
         // was given; the values read back are the page's. Of two checkboxes of one name, the one at the index is ticked.
         // A script on an element the page lacks is an "Error", and once the browser is closed the members answer "NoPage",
         // on which a carrier stops. A table asked for by its id is that table, not an earlier one whose id holds it.
+        // Picking by script a text that no option has "Failed".
         [Fact]
         public void ChromeFillsPicksAndClicksOnAPageAndAnswersNoPageOnceClosed()
         {
@@ -91,6 +92,7 @@ namespace BelmeRo.Tests
                 Assert.Equal("Florida", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
                 Assert.Equal("", browser.SelectListByIdSetBySelection("cboState", "Texas", "NoRegEx", "DispatchChange"));
                 Assert.Equal("Texas", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
+                Assert.Equal("Failed", browser.SelectListByIdSetBySelectionUsingJS("cboState", "Ohio"));
                 Assert.Equal("", browser.ButtonByIdClick("btnQuote", "NoRegEx"));
                 Assert.Equal("Jane Doe/TX", browser.TextBoxByIdGetValue("txtResult", "NoRegEx"));
                 Assert.Equal("Error", browser.ElementByIdDispatchChange("txtMissing"));

@@ -359,15 +359,15 @@ namespace CyviRix.Automation
             {
                 Logging.writeLog("Attempting to set the SELECTION of a SELECTLIST with an ID of " + identifier + " to " + value, LogFileName);
                 // The option is matched on exact visible text, not on value. If no option matches,
-                // the selection is left unchanged, yet the change event below still fires and the
-                // method still returns "Success".
-                js.ExecuteScript("var textToFind = arguments[0];var dd = document.getElementById(arguments[1]); for (var i = 0; i < dd.options.length; i++) {" +
+                // the selection is left unchanged and the catch below returns "Failed".
+                if (!Equals(js.ExecuteScript("var textToFind = arguments[0];var dd = document.getElementById(arguments[1]); for (var i = 0; i < dd.options.length; i++) {" +
                         "    if (dd.options[i].text === textToFind) " +
                         "    {" +
                         "        dd.selectedIndex = i; " +
-                        "        break; " +
+                        "        return true; " +
                         "    }" +
-                   "}", value, identifier);
+                   "}", value, identifier), true))
+                    throw new Exception("Option Not Found");
 
 
 
