@@ -67,7 +67,7 @@ namespace BelmeRo.Tests
         // was given; the values read back are the page's. Of two checkboxes of one name, the one at the index is ticked.
         // A script on an element the page lacks is an "Error", and once the browser is closed the members answer "NoPage",
         // on which a carrier stops. A table asked for by its id is that table, not an earlier one whose id holds it.
-        // Picking by script a text that no option has "Failed".
+        // Picking by script a text that no option has "Failed"; a hot tub row short of its count is logged as not filled.
         [Fact]
         public void ChromeFillsPicksAndClicksOnAPageAndAnswersNoPageOnceClosed()
         {
@@ -93,6 +93,8 @@ namespace BelmeRo.Tests
                 Assert.Equal("", browser.SelectListByIdSetBySelection("cboState", "Texas", "NoRegEx", "DispatchChange"));
                 Assert.Equal("Texas", browser.SelectListByIdGetSelection("cboState", "NoRegEx"));
                 Assert.Equal("Failed", browser.SelectListByIdSetBySelectionUsingJS("cboState", "Ohio"));
+                browser.MSB_FillHotTubJacuzzi(new[] { "Hot Tub", "Sports", "HOTTUB" }, "GeoVera");
+                Assert.Contains("Unable to fill Hot Tub", File.ReadAllText(Path.Combine(dir, "Browser test.log")));
                 Assert.Equal("", browser.ButtonByIdClick("btnQuote", "NoRegEx"));
                 Assert.Equal("Jane Doe/TX", browser.TextBoxByIdGetValue("txtResult", "NoRegEx"));
                 Assert.Equal("Error", browser.ElementByIdDispatchChange("txtMissing"));

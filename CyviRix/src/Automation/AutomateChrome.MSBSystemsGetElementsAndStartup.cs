@@ -175,6 +175,7 @@ namespace CyviRix.Automation
             catch (Exception ex)
             {
                 string ex_message = ex.Message;
+                Logging.writeLog("Unable to fill Hot Tub Jacuzzi. " + ex_message, LogFileName);
             }
         }
 
