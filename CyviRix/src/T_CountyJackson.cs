@@ -491,17 +491,17 @@ namespace CyviRix
                         {
                             case "POOL CONCRETE":
                                 infoBox.Update(browser.SafehWnd(), "Getting Pool Details", siteName);
-                                // The class here is judged from cell 2 while PoolSqFt comes from
-                                // cell 1. Translator re-derives the class from PoolSqFt
-                                // afterwards, so cell 1 wins.
+                                // The class here is judged from cell 2, the size, and PoolSqFt
+                                // comes from the same cell. Translator re-derives the class from
+                                // PoolSqFt afterwards.
                                 if (CyviRix.CommonFunctions.ConvertStringToInteger(CF.GetNumbersOnly(currCells[2].Text)) > 600)
                                 {
                                     hdCounty.Pool = "Inground - large > 600 sq. ft.";
                                 }
                                 else hdCounty.Pool = "Inground - 300 - 600 sq. ft.";
-                                hdCounty.PoolSqFt = CyviRix.CommonFunctions.GetNumbersOnly(currCells[1].Text.Trim());
+                                hdCounty.PoolSqFt = CyviRix.CommonFunctions.GetNumbersOnly(currCells[2].Text.Trim());
                                 chrome.HighlightElement(currCells[0]);
-                                chrome.HighlightElement(currCells[1]);
+                                chrome.HighlightElement(currCells[2]);
                                 if (!(string.IsNullOrWhiteSpace(hdCounty.ScreenedEnclosureSquareFeet))) hdCounty.PoolScreenedEnclosure = true;
                                 break;
                             case "SPA":

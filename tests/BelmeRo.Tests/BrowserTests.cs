@@ -298,6 +298,39 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Jackson appraiser: a concrete pool's size is its extra-features row's size cell, not the digits of its
+        // description, and the pool class follows that size.
+        [Fact]
+        public void JacksonReadsPoolSizeFromTheExtraFeaturesSizeCell()
+        {
+            var hd = new HomeDetails();
+            Type jackson = typeof(T_CountyJackson);
+            const BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
+            string page = Path.Combine(dir, "page.html");
+            File.WriteAllText(page, "<html><body><table><tr><th>1</th><td>POOL CONCRETE</td><td>RES POOL 16X32</td><td>512</td>" +
+                "<td>1</td><td>1998</td></tr></table></body></html>");
+            // Jackson is static: its browser, info box and details are set as OpenCounty sets them.
+            var browser = new AutomateChrome("Jackson County Appraiser") { ImplictWaitTimeout = 0.1 };
+            Assert.True(browser.CreateNewInstance(false, true, false, true));
+            try
+            {
+                browser.GoTo(new Uri(page));
+                jackson.GetProperty("browser", statics).SetValue(null, browser);
+                jackson.GetProperty("chrome", statics).SetValue(null, browser);
+                jackson.GetField("infoBox", statics).SetValue(null, new FormSiteInfo(null, "Jackson County Appraiser"));
+                jackson.GetField("hdCounty", statics).SetValue(null, hd);
+                var table = browser._driver.FindElement(OpenQA.Selenium.By.TagName("table"));
+                jackson.GetMethod("ExtraFeaturesTable", statics).Invoke(null, new object[] { table });
+                jackson.GetMethod("Translator", statics).Invoke(null, null);
+                Assert.Equal("512", hd.PoolSqFt);
+                Assert.Equal("Inground - 300 - 600 sq. ft.", hd.Pool);
+            }
+            finally
+            {
+                browser._driver.Quit();
+            }
+        }
+
         // The Edge layer (here on Chromium's driver, as no Edge is installed) tells a caller that text it could not type
         // into the element was not entered.
         [Fact]
