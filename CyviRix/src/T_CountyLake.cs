@@ -185,9 +185,9 @@ namespace CyviRix
                                 .Replace("  ", " ")
                                 .Trim();
                             infoBox.Update(browser.SafehWnd(), $"Setting Address Number and Name", siteName, false);
-                            if (browser.TextBoxByIdSetValue("ctl00_cphMain_txtStreet", address, "Highlight") == "NoPage") return;
+                            if (browser.TextBoxByIdSetValue("cphMain_txtStreet", address, "Highlight") == "NoPage") return;
                             infoBox.Update(browser.SafehWnd(), $"Clicked Search", siteName, false);
-                            if (browser.ButtonByIdClick("ctl00_cphMain_btnSearch", "Highlight") == "NoPage") return;
+                            if (browser.ButtonByNameClick("ctl00$cphMain$btnSearch", "Highlight") == "NoPage") return;
                             CF.WaitUsingTicks(2);
                         }
 
