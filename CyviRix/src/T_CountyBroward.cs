@@ -427,6 +427,8 @@ namespace CyviRix
                     for (int i = 0, storiesCount = 0; i < tables.Count; i++)
                     {
                         var rows = tables[i].FindElements(OpenQA.Selenium.By.TagName("tr"));
+                        if (rows.Count < 2)
+                            continue;
                         var cols = rows[1].FindElements(OpenQA.Selenium.By.TagName("td"));
 
                         if (cols.Count > 2)
