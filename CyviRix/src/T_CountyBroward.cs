@@ -103,7 +103,8 @@ namespace CyviRix
                 infoBox.Update(browser.SafehWnd(), "Clicked Search Button", LogFileName);
                 browser.SpanByIdClick("searchButton");
 
-                while (!browser.DivByIdExists("list-parcels-panel") && !browser.DivByIdExists("parcelresult"))
+                DateTime startWait = DateTime.Now;
+                while (!browser.DivByIdExists("list-parcels-panel") && !browser.DivByIdExists("parcelresult") && CF.ElapsedTime(startWait) < 30)
                     CF.WaitUsingTicks(1);
 
             }

@@ -331,6 +331,24 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Broward appraiser: a search that the site answers with neither a result list nor a parcel ends the wait.
+        [Fact]
+        public void BrowardSearchWithNoResultEnds()
+        {
+            var hd = new HomeDetails { Address = "1 Nowhere St", Address2 = "" };
+            var county = new T_CountyBroward(new Client { NameLast = "Doe" }, hd, BrowserType.Chrome);
+            Call(county, "CreateInfoBox");
+            AutomateChrome browser = OpenOn(county, "<input type='text' id='txtField'><span id='searchButton'>Search</span>");
+            try
+            {
+                Finishes(() => Call(county, "SearchPage"));
+            }
+            finally
+            {
+                browser._driver.Quit();
+            }
+        }
+
         // The Edge layer (here on Chromium's driver, as no Edge is installed) tells a caller that text it could not type
         // into the element was not entered.
         [Fact]
