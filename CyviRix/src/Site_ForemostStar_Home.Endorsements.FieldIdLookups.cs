@@ -567,8 +567,8 @@ namespace CyviRix
         }
 
         /// <summary>
-        /// Picks the label at a zero-based index among matches, for labels whose text repeats. This
-        /// overload uses the label's id, not its "for" attribute, to find the input. An index at or
+        /// Picks the label at a zero-based index among matches, for labels whose text repeats, and
+        /// follows its "for" attribute to the input as the overload above does. An index at or
         /// beyond the number of matches returns "".
         /// </summary>
         private string GetTextFieldIDByLabelFor(string label, int index)
@@ -582,12 +582,12 @@ namespace CyviRix
                     if (readOnlyCollection.Count > index)
                     {
                         IWebElement webElement = readOnlyCollection[index];
-                        ReadOnlyCollection<IWebElement> readOnlyCollection2 = automateChrome.FindElementsById("input", webElement.GetAttribute("id"));
+                        ReadOnlyCollection<IWebElement> readOnlyCollection2 = automateChrome.FindElementsById("input", webElement.GetAttribute("for"));
                         if (readOnlyCollection2.Count > 0)
                         {
                             return readOnlyCollection2[0].GetAttribute("id");
                         }
-                        readOnlyCollection2 = automateChrome.FindElementsById("input", webElement.GetAttribute("id") + "-inputEl");
+                        readOnlyCollection2 = automateChrome.FindElementsById("input", webElement.GetAttribute("for") + "-inputEl");
                         if (readOnlyCollection2.Count > 0)
                         {
                             return readOnlyCollection2[0].GetAttribute("id");

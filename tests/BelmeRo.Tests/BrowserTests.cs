@@ -276,6 +276,19 @@ namespace BelmeRo.Tests
             }
         }
 
+        // Foremost Star: of two labels of one text, the one at the index leads by its "for" to its own input.
+        [Fact]
+        public void ForemostStarFindsTheInputOfARepeatedLabelAtItsIndex()
+        {
+            using (var site = new Site_ForemostStar_Home(null, null, new HO(), false, null, BrowserType.Chrome))
+            {
+                OpenOn(site, "<label id='lblMiddle1' for='txtMiddle1'>Middle Name:</label><input id='txtMiddle1'>" +
+                    "<label id='lblMiddle2' for='txtMiddle2'>Middle Name:</label><input id='txtMiddle2'>");
+                Assert.Equal("txtMiddle2", site.GetType().GetMethod("GetTextFieldIDByLabelFor", BindingFlags.Instance | BindingFlags.NonPublic, null,
+                    new[] { typeof(string), typeof(int) }, null).Invoke(site, new object[] { "Middle Name:", 1 }));
+            }
+        }
+
         // Broward appraiser: a condo's square feet are read off its own span, and the summary goes on to year built and baths.
         [Fact]
         public void BrowardReadsCondoSquareFeetAndTheRestOfTheSummary()
