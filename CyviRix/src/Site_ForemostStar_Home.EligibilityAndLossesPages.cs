@@ -512,7 +512,7 @@ namespace CyviRix
                     CF.WaitUsingTicks(2);
                     WaitForLoadingWindow();
                     var lossList = QRFrontDoor.QRFrontDoorClient.GetPropertyClaimsByLeadId(QRGlobals.agency.QRId, client.Id);
-                    int clIndex = 0;
+                    int clIndex = ind;
                     int damageIndex = 0;
                     foreach (var cl in lossList)
                     {
@@ -544,9 +544,8 @@ namespace CyviRix
                         WaitForLoadingWindow();
 
                         CF.WaitUsingTicks(2);
-                        // The location question is found with ind, which counts insurer losses
-                        // too, while label lookups use clIndex, which starts at 0 for this loop.
-                        // The two only line up when the page is indexed that way.
+                        // ind and clIndex both count the losses already on the page, the
+                        // insurer's too, so each claim's fields are those of the loss just added.
                         fieldId = GetTextFieldIDBySpanAndIndex("Is the loss location the same as the dwelling location?", ind);
                         if (!string.IsNullOrWhiteSpace(fieldId))
                         {                           

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using CyviRix;
 using CyviRix.Automation;
 using Xunit;
@@ -286,6 +288,41 @@ namespace BelmeRo.Tests
                     "<label id='lblMiddle2' for='txtMiddle2'>Middle Name:</label><input id='txtMiddle2'>");
                 Assert.Equal("txtMiddle2", site.GetType().GetMethod("GetTextFieldIDByLabelFor", BindingFlags.Instance | BindingFlags.NonPublic, null,
                     new[] { typeof(string), typeof(int) }, null).Invoke(site, new object[] { "Middle Name:", 1 }));
+            }
+        }
+
+        // Foremost Star, against the front-door stand-in (started at the address the config names): with a loss that the
+        // insurer listed on the page, the lead's claim goes into the loss that Add Loss adds, not into the insurer's.
+        [Fact]
+        public void ForemostStarEntersAClaimIntoTheLossItAdds()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
+            string address = (string)XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Descendants("endpoint").First(e => (string)e.Attribute("name") == "BasicHttpBinding_ISecureClient").Attribute("address");
+            Agency agency = QRGlobals.agency;
+            QRGlobals.agency = new Agency { QRId = "QR1000000001" };
+            using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "FrontDoor.exe") + " " + address + " " + dir) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var site = new Site_ForemostStar_Home(null, new Client { Id = 41 }, new HO { Claims = "Yes" }, false, null, BrowserType.Chrome))
+            {
+                try
+                {
+                    Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
+                    CyviRix.EllaNia.QRFrontDoorClient.AddPropertyClaim("QR1000000001", new CyviRix.EllaNia.Claim { Lead_Id = 41, Date = "03/04/2020", ClaimDetail = "Hail" });
+                    Call(site, "CreateInfoBox");
+                    AutomateChrome browser = OpenOn(site, "<label>Loss 1:</label><input fieldRef='LossInput.IsLossLocationSameAsDwellingLocation'>" +
+                        "<label for='txtDate1'>Date of Loss:</label><input id='txtDate1' value='01/02/2019'><span onclick=\"document.body." +
+                        "insertAdjacentHTML('beforeend', '<label for=txtDate2>Date of Loss:</label><input id=txtDate2>')\">Add Loss</span>");
+                    Assert.Equal("", Call(site, "Losses"));
+                    Assert.Equal("01/02/2019", browser.TextBoxByIdGetValue("txtDate1", "NoRegEx"));
+                    Assert.Equal("03/04/2020", browser.TextBoxByIdGetValue("txtDate2", "NoRegEx"));
+                }
+                finally
+                {
+                    QRGlobals.agency = agency;
+                    server.Kill();
+                    server.WaitForExit();
+                }
             }
         }
 
