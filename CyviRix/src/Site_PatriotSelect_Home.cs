@@ -232,6 +232,7 @@ namespace CyviRix
 
 			//Main Rating Page Variables
 			planID = "Homeowners HO3";
+			policyEffectiveDate = CF.DateSetPolicyEffectiveDate(ho.PolicyEffectiveDate, LogFileName);
 			locCounty = GetCounty(ho.County);
 			// The site's over-water list uses "1" for yes and "2" for no.
 			overWater = ho.underwriting.OverWater ? "1" : "2";

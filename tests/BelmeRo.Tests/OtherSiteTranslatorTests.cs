@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using CyviRix;
 using CyviRix.Automation;
 using Xunit;
@@ -466,6 +469,37 @@ namespace BelmeRo.Tests
             Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
             Assert.Equal("01152027", S(site, "expDate"));
             Assert.Equal("03021950", S(site, "oldestDOB"));
+        }
+
+        // Patriot Select (home), against the front-door stand-in (started at the address the config names) for the lead's
+        // prior address and claims: the main rating page is given the lead's effective date.
+        [Fact]
+        public void PatriotSelectTranslatesTheEffectiveDate()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
+            string address = (string)XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Descendants("endpoint").First(e => (string)e.Attribute("name") == "BasicHttpBinding_ISecureClient").Attribute("address");
+            var ho = new HO
+            {
+                State = "FL", County = "Orange", PolicyEffectiveDate = Day(10), CoverageA = "300000", YearBuilt = "2000", Construction = "Frame",
+                NamedStormDeductible = "2%", AllOtherPerilsDeductible = "$1,000", FireAlarm = "None", underwriting = new Underwriting(),
+            };
+            var site = new Site_PatriotSelect_Home(null, new Client { Id = 41, NameLast = "Doe" }, ho, false, null, BrowserType.Chrome);
+            using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "FrontDoor.exe") + " " + address + " " + dir) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                try
+                {
+                    Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
+                    Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
+                    Assert.Equal(Day(10), S(site, "policyEffectiveDate"));
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
         }
 
         // Log file tool box: a hands-free run lasting over an hour counts as timed out.
