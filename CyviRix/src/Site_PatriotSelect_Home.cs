@@ -322,7 +322,7 @@ namespace CyviRix
 			waterBackUpAndSumpOverflow = GetWaterBackup(ho.WaterBackup);
 			burglarAlarm = GetBurglarAlarm(ho.BurglarAlarm);
 			fireAlarm = GetSprinklers(ho.Sprinklers, ho.FireAlarm);
-			gatedCommunity = GetSecurity(ho.GatedCommunity);
+			securedCommunityDiscount = GetSecurity(ho.GatedCommunity);
 			if (patriotPackage)
 			{
 				// Each package's included limits are added to the quote messages because they are

@@ -472,9 +472,10 @@ namespace BelmeRo.Tests
         }
 
         // Patriot Select (home), against the front-door stand-in (started at the address the config names) for the lead's
-        // prior address and claims: the main rating page is given the lead's effective date.
+        // prior address and claims: the main rating page is given the lead's effective date, and the coverage page the
+        // secured community option of the lead's gated community.
         [Fact]
-        public void PatriotSelectTranslatesTheEffectiveDate()
+        public void PatriotSelectTranslatesTheEffectiveDateAndSecuredCommunity()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(Path.Combine(bin, "frontdoor", "agency.json"), Path.Combine(dir, "agency.json"));
@@ -484,6 +485,7 @@ namespace BelmeRo.Tests
             {
                 State = "FL", County = "Orange", PolicyEffectiveDate = Day(10), CoverageA = "300000", YearBuilt = "2000", Construction = "Frame",
                 NamedStormDeductible = "2%", AllOtherPerilsDeductible = "$1,000", FireAlarm = "None", underwriting = new Underwriting(),
+                GatedCommunity = "Passkey Gate",
             };
             var site = new Site_PatriotSelect_Home(null, new Client { Id = 41, NameLast = "Doe" }, ho, false, null, BrowserType.Chrome);
             using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "FrontDoor.exe") + " " + address + " " + dir) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -493,6 +495,7 @@ namespace BelmeRo.Tests
                     Assert.StartsWith("Serving", server.StandardOutput.ReadLine());
                     Assert.True((bool)Call(site, "CarrierSpecificTranslator"));
                     Assert.Equal(Day(10), S(site, "policyEffectiveDate"));
+                    Assert.Equal("24h Manned gate or passkey gate on all entrances", S(site, "securedCommunityDiscount"));
                 }
                 finally
                 {
